@@ -1,0 +1,7 @@
+/// <summary>
+/// Callers read rows through the returned IRowCursor, not through the source itself.
+/// </summary>
+internal interface IRowSource
+{
+    IRowCursor GetCursor();
+}

@@ -1,0 +1,33 @@
+using LS;
+using LS.BasePages.Extensions;
+using LS.Controllers;
+using LS.DAL;
+using LS.Enums;
+using LS.Models;
+using LS.Models.AzureAd;
+using LS.Models.AzureAd.Widgets;
+using System;
+using System.Web;
+
+public partial class User_Tabs_AzureAd_Organization : NoViewStatePage
+{
+    public AzureAdUser AzureAdUser;
+    public Guid AzureAdUserTenantId;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        LS.User.Current().CheckRoleRedirect(Permission.VIEW_ASSETS);
+        string upn = HttpContext.Current.Request["upn"];
+        AzureAdUser = _azureAdController.GetAzureAdUserByUpn(upn);
+        if (AzureAdUser != null)
+        {
+            AzureAdTenantInfo tenantInfo = _azureAdController.GetTenantIdAndNameByAdObjectId(AzureAdUser.AzureAdUserId);
+            if (tenantInfo != null)
+            {
+                AzureAdUserTenantId = tenantInfo.TenantId;
+            }
+        }
+    }
+
+    private readonly AzureAdController _azureAdController = new AzureAdController(new AzureAdRepository());
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using LS.Controllers.Helpdesk;
+using LS.Models;
+using LS.Models.Helpdesk;
+
+public partial class Cache_CustomField : LS.NoViewStatePage
+{
+    /// <summary>
+    /// With no "id" every cached custom field is listed; a non-numeric or out-of-range id makes
+    /// int.Parse throw.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        int id = int.Parse(Request["id"] ?? "0");
+        var collection = HDCustomFieldController.GetClonedCachedCustomFields();
+
+        if (id == 0)
+        {
+            foreach (HDCustomField obj in collection.Values)
+            {
+                // Encoding precedes the newline replacement, so field text cannot inject markup.
+                Response.Write(HttpUtility.HtmlEncode(obj).Replace("\n", "</br>"));
+                Response.Write("__________________________________");
+                Response.Write("</br></br>");
+            }
+        }
+        else
+        {
+            // An unknown nonzero id prints a message.
+            if (collection.ContainsKey(id))
+                Response.Write(HttpUtility.HtmlEncode(collection[id]).Replace("\n", "</br>"));
+            else
+                Response.Write("Item not found");
+        }
+    }
+}

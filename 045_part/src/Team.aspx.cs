@@ -1,0 +1,40 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+using LS.Models;
+using LS.Models.Helpdesk;
+using LS.Controllers.Helpdesk;
+
+public partial class Cache_Team : LS.NoViewStatePage
+{
+    /// <summary>
+    /// With no "id" every cached team is listed; a non-numeric or out-of-range id makes int.Parse
+    /// throw.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        int id = int.Parse(Request["id"] ?? "0");
+        var teams = TeamController.GetClonedCachedTeams();
+
+        if (id == 0)
+        {
+            foreach (Team team in teams.Values)
+            {
+                // Encoding precedes the newline replacement, so team text cannot inject markup.
+                Response.Write(HttpUtility.HtmlEncode(team).Replace("\n", "</br>"));
+                Response.Write("__________________________________");
+                Response.Write("</br></br>");
+            }
+        }
+        else
+        {
+            // An unknown nonzero id prints a message.
+            if (teams.ContainsKey(id))
+                Response.Write(HttpUtility.HtmlEncode(teams[id]).Replace("\n", "</br>"));
+            else
+                Response.Write("Item not found");
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Linq;
+using System.Web;
+using LS.Controllers;
+using LS.Enums;
+using LS.Models.Helpdesk;
+
+namespace ASP
+{
+    public class configuration_cache_autoclosingrule_aspx : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            LS.User.Current().CheckRoleRedirect(Permission.VIEW_CONFIGURATION);
+            // A missing id means 0, which selects the table; a non-numeric id throws.
+            int id = int.Parse(Request["id"] ?? "0");
+
+            // Cloned copy of the cached closing rules; this page only reads it.
+            var items = AutomaticClosingRuleController.GetClonedCachedAutomaticClosingRules();
+
+            if (id == 0)
+            {
+                Response.Write("<table class=\"configtable\">");
+
+                Response.Write("<thead><tr>");
+
+                // Empty header cell above the icon column.
+                Response.Write("<th>&nbsp;</th>");
+
+                foreach (string name in AutomaticClosingRule.GetToStringPropertyNames())
+                {
+                    Response.Write("<th>" + HttpUtility.HtmlEncode(name) + "</th>");
+                }
+
+                Response.Write("</tr></thead>");
+
+                Response.Write("<tbody>");
+                // Shows at most fifty rules, in dictionary order.
+                foreach (var item in items.Values.Take(50))
+                {
+                    Response.Write("<tr>");
+
+                    Response.Write("<td><img width=\"16\" height=\"16\" alt=\"\" src=\""
+                        + LS.General.PathPrefix() + "images/"
+                        + "tick" + ".png"
+                        + "\" /></td>");
+
+                    // The values must follow the same order as the header names.
+                    foreach (string value in item.GetToStringPropertyValues())
+                    {
+                        Response.Write("<td>" + HttpUtility.HtmlEncode(value) + "</td>");
+                    }
+
+                    Response.Write("</tr>");
+                }
+                Response.Write("</tbody>");
+
+                Response.Write("</table>");
+
+            }
+            else
+            {
+                if (items.ContainsKey(id))
+                {
+                    // ToString is called explicitly before encoding, and newlines become break
+                    // tags only after encoding.
+                    Response.Write(HttpUtility.HtmlEncode(items[id].ToString()).Replace("\n", "</br>"));
+                }
+                else
+                {
+                    Response.Write("Item not found");
+                }
+            }
+        }
+
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#"  AutoEventWireup="true" CodeFile="AssetpagesActions.aspx.cs" Inherits="Configuration_AssetPages_AssetpagesActions"  %>

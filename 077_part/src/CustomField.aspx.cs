@@ -1,0 +1,13 @@
+using System;
+using System.Web;
+using System.Web.UI;
+
+public partial class Cache_CustomField : LS.NoViewStatePage
+{
+    /// <summary>
+    /// Empty handler; deleting it would not change what this page does.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+    }
+}

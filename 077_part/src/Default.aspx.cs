@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.UI;
+
+public partial class Cache_Default : LS.NoViewStatePage
+{
+    #region Methods
+
+    /// <summary>
+    /// Empty handler; deleting it would not change what this page does.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+
+    #endregion
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Web;
+using System.Web.UI;
+
+public partial class Cache_KBArticle : LS.NoViewStatePage
+{
+
+    /// <summary>
+    /// Empty; the inline block in KBArticle.aspx does the work, and a non-numeric id makes
+    /// int.Parse throw.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+    }
+}

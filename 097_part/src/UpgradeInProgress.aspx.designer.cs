@@ -1,0 +1,3 @@
+public partial class UpgradeInProgress {
+    protected System.Web.UI.HtmlControls.HtmlForm form1;
+}

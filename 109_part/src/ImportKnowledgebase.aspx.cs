@@ -1,0 +1,9 @@
+using System;
+
+public partial class Knowledgebase_ImportKnowledgebase : LS.NoViewStatePage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+}
