@@ -10,7 +10,6 @@ namespace ASP {
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using Lansweeper;
     using LS.Enums;
     using LS.Extensions;
     using System.Diagnostics;

@@ -11,24 +11,7 @@ namespace ASP {
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using ClassLibrary1;
-    using DataServiceProvider;
-    using iTextSharp.text;
-    using iTextSharp.text.pdf;
-    using ICSharpCode.SharpZipLib.Zip;
-    using RalvorixFormula;
-    using RalvorixGraphHistory;
-    using RalvorixGraphQueryLib;
-    using RalvorixLicense;
-    using RalvorixTreeFilter;
-    using RalvorixTreeOrganisation;
-    using RalvorixUtils;
-    using RalvorixValueList;
-    using RalvorixXMLBase;
     using LS;
-    using Ralvorix;
-    using MySql.Data.MySqlClient;
-    using Novell.Directory.Ldap;
     using System.Net.Mail;
     using System.Xml.XPath;
     

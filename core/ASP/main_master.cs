@@ -1,0 +1,41 @@
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace ASP
+{
+    /// <summary>~/main.master: the console's page frame, with the stylesheets and scripts that every page uses and
+    /// the placeholders HeadContent and MainContent. The content pages bring their own title.</summary>
+    public class main_master : MasterPage
+    {
+        public main_master()
+        {
+            AppRelativeVirtualPath = "~/main.master";
+            ContentPlaceHolders.Add("headcontent");
+            ContentPlaceHolders.Add("maincontent");
+        }
+
+        protected override void FrameworkInitialize()
+        {
+            base.FrameworkInitialize();
+            string prefix = LS.General.PathPrefix(), version = HttpUtility.UrlEncode(LS.General.GetWebversion(false));
+            Controls.Add(new LiteralControl("<!DOCTYPE html>\n<html>\n<head>\n<meta charset=\"utf-8\" />\n" +
+                "<link href=\"" + prefix + "css/style.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
+                "<link href=\"" + prefix + "css/main.master.css.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
+                "<script src=\"" + prefix + "js/jquery.min.js?" + version + "\" type=\"text/javascript\"></script>\n"));
+            Controls.Add(Placeholder(this, "HeadContent", ContentTemplates));
+            Controls.Add(new LiteralControl("</head>\n<body>\n"));
+            Controls.Add(Placeholder(this, "MainContent", ContentTemplates));
+            Controls.Add(new LiteralControl("\n</body>\n</html>\n"));
+        }
+
+        /// <summary>A placeholder filled with the content page's template of the same name, if it gives one.</summary>
+        internal static ContentPlaceHolder Placeholder(MasterPage master, string id, System.Collections.IDictionary templates)
+        {
+            var holder = new ContentPlaceHolder { ID = id };
+            var template = (ITemplate)templates[id];
+            if (template != null) master.InstantiateInContentPlaceHolder(holder, template);
+            return holder;
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System.ComponentModel;
+
+namespace LS.Enums
+{
+    /// <summary>Rights a role grants; the value is the permissionid in tsyspermissions.</summary>
+    public enum Permission
+    {
+        ViewAssets = 1,
+        ChangeSettings = 2,
+        EditServerConfiguration = 3,
+    }
+
+    /// <summary>Items that CacheController keeps in the application cache.</summary>
+    public enum CacheItem
+    {
+        License = 1,
+        Licence = License,
+    }
+
+    public enum LicenseType
+    {
+        Free = 0,
+        Starter = 1,
+        Standard = 2,
+        Pro = 3,
+        Enterprise = 4,
+    }
+
+    public enum SiteMode
+    {
+        Normal = 0,
+        Maintenance = 1,
+    }
+
+    /// <summary>The banners that FeatureError.aspx?feature=N shows; N is the value.</summary>
+    public enum FeatureErrorType
+    {
+        ReportingServices = 1,
+        LScloudEnabled = 2,
+        FatClient = 3,
+        NETiPs = 4,
+        DeployPackages = 5,
+        WebClient = 6,
+        WebAssetRadar = 7,
+        Syslog = 8,
+        ActiveAgent = 9,
+        AssetLimitNear = 10,
+        CustomOIDs = 11,
+        MicrosoftExchange = 12,
+        VMware = 13,
+        Citrix = 14,
+        AssetLimitReachedHard = 15,
+        AssetLimitReached = 16,
+        FinanceAndRightsMgmt = 17,
+        PartialCredentialsExceeded = 18,
+        [Description("office-365")] Office365 = 19,
+        [Description("cloud-services")] CloudServices = 20,
+        AWS = 21,
+        WebFatClient = 22,
+        TimeFilter = 23,
+        FieldTemplates = 24,
+        SNMPTraps = 25,
+        Azure = 26,
+        [Description("intune")] Intune = 27,
+        WindowsPerformance = 28,
+        LinuxPerformance = 29,
+        SCLICluster = 30,
+        CustomTableColumns = 31,
+        ChromeOS = 32,
+        MicrosoftCluster = 33,
+        VMwareWorkspaceOneUEM = 34,
+        SCCM = 35,
+        WebAssetRadarAccess = 36,
+        WebAutoUpdate = 37,
+        AutoUpdateHours = 38,
+        OperatingSystemDetection = 39,
+        CloudConnect = 40,
+        WebCloud = 41,
+        WebCloudServices = 42,
+        WebIntune = 43,
+        WebOffice365 = 44,
+    }
+}

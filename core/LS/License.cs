@@ -1,0 +1,62 @@
+using System;
+using System.Data;
+using LS.Enums;
+
+namespace LS
+{
+    /// <summary>The console's licence, read from the keys in tsyslicensekeys. A key's validation rests on code that the
+    /// first commit hides, so here a key is never accepted: no key gives NoKeyFound, a key gives Unauthorized. Either
+    /// way the free limit of 100 assets holds and no paid feature is open.</summary>
+    public class License
+    {
+        public const int UnlicensedAssetLimit = 100;
+
+        public LicenseStatus Status;
+        public LicenseType Edition = LicenseType.Free;
+        public string DisplayName = "None";
+        public DateTime Validto = DateTime.MinValue;
+        public string OrderReference = "";
+        public string Orderedby = "";
+        public int Assets = UnlicensedAssetLimit;
+        public bool AgentTrial;
+        public DateTime AgentTrialValidTo = DateTime.MinValue;
+        public int LicensedAgents;
+        public int GraceDaysLeft;
+
+        public static License Load()
+        {
+            DataTable keys = DB.ExecuteDataset("SELECT licensekey FROM tsyslicensekeys");
+            return new License { Status = keys.Rows.Count == 0 ? LicenseStatus.NoKeyFound : LicenseStatus.Unauthorized };
+        }
+
+        public bool HasAccessToFeatures()
+        {
+            return Status == LicenseStatus.Valid && Edition != LicenseType.Free && Edition != LicenseType.Starter;
+        }
+
+        public bool IsIgnoreAssetLimitAllowed()
+        {
+            return Status == LicenseStatus.Valid && Assets == 0;
+        }
+
+        public int AssetPercentageInUse(int assetCount)
+        {
+            return Assets == 0 ? 0 : assetCount * 100 / Assets;
+        }
+
+        public bool IsAssetScanningAllowed(int assetCount)
+        {
+            return IsIgnoreAssetLimitAllowed() || assetCount <= Assets;
+        }
+
+        public bool Above95PercentOfAssetLimit(int assetCount)
+        {
+            return !IsIgnoreAssetLimitAllowed() && assetCount * 100 >= Assets * 95;
+        }
+
+        public bool Above10PercentOfAssetLimitMargin(int assetCount)
+        {
+            return !IsIgnoreAssetLimitAllowed() && assetCount * 100 > Assets * 110;
+        }
+    }
+}
