@@ -38,7 +38,7 @@ http {
   }
 }
 CONF
-fastcgi-mono-server4 /applications=/:"$SITE" /socket=unix:"$RUN/fastcgi.sock" /printlog=false > "$RUN/mono.log" 2>&1 &
+MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$SITE" /socket=unix:"$RUN/fastcgi.sock" /printlog=false > "$RUN/mono.log" 2>&1 &
 MONO_PID=$!
 nginx -c "$RUN/nginx.conf" &
 NGINX_PID=$!

@@ -41,7 +41,7 @@ public partial class css_style : System.Web.UI.Page
         EnableEventValidation = false;
         // ASP.NET request validation does not run on this page's form, query or cookie values, so
         // any code added here that reads them receives them exactly as sent.
-        ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+        this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ public class css_ticket_css : System.Web.UI.Page, IReadOnlySessionState
         EnableEventValidation = false;
         // Request validation is disabled for this page. The output does not use anything from the
         // request, only the user setting, the path prefix and the menu height.
-        ValidateRequestMode = ValidateRequestMode.Disabled;
+        this.ValidateRequestMode = ValidateRequestMode.Disabled;
     }
 
     /// <summary>

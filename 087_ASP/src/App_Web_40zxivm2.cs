@@ -654,12 +654,12 @@ namespace ASP {
             // the same cell count as the other cases.
             @__w.Write("&#37;</b> of your asset limit.\n                                    </td>\n" +
                     "                                    <td>\n                                      " +
-                    "  <a style=\"float: left; margin-top: -5px;\" class=\"upgradeLicenseButton\" href=" +
+                    "  <a style=\"float: left; margin-top: -5px; margin-left: 10px;\" class=\"upgradeLicenseButton\" href=" +
                     "\"https://vendor.example/limitnear/?data=");
             
             @__w.Write(System.Web.HttpUtility.HtmlEncode(data));
             
-            @__w.Write("\" target=\"_blank\" style=\"margin-left: 10px;\">Upgrade Your License</a>" +
+            @__w.Write("\" target=\"_blank\">Upgrade Your License</a>" +
                     "\n                                    ");
             
                             break;

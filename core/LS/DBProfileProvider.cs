@@ -1,13 +1,14 @@
 using System;
+using System.ComponentModel;
 using System.Configuration;
 using System.Data;
 using System.Web.Profile;
 
 namespace LS
 {
-    /// <summary>Profile provider that keeps each user's profile values as text in the console's own database
-    /// (tsysprofilevalues), through LS.DB; web.config system.web/profile names it. Only reading and saving a user's
-    /// values is done; the profile management calls are not.</summary>
+    /// <summary>Profile provider that keeps each user's profile values as text (the type's invariant string) in the
+    /// console's own database (tsysprofilevalues), through LS.DB; web.config system.web/profile names it. Only reading
+    /// and saving a user's values is done; the profile management calls are not.</summary>
     public class DBProfileProvider : ProfileProvider
     {
         public override string ApplicationName { get; set; } = "/";
@@ -23,7 +24,7 @@ namespace LS
                 foreach (DataRow row in stored.Rows)
                     if (string.Equals((string)row["propertyname"], property.Name, StringComparison.OrdinalIgnoreCase) && row["propertyvalue"] != DBNull.Value)
                     {
-                        value.SerializedValue = row["propertyvalue"];
+                        value.PropertyValue = TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString((string)row["propertyvalue"]);
                         value.IsDirty = false;
                     }
                 values.Add(value);
@@ -40,7 +41,7 @@ namespace LS
                     DB.NewDBParameter("@username", (string)context["UserName"]), DB.NewDBParameter("@propertyname", value.Name));
                 DB.ExecuteSQL("INSERT INTO tsysprofilevalues (username, propertyname, propertyvalue) VALUES (@username, @propertyname, @propertyvalue)",
                     DB.NewDBParameter("@username", (string)context["UserName"]), DB.NewDBParameter("@propertyname", value.Name),
-                    DB.NewDBParameter("@propertyvalue", Convert.ToString(value.SerializedValue)));
+                    DB.NewDBParameter("@propertyvalue", TypeDescriptor.GetConverter(value.Property.PropertyType).ConvertToInvariantString(value.PropertyValue)));
             }
         }
 

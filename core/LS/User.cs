@@ -11,6 +11,7 @@ namespace LS
     public partial class User
     {
         public int UserId;
+        public int AgentId;
         public string UserName;
         public string UserDomain;
         public string Displayname;
@@ -53,9 +54,17 @@ namespace LS
                     JOIN htblusers ON htblusers.roleid = tsysrolepermissions.roleid WHERE htblusers.userid = @userId",
                     DB.NewDBParameter("@userId", user.UserId)).Rows)
                     user.permissions.Add(Convert.ToInt32(permission["permissionid"]));
+                user.AgentId = Convert.ToInt32(DB.ExecuteScalar("SELECT agentid FROM htblagents WHERE userid = @userId AND active = 1",
+                    DB.NewDBParameter("@userId", user.UserId)) ?? 0);
             }
             user.SessionObjects["assetcount"] = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssets"));
             return user;
+        }
+
+        /// <summary>Whether the user is an active helpdesk agent (htblagents).</summary>
+        public bool IsAgent()
+        {
+            return AgentId != 0;
         }
 
         public bool IsInRole(Permission permission)

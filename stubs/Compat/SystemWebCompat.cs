@@ -1,17 +1,15 @@
 // Compatibility file: .NET 4.5+ System.Web members that Mono's System.Web lacks, as C# 14 extension
-// members, so that the first-commit calls compile and run unchanged under Mono.
-namespace System.Web.UI
+// members, so that the first-commit calls compile and run unchanged under Mono. In the global namespace,
+// since some generated pages call them without importing System.Web.UI.
+public static class ControlCompat
 {
-    public static class ControlCompat
+    extension(System.Web.UI.Control control)
     {
-        extension(Control control)
+        /// <summary>Mono validates requests only when asked; the mode is accepted and not kept.</summary>
+        public System.Web.UI.ValidateRequestMode ValidateRequestMode
         {
-            /// <summary>Mono validates requests only when asked; the mode is accepted and not kept.</summary>
-            public ValidateRequestMode ValidateRequestMode
-            {
-                get => ValidateRequestMode.Inherit;
-                set { }
-            }
+            get => System.Web.UI.ValidateRequestMode.Inherit;
+            set { }
         }
     }
 }

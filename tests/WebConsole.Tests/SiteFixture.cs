@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -57,6 +58,18 @@ namespace WebConsole.Tests
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                 return response.Content.ReadAsStringAsync().Result;
             }
+        }
+
+        /// <summary>The site-relative path of the one compiled page under the folder whose name ends so
+        /// (read from the build's bin/*.compiled mapping).</summary>
+        public string MappedPath(string folder, string ending)
+        {
+            foreach (string file in Directory.GetFiles(Path.Combine(Root, "out", "site", "bin"), "*.compiled"))
+            {
+                var match = Regex.Match(File.ReadAllText(file), "virtualPath=\"(" + folder + "[^\"/]*" + Regex.Escape(ending) + ")\"");
+                if (match.Success) return match.Groups[1].Value.TrimStart('/');
+            }
+            throw new FileNotFoundException(folder + "*" + ending);
         }
 
         /// <summary>Runs SQL against the site's database and returns the first value.</summary>

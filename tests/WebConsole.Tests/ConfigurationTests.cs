@@ -1,0 +1,44 @@
+using System.Net;
+using Xunit;
+
+namespace WebConsole.Tests
+{
+    /// <summary>~/configuration/Default.aspx (parts 001 and 075): the licence and server page.</summary>
+    [Collection("site")]
+    public class ConfigurationTests
+    {
+        private readonly SiteFixture site;
+
+        public ConfigurationTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void AdministratorSeesTheLicenceWithoutKeyTheServersAndTheAgentLicences()
+        {
+            site.Sql("INSERT INTO tsysasservers (servername, version) VALUES ('SCANSRV7', '12.1.0.5')");
+            site.Sql("INSERT INTO tblagentlicenses (licensekey, agentorderreference, agentOrderedby, agentlicensequantity, agentvalidto) VALUES ('k', 'ORD-4711', 'Jane Doe', 5, '2030-06-30 00:00:00')");
+            string page = site.Get(@"CONSOLE\admin", "configuration/Default.aspx");
+            Assert.Contains("No Key found!", page);
+            Assert.Contains("Limited to 100 assets because you have no license key.", page);
+            Assert.Contains("SCANSRV7", page);
+            Assert.Contains("12.1.0.5", page);
+            Assert.Contains("ORD-4711", page);
+            Assert.Contains("id=\"navigationLeft\"", page);
+            // The licence warnings come from FeatureError.aspx, run in-process.
+            Assert.Contains("licenseWarning", page);
+        }
+
+        [Fact]
+        public void UserWithoutThePermissionIsSentAway()
+        {
+            using (var client = site.As(@"CONSOLE\nobody"))
+            {
+                var response = client.GetAsync("configuration/Default.aspx").Result;
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                Assert.EndsWith("/Default.aspx", response.Headers.Location.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System.Linq;
+using System.Net;
+using Xunit;
+
+namespace WebConsole.Tests
+{
+    /// <summary>The site-wide pages of parts 087 (with the CredentialCheck and Reportjson bases of 097).</summary>
+    [Collection("site")]
+    public class GeneralPagesTests
+    {
+        private const string Admin = @"CONSOLE\admin";
+        private const string Nobody = @"CONSOLE\nobody";
+        private readonly SiteFixture site;
+
+        public GeneralPagesTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void FeatureErrorShowsTheBannerOfTheFeatureAndTheAssetLimitNotices()
+        {
+            Assert.Contains("VMware vCenter Scanning is disabled", site.Get(Admin, "FeatureError.aspx?feature=13"));
+            Assert.Contains("id=\"licenseWarningBar\"", site.Get(Admin, "FeatureError.aspx?feature=10"));
+            string reached = site.Get(Admin, "FeatureError.aspx?feature=16");
+            Assert.Contains("Error24.png", reached);
+            Assert.Contains("100", reached);
+            Assert.Contains("cloud-scanning", site.Get(Admin, "FeatureError.aspx?feature=41"));
+        }
+
+        [Fact]
+        public void FeatureErrorAndCredentialCheckRefuseAVisitorWhoIsNoUser()
+        {
+            using (var client = site.As(Nobody))
+            {
+                Assert.Equal(HttpStatusCode.Forbidden, client.GetAsync("FeatureError.aspx?feature=13").Result.StatusCode);
+                Assert.Equal(HttpStatusCode.Forbidden, client.GetAsync("CredentialCheck.aspx").Result.StatusCode);
+            }
+            Assert.Equal("", site.Get(Admin, "CredentialCheck.aspx"));
+        }
+
+        [Fact]
+        public void BrowserNotSupportedNamesTheSupportedBrowsers()
+        {
+            string page = site.Get(Nobody, "BrowserNotSupported.aspx");
+            Assert.Contains("The web browser you are using is not supported.", page);
+            Assert.Contains("/images/firefox-logo.png", page);
+        }
+
+        [Fact]
+        public void ReportjsonIsNeverCachedAndTotalreportAnswers()
+        {
+            using (var client = site.As(Admin))
+            {
+                var response = client.GetAsync("Reportjson.aspx").Result;
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.True(response.Headers.CacheControl.NoCache);
+                Assert.Contains("no-cache", response.Headers.Pragma.Select(p => p.Name));
+            }
+            Assert.Equal("", site.Get(Admin, "totalreport.aspx"));
+        }
+    }
+}
