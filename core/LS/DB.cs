@@ -57,27 +57,19 @@ namespace LS
         public static DataTable ExecuteObject(string name, bool isStoredProcedure, params IDbDataParameter[] parameters) =>
             Fill(name, isStoredProcedure ? CommandType.StoredProcedure : CommandType.Text, parameters);
 
-        public static int ExecuteSQL(string sql, params IDbDataParameter[] parameters)
-        {
-            using (DbConnection connection = NewConnection())
-            using (DbCommand command = NewCommand(connection, sql, CommandType.Text, parameters))
-            {
-                connection.Open();
-                int count = command.ExecuteNonQuery();
-                command.Parameters.Clear();
-                return count;
-            }
-        }
+        public static int ExecuteSQL(string sql, params IDbDataParameter[] parameters) => Run(sql, parameters, c => c.ExecuteNonQuery());
 
-        public static object ExecuteScalar(string sql, params IDbDataParameter[] parameters)
+        public static object ExecuteScalar(string sql, params IDbDataParameter[] parameters) => Run(sql, parameters, c => c.ExecuteScalar());
+
+        static T Run<T>(string sql, IDbDataParameter[] parameters, Func<DbCommand, T> run)
         {
             using (DbConnection connection = NewConnection())
             using (DbCommand command = NewCommand(connection, sql, CommandType.Text, parameters))
             {
                 connection.Open();
-                object value = command.ExecuteScalar();
+                T result = run(command);
                 command.Parameters.Clear();
-                return value;
+                return result;
             }
         }
 
