@@ -31,6 +31,29 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void AssetLimitNoticeFollowsTheAssetCount()
+        {
+            try
+            {
+                AddAssets(96);
+                Assert.Contains("You've reached <b>96", site.Get(@"CONSOLE\admin", "configuration/Default.aspx"));
+                AddAssets(9);
+                Assert.Contains("You've exceeded your asset limit of 100 assets.", site.Get(@"CONSOLE\admin", "configuration/Default.aspx"));
+                AddAssets(10);
+                Assert.Contains("You've reached your asset limit of 100 assets.", site.Get(@"CONSOLE\admin", "configuration/Default.aspx"));
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblAssets WHERE AssetName = 'limit test'");
+            }
+        }
+
+        private void AddAssets(int count)
+        {
+            site.Sql("WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < " + count + ") INSERT INTO tblAssets (AssetName) SELECT 'limit test' FROM n");
+        }
+
+        [Fact]
         public void UserWithoutThePermissionIsSentAway()
         {
             using (var client = site.As(@"CONSOLE\nobody"))
