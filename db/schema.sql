@@ -16,13 +16,6 @@ INSERT INTO tsyspermissions (permissionid, permission) VALUES (2, 'ChangeSetting
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (3, 'EditServerConfiguration')
 GO
-INSERT INTO tsysroles (rolename) VALUES ('Administrator')
-GO
-INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FROM tsyspermissions
-GO
--- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
-INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
-GO
 -- Licence keys as entered in the console; their validation rests on code that the first commit hides.
 CREATE TABLE tsyslicensekeys (keyid int IDENTITY(1,1) PRIMARY KEY, licensekey nvarchar(max))
 GO
@@ -61,4 +54,12 @@ INSERT INTO tsysupgradestatus (schemaversion, updatingserver) VALUES (1, NULL)
 GO
 -- LS.DBProfileProvider: each user's profile values (RemoveTab.aspx: the profile group TABS).
 CREATE TABLE tsysprofilevalues (username nvarchar(300), propertyname nvarchar(256), propertyvalue nvarchar(max))
+GO
+-- Seeding, last: the Administrator role gets every permission above.
+INSERT INTO tsysroles (rolename) VALUES ('Administrator')
+GO
+INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FROM tsyspermissions
+GO
+-- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
+INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
 GO

@@ -6,7 +6,7 @@ using LS;
 public partial class configuration_Api_HelpdeskApi : System.Web.UI.Page
 {
     /// <summary>
-    /// Static, so the list loads once per application domain and every request shares it.
+    /// Loaded with each request's page, so keys added, edited or deleted show at once.
     /// </summary>
-    public static DataTable apikeys = LsApiKey.GetApiKeyList();
+    public DataTable apikeys = LsApiKey.GetApiKeyList();
 }

@@ -54,6 +54,17 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void HelpdeskApiPageListsTheKeysAddedWhileTheSiteRuns()
+        {
+            site.Get(@"CONSOLE\admin", "configuration/Api/HelpdeskApi.aspx");
+            site.Sql("INSERT INTO tblapikeys (description, [key]) VALUES ('Ticket import <bot>', 'k-5151')");
+            string page = site.Get(@"CONSOLE\admin", "configuration/Api/HelpdeskApi.aspx");
+            Assert.Contains("Ticket import &lt;bot&gt;", page);
+            Assert.Contains("k-5151", page);
+            Assert.Contains("id=\"navigationLeft\"", page);
+        }
+
+        [Fact]
         public void UserWithoutThePermissionIsSentAway()
         {
             using (var client = site.As(@"CONSOLE\nobody"))

@@ -40,7 +40,7 @@ namespace LS.CF
             standardlicense = DB.ExecuteDataset("SELECT keyid, licensekey FROM tsyslicensekeys");
             standardused = standardlicense.Rows.Count > 0;
 
-            apikeys = DB.ExecuteDataset("SELECT keyid, description, [key] FROM tblapikeys ORDER BY keyid");
+            apikeys = LsApiKey.GetApiKeyList();
             activeagents = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM htblagents WHERE active = 1"));
 
             agenttrial = license.AgentTrial;

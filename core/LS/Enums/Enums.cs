@@ -8,6 +8,7 @@ namespace LS.Enums
         ViewAssets = 1,
         ChangeSettings = 2,
         EditServerConfiguration = 3,
+        EditTablesPages = 4,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
