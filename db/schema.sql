@@ -33,9 +33,9 @@ CREATE TABLE tblapikeys (keyid int IDENTITY(1,1) PRIMARY KEY, description nvarch
 GO
 CREATE TABLE htblagents (agentid int IDENTITY(1,1) PRIMARY KEY, userid int, active bit)
 GO
--- h097 (part 097: scannedpc.aspx, UpgradeInProgress.aspx, RemoveTab.aspx).
+-- Part 097 (scannedpc.aspx, UpgradeInProgress.aspx, RemoveTab.aspx).
 -- Scan items and their wait times; the scanning service (082) and Extradata.aspx (066) read them too (066 also reads Mode).
-CREATE TABLE TsysWaittime (CFGCode int PRIMARY KEY, CFGname nvarchar(150), Waitdays int)
+CREATE TABLE TsysWaittime (CFGCode int PRIMARY KEY, CFGname nvarchar(150), Waitdays int, Mode int)
 GO
 -- When each scan item last ran for an asset, and how long it took (the scanning service writes AssetID, CFGcode, lasttime, Scantime).
 CREATE TABLE TsysLastscan (AssetID int, CFGcode int, Lasttime datetime, Scantime float)
@@ -54,6 +54,39 @@ INSERT INTO tsysupgradestatus (schemaversion, updatingserver) VALUES (1, NULL)
 GO
 -- LS.DBProfileProvider: each user's profile values (RemoveTab.aspx: the profile group TABS).
 CREATE TABLE tsysprofilevalues (username nvarchar(300), propertyname nvarchar(256), propertyvalue nvarchar(max))
+GO
+-- Part 066 (Extradata.aspx, AssetComments.aspx; ~/asset.master).
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (5, 'EditComments')
+GO
+-- AssetComments.aspx: the comments on an asset, newest first (AssetActions.aspx adds, edits and deletes them).
+CREATE TABLE tblAssetComments (CommentID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Comment nvarchar(max), AddedBy nvarchar(250), Added datetime)
+GO
+-- ~/asset.master and Extradata.aspx: the PowerShell scripts whose output the scanning service stores per asset, by
+-- category; each result is one property (Name, Value) of an output object, RowIndex its place in the object (1 first).
+CREATE TABLE tsysPowershellCategories (CategoryId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(150), Icon nvarchar(150))
+GO
+CREATE TABLE tblPowershellDefinitions (PowershellDefinitionId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(150), Icon nvarchar(150), CategoryId int)
+GO
+CREATE TABLE tblPowershellResults (PowershellResultId int IDENTITY(1,1) PRIMARY KEY, PowershellDefinitionId int, AssetId int, RowIndex int, Name nvarchar(250), Value nvarchar(max))
+GO
+-- When a definition last ran for an asset; Scantime in milliseconds.
+CREATE TABLE tblPowershellResultLastscan (PowershellDefinitionId int, AssetId int, Lasttime datetime, Scantime int)
+GO
+-- The scan item PowerShell (CFGCode 82), scanned (Mode 1) every day.
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (82, 'Powershell', 1, 1)
+GO
+-- Part 004 (~/Asset/Relations/EditRelations.aspx: LS.DAL.AssetRelationRepository).
+-- Relation types; AppliesTo: the kinds of relation (LS.Enums.RelationType bit flags) the type is offered for.
+-- Parts 044 and 086 read RelationTypeID, Name, ReverseName and RelationTypeIcon10 too.
+CREATE TABLE tsysAssetRelationTypes (RelationTypeID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(100), ReverseName nvarchar(100), RelationTypeIcon10 nvarchar(100), AppliesTo int)
+GO
+-- Relations between assets: the parent, the child and the relation type.
+CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int)
+GO
+-- Relations between an asset and a user (part 044 reads AssetID, Username, Userdomain and Type too).
+CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int)
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (6, 'Read')
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

@@ -54,6 +54,9 @@ namespace LS
 
         public static DataTable ExecuteDataset(string sql, params IDbDataParameter[] parameters) => Fill(sql, CommandType.Text, parameters);
 
+        // AssetComments.aspx passes a flag whose meaning no caller shows; the rows are the same.
+        public static DataTable ExecuteDataset(string sql, bool flag, params IDbDataParameter[] parameters) => Fill(sql, CommandType.Text, parameters);
+
         public static DataTable ExecuteObject(string name, bool isStoredProcedure, params IDbDataParameter[] parameters) =>
             Fill(name, isStoredProcedure ? CommandType.StoredProcedure : CommandType.Text, parameters);
 

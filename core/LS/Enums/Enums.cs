@@ -9,6 +9,8 @@ namespace LS.Enums
         ChangeSettings = 2,
         EditServerConfiguration = 3,
         EditTablesPages = 4,
+        EditComments = 5,
+        Read = 6,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
@@ -80,5 +82,14 @@ namespace LS.Enums
         WebCloudServices = 42,
         WebIntune = 43,
         WebOffice365 = 44,
+    }
+
+    /// <summary>Kinds of relation, as bit flags: a relation type (tsysAssetRelationTypes.AppliesTo) holds the kinds it is
+    /// offered for, and a filter selects the types or relations that share a kind with it. All is every kind.</summary>
+    [System.Flags]
+    public enum RelationType
+    {
+        All = -1,
+        User = 1,
     }
 }

@@ -1,0 +1,55 @@
+using System.Net;
+using Xunit;
+
+namespace WebConsole.Tests
+{
+    /// <summary>The asset tabs of part 066 in ~/asset.master (comments, PowerShell extra data) and the relations page of part 004.</summary>
+    [Collection("site")]
+    public class AssetTabsTests
+    {
+        private const string Admin = @"CONSOLE\admin";
+        private readonly SiteFixture site;
+
+        public AssetTabsTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void AssetCommentsListsTheAssetsCommentsNewestFirst()
+        {
+            site.Sql("INSERT INTO tblAssetComments (AssetID, Comment, AddedBy, Added) VALUES (61, 'first <note>', 'CONSOLE\\admin', '2026-12-01 09:00:00')");
+            site.Sql("INSERT INTO tblAssetComments (AssetID, Comment, AddedBy, Added) VALUES (61, 'second note', 'CONSOLE\\admin', '2026-12-02 09:00:00')");
+            site.Sql("INSERT INTO tblAssetComments (AssetID, Comment, AddedBy, Added) VALUES (62, 'other asset', 'CONSOLE\\admin', '2026-12-02 09:00:00')");
+            string page = site.Get(Admin, "AssetComments.aspx?AssetID=61");
+            Assert.True(page.IndexOf("second note") < page.IndexOf("first &lt;note&gt;"));
+            Assert.DoesNotContain("other asset", page);
+        }
+
+        [Fact]
+        public void ExtradataShowsTheDefinitionsAndTheFeatureBannerWithoutLicence()
+        {
+            site.Sql("INSERT INTO tsysPowershellCategories (Name, Icon) VALUES ('TestCategory', 'ps.png')");
+            site.Sql("INSERT INTO tblPowershellDefinitions (Name, CategoryId) SELECT 'TestDefinition', MAX(CategoryId) FROM tsysPowershellCategories");
+            site.Sql("INSERT INTO tblPowershellResults (PowershellDefinitionId, AssetId, RowIndex, Name, Value) SELECT MAX(PowershellDefinitionId), 63, 1, 'Secret', 'hidden value' FROM tblPowershellDefinitions");
+            object category = site.Sql("SELECT MAX(CategoryId) FROM tsysPowershellCategories");
+            string page = site.Get(Admin, "Extradata.aspx?AssetID=63&maindet=" + category + "&subdet=TestDefinition");
+            Assert.Contains("TestCategory", page);
+            Assert.Contains("TestDefinition", page);
+            Assert.Contains("missing out on additional information", page);
+            Assert.DoesNotContain("hidden value", page);
+        }
+    
+
+        [Fact]
+        public void EditRelationsLoadsTheRelationsForAUserWhoMayReadAndSendsOthersAway()
+        {
+            site.Sql("INSERT INTO tsysAssetRelationTypes (Name, ReverseName, AppliesTo) VALUES ('Connected to', 'Connected from', 1)");
+            site.Sql("INSERT INTO tblAssetRelations (ParentAssetID, ChildAssetID, Type) VALUES (71, 72, 1)");
+            site.Sql("INSERT INTO tblAssetUserRelations (AssetID, Username, Userdomain, Type) VALUES (72, 'jdoe', 'CONSOLE', 1)");
+            Assert.Equal("", site.Get(Admin, "Asset/Relations/EditRelations.aspx?AssetID=72"));
+            using (var client = site.As(@"CONSOLE\nobody"))
+                Assert.Equal(HttpStatusCode.Found, client.GetAsync("Asset/Relations/EditRelations.aspx?AssetID=72").Result.StatusCode);
+        }
+    }
+}
