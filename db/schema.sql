@@ -88,6 +88,22 @@ CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, As
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (6, 'Read')
 GO
+-- Part 081 (Default.aspx, the dashboard). EditTablesPages: edit the global (shared) tabs and their widgets.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (4, 'EditTablesPages')
+GO
+-- Each user's dashboard page (LS.User.PageId); the user's own tabs belong to it.
+CREATE TABLE tsyswebpages (pageid int IDENTITY(1,1) PRIMARY KEY, userid int)
+GO
+-- The dashboard's tabs: a page's own, or global ones (globaltabs = 1) that every user sees; negative ids are special
+-- tabs (fixed in place). template: the layout, 1 to 8; lastsync: when a synchronized tab's data last came in (UTC).
+CREATE TABLE tsyswebtabs (tabid int IDENTITY(1,1) PRIMARY KEY, pageid int, tabname nvarchar(150), globaltabs bit DEFAULT 0, taborder int DEFAULT 0, template int DEFAULT 1, lastsync datetime)
+GO
+-- The widget catalogue: each widget's name, icon and the page that renders its body (?TabControlID=).
+CREATE TABLE tsyswebwidgets (controlid int IDENTITY(1,1) PRIMARY KEY, controlname nvarchar(150), icon nvarchar(250), url nvarchar(250))
+GO
+-- The widgets placed on a tab (tabcontrolid is the TabControlID), by column and row.
+CREATE TABLE tsyswebtabwidgets (tabcontrolid int IDENTITY(1,1) PRIMARY KEY, tabid int, controlid int, columnnr int DEFAULT 1, rownr int DEFAULT 1)
+GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')
 GO

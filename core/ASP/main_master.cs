@@ -1,5 +1,6 @@
 using System.Web;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
 namespace ASP
@@ -25,7 +26,10 @@ namespace ASP
                 "<script src=\"" + prefix + "js/jquery.min.js?" + version + "\" type=\"text/javascript\"></script>\n"));
             Controls.Add(Placeholder(this, "HeadContent", ContentTemplates));
             Controls.Add(new LiteralControl("</head>\n<body>\n"));
-            Controls.Add(Placeholder(this, "MainContent", ContentTemplates));
+            // The pages' server controls (e.g. the dashboard's layout choice) render only inside a server form.
+            var form = new HtmlForm { ID = "form1" };
+            form.Controls.Add(Placeholder(this, "MainContent", ContentTemplates));
+            Controls.Add(form);
             Controls.Add(new LiteralControl("\n</body>\n</html>\n"));
         }
 
