@@ -10,6 +10,9 @@ public class assetmaster : MasterPage
 {
     private List<PowershellDefinition> powershellDefinitions;
 
+    /// <summary>The console's licence, from the application cache (configcitrixguest.aspx reads Master.license).</summary>
+    public LS.License license = (LS.License)LS.Controllers.CacheController.GetFromCache(LS.Enums.CacheItem.License);
+
     /// <summary>Every PowerShell definition with its category, by category and name, each with the asset's results
     /// in the order they were stored. Loaded on first use.</summary>
     public List<PowershellDefinition> PowershellDefinitions

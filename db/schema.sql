@@ -6,9 +6,10 @@ CREATE TABLE tsysroles (roleid int IDENTITY(1,1) PRIMARY KEY, rolename nvarchar(
 GO
 CREATE TABLE tsysrolepermissions (roleid int, permissionid int)
 GO
-CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), roleid int, darkmode bit DEFAULT 0)
+CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0)
 GO
-CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int)
+-- Firstseen: when the asset was first found (hist.aspx's "firstseen" row); OScode: its operating system (tsysOS).
+CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50))
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (1, 'ViewAssets')
 GO
@@ -31,7 +32,7 @@ CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensek
 GO
 CREATE TABLE tblapikeys (keyid int IDENTITY(1,1) PRIMARY KEY, description nvarchar(250), [key] nvarchar(100))
 GO
-CREATE TABLE htblagents (agentid int IDENTITY(1,1) PRIMARY KEY, userid int, active bit)
+CREATE TABLE htblagents (agentid int IDENTITY(1,1) PRIMARY KEY, userid int, active bit, ticketssort nvarchar(10))
 GO
 -- Part 097 (scannedpc.aspx, UpgradeInProgress.aspx, RemoveTab.aspx).
 -- Scan items and their wait times; the scanning service (082) and Extradata.aspx (066) read them too (066 also reads Mode).
@@ -103,6 +104,172 @@ CREATE TABLE tsyswebwidgets (controlid int IDENTITY(1,1) PRIMARY KEY, controlnam
 GO
 -- The widgets placed on a tab (tabcontrolid is the TabControlID), by column and row.
 CREATE TABLE tsyswebtabwidgets (tabcontrolid int IDENTITY(1,1) PRIMARY KEY, tabid int, controlid int, columnnr int DEFAULT 1, rownr int DEFAULT 1)
+GO
+-- Part 024 (events.aspx, hist.aspx, configcitrixguest.aspx; ~/asset.master).
+-- Permissions that hist.aspx (CanView) and configcitrixguest.aspx (Visible) check.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (8, 'Visible')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (9, 'CanView')
+GO
+-- events.aspx: the event-log entries scanned from each asset. Eventtype: 1 error, 2 warning, 3 information,
+-- 4 audit success, 5 audit failure.
+CREATE TABLE tblNtlog (EventlogID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Logfile nvarchar(150), Sourcename nvarchar(250), Eventcode int, Eventtype int, TimeGenerated datetime, Username nvarchar(250), Message nvarchar(max))
+GO
+-- hist.aspx: the asset's change history, one table per scanned item. Each row is one change (Action 1 added,
+-- 2 removed) found at Lastchanged; Trackercode names the row, and the page reads the row's details by it.
+-- Software, updates (QFE), autorun entries, shares and groups name their item in a table of unique items (...Uni).
+CREATE TABLE tblSoftwareuni (SoftID int IDENTITY(1,1) PRIMARY KEY, softwareName nvarchar(250), SoftwarePublisher nvarchar(250))
+GO
+CREATE TABLE tblSoftwareHist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, softid int, softwareVersion nvarchar(150), Installdate datetime, Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblusersingrouphist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, Domainname nvarchar(150), Username nvarchar(150), Groupname nvarchar(150), Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblQuickFixEngineeringuni (QFEID int IDENTITY(1,1) PRIMARY KEY, Description nvarchar(250), HotFixID nvarchar(150))
+GO
+CREATE TABLE tblQuickFixEngineeringhist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, QFEID int, Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblieactivexhist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, Codebase nvarchar(500), Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblIEExtensionshist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, Control nvarchar(250), Buttontext nvarchar(250), Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblAutorunUni (AutorunUNI int IDENTITY(1,1) PRIMARY KEY, Caption nvarchar(250), Command nvarchar(500))
+GO
+CREATE TABLE tblAutorunhist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, AutorunUNI int, Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblSharesUni (ShareUniqueID int IDENTITY(1,1) PRIMARY KEY, Caption nvarchar(250), Name nvarchar(250), Path nvarchar(500), Type int)
+GO
+CREATE TABLE tblSharesHist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, ShareUniqueID int, Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblGroupUni (GroupID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250))
+GO
+CREATE TABLE tblGroupsHist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, GroupID int, Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblmonitorhist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, MonitorModel nvarchar(250), MonitorManufacturer nvarchar(250), Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblidecontrollerhist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, Caption nvarchar(250), Action int, Lastchanged datetime)
+GO
+-- Capacity in bytes (the page divides a float); MaxCapacity as a decimal.
+CREATE TABLE tblphysicalmemoryhist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, DeviceLocator nvarchar(150), Capacity float, Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblphysicalmemoryarrayhist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, MemoryDevices int, MaxCapacity numeric(18,0), Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblIEbhohist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, Control nvarchar(250), Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblIEbarshist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, Control nvarchar(250), Action int, Lastchanged datetime)
+GO
+CREATE TABLE tblProcessorhist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, Action int, Lastchanged datetime)
+GO
+-- hist.aspx: the asset's history, newest first: item (the kind, which names the table hist.aspx reads the row from),
+-- Trackercode, Action, Lastchanged and byhour (Lastchanged to the hour, the page's grouping).
+CREATE PROCEDURE dbo.web50comphistory @comp int AS
+SELECT 'firstseen' AS item, NULL AS trackercode, NULL AS action, Firstseen AS lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Firstseen), 0) AS byhour FROM tblAssets WHERE AssetID = @comp AND Firstseen IS NOT NULL
+UNION ALL SELECT 'software', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblSoftwareHist WHERE AssetID = @comp
+UNION ALL SELECT 'usersingroup', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblusersingrouphist WHERE AssetID = @comp
+UNION ALL SELECT 'quickfixengineering', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblQuickFixEngineeringhist WHERE AssetID = @comp
+UNION ALL SELECT 'ieactivex', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblieactivexhist WHERE AssetID = @comp
+UNION ALL SELECT 'ieextensions', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblIEExtensionshist WHERE AssetID = @comp
+UNION ALL SELECT 'autorun', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblAutorunhist WHERE AssetID = @comp
+UNION ALL SELECT 'shares', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblSharesHist WHERE AssetID = @comp
+UNION ALL SELECT 'groups', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblGroupsHist WHERE AssetID = @comp
+UNION ALL SELECT 'monitor', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblmonitorhist WHERE AssetID = @comp
+UNION ALL SELECT 'idecontroller', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblidecontrollerhist WHERE AssetID = @comp
+UNION ALL SELECT 'physicalmemory', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblphysicalmemoryhist WHERE AssetID = @comp
+UNION ALL SELECT 'physicalmemoryarray', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblphysicalmemoryarrayhist WHERE AssetID = @comp
+UNION ALL SELECT 'iebho', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblIEbhohist WHERE AssetID = @comp
+UNION ALL SELECT 'iebars', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblIEbarshist WHERE AssetID = @comp
+UNION ALL SELECT 'processor', Trackercode, Action, Lastchanged, DATEADD(hh, DATEDIFF(hh, 0, Lastchanged), 0) FROM tblProcessorhist WHERE AssetID = @comp
+ORDER BY lastchanged DESC
+GO
+-- configcitrixguest.aspx (behind the Citrix feature): the Citrix guest that an asset is, its appliance, the kinds of
+-- extra information and the guest's rows of each kind (the page leaves out the result's first column, the row's id,
+-- for a kind that is no dictionary).
+CREATE TABLE tblCitrixAppliance (ApplianceId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Description nvarchar(500))
+GO
+CREATE TABLE tblCitrixGuest (GuestId int IDENTITY(1,1) PRIMARY KEY, AssetId int, ApplianceId int)
+GO
+CREATE TABLE tsysCitrixGuestExtraInfoTypes (InfoTypeId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(150), ExtraInfoTypeIcon16 nvarchar(150), IsDictionary bit)
+GO
+CREATE TABLE tblCitrixGuestExtraInfo (ExtraInfoId int IDENTITY(1,1) PRIMARY KEY, GuestId int, InfoTypeId int, Name nvarchar(250), Value nvarchar(max))
+GO
+CREATE PROCEDURE dbo.Web50configcitrixguestExtraInfo @guestId int, @infoTypeId int AS
+SELECT ExtraInfoId, Name, Value FROM tblCitrixGuestExtraInfo WHERE GuestId = @guestId AND InfoTypeId = @infoTypeId ORDER BY Name
+GO
+-- Part 041 (~/User/Tabs/AzureAd/*.aspx: LS.DAL.AzureAdRepository, LS.ExchangeSetting).
+-- Microsoft Entra ID (Azure AD) tenants as scanned; TenantId is the tenant's GUID as text.
+CREATE TABLE tblAzureAdTenant (AzureAdTenantID int IDENTITY(1,1) PRIMARY KEY, TenantId nvarchar(36), TenantName nvarchar(256), Type nvarchar(100))
+GO
+-- Azure AD users as scanned: names, mail, phones, address and locale, the tenant; AzureId is the user's object GUID as
+-- text; OtherMails, ProxyAddresses, ImAddresses and BusinessPhones are comma-separated lists; LastChanged: last scan.
+CREATE TABLE tblAzureAdUser (AzureAdUserID int IDENTITY(1,1) PRIMARY KEY, AzureAdTenantID int, AzureId nvarchar(36), GivenName nvarchar(256), Surname nvarchar(256), DisplayName nvarchar(256), UserPrincipalName nvarchar(256), Mail nvarchar(256), OtherMails nvarchar(max), ProxyAddresses nvarchar(max), ImAddresses nvarchar(max), CreatedDateTime datetime, BusinessPhones nvarchar(max), MobilePhone nvarchar(100), FaxNumber nvarchar(100), StreetAddress nvarchar(256), City nvarchar(256), PostalCode nvarchar(50), State nvarchar(256), Country nvarchar(256), OfficeLocation nvarchar(256), PreferredLanguage nvarchar(50), UsageLocation nvarchar(50), MailboxTimeZone nvarchar(100), LastChanged datetime)
+GO
+-- Azure AD groups, and which users are members of them.
+CREATE TABLE tblAzureAdGroup (AzureAdGroupID int IDENTITY(1,1) PRIMARY KEY, AzureId nvarchar(36), DisplayName nvarchar(256), Description nvarchar(max))
+GO
+CREATE TABLE tblAzureAdGroupMember (AzureAdGroupMemberID int IDENTITY(1,1) PRIMARY KEY, AzureAdGroupID int, AzureAdUserID int)
+GO
+-- Azure AD users' sign-ins: when (UTC), from where, the result (ErrorCode 0 a success, else FailureDetails) and the
+-- application.
+CREATE TABLE tblAzureAdSignIn (AzureAdSignInID int IDENTITY(1,1) PRIMARY KEY, AzureAdUserID int, DateTimeUtc datetime, IpAddress nvarchar(50), CityName nvarchar(256), CountryName nvarchar(256), Summary nvarchar(256), OperatingSystem nvarchar(256), Mobile bit, ErrorCode int, FailureDetails nvarchar(max), Location nvarchar(256), AppDisplayName nvarchar(256))
+GO
+-- How sign-ins are shown and judged (one row; none: the defaults): Args holds letters (P: show each sign-in's source);
+-- BlockMobile: mobile sign-ins are blocked; BlockedIps, ExcludedFailures (error codes) and ExcludedFailureTypes
+-- (failure details): comma-separated lists.
+CREATE TABLE tsysExchangeSettings (Args nvarchar(50), BlockMobile bit, BlockedIps nvarchar(max), ExcludedFailures nvarchar(max), ExcludedFailureTypes nvarchar(max))
+GO
+-- Part 087 (~/usersettings.aspx, the user settings panel).
+-- An agent's mail options (on = no mail of that kind) and personal shortcuts switch, one row an agent (made with
+-- every option off when the agent first opens the panel).
+CREATE TABLE htblagentconfig (agentid int PRIMARY KEY, emailoncreation bit DEFAULT 0, emailonassigned bit DEFAULT 0, emailonstatechange bit DEFAULT 0, emailonteamchange bit DEFAULT 0, emailonmyupdate bit DEFAULT 0, emailonagentupdate bit DEFAULT 0, emailonclientupdate bit DEFAULT 0, shortcuts bit DEFAULT 0)
+GO
+-- Helpdesk e-mail templates; replytype: the kind of mail (LS.Enums.ReplyType); the panel warns an agent of kinds
+-- 7, 3, 10 and 8 that have no template.
+CREATE TABLE htblemailtemplates (templateid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(150), replytype int)
+GO
+-- The console's languages (CacheItem.Languages), by LS.Enums.Language value; only enabled ones are offered. The
+-- interface texts are English only.
+CREATE TABLE tsyslanguages (languageid int PRIMARY KEY, name nvarchar(100), englishname nvarchar(100), enabled bit)
+GO
+INSERT INTO tsyslanguages (languageid, name, englishname, enabled) VALUES (1, 'English', 'English', 1)
+GO
+-- The helpdesk setup, one row, kept in Application["hdsetup"] (and personalfooter in Application["personalfooter"]):
+-- shortcuts: helpdesk shortcuts in use; personalfooter: agents may set a personal signature.
+CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0)
+GO
+INSERT INTO htblsetup (shortcuts, personalfooter) VALUES (0, 0)
+GO
+-- Parts 020 and 055 (dashboard widgets, ~/Widgets/*.aspx).
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (10, 'general_LsOnline')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (11, 'report_builder')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (12, 'edit_report')
+GO
+-- PageBase.Config: the settings of a placed widget (tabcontrolid), one row a value; name in lower case.
+CREATE TABLE tsyswebwidgetsettings (tabcontrolid int, name nvarchar(100), value nvarchar(max))
+GO
+-- AllReports.aspx: the reports (det= Reportquery) and the widget's "display empty reports" flag (id = TabControlID).
+CREATE TABLE report (reportid int IDENTITY(1,1) PRIMARY KEY, ReportTitle nvarchar(250), Reportquery nvarchar(250))
+GO
+CREATE TABLE widgetallreports (id int, empty bit)
+GO
+-- DashBoard.aspx (alert reports): the alert pages, and the reports on each page (homepagePage) with their priority
+-- (1 high, 2 important, 3 informational); hreq is the report's query name, hshowcolor whether it is marked ok/nok.
+CREATE TABLE alertReportPages (pageid int IDENTITY(1,1) PRIMARY KEY, pagename nvarchar(250))
+GO
+CREATE TABLE home (homeid int IDENTITY(1,1) PRIMARY KEY, hreq nvarchar(250), htitle nvarchar(250), hshowcolor nvarchar(10), homePagePriority int, homepagePage int)
+GO
+-- Unresolved.aspx: helpdesk tickets (ticketstateid 1 is closed) with their SLA deadlines; resolvecalc 0 waits for the
+-- initial response (slainitial), 1 for the resolution (slaresolved).
+CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit, slaname nvarchar(250), slainitial datetime, slaresolved datetime)
+GO
+-- OSOverview.aspx: the operating systems (tblAssets.OScode) and how many assets run each.
+CREATE TABLE tsysOS (OScode nvarchar(50), OSname nvarchar(250), Image nvarchar(150))
+GO
+CREATE PROCEDURE dbo.web50OSOverview AS
+SELECT tsysOS.OSname AS Description, COUNT(tblAssets.AssetID) AS Total, tsysOS.Image
+FROM tblAssets INNER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode
+GROUP BY tsysOS.OSname, tsysOS.Image
+ORDER BY tsysOS.OSname
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

@@ -26,7 +26,7 @@ public partial class Widgets_AllReports : PageBase
             height = Config.Value("AllReportHeight", Convert.ToInt32(TabControlID));
         }
 
-        DataTable dsreport = LsUtility.CacheGetData("LS_WidgetAllReport", "select * from widgetallreports where id =" + Convert.ToInt32(TabControlID),
+        DataTable dsreport = LsUtility.CacheGetData("LS_WidgetAllReportSettings" + Convert.ToInt32(TabControlID), "select * from widgetallreports where id =" + Convert.ToInt32(TabControlID),
             LsAppKeys.GetKey(LsAppKeys.Key.StandardCacheTime).ToInt());
 
         if (dsreport.Rows.Count > 0)

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="ChromeOsOUOverview.aspx.cs"
     Inherits="Widgets_ChromeOsOUOverview" EnableViewState="false" %>
+<%@ Import Namespace="LS" %>
 <% LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.general_LsOnline); %>
 
 <style type="text/css">

@@ -76,7 +76,7 @@ public partial class DashBoard : PageBase
             DataTable ds = LsUtility.CacheGetData("LS_WidgetDashBoardReports_" + selectedPageId, "select homeid, hreq as homepagequery, htitle as homepagetitle, ltrim(hshowcolor) as showcolor, homePagePriority as priority from home where homepagePage=" + selectedPageId, LsAppKeys.GetKey(LsAppKeys.Key.LongCacheTime).ToInt());
             if (ds.Rows.Count > 0)
             {
-                dsreports = (new DataView(ds, customWhere, "homepagetitle ASC", DataViewRowState.CurrentRows)).ToTable();
+                dsreports = (new DataView(ds, customWhere, "priority ASC, homepagetitle ASC", DataViewRowState.CurrentRows)).ToTable();
             }
 
             // With no visible reports, the form is shown and the edit panel opened so a different

@@ -19,7 +19,7 @@
     else
     { %>
     <%
-        AzureAdUserAddress userAddress = AzureAdUser.AzureAdUserAddress; 
+        LS.Models.AzureAd.AzureAdUserAddress userAddress = AzureAdUser.AzureAdUserAddress; 
 
         if (userAddress != null)
         {%>
@@ -90,7 +90,7 @@
                             <td align="left" class="stippel"><%=userAddress.UsageLocation%></td>
                         </tr>
                         <%}%>
-                        <% if (!string.IsNullOrEmpty(userAddress.UsageLocation))
+                        <% if (!string.IsNullOrEmpty(userAddress.MailboxSettings.TimeZone))
                            {%>
                         <tr>
                             <td width="95" align="right" valign="top"><strong>Time Zone:</strong>&nbsp;</td>

@@ -5,7 +5,7 @@
     Response.CacheControl = "no-cache";
     Response.AddHeader("Pragma", "no-cache");
     Response.Expires = -1;
-    LS.User.Current().CheckRoleRedirect(Enums.Permission.Read);
+    LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.Read);
     DataTable osTable = DB.ExecuteObject("web50OSOverview", true);
 %>
 <div class="dragbox-content">

@@ -4,7 +4,7 @@ namespace ASP
     using System.Collections.Generic;
     using System.Linq;
     using System.Web;
-    using Lansweeper.FeatureToggles;
+    using Ralvorix.FeatureToggles;
     using LS;
     using LS.Controllers;
     using LS.Enums;

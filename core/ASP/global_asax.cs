@@ -9,6 +9,10 @@ public class global_asax : HttpApplication
         // The console's pages print the database server only when it is SQL Server.
         var connection = ConfigurationManager.ConnectionStrings["WebConsole"];
         Application["IsSqlServer"] = connection != null && connection.ProviderName.IndexOf("SqlServerCe", System.StringComparison.OrdinalIgnoreCase) < 0;
+        // The helpdesk setup (one row) that the pages read on every request.
+        var setup = LS.DB.ExecuteDataset("SELECT * FROM htblsetup");
+        Application["hdsetup"] = setup;
+        Application["personalfooter"] = System.Convert.ToBoolean(setup.Rows[0]["personalfooter"]);
     }
 }
 

@@ -56,6 +56,7 @@ namespace LS
                     user.permissions.Add(Convert.ToInt32(permission["permissionid"]));
                 user.AgentId = Convert.ToInt32(DB.ExecuteScalar("SELECT agentid FROM htblagents WHERE userid = @userId AND active = 1",
                     DB.NewDBParameter("@userId", user.UserId)) ?? 0);
+                user.LoadSettings();
             }
             user.SessionObjects["assetcount"] = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssets"));
             return user;

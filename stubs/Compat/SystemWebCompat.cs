@@ -13,3 +13,12 @@ public static class ControlCompat
         }
     }
 }
+
+public static class HttpRuntimeCompat
+{
+    extension(System.Web.HttpRuntime)
+    {
+        /// <summary>Mono has no object activator for pages; none is registered, so controls are made directly.</summary>
+        public static System.IServiceProvider WebObjectActivator => null;
+    }
+}

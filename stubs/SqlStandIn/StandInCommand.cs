@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
@@ -157,14 +158,27 @@ namespace SqlStandIn
 
         static DataTable Load(DbDataReader r)
         {
+            var types = new Type[r.FieldCount];
+            for (int i = 0; i < r.FieldCount; i++) types[i] = r.GetFieldType(i) ?? typeof(object);
+            var rows = new List<object[]>();
+            while (r.Read()) { var values = new object[r.FieldCount]; r.GetValues(values); rows.Add(values); }
+            // A column with no declared type (an expression) whose values are all dates as the stand-in writes them
+            // (DATEADD's result) is a datetime, as SQL Server gives it: web50comphistory's byhour (hist.aspx casts it).
+            for (int i = 0; i < types.Length; i++)
+                if ((types[i] == typeof(string) || types[i] == typeof(object)) && rows.Any(x => x[i] is string)
+                    && rows.All(x => x[i] is DBNull || x[i] is string s && DateTime.TryParseExact(s, StandInFunctions.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out _)))
+                {
+                    types[i] = typeof(DateTime);
+                    foreach (object[] x in rows)
+                        if (x[i] is string s) x[i] = DateTime.ParseExact(s, StandInFunctions.DateFormat, CultureInfo.InvariantCulture);
+                }
             var table = new DataTable();
-            for (int i = 0; i < r.FieldCount; i++)
+            for (int i = 0; i < types.Length; i++)
             {
                 string name = r.GetName(i);
-                table.Columns.Add(name == "" || table.Columns.Contains(name) ? null : name, r.GetFieldType(i) ?? typeof(object));
+                table.Columns.Add(name == "" || table.Columns.Contains(name) ? null : name, types[i]);
             }
-            var row = new object[r.FieldCount];
-            while (r.Read()) { r.GetValues(row); table.Rows.Add(row); }
+            foreach (object[] x in rows) table.Rows.Add(x);
             return table;
         }
     }

@@ -73,7 +73,7 @@
     <div style="overflow-y: scroll; height: <%=HttpUtility.HtmlEncode(height) %>px;">
         <table  class="widget2table" id="widgetReports<%=TabControlID %>" style="width: 100%;" border="0" cellpadding="0" cellspacing="0">
             <tbody>
-            <% foreach (DataRow row in reports.Rows){ %>
+            <% foreach (System.Data.DataRow row in reports.Rows){ %>
                  <tr>
                     <td width="15" align="left" ><img src="<%=LS.General.PathPrefix() %>images/report_edit.png" width="10" height="10" hspace="2" /></td>
                     <td align="left" class="allreportstd" style="text-overflow: ellipsis; overflow: hidden;"><a title="<%=HttpUtility.HtmlEncode(row["reporttitle"].ToString())%>" style="text-overflow: '...'; white-space: nowrap;" href="<%=LS.General.PathPrefix() + "Report/report.aspx?det=" + HttpUtility.UrlEncode(row["Reportquery"].ToString()) + "&amp;title=" + HttpUtility.UrlEncode(row["reporttitle"].ToString())%>"><%=HttpUtility.HtmlEncode(row["reporttitle"])%></a></td>

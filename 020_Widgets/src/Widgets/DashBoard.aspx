@@ -26,7 +26,7 @@
         string MyOldPriority = "0";
         string strError = "";
         int Total = 0;
-        foreach (DataRow row in dsreports.Rows)
+        foreach (System.Data.DataRow row in dsreports.Rows)
         {
             if (MyOldPriority != row["priority"].ToString())
             {
@@ -53,13 +53,13 @@
                                                     <span class="grr">
                                                         <% switch (Convert.ToInt32(row["priority"])){
                                                             case 1:
-                                                                __w.Write("High priority");
+                                                                Response.Write("High priority");
                                                                 break;
                                                             case 2:
-                                                                __w.Write("Important");
+                                                                Response.Write("Important");
                                                                 break;
                                                             case 3:
-                                                                __w.Write("Informational");
+                                                                Response.Write("Informational");
                                                                 break;
                                                         } %>
                                                     </span>

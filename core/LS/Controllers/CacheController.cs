@@ -25,6 +25,7 @@ namespace LS.Controllers
             switch (item)
             {
                 case CacheItem.License: return License.Load();
+                case CacheItem.Languages: return LS.Models.LanguageModel.LoadAll();
                 default: throw new ArgumentOutOfRangeException(nameof(item));
             }
         }

@@ -6,11 +6,17 @@ namespace LS.Enums
     public enum Permission
     {
         ViewAssets = 1,
+        VIEW_ASSETS = ViewAssets,
         ChangeSettings = 2,
         EditServerConfiguration = 3,
         EditTablesPages = 4,
         EditComments = 5,
         Read = 6,
+        Visible = 8,
+        CanView = 9,
+        general_LsOnline = 10,
+        report_builder = 11,
+        edit_report = 12,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
@@ -18,6 +24,8 @@ namespace LS.Enums
     {
         License = 1,
         Licence = License,
+        LICENSE = License,
+        Languages = 2,
     }
 
     public enum LicenseType
@@ -91,5 +99,12 @@ namespace LS.Enums
     {
         All = -1,
         User = 1,
+    }
+
+    /// <summary>The console's languages; the value is the key of CacheItem.Languages (tsyslanguages.languageid). English, 1,
+    /// is the knowledge base's own language (htblknowledgebaseLang holds the other languages' texts).</summary>
+    public enum Language
+    {
+        English = 1,
     }
 }
