@@ -232,8 +232,9 @@ GO
 INSERT INTO tsyslanguages (languageid, name, englishname, enabled) VALUES (1, 'English', 'English', 1)
 GO
 -- The helpdesk setup, one row, kept in Application["hdsetup"] (and personalfooter in Application["personalfooter"]):
--- shortcuts: helpdesk shortcuts in use; personalfooter: agents may set a personal signature.
-CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0)
+-- shortcuts: helpdesk shortcuts in use; personalfooter: agents may set a personal signature; maxkbarticles: the
+-- knowledge base's start page.
+CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0, maxkbarticles int DEFAULT 10)
 GO
 INSERT INTO htblsetup (shortcuts, personalfooter) VALUES (0, 0)
 GO
@@ -270,6 +271,107 @@ SELECT tsysOS.OSname AS Description, COUNT(tblAssets.AssetID) AS Total, tsysOS.I
 FROM tblAssets INNER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode
 GROUP BY tsysOS.OSname, tsysOS.Image
 ORDER BY tsysOS.OSname
+GO
+-- Parts 101 (Asset/Bitlocker.aspx) and 088 (Asset/Intune/SummarySections/IntuneDeviceActionResults.aspx).
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (14, 'GroupView')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (15, 'AssetCloakedDevicesRW')
+GO
+-- Asset/Bitlocker.aspx: when the directory scan last read the asset's computer object (no row: never).
+CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime)
+GO
+-- Asset/Bitlocker.aspx: the BitLocker recovery keys that the directory scan found for the asset.
+CREATE TABLE tblBitLockerRecoveryKeys (RecoveryKeyID int IDENTITY(1,1) PRIMARY KEY, AssetID int, RecoveryKey nvarchar(100))
+GO
+-- IntuneDeviceActionResults.aspx: the results of remote actions on the asset's Intune device.
+CREATE TABLE tblIntuneDeviceActionResults (ActionResultID int IDENTITY(1,1) PRIMARY KEY, AssetID int, ActionName nvarchar(150), ActionState nvarchar(50), StartDateTime datetime, LastUpdatedDateTime datetime)
+GO
+-- Parts 017/030/034/095/105/109 (the knowledge-base start page ~/Knowledgebase/Default.aspx and
+-- ~/Knowledgebase/KnowledgebaseOptions/ImportKnowledgebase.aspx).
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (13, 'Helpdesk')
+GO
+-- KBCategoryController: the knowledge-base categories (CacheItem.KbCategories).
+CREATE TABLE htblknowledgebasecategories (kbcategoryid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250))
+GO
+-- Part 111 (Software/licenses/licensecalcSQL.aspx, SQL Server licence compliance). The licence types, in the order of
+-- the page's tabs: 1 per server, 2 per processor, 3 per core, 4 server + CAL, 5 per month.
+CREATE TABLE tsysSqlLicenseTypes (TypeID int PRIMARY KEY, LicenseTypeName nvarchar(100))
+GO
+INSERT INTO tsysSqlLicenseTypes (TypeID, LicenseTypeName) VALUES (1, 'Per server')
+GO
+INSERT INTO tsysSqlLicenseTypes (TypeID, LicenseTypeName) VALUES (2, 'Per processor')
+GO
+INSERT INTO tsysSqlLicenseTypes (TypeID, LicenseTypeName) VALUES (3, 'Per core')
+GO
+INSERT INTO tsysSqlLicenseTypes (TypeID, LicenseTypeName) VALUES (4, 'Server + CAL')
+GO
+INSERT INTO tsysSqlLicenseTypes (TypeID, LicenseTypeName) VALUES (5, 'Per month')
+GO
+-- SQL Server editions (e.g. 'SQL Server 2019 Standard'); a licence covers editions, and the page groups servers by them.
+CREATE TABLE tsysSqlServerEditions (EditionID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250))
+GO
+-- SQL Server installations on assets: the server's processors and cores, the users or devices that use it (CALs),
+-- and when it was first seen (months in use).
+CREATE TABLE tblSqlServers (SqlServerID int IDENTITY(1,1) PRIMARY KEY, AssetID int, EditionID int, Processors int, Cores int, Clients int, Firstseen datetime)
+GO
+-- SQL Server licences: servers purchased (types 1, 4) and units purchased in the type's unit (processors, cores, CALs,
+-- months), with the price of each.
+CREATE TABLE tblSqlLicenses (LicenseID int IDENTITY(1,1) PRIMARY KEY, License nvarchar(250), TypeID int, PricePerServer float, PricePerTerm float, ServersPurchased int, Purchased int, LicenseOwner nvarchar(250), LicenseContact nvarchar(250))
+GO
+CREATE TABLE tblSqlLicenseEditions (LicenseID int, EditionID int)
+GO
+-- Parts 025/071 (~/configuration/AutoUpdate/: Default.aspx, AutoUpdateActions.aspx, AutoUpdateHistory.aspx,
+-- AutoUpdatesFound.aspx). The auto-update settings, one row: AutoUpdateType (0 off, 1 install automatically),
+-- the maintenance period (MaintenanceDays: DayOfWeek numbers, Sunday 0, comma-separated; hours 0-23), the primary scan
+-- server, and the check (IsFetcherCheckingForUpdates) or install (IsAutoUpdateTriggeredByUser) that a user asked the
+-- scan servers for, which they clear when done; LastTimeCheckedForUpdates is when they last checked.
+CREATE TABLE tsysautoupdateconfig (AutoUpdateType int, MaintenanceDays nvarchar(50), MaintenanceStartHour int, MaintenanceEndHour int, PrimaryServer nvarchar(150), IsFetcherCheckingForUpdates bit, IsAutoUpdateTriggeredByUser bit, LastTimeCheckedForUpdates datetime)
+GO
+INSERT INTO tsysautoupdateconfig (AutoUpdateType, MaintenanceDays, MaintenanceStartHour, MaintenanceEndHour, PrimaryServer, IsFetcherCheckingForUpdates, IsAutoUpdateTriggeredByUser, LastTimeCheckedForUpdates) VALUES (0, '0', 1, 5, '', 0, 0, NULL)
+GO
+-- The versions of the console that the scan servers found to install.
+CREATE TABLE tsysautoupdateversions (Version nvarchar(50), ReleaseDate datetime, Description nvarchar(max))
+GO
+-- The steps of each update on each server, as the scan servers record them; Status is one of tsysautoupdatestatuses.
+CREATE TABLE tsysautoupdatehistory (HistoryId int IDENTITY(1,1) PRIMARY KEY, Version nvarchar(50), Servername nvarchar(150), Description nvarchar(max), Status nvarchar(50), HistoryDate datetime)
+GO
+-- The statuses of an update step, with the name and colour the history shows (None and Downloaded are hidden unless
+-- the appSetting ShowAllAutoUpdateHistory is 1).
+CREATE TABLE tsysautoupdatestatuses (Status nvarchar(50), Description nvarchar(150), Color nvarchar(20))
+GO
+INSERT INTO tsysautoupdatestatuses (Status, Description, Color) VALUES ('None', 'None', '')
+GO
+INSERT INTO tsysautoupdatestatuses (Status, Description, Color) VALUES ('Downloaded', 'Downloaded', '')
+GO
+INSERT INTO tsysautoupdatestatuses (Status, Description, Color) VALUES ('Installing', 'Installing', '#e59400')
+GO
+INSERT INTO tsysautoupdatestatuses (Status, Description, Color) VALUES ('Installed', 'Installed', '#008000')
+GO
+INSERT INTO tsysautoupdatestatuses (Status, Description, Color) VALUES ('Failed', 'Failed', '#cc0000')
+GO
+-- Parts 107 (~/configuration/ServerLog/Default.aspx, LS.CF.ServerLog) and 074 (~/configuration/DatabaseServer/Default.aspx).
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (16, 'ServerLog')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (17, 'ManageAgents')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (18, 'ConfigDatabaseServer')
+GO
+-- The server log: what each scan server's scanning service logged (Servername as in tsysasservers), when, from which
+-- module.
+CREATE TABLE tsysserverlog (LogID int IDENTITY(1,1) PRIMARY KEY, Servername nvarchar(150), Logtime datetime, Module nvarchar(150), Message nvarchar(max))
+GO
+-- The sites and their options (074 looks for the marker [ShrinkLog] in the first site's options).
+CREATE TABLE tbl_Sites (options nvarchar(max))
+GO
+-- Asset types by number (tblAssets.Assettype) with their names.
+CREATE TABLE tsysAssetTypes (AssetType int PRIMARY KEY, AssetTypename nvarchar(100))
+GO
+-- The assets with how they are identified: their asset type's name, 'Unknown' while it has none.
+CREATE VIEW assetsview AS SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Assettype, COALESCE(tsysAssetTypes.AssetTypename, 'Unknown') AS identification
+FROM tblAssets LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype
+GO
+-- ~/InfoBlock.aspx: the texts of the info blocks (LS.Models.InfoBlocks.StaticInfoBlock ids) that pages show.
+CREATE TABLE tsysinfoblocks (infoblockid int PRIMARY KEY, title nvarchar(250), text nvarchar(max))
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

@@ -36,10 +36,10 @@ public class Knowledgebase_Knowledgebase_Default : LS.NoViewStatePage, System.We
     {
         // Role check runs before any cached data is read, so users without help desk rights never
         // reach the loads below.
-        User.Current().CheckRoleRedirect(Enums.Permission.Helpdesk);
+        LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.Helpdesk);
 
         // A cloned copy is taken so page changes never touch the shared cache.
-        kbcategories = Controllers.Helpdesk.KBCategoryController.GetClonedCachedKbCategories();
+        kbcategories = LS.Controllers.Helpdesk.KBCategoryController.GetClonedCachedKbCategories();
         kbsetup = (DataTable)Application["hdsetup"];
         // Reads the first row of the cached "hdsetup" table, so that table must have at least one
         // row with a "maxkbarticles" value; int.Parse throws on a missing or non-numeric value.

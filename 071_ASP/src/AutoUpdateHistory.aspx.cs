@@ -1,7 +1,6 @@
 using LS.Enums;
 using LS.Models.AutoUpdate;
 using LS.Models.ViewModels.AutoUpdate;
-using LS.Utility;
 using LS.WS.AutoUpdate;
 using System;
 using System.Collections.Generic;

@@ -41,7 +41,7 @@ public partial class Configuration_DatabaseServer_Default : LsConfig
             Dssql = LS.DB.GetDataTable("SELECT @@version as theversion");
             Dsspace = LS.DB.GetDataTable("sp_spaceused");
             DataRow row = LS.DB.GetFirstDataRow(@"
-                WITH BB AS (SELECT PrincipalId FROM sys.database_principals WHERE name = N'ls_readwrite')
+                WITH BB AS (SELECT principal_id FROM sys.database_principals WHERE name = N'ls_readwrite')
                 SELECT
                     (CASE [dbp].[is_fixed_role]
                         WHEN 0 THEN 'User: '
@@ -49,7 +49,7 @@ public partial class Configuration_DatabaseServer_Default : LsConfig
                     END
                     + [dbp].[name]) AS [UserOrRoleName]
                 FROM BB
-                JOIN [sys].[database_role_members] AS [dbrm] ON BB.PrincipalId = [dbrm].[role_principal_id]
+                JOIN [sys].[database_role_members] AS [dbrm] ON BB.principal_id = [dbrm].[role_principal_id]
                 JOIN [sys].[database_principals] AS [dbp] ON dbrm.[member_principal_id] = [dbp].[principal_id]
             ");
 
@@ -82,7 +82,7 @@ public partial class Configuration_DatabaseServer_Default : LsConfig
 
         Tstables = GetTableSizes();
 
-        Schemaversion = General.GetSchemaVersion().ToString();
+        Schemaversion = LS.General.GetSchemaVersion().ToString();
         // An empty result counts as zero assets rather than failing in int.Parse.
         string result = LS.DB.GetFirstFieldValueString("SELECT count(1) as totalassets FROM assetsview WHERE identification <> 'Unknown'");
         if (!string.IsNullOrEmpty(result))

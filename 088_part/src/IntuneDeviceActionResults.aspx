@@ -29,7 +29,7 @@
                         <table width="100%" border="0" cellpadding="2" cellspacing="0">
                             <tr>
                                 <td>
-                                    <% Server.Execute(General.PathPrefix() + "FeatureError.aspx?assetpage=1&feature=" + LS.Enums.Feature.IntuneMDM); %>
+                                    <% Server.Execute(General.PathPrefix() + "FeatureError.aspx?assetpage=1&feature=" + (int)LS.Enums.Feature.IntuneMDM); %>
                                 </td>
                             </tr>
                         </table>

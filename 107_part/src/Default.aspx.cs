@@ -19,6 +19,6 @@ public partial class configuration_SystemErrors_Default : LS.NoViewStatePage
      
         // Fills the public fields the markup reads (server tabs, selected server, log rows) before
         // rendering.
-        CF.ServerLog.Load(ref Servers, ref Scanserver, ref Result);
+        LS.CF.ServerLog.Load(ref Servers, ref Scanserver, ref Result);
     }
 }

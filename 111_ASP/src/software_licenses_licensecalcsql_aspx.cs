@@ -576,6 +576,7 @@ namespace ASP
                                     // row.
                                     if(sLastProcKey != dr["LicenseID"].ToString()){
                                         //nieuwe proc
+                                        iTotalLicensesForExport++;
                                         
                                         int iServersInUse = string.IsNullOrEmpty(dr["ServersInUse"].ToString()) ? 0 : int.Parse(dr["ServersInUse"].ToString());
                                         int iServersPurch = string.IsNullOrEmpty(dr["ServersPurchased"].ToString()) ? 0 : int.Parse(dr["ServersPurchased"].ToString());

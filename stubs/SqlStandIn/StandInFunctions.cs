@@ -16,6 +16,8 @@ namespace SqlStandIn
             SqliteFunction.RegisterFunction(typeof(GetUtcDate));
             SqliteFunction.RegisterFunction(typeof(DateDiff));
             SqliteFunction.RegisterFunction(typeof(DateAdd));
+            SqliteFunction.RegisterFunction(typeof(ServerName));
+            SqliteFunction.RegisterFunction(typeof(FileName));
         }
 
         public static string Text(DateTime d) => d.ToString(DateFormat, CultureInfo.InvariantCulture);
@@ -80,6 +82,21 @@ namespace SqlStandIn
                 try { return Text(Date(args[2]).AddTicks((long)Convert.ToDouble(args[1], CultureInfo.InvariantCulture) * unit.Value)); }
                 catch (FormatException) { return DBNull.Value; }
             }
+        }
+
+        // SERVERNAME() (@@SERVERNAME): the name of the machine the stand-in runs on. The database information page, 074.
+        [SqliteFunction(Name = "SERVERNAME", Arguments = 0, FuncType = FunctionType.Scalar)]
+        sealed class ServerName : SqliteFunction
+        {
+            public override object Invoke(object[] args) => Environment.MachineName;
+        }
+
+        // STANDIN_FILENAME(path): a file's name without folder and extension, the database's name in sp_spaceused (074).
+        [SqliteFunction(Name = "STANDIN_FILENAME", Arguments = 1, FuncType = FunctionType.Scalar)]
+        sealed class FileName : SqliteFunction
+        {
+            public override object Invoke(object[] args) =>
+                args[0] is string path ? (object)System.IO.Path.GetFileNameWithoutExtension(path) : DBNull.Value;
         }
     }
 }

@@ -29,7 +29,42 @@ namespace SqlStandIn
             (new Regex("\\bN(?=\u0001)", I), ""),
             // DATEDIFF(day, a, b) / DATEADD(day, n, d): the date part goes to the registered function as a string.
             (new Regex(@"\b(DATEDIFF|DATEADD)\s*\(\s*(\w+)\s*,", I), "$1('$2',"),
+            // The database information page (part 074, configuration/DatabaseServer):
+            // CONVERT(nvarchar(n), x) -> CAST(x AS TEXT) (x without nested calls: CONVERT(nvarchar(128), @@servername)).
+            (new Regex(@"\bCONVERT\s*\(\s*n?varchar\s*(?:\(\s*(?:\d+|max)\s*\))?\s*,\s*([^()]*?)\s*\)", I), "CAST($1 AS TEXT)"),
+            // @@SERVERNAME: this machine's name (registered SERVERNAME()); @@VERSION: the engine that answers, SQLite.
+            (new Regex(@"@@SERVERNAME\b", I), "SERVERNAME()"),
+            (new Regex(@"@@VERSION\b", I), "('SQLite ' || sqlite_version())"),
+            // sp_spaceused alone: its first result set (database_name, database_size, unallocated space) from SQLite's
+            // file name, page count and free pages, in MB as SQL Server writes them.
+            (new Regex(@"\A\s*sp_spaceused\s*;?\s*\z", I), "SELECT STANDIN_FILENAME(d.file) AS database_name, " +
+                "printf('%.2f MB', c.page_count * s.page_size / 1048576.0) AS database_size, " +
+                "printf('%.2f MB', f.freelist_count * s.page_size / 1048576.0) AS \"unallocated space\" " +
+                "FROM pragma_database_list AS d, pragma_page_count AS c, pragma_page_size AS s, pragma_freelist_count AS f WHERE d.name = 'main'"),
+            // sys.database_principals / sys.database_role_members (the default-password check): SQLite has no database
+            // users or roles, so they stand as empty tables with the columns the check reads.
+            (new Regex(@"(?:""sys""|\bsys)\s*\.\s*(?:""database_principals""|database_principals\b)", I),
+                "(SELECT 0 AS principal_id, '' AS name, 0 AS is_fixed_role WHERE 0)"),
+            (new Regex(@"(?:""sys""|\bsys)\s*\.\s*(?:""database_role_members""|database_role_members\b)", I),
+                "(SELECT 0 AS role_principal_id, 0 AS member_principal_id WHERE 0)"),
         };
+
+        // The database information page's table sizes (part 074): DECLARE @t AS TABLE(columns) INSERT @t EXEC
+        // sp_MsForEachTable 'sp_spaceused ''?''' ... FROM @t, i.e. sp_spaceused of every table, becomes a CTE named t
+        // over SQLite's dbstat: each table's rows (cells of its leaf pages) and, in KB, reserved = data + index + unused.
+        // It runs before the literals are set aside, as it reads one.
+        static readonly Regex ForEachTableSpaceUsed = new Regex(@"\bDECLARE\s+@(\w+)\s+AS\s+TABLE\s*\(((?:[^()]|\([^()]*\))*)\)\s*" +
+            @"INSERT\s+(?:INTO\s+)?@\1\s+EXEC(?:UTE)?\s+sp_MsForEachTable\s+'sp_spaceused\s+''\?'''\s*(.*?)\bFROM\s+@\1\b", I | RegexOptions.Singleline);
+
+        const string SpaceUsedOfTables = "SELECT m.tbl_name, CAST(SUM(CASE WHEN d.name = m.tbl_name AND d.pagetype = 'leaf' THEN d.ncell ELSE 0 END) AS TEXT), " +
+            "printf('%d KB', SUM(d.pgsize) / 1024), printf('%d KB', SUM(CASE WHEN d.name = m.tbl_name THEN d.pgsize - d.unused ELSE 0 END) / 1024), " +
+            "printf('%d KB', SUM(CASE WHEN d.name <> m.tbl_name THEN d.pgsize - d.unused ELSE 0 END) / 1024), printf('%d KB', SUM(d.unused) / 1024) " +
+            "FROM sqlite_master AS m JOIN dbstat AS d ON d.name = m.name " +
+            "WHERE m.type IN ('table', 'index') AND m.tbl_name NOT LIKE 'sqlite%' AND m.tbl_name <> 'standin_procedures' GROUP BY m.tbl_name";
+
+        static string SpaceUsedCte(Match m) =>
+            "WITH " + m.Groups[1].Value + "(" + string.Join(", ", Split(m.Groups[2].Value, ',').Select(c => c.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)[0])) + ") AS (" +
+            SpaceUsedOfTables + ") " + m.Groups[3].Value + "FROM " + m.Groups[1].Value;
 
         // Only for db/schema.sql (StandInDatabase.Create).
         static readonly (Regex, string)[] DdlRules =
@@ -60,7 +95,7 @@ namespace SqlStandIn
         public static string Rewrite(string sql, bool ddl = false)
         {
             var saved = new List<string>();
-            string s = Mask(sql, saved);
+            string s = Mask(ForEachTableSpaceUsed.Replace(sql, SpaceUsedCte), saved);
             foreach (var (regex, replacement) in ddl ? DdlRules.Concat(Rules) : Rules)
                 s = regex.Replace(s, replacement);
             return Unmask(MoveTop(s), saved);

@@ -51,5 +51,28 @@ namespace WebConsole.Tests
             using (var client = site.As(@"CONSOLE\nobody"))
                 Assert.Equal(HttpStatusCode.Found, client.GetAsync("Asset/Relations/EditRelations.aspx?AssetID=72").Result.StatusCode);
         }
+    
+
+        [Fact]
+        public void BitlockerListsTheAssetsKeysOnlyToAUserWithTheRight()
+        {
+            site.Sql("INSERT INTO tblBitLockerRecoveryKeys (AssetID, RecoveryKey) VALUES (91, '<b>111111-2222</b>'), (92, '999999-0000')");
+            site.Sql("INSERT INTO tblADComputers (AssetID, Lastchanged) VALUES (91, '2026-05-06 07:08:09')");
+            string page = site.Get(Admin, "Asset/Bitlocker.aspx?AssetID=91");
+            Assert.Contains("&lt;b&gt;111111-2222&lt;/b&gt;", page);
+            Assert.Contains("2026-05-06", page);
+            Assert.DoesNotContain("999999-0000", page);
+            Assert.DoesNotContain("111111", site.Get(@"CONSOLE\nobody", "Asset/Bitlocker.aspx?AssetID=91"));
+        }
+
+        [Fact]
+        public void IntuneActionResultsShowTheFeatureBannerWithoutLicence()
+        {
+            site.Sql("INSERT INTO tblIntuneDeviceActionResults (AssetID, ActionName, ActionState, StartDateTime) VALUES (93, 'RebootNow', 'pending', '2026-04-01 08:30:00')");
+            string page = site.Get(Admin, "Asset/Intune/SummarySections/IntuneDeviceActionResults.aspx?assetID=93");
+            Assert.Contains("Device Action Results", page);
+            Assert.Contains("missing out on additional information", page);
+            Assert.DoesNotContain("Reboot Now", page);
+        }
     }
 }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Net;
+using System.Net.Http;
 using Xunit;
 
 namespace WebConsole.Tests
@@ -62,6 +64,46 @@ namespace WebConsole.Tests
             Assert.Contains("Ticket import &lt;bot&gt;", page);
             Assert.Contains("k-5151", page);
             Assert.Contains("id=\"navigationLeft\"", page);
+        }
+
+        [Fact]
+        public void AutoUpdateSettingsSavedThroughThePageActionsShowOnTheNextLoad()
+        {
+            using (var client = site.As(@"CONSOLE\admin"))
+            {
+                client.PostAsync("Configuration/AutoUpdate/AutoUpdateActions.aspx?action=changemaintenanceperiod",
+                    new FormUrlEncodedContent(new[] { new KeyValuePair<string, string>("days", "1"), new KeyValuePair<string, string>("days", "3"),
+                        new KeyValuePair<string, string>("starthour", "2"), new KeyValuePair<string, string>("endhour", "4") })).Wait();
+                string reply = client.PostAsync("Configuration/AutoUpdate/AutoUpdateActions.aspx",
+                    new FormUrlEncodedContent(new Dictionary<string, string> { { "action", "checkforupdate" } })).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":false", reply);
+                string config = client.PostAsync("Configuration/AutoUpdate/AutoUpdateActions.aspx",
+                    new FormUrlEncodedContent(new Dictionary<string, string> { { "action", "getconfig" } })).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"IsFetcherCheckingForUpdates\":1", config);
+            }
+            Assert.Contains("on Monday, Wednesday from 02:00 to 04:00", site.Get(@"CONSOLE\admin", "configuration/AutoUpdate/Default.aspx"));
+        }
+
+        [Fact]
+        public void ServerLogShowsTheChosenScanServersRows()
+        {
+            site.Sql("INSERT INTO tsysasservers (servername, version) VALUES ('LOGSRV1', '1'), ('LOGSRV2', '1')");
+            site.Sql("INSERT INTO tsysserverlog (Servername, Logtime, Module, Message) VALUES ('LOGSRV1', '2026-12-01 10:00:00', 'Scanning', 'first server line'), ('LOGSRV2', '2026-12-01 10:00:00', 'Scanning', 'second server line')");
+            string page = site.Get(@"CONSOLE\admin", "configuration/ServerLog/Default.aspx?server=logsrv2");
+            Assert.Contains("second server line", page);
+            Assert.DoesNotContain("first server line", page);
+            using (var client = site.As(@"CONSOLE\nobody"))
+                Assert.Equal(HttpStatusCode.Found, client.GetAsync("configuration/ServerLog/Default.aspx").Result.StatusCode);
+        }
+
+        [Fact]
+        public void DatabaseServerPageShowsTheDatabaseFacts()
+        {
+            string page = site.Get(@"CONSOLE\admin", "configuration/DatabaseServer/Default.aspx");
+            Assert.Contains("webconsole", page);
+            Assert.Contains("Schema Version:", page);
+            Assert.Contains("data-cy=\"databasetables-title\"", page);
+            Assert.Contains("Database Scripts", page);
         }
 
         [Fact]

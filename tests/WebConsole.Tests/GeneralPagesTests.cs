@@ -59,5 +59,20 @@ namespace WebConsole.Tests
             }
             Assert.Equal("", site.Get(Admin, "totalreport.aspx"));
         }
+    
+
+        [Fact]
+        public void RetiredDataPlatformPageRedirectsAndTheCustomBannerNeedsAUser()
+        {
+            using (var client = site.As(Admin))
+            {
+                var response = client.GetAsync("configuration/ITAssetDataPlatform/Default.aspx").Result;
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                Assert.EndsWith("/configuration/LinkWithCloudSite/Default.aspx", response.Headers.Location.ToString());
+            }
+            Assert.Contains("test", site.Get(Admin, "customdata/banner.aspx"));
+            using (var client = site.As(Nobody))
+                Assert.Equal(HttpStatusCode.Forbidden, client.GetAsync("customdata/banner.aspx").Result.StatusCode);
+        }
     }
 }

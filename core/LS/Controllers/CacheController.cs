@@ -26,6 +26,7 @@ namespace LS.Controllers
             {
                 case CacheItem.License: return License.Load();
                 case CacheItem.Languages: return LS.Models.LanguageModel.LoadAll();
+                case CacheItem.KbCategories: return LS.Controllers.Helpdesk.KBCategoryController.LoadAll();
                 default: throw new ArgumentOutOfRangeException(nameof(item));
             }
         }

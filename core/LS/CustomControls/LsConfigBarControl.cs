@@ -12,10 +12,13 @@ namespace LS.CustomControls
         /// <summary>The first bar of a page, which sits without a top margin.</summary>
         public bool Top;
         public string OnlineHelp;
+        /// <summary>The bar's data-cy attribute, which names it for browser tests.</summary>
+        public string CypressAttribute;
 
         protected override void Render(HtmlTextWriter writer)
         {
-            writer.Write("<div class=\"" + (Top ? "configbartop" : "configbar") + "\">" + HttpUtility.HtmlEncode(Title));
+            writer.Write("<div class=\"" + (Top ? "configbartop" : "configbar") + "\"" +
+                (string.IsNullOrEmpty(CypressAttribute) ? "" : " data-cy=\"" + HttpUtility.HtmlAttributeEncode(CypressAttribute) + "\"") + ">" + HttpUtility.HtmlEncode(Title));
             if (!string.IsNullOrEmpty(OnlineHelp))
                 writer.Write("<a class=\"onlinehelp\" href=\"" + HttpUtility.HtmlAttributeEncode(OnlineHelp) + "\" target=\"_blank\">Online help</a>");
             writer.Write("</div>");

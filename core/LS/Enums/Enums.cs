@@ -17,6 +17,12 @@ namespace LS.Enums
         general_LsOnline = 10,
         report_builder = 11,
         edit_report = 12,
+        Helpdesk = 13,
+        GroupView = 14,
+        AssetCloakedDevicesRW = 15,
+        ServerLog = 16,
+        ManageAgents = 17,
+        ConfigDatabaseServer = 18,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
@@ -26,6 +32,8 @@ namespace LS.Enums
         Licence = License,
         LICENSE = License,
         Languages = 2,
+        KbCategories = 3,
+        KnowledgebaseCategories = KbCategories,
     }
 
     public enum LicenseType
