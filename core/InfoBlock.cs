@@ -5,7 +5,7 @@ using LS;
 
 /// <summary>~/InfoBlock.aspx?display=1&amp;type=T&amp;static=ID: the info block (a notice or help text) that pages run
 /// in-process beside their content. The blocks' texts are in tsysinfoblocks; a block with no row writes nothing.</summary>
-public class InfoBlock : Page
+public class InfoBlock : System.Web.UI.Page
 {
     protected override void Render(HtmlTextWriter writer)
     {

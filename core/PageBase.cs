@@ -11,7 +11,7 @@ using LS.Enums;
 /// ?TabControlID=N, the id of the placed widget (tsyswebtabwidgets.tabcontrolid). A widget's settings are kept per
 /// TabControlID in tsyswebwidgetsettings, one row a value; the widget's own settings form posts them back to the page,
 /// which stores them and then renders the widget afresh with them.</summary>
-public partial class PageBase : Page
+public partial class PageBase : System.Web.UI.Page
 {
     /// <summary>The placed widget that this request renders (?TabControlID=); 0 when the request names none.</summary>
     public int TabControlID

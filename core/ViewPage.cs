@@ -11,7 +11,7 @@ using LS;
 /// page) and the global ones; the current tab is the one that ?tabID= names, else the first. The page shows the
 /// widget catalogue (tsyswebwidgets) and, in the columns of the tab's layout template, a box for each widget on the
 /// tab (tsyswebtabwidgets), whose body the browser fetches from the widget's own page (Loadertext).</summary>
-public class ViewPage : Page
+public class ViewPage : System.Web.UI.Page
 {
     protected HtmlGenericControl Div1;
     protected HtmlGenericControl body;

@@ -16,7 +16,6 @@ public class events : System.Web.UI.Page
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
-        LS.User.Current().CheckRoleRedirect(Permission.ViewAssets);
         int.TryParse(Request["start"], out start);
         recsource = Request["source"] ?? "";
 

@@ -11,7 +11,7 @@ using Ralvorix.FeatureToggles;
 /// panel's script posts its form back to save them: ?action=datelang (the selects) and ?action=agentmails (the
 /// switches). The dashboard posts ?action=savetemplate&amp;tabID=&amp;template= to change a tab's layout. A save
 /// changes the session's user too, so the next page shows it.</summary>
-public class usersettings : Page
+public class usersettings : System.Web.UI.Page
 {
     protected HtmlForm frmusersettings;
     /// <summary>The name shown at the top of the panel.</summary>

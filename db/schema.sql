@@ -9,7 +9,7 @@ GO
 CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0)
 GO
 -- Firstseen: when the asset was first found (hist.aspx's "firstseen" row); OScode: its operating system (tsysOS).
-CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50))
+CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50), Domain nvarchar(150), IPAddress nvarchar(50), AssetUnique nvarchar(300), SP nvarchar(100), Description nvarchar(500))
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (1, 'ViewAssets')
 GO
@@ -22,10 +22,10 @@ CREATE TABLE tsyslicensekeys (keyid int IDENTITY(1,1) PRIMARY KEY, licensekey nv
 GO
 -- ~/configuration/Default.aspx (LS.CF.Default.Load)
 -- The scan servers with the version of their scanning service.
-CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50))
+CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), EnableAssetRecognition bit, enableWarrantyScanning bit, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0)
 GO
 -- The console's settings, one row (Config = 'LSW'); Updates: check for updates once a week.
-CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit)
+CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit)
 GO
 -- Agent licence keys as entered, with their order data.
 CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensekey nvarchar(max), agentorderreference nvarchar(100), agentOrderedby nvarchar(250), agentlicensequantity int, agentvalidto datetime)
@@ -234,7 +234,7 @@ GO
 -- The helpdesk setup, one row, kept in Application["hdsetup"] (and personalfooter in Application["personalfooter"]):
 -- shortcuts: helpdesk shortcuts in use; personalfooter: agents may set a personal signature; maxkbarticles: the
 -- knowledge base's start page.
-CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0, maxkbarticles int DEFAULT 10)
+CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0, maxkbarticles int DEFAULT 10, disablehelpdesk bit DEFAULT 0, allowattachments bit DEFAULT 0, ticketshover int DEFAULT 0, usecustomfolder bit DEFAULT 0, attachmentsfolder nvarchar(max) DEFAULT '', attfolderlogin nvarchar(250) DEFAULT '', attfolderkeyhash nvarchar(100) DEFAULT '', interfacelinks bit DEFAULT 0, interfacelinkhostname nvarchar(250) DEFAULT '', allowkblinks bit DEFAULT 0, autoticketlink bit DEFAULT 0, actionlinks bit DEFAULT 0, allowselectotheruser bit DEFAULT 0, clientcc bit DEFAULT 0, selectsamelocation bit DEFAULT 0, selectunrelated bit DEFAULT 0, showpriority bit DEFAULT 0, clientclose bit DEFAULT 0, clientsaddemail bit DEFAULT 0, autoassign bit DEFAULT 0, assigntocreator bit DEFAULT 0, assigntoeditor bit DEFAULT 0, assigntype int DEFAULT 1, pasteventsdeletion int DEFAULT -1)
 GO
 INSERT INTO htblsetup (shortcuts, personalfooter) VALUES (0, 0)
 GO
@@ -278,7 +278,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (15, 'AssetCloakedDevicesRW')
 GO
 -- Asset/Bitlocker.aspx: when the directory scan last read the asset's computer object (no row: never).
-CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime)
+CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime, OU nvarchar(500))
 GO
 -- Asset/Bitlocker.aspx: the BitLocker recovery keys that the directory scan found for the asset.
 CREATE TABLE tblBitLockerRecoveryKeys (RecoveryKeyID int IDENTITY(1,1) PRIMARY KEY, AssetID int, RecoveryKey nvarchar(100))
@@ -364,7 +364,7 @@ GO
 CREATE TABLE tbl_Sites (options nvarchar(max))
 GO
 -- Asset types by number (tblAssets.Assettype) with their names.
-CREATE TABLE tsysAssetTypes (AssetType int PRIMARY KEY, AssetTypename nvarchar(100))
+CREATE TABLE tsysAssetTypes (AssetType int PRIMARY KEY, AssetTypename nvarchar(100), AssetTypeIcon10 nvarchar(150))
 GO
 -- The assets with how they are identified: their asset type's name, 'Unknown' while it has none.
 CREATE VIEW assetsview AS SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Assettype, COALESCE(tsysAssetTypes.AssetTypename, 'Unknown') AS identification
@@ -372,6 +372,115 @@ FROM tblAssets LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.
 GO
 -- ~/InfoBlock.aspx: the texts of the info blocks (LS.Models.InfoBlocks.StaticInfoBlock ids) that pages show.
 CREATE TABLE tsysinfoblocks (infoblockid int PRIMARY KEY, title nvarchar(250), text nvarchar(max))
+GO
+-- ~/configuration/Assetgroups/ (parts 050 and 083): asset groups, their members, IP address range locations.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (19, 'AssetConfiguration')
+GO
+-- Asset groups: Builtin = a standard group; Dynamic = a dynamic group (its filters belong to the larger program).
+-- Part 087 reads AssetGroupID, AssetGroup, Builtin and Dynamic too.
+CREATE TABLE tblAssetGroups (AssetGroupID int IDENTITY(1,1) PRIMARY KEY, AssetGroup nvarchar(150), Builtin bit DEFAULT 0, Dynamic bit DEFAULT 0)
+GO
+-- The assets of the static groups; the groups page removes members by this row's id.
+CREATE TABLE tblAssetGroupLink (AssetGroupLinkID int IDENTITY(1,1) PRIMARY KEY, AssetGroupID int, AssetID int)
+GO
+-- Part 082 reads Manufacturer, Model (and Serialnumber) here too.
+CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150))
+GO
+-- IP address range locations: name, start and end address, share and share name (the list's columns and filters).
+CREATE TABLE tsysIPLocations (IPLocation nvarchar(250), StartIP nvarchar(50), EndIP nvarchar(50), Share nvarchar(500), ShareName nvarchar(250))
+GO
+-- Part 086 (~/configuration/HelpdeskSetup/Default.aspx, "General Helpdesk Settings").
+-- Business hours, one row: start (xxx) and end (xxx2) time of each weekday (the date part is 1900-01-01) and whether
+-- it is no workday (xxxnot).
+CREATE TABLE htblbusinesshours (mon datetime, mon2 datetime, monnot bit DEFAULT 0, tue datetime, tue2 datetime, tuenot bit DEFAULT 0, wed datetime, wed2 datetime, wednot bit DEFAULT 0, thu datetime, thu2 datetime, thunot bit DEFAULT 0, fri datetime, fri2 datetime, frinot bit DEFAULT 0, sat datetime, sat2 datetime, satnot bit DEFAULT 0, sun datetime, sun2 datetime, sunnot bit DEFAULT 0)
+GO
+INSERT INTO htblbusinesshours (mon, mon2, monnot, tue, tue2, tuenot, wed, wed2, wednot, thu, thu2, thunot, fri, fri2, frinot, sat, sat2, satnot, sun, sun2, sunnot) VALUES ('1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 00:00:00', '1900-01-01 00:00:00', 1, '1900-01-01 00:00:00', '1900-01-01 00:00:00', 1)
+GO
+-- Helpdesk keyboard shortcuts (LS.Controllers.Helpdesk.HDShortcutController): what each does, its key and key code.
+CREATE TABLE htblshortcuts (shortcutid int PRIMARY KEY, effect nvarchar(100), [key] nvarchar(20), code int)
+GO
+-- The asset relation types whose assets users may pick for a ticket (044 joins it too).
+CREATE TABLE htblshownclientrelations (RelationTypeID int)
+GO
+-- Auto-assign exclusions: type 1 an agent, 2 a team, 3 a ticket type, 4 a ticket state, 5 a priority; typeid its id.
+CREATE TABLE htblassignexclusions (assignexclusionid int IDENTITY(1,1) PRIMARY KEY, type int, typeid int)
+GO
+-- What the exclusions name (only the columns that the settings page reads).
+CREATE TABLE htblteams (teamid int IDENTITY(1,1) PRIMARY KEY, teamname nvarchar(250))
+GO
+CREATE TABLE htbltickettypes (tickettypeid int IDENTITY(1,1) PRIMARY KEY, typename nvarchar(250))
+GO
+CREATE TABLE htblticketstates (ticketstateid int IDENTITY(1,1) PRIMARY KEY, statename nvarchar(100))
+GO
+CREATE TABLE htblpriorities (priorityid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(100))
+GO
+-- SLAs in dispatching order (sortorder): hours 0 calendar, 1 business hours; initial and resolved are durations
+-- after 1900-01-01 00:00.
+CREATE TABLE htblsla (slaid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), hours int DEFAULT 0, initial datetime, resolved datetime, enabled bit DEFAULT 1, sortorder int DEFAULT 0)
+GO
+-- Calendar event types (htblschedule.typeid): name, colour (CSS) and the default one.
+CREATE TABLE htblscheduletypes (typeid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(100), color nvarchar(20), isdefault bit DEFAULT 0)
+GO
+-- The scans that each scanning service runs or has queued (its own SQL, part 082): ScanType 1 a queued Windows
+-- computer scan, 2 a running one, 3 a queued IP-range scan, 4 a running one.
+CREATE TABLE tsysCurrentScans (ScanID int IDENTITY(1,1) PRIMARY KEY, target nvarchar(250), scanserver nvarchar(150), priority bit DEFAULT 0, scantype int, IPAddress nvarchar(50))
+GO
+-- ~/Scanning/AssetRadar/Interfaces.aspx: each scan server's network interfaces and whether Asset Radar listens on them.
+CREATE TABLE tsysAssetRadarInterfaces (InterfaceID int IDENTITY(1,1) PRIMARY KEY, Servername nvarchar(150), Description nvarchar(250), Enabled bit DEFAULT 0)
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (20, 'Scanning_Queue')
+GO
+-- Part 061: the scanned directory users (LS.DAL.ActiveDirectoryRepository). Webpages: a comma-separated list; Picture:
+-- the directory picture; Phone, Homephone, Mobile, IpPhone, Fax, Pager and Info: the Phones tab.
+CREATE TABLE tblADusers (ADUserID int IDENTITY(1,1) PRIMARY KEY, Username nvarchar(150), Userdomain nvarchar(150), Firstname nvarchar(150), Initials nvarchar(20), Lastname nvarchar(150), Name nvarchar(250), Displayname nvarchar(250), UPN nvarchar(250), Email nvarchar(250), Webpages nvarchar(max), Description nvarchar(max), OU nvarchar(max), ObjectSID nvarchar(100), ProfilePath nvarchar(500), LogonScript nvarchar(500), HomeDirectory nvarchar(500), WhenCreated datetime, WhenChanged datetime, Lastchanged datetime, Picture varbinary(max), Phone nvarchar(100), Homephone nvarchar(100), Mobile nvarchar(100), IpPhone nvarchar(100), Fax nvarchar(100), Pager nvarchar(100), Info nvarchar(max))
+GO
+-- Part 061: the directory groups and their members.
+CREATE TABLE tblADGroups (ADObjectID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Type nvarchar(100), Description nvarchar(max))
+GO
+CREATE TABLE tblADMembership (ADObjectID int, ADUserID int)
+GO
+-- Part 061: a directory user's further values: more phone numbers of a kind (TypeID: LS.Models.ActiveDirectory.AdPropertyType)
+-- and extension attributes (other TypeIDs).
+CREATE TABLE tblADUserProperties (ADUserID int, TypeID int, Value nvarchar(max))
+GO
+-- Part 061: the computers (AssetID) that an account (Domain\Username) logged on to, with the last logon.
+CREATE TABLE tblCPlogoninfo (AssetID int, Domain nvarchar(150), Username nvarchar(150), Logontime datetime)
+GO
+-- Part 061: the local accounts that scans found on computers; Domain is the computer's name.
+CREATE TABLE tblLocalUsers (LocalUserID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Domain nvarchar(150), Name nvarchar(150), Fullname nvarchar(250), Disabled bit, Lockout bit, PasswordChangeable bit, PasswordExpires bit, PasswordRequired bit, SID nvarchar(100), Status nvarchar(50), BuildInAdmin bit)
+GO
+-- Part 065/078 (~/User/Tabs/Office365/General.aspx, LS.Controllers.Office365.Office365UserController): the scanned
+-- Microsoft 365 users, their organization, mailboxes, groups, licences and assigned plans.
+CREATE TABLE tblOffice365User (UserId int IDENTITY(1,1) PRIMARY KEY, OrganizationId int, UserPrincipalName nvarchar(250), AccountEnabled bit, Department nvarchar(250), DistinguishedName nvarchar(max), IsGlobalAdministrator bit, Mail nvarchar(250), ManagerDisplayName nvarchar(250), ManagerUpn nvarchar(250), ManagerUserdomain nvarchar(150), ManagerUsername nvarchar(150), PasswordPolicies nvarchar(250), PasswordProfile nvarchar(max), RefreshTokensValidFromDateTime datetime)
+GO
+CREATE TABLE tblOffice365Organization (OrganizationId int IDENTITY(1,1) PRIMARY KEY, TenantId nvarchar(36), Displayname nvarchar(250), Country nvarchar(100), CountryName nvarchar(100), City nvarchar(150), PostalCode int, State nvarchar(150), Street nvarchar(250), TelephoneNumber nvarchar(100), DirSyncEnabled bit, CompanyLastDirSyncTime datetime, LastScan datetime)
+GO
+CREATE TABLE tblOffice365Mailbox (MailboxId int IDENTITY(1,1) PRIMARY KEY, OrganizationId int, UserPrincipalName nvarchar(250), DisplayName nvarchar(250), Alias nvarchar(250), PrimaryEmail nvarchar(250), EmailAddresses nvarchar(max), RecipientType nvarchar(100), RecipientTypeDetails nvarchar(100))
+GO
+CREATE TABLE tblOffice365Group (GroupId int IDENTITY(1,1) PRIMARY KEY, OrganizationId int, DisplayName nvarchar(250), Description nvarchar(max), GroupType nvarchar(100), Mail nvarchar(250), MailNickname nvarchar(250), ProxyAddresses nvarchar(max))
+GO
+CREATE TABLE tblOffice365GroupMember (GroupId int, UserId int)
+GO
+CREATE TABLE tblOffice365License (LicenseId int IDENTITY(1,1) PRIMARY KEY, OrganizationId int, DisplayName nvarchar(250), SkuPartNumber nvarchar(250), CapabilityStatus nvarchar(100), ConsumedUnits int, PrepaidUnitsEnabled int, PrepaidUnitsSuspended int, PrepaidUnitsWarning int, AppliesTo nvarchar(100))
+GO
+CREATE TABLE tblOffice365UserLicense (LicenseId int, UserId int)
+GO
+CREATE TABLE tblOffice365AssignedPlan (AssignedPlanId int IDENTITY(1,1) PRIMARY KEY, UserId int, Service nvarchar(250), CapabilityStatus nvarchar(100), AssignedTimeStamp datetime)
+GO
+-- Part 033 (~/configuration/ServerOptions/Default.aspx): the manufacturers' warranty API keys, one row a manufacturer
+-- (Type, e.g. HP); KeyHash and SecretHash name the key that Key and Secret are encrypted with for the scanning service.
+CREATE TABLE tsysWarrantyApiKey (WarrantyApiKeyId int IDENTITY(1,1) PRIMARY KEY, Type nvarchar(50), [Key] nvarchar(max), KeyHash nvarchar(max), Secret nvarchar(max), SecretHash nvarchar(max))
+GO
+-- ~/configuration/WebUsers/Default.aspx (part 047): the website access settings, one row: allow the built-in admin,
+-- force https (IIS Express), show the login popup message (banner: its file in ~/customdata).
+CREATE TABLE tsyswebconfig (adminlogin bit, ForceHttps bit, showbanner bit, banner nvarchar(250))
+GO
+INSERT INTO tsyswebconfig (adminlogin, ForceHttps, showbanner, banner) VALUES (0, 0, 0, '')
+GO
+-- The custom login page layout, one row (the website access page's editor; images are files in ~/customdata).
+CREATE TABLE tsysloginlayout (loginlogo nvarchar(250), loginheaderheight int, loginheaderimg nvarchar(250), loginheadercolor nvarchar(20), loginfootertext nvarchar(max), loginfootertextcolor nvarchar(20), loginfooterheight int, loginfooterimg nvarchar(250), loginfootercolor nvarchar(20), loginmessage nvarchar(max), loginmessagecolor nvarchar(20), showloginmessage bit, showloginheader bit, showloginfooter bit, loginmessageposition int)
+GO
+INSERT INTO tsysloginlayout (loginlogo, loginheaderheight, loginheaderimg, loginheadercolor, loginfootertext, loginfootertextcolor, loginfooterheight, loginfooterimg, loginfootercolor, loginmessage, loginmessagecolor, showloginmessage, showloginheader, showloginfooter, loginmessageposition) VALUES ('', 35, '', '', '', '', 35, '', '', '', '', 0, 0, 0, 1)
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

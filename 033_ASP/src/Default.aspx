@@ -444,7 +444,7 @@
         }
 
         function setChksm() {
-            $('#chkr').val('<%=Path.GetRandomFileName()%>');
+            $('#chkr').val('<%=System.IO.Path.GetRandomFileName()%>');
             var chksm = $('#chkr').val();
             var chksm2 = '';
             for (var j = 0; j < chksm.length; j++) {

@@ -9,7 +9,7 @@ using Ralvorix;
 using LS.CustomControls;
 using LS.Enums;
 
-public partial class Configuration_Serveroptions_Default : Page
+public partial class Configuration_Serveroptions_Default : System.Web.UI.Page
 {
     /// <summary>
     /// Field names must match the control IDs in Default.aspx exactly. The day boxes carry "digits

@@ -139,7 +139,6 @@ namespace ASP {
     
     
     #line 21 "C:\Program Files (x86)\Lansweeper\main-v5\configuration\WebUsers\Default.aspx"
-    using LS.WebControls;
     
     #line default
     #line hidden
@@ -884,7 +883,7 @@ if (!System.Web.HttpContext.Current.User.Identity.IsAuthenticated) {
             #line 600 "C:\Program Files (x86)\Lansweeper\main-v5\configuration\WebUsers\Default.aspx"
                      foreach (string strPath in files) {
                             if (strPath != "") {
-                                string strFilename = strPath.Split('\\')[(strPath.Split('\\').Length - 1)];
+                                string strFilename = strPath.Split(Path.DirectorySeparatorChar)[(strPath.Split(Path.DirectorySeparatorChar).Length - 1)];
                                 
             #line default
             #line hidden

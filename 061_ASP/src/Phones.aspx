@@ -2,7 +2,7 @@
 
 <div data-parent-id="<%= 1 %>" data-id="<%= 3 %>" class="userdataTab">
     <div class="cbar" style="margin-left: 0px; margin-bottom: 0px; margin-top: -1px;">
-        <img src="<%= LS.General.PathPrefix() %>images/<%:Enums.OnPremisesAdUserDataTypeMethods.GetIcon(Enums.OnPremisesAdUserDataType.Phone) %>" alt="" width="16" height="16" hspace="1" align="absbottom" />&nbsp;
+        <img src="<%= LS.General.PathPrefix() %>images/<%:LS.Enums.OnPremisesAdUserDataTypeMethods.GetIcon(LS.Enums.OnPremisesAdUserDataType.Phone) %>" alt="" width="16" height="16" hspace="1" align="absbottom" />&nbsp;
         Active Directory Phone Information
         <span id="lastuserscan" class="lastuserscan">
             <%if (AdUser != null)
@@ -24,7 +24,7 @@
                     if (UserPhoneData.Rows.Count > 0 && !String.IsNullOrEmpty(UserPhoneData.Rows[0][prop.Item1].ToString()) || PhoneList.Any(x => x.TypeId == (int)prop.Item2))
                     {%>
                         <tr>
-                            <td width="95" align="right" valign="top" style="white-space: nowrap;"><strong><%:Extensions.EnumExtension.GetDescription(prop.Item2) %>(s):</strong>&nbsp;</td>
+                            <td width="95" align="right" valign="top" style="white-space: nowrap;"><strong><%:LS.Extensions.EnumExtension.GetDescription(prop.Item2) %>(s):</strong>&nbsp;</td>
                             <td align="left" class="stippel">
                                 <%if (UserPhoneData.Rows.Count > 0 && !String.IsNullOrEmpty(UserPhoneData.Rows[0][prop.Item1].ToString()))
                                     { %>

@@ -14,6 +14,17 @@ public class global_asax : HttpApplication
         Application["hdsetup"] = setup;
         Application["personalfooter"] = System.Convert.ToBoolean(setup.Rows[0]["personalfooter"]);
     }
+
+    /// <summary>The running sessions that pages list (Application["runningSessions"]).</summary>
+    protected void Session_Start()
+    {
+        LS.Models.WebUser.Register(Context, LS.User.Current());
+    }
+
+    protected void Session_End(object sender, System.EventArgs e)
+    {
+        LS.Models.WebUser.Unregister(Application, Session.SessionID);
+    }
 }
 
 namespace ASP

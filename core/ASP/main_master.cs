@@ -24,6 +24,7 @@ namespace ASP
                 "<link href=\"" + prefix + "css/style.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
                 "<link href=\"" + prefix + "css/main.master.css.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
                 "<script src=\"" + prefix + "js/jquery.min.js?" + version + "\" type=\"text/javascript\"></script>\n"));
+            Controls.Add(new PlaceHolder { ID = "metatags" });
             Controls.Add(Placeholder(this, "HeadContent", ContentTemplates));
             Controls.Add(new LiteralControl("</head>\n<body>\n"));
             // The pages' server controls (e.g. the dashboard's layout choice) render only inside a server form.

@@ -34,6 +34,19 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void OnPremisesAdTabsShowTheUserAndTheOffice365TabShowsTheBanner()
+        {
+            site.Sql("INSERT INTO tblADusers (Username, Userdomain, Displayname, Email, OU, Phone, Mobile) VALUES ('adtest', 'CORP', 'Ad Test User', 'adtest@corp.test', 'OU=Staff,DC=corp', '+32 2 555 0101', '+32 470 555 0102')");
+            string general = site.Get(Admin, "User/Tabs/OnPremisesAd/General.aspx?username=adtest&userdomain=CORP");
+            Assert.Contains("Ad Test User", general);
+            Assert.Contains("adtest@corp.test", general);
+            string phones = site.Get(Admin, "User/Tabs/OnPremisesAd/Phones.aspx?username=adtest&userdomain=CORP");
+            Assert.Contains("+32 2 555 0101", phones);
+            Assert.Contains("+32 470 555 0102", phones);
+            Assert.Contains("missing out on additional information", site.Get(Admin, "User/Tabs/Office365/General.aspx?upn=adtest@corp.test"));
+        }
+
+        [Fact]
         public void WidgetsShowTheirData()
         {
             site.Sql("INSERT INTO report (ReportTitle, Reportquery) VALUES ('Widget test report', 'web50widgettest')");

@@ -19,11 +19,9 @@ namespace ASP {
         
         #line hidden
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Compilation.BuildProviders.PageBuildProvider", "16.0.0.0")]
         private static bool @__initialized;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Compilation.BuildProviders.PageBuildProvider", "16.0.0.0")]
         private static object @__fileDependencies;
         

@@ -27,6 +27,7 @@ namespace LS.Controllers
                 case CacheItem.License: return License.Load();
                 case CacheItem.Languages: return LS.Models.LanguageModel.LoadAll();
                 case CacheItem.KbCategories: return LS.Controllers.Helpdesk.KBCategoryController.LoadAll();
+                case CacheItem.HDShortcuts: return LS.Controllers.Helpdesk.HDShortcutController.LoadAll();
                 default: throw new ArgumentOutOfRangeException(nameof(item));
             }
         }

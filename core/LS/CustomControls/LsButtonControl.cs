@@ -13,10 +13,19 @@ namespace LS.CustomControls
         public LsIconControl Icon;
         public bool IsDisabled;
         public string CustomStyle;
+        /// <summary>The address the button leads to ("#" when none); Title, Class (classes besides btn) and Rel are
+        /// written as the link's attributes when set.</summary>
+        public string Link;
+        public string Title;
+        public string Class;
+        public string Rel;
 
         protected override void Render(HtmlTextWriter writer)
         {
-            writer.Write("<a id=\"" + HttpUtility.HtmlAttributeEncode(ID) + "\" href=\"#\" class=\"btn\"");
+            writer.Write("<a id=\"" + HttpUtility.HtmlAttributeEncode(ID) + "\" href=\"" + HttpUtility.HtmlAttributeEncode(string.IsNullOrEmpty(Link) ? "#" : Link) +
+                "\" class=\"btn" + (string.IsNullOrEmpty(Class) ? "" : " " + HttpUtility.HtmlAttributeEncode(Class)) + "\"");
+            if (!string.IsNullOrEmpty(Title)) writer.Write(" title=\"" + HttpUtility.HtmlAttributeEncode(Title) + "\"");
+            if (!string.IsNullOrEmpty(Rel)) writer.Write(" rel=\"" + HttpUtility.HtmlAttributeEncode(Rel) + "\"");
             if (IsDisabled) writer.Write(" disabled=\"disabled\"");
             if (!string.IsNullOrEmpty(CustomStyle)) writer.Write(" style=\"" + HttpUtility.HtmlAttributeEncode(CustomStyle) + "\"");
             writer.Write(">" + (Icon == null ? "" : Icon.ToString() + "&nbsp;") + HttpUtility.HtmlEncode(Text) + "</a>");

@@ -15,6 +15,9 @@ namespace LS.CustomControls
         public List<string> Names = new List<string>();
         public List<string> Links;
         public List<string> Icons;
+        /// <summary>Each tab's delete link (after its name, with the class DeleteClass, which the page's script handles).</summary>
+        public List<string> DeleteLinks;
+        public string DeleteClass;
 
         public override string ToString()
         {
@@ -29,7 +32,11 @@ namespace LS.CustomControls
                 html.Append("<a href=\"" + HttpUtility.HtmlAttributeEncode(link) + "\">");
                 if (!string.IsNullOrEmpty(icon))
                     html.Append("<img src=\"" + prefix + "images/" + HttpUtility.HtmlAttributeEncode(icon) + "\" align=\"absbottom\" width=\"16\" height=\"16\"/>&nbsp;");
-                html.Append(HttpUtility.HtmlEncode(Names[i]) + "</a></div>");
+                html.Append(HttpUtility.HtmlEncode(Names[i]) + "</a>");
+                if (DeleteLinks != null && i < DeleteLinks.Count)
+                    html.Append("&nbsp;<a href=\"" + HttpUtility.HtmlAttributeEncode(DeleteLinks[i]) + "\" class=\"" + HttpUtility.HtmlAttributeEncode(DeleteClass) +
+                        "\"><img src=\"" + prefix + "images/delete16.png\" align=\"absbottom\" width=\"16\" height=\"16\" alt=\"\"/></a>");
+                html.Append("</div>");
             }
             html.Append("</div>");
             return html.ToString();

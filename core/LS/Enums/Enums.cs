@@ -23,6 +23,8 @@ namespace LS.Enums
         ServerLog = 16,
         ManageAgents = 17,
         ConfigDatabaseServer = 18,
+        AssetConfiguration = 19,
+        Scanning_Queue = 20,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
@@ -31,9 +33,11 @@ namespace LS.Enums
         License = 1,
         Licence = License,
         LICENSE = License,
+        Activation = License,
         Languages = 2,
         KbCategories = 3,
         KnowledgebaseCategories = KbCategories,
+        HDShortcuts = 4,
     }
 
     public enum LicenseType

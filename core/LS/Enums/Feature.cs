@@ -4,6 +4,7 @@ namespace LS.Enums
     /// which reads N as a FeatureErrorType, so each value is that of the FeatureErrorType member of the same feature.</summary>
     public enum Feature
     {
+        Office365 = 19,
         IntuneMDM = 27,
     }
 }

@@ -7,5 +7,12 @@ namespace Ralvorix.FeatureToggles
         /// <summary>Dark mode: ~/usersettings.aspx offers it while this is on, and the stylesheets already switch on
         /// User.DarkMode.</summary>
         public static bool IsDarkModeEnabled { get; } = true;
+        /// <summary>Scanning Microsoft Entra ID through Microsoft Graph: the server options page offers the cleanup of
+        /// its users (and groups) while this is on.</summary>
+        public static bool IsMsGraphAzureAdScanningEnabled { get; } = true;
+        /// <summary>The cleanup of Active Directory groups on the server options page.</summary>
+        public static bool IsAdGroupsCleanupEnabled { get; } = true;
+        /// <summary>LAPS credentials: the server options page offers the retention of expired ones.</summary>
+        public static bool IsLapsEnabled { get; } = true;
     }
 }

@@ -4,5 +4,7 @@ namespace LS.Models.InfoBlocks
     public enum InfoBlockType
     {
         Static = 0,
+        /// <summary>An operational message (the server options page's help blocks).</summary>
+        OpMsg = 2,
     }
 }

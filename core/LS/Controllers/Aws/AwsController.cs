@@ -1,0 +1,12 @@
+using LS.DAL.Aws;
+
+namespace LS.Controllers.Aws
+{
+    /// <summary>An asset source's data; here only AssetController's constructor takes it, and nothing calls a member of it.</summary>
+    public class AwsController
+    {
+        public AwsController(AwsRepository repository)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using LS.DAL;
+
+namespace LS.Controllers
+{
+    /// <summary>An asset source's data; here only AssetController's constructor takes it, and nothing calls a member of it.</summary>
+    public class CertificateController
+    {
+        public CertificateController(CertificateRepository repository)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LS.DAL.HyperV
+{
+    /// <summary>An asset source's data; here only AssetController's constructor takes it, and nothing calls a member of it.</summary>
+    public class HyperVGuestRepository
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace LS.Models.ActiveDirectory
+{
+    /// <summary>A directory user's audit data, which the Audit tab loads. The first commit names none of its members
+    /// and has no view for the tab, so it carries none.</summary>
+    public class AdUserAudit
+    {
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Web;
+using LS.Enums;
+
+namespace LS.Models
+{
+    /// <summary>One running session of the console: Application["runningSessions"] maps session ids to these. Who signed
+    /// in, from which address, the Windows groups that the sign-in brought (none under the sign-in stand-in, which
+    /// carries no groups) and the permissions of the user's role (tsysrolepermissions).</summary>
+    public class WebUser
+    {
+        public string UserName;
+        public string UserDomain;
+        public string Displayname;
+        public string IP;
+        public List<string> WindowsGroups = new List<string>();
+        public List<Permission> WebRoles = new List<Permission>();
+
+        /// <summary>Adds the request's session, signed in as user, to Application["runningSessions"].</summary>
+        public static void Register(HttpContext context, User user)
+        {
+            var webUser = new WebUser
+            {
+                UserName = user.UserName,
+                UserDomain = user.UserDomain,
+                Displayname = user.Displayname,
+                IP = context.Request.UserHostAddress,
+            };
+            foreach (DataRow permission in DB.ExecuteDataset(@"SELECT tsysrolepermissions.permissionid FROM tsysrolepermissions
+                JOIN htblusers ON htblusers.roleid = tsysrolepermissions.roleid WHERE htblusers.userid = @userId ORDER BY tsysrolepermissions.permissionid",
+                DB.NewDBParameter("@userId", user.UserId)).Rows)
+                webUser.WebRoles.Add((Permission)Convert.ToInt32(permission["permissionid"]));
+            var application = context.Application;
+            application.Lock();
+            try
+            {
+                var sessions = application["runningSessions"] as Dictionary<string, WebUser>;
+                if (sessions == null) application["runningSessions"] = sessions = new Dictionary<string, WebUser>();
+                lock (sessions) sessions[context.Session.SessionID] = webUser;
+            }
+            finally
+            {
+                application.UnLock();
+            }
+        }
+
+        /// <summary>Removes an ended session from Application["runningSessions"].</summary>
+        public static void Unregister(HttpApplicationState application, string sessionId)
+        {
+            var sessions = application["runningSessions"] as Dictionary<string, WebUser>;
+            if (sessions != null) lock (sessions) sessions.Remove(sessionId);
+        }
+
+        /// <summary>The permission's name as tsyspermissions holds it.</summary>
+        public static string GetPermissionDescription(Permission permission)
+        {
+            return Convert.ToString(DB.ExecuteScalar("SELECT permission FROM tsyspermissions WHERE permissionid = @id",
+                DB.NewDBParameter("@id", (int)permission)));
+        }
+    }
+}

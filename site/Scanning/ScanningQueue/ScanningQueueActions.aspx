@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Scanning_ScanningQueue_ScanningQueueActions" %>

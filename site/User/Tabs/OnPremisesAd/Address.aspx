@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="User_Tabs_OnPremisesAd_Address" %>

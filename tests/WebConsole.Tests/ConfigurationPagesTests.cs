@@ -1,0 +1,58 @@
+using Xunit;
+
+namespace WebConsole.Tests
+{
+    /// <summary>Configuration pages of parts 047 (website access), 050/083 (asset groups) and 086 (helpdesk setup).</summary>
+    [Collection("site")]
+    public class ConfigurationPagesTests
+    {
+        private const string Admin = @"CONSOLE\admin";
+        private readonly SiteFixture site;
+
+        public ConfigurationPagesTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void WebsiteAccessListsTheConsoleUsersWithTheirRole()
+        {
+            site.Sql("INSERT INTO tsysroles (rolename) VALUES ('Access auditors')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) SELECT 'auditor7', 'CONSOLE', 'Audit Seven', MAX(roleid) FROM tsysroles");
+            string page = site.Get(Admin, "configuration/WebUsers/Default.aspx");
+            Assert.Contains("auditor7", page);
+            Assert.Contains("Access auditors", page);
+        }
+
+        [Fact]
+        public void AssetGroupsListTheGroupsAndTheDialogOffersOnlyAssetsOutsideTheGroup()
+        {
+            site.Sql("INSERT INTO tblAssetGroups (AssetGroup, Builtin, Dynamic) VALUES ('Test servers group', 0, 0)");
+            site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('grouped-asset-1'), ('free-asset-2')");
+            site.Sql("INSERT INTO tblAssetGroupLink (AssetGroupID, AssetID) SELECT (SELECT MAX(AssetGroupID) FROM tblAssetGroups), AssetID FROM tblAssets WHERE AssetName = 'grouped-asset-1'");
+            object group = site.Sql("SELECT MAX(AssetGroupID) FROM tblAssetGroups");
+            try
+            {
+                Assert.Contains("Test servers group", site.Get(Admin, "configuration/Assetgroups/Default.aspx"));
+                using (var client = site.As(Admin))
+                {
+                    string assets = client.PostAsync("configuration/Assetgroups/AssetgroupsJson.aspx?action=getassets&to=" + group,
+                        new System.Net.Http.FormUrlEncodedContent(new System.Collections.Generic.Dictionary<string, string> { { "orderby", "2" }, { "dir", "asc" }, { "top", "100" }, { "page", "1" } })).Result.Content.ReadAsStringAsync().Result;
+                    Assert.Contains("free-asset-2", assets);
+                    Assert.DoesNotContain("grouped-asset-1", assets);
+                }
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblAssets WHERE AssetName IN ('grouped-asset-1', 'free-asset-2')");
+            }
+        }
+
+        [Fact]
+        public void HelpdeskSetupShowsTheStoredSettings()
+        {
+            site.Sql("UPDATE htblsetup SET attachmentsfolder = '/srv/hd-attachments-test', usecustomfolder = 1");
+            Assert.Contains("/srv/hd-attachments-test", site.Get(Admin, "configuration/HelpdeskSetup/Default.aspx"));
+        }
+    }
+}
