@@ -22,7 +22,7 @@ CREATE TABLE tsyslicensekeys (keyid int IDENTITY(1,1) PRIMARY KEY, licensekey nv
 GO
 -- ~/configuration/Default.aspx (LS.CF.Default.Load)
 -- The scan servers with the version of their scanning service.
-CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), EnableAssetRecognition bit, enableWarrantyScanning bit, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0)
+CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), EnableAssetRecognition bit, enableWarrantyScanning bit, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0, SMTPServer nvarchar(250), SMTPFrom nvarchar(250), SMTPFromDisplay nvarchar(250), Protocol nvarchar(50), Alertprotocol int, SendAlertReports bit DEFAULT 0, SendEventAlerts bit DEFAULT 0, MailError int DEFAULT 0)
 GO
 -- The console's settings, one row (Config = 'LSW'); Updates: check for updates once a week.
 CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit)
@@ -481,6 +481,37 @@ GO
 CREATE TABLE tsysloginlayout (loginlogo nvarchar(250), loginheaderheight int, loginheaderimg nvarchar(250), loginheadercolor nvarchar(20), loginfootertext nvarchar(max), loginfootertextcolor nvarchar(20), loginfooterheight int, loginfooterimg nvarchar(250), loginfootercolor nvarchar(20), loginmessage nvarchar(max), loginmessagecolor nvarchar(20), showloginmessage bit, showloginheader bit, showloginfooter bit, loginmessageposition int)
 GO
 INSERT INTO tsysloginlayout (loginlogo, loginheaderheight, loginheaderimg, loginheadercolor, loginfootertext, loginfootertextcolor, loginfooterheight, loginfooterimg, loginfootercolor, loginmessage, loginmessagecolor, showloginmessage, showloginheader, showloginfooter, loginmessageposition) VALUES ('', 35, '', '', '', '', 35, '', '', '', '', 0, 0, 0, 1)
+GO
+-- Part 022 (configuration/TicketTransfer/TicketTransfer.aspx and TicketTransferActions.aspx): Permission.ConfigurationPage.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (21, 'ConfigurationPage')
+GO
+-- Part 054 (~/configuration/Emailalerts/default.aspx, LS.Models.Sql.SqlData): each scan server's e-mail settings.
+-- REPLACES the CREATE TABLE tsysasservers line: the same columns plus the mail settings at its end: the SMTP server
+-- and sender, Protocol (text; DisableAlerts turns alerts off), Alertprotocol (LS.Models.AlertMailing.AlertMailingProtocol:
+-- 0 ODBC, 1 ODBCLocal, 2 DisableAlerts), report mailing and event log alerts on/off, MailError (0: the mail settings work).
+-- A scan server's e-mail groups: a name and its addresses (Members, as entered).
+CREATE TABLE tsysmailgroups (MailgroupID int IDENTITY(1,1) PRIMARY KEY, Servername nvarchar(150), Mailgroup nvarchar(250), Members nvarchar(max))
+GO
+-- A scan server's report mailings/exports, one row a report (Reportquery as in report): AlertType 1 e-mail (to
+-- Mailgroup), 0 saved to the export folder; ExportType 1 Excel, 2 CSV, 3 HTML; Overwrite the saved file; DateFormat a
+-- .NET date pattern; LastAlert: last sent; ExportError/ErrorDate: the last export failure.
+CREATE TABLE tsysreports (Reportquery nvarchar(250), Servername nvarchar(150), AlertType bit DEFAULT 1, Mailgroup nvarchar(250), ExportType int DEFAULT 1, Overwrite bit DEFAULT 0, DateFormat nvarchar(50), LastAlert datetime, ExportError nvarchar(max), ErrorDate datetime)
+GO
+-- Time schedules, and those set for a server's report mailing.
+CREATE TABLE tsystimeschedules (TimeScheduleID int IDENTITY(1,1) PRIMARY KEY, ScheduleName nvarchar(250))
+GO
+CREATE TABLE tsysreporttimeschedules (Reportquery nvarchar(250), Servername nvarchar(150), TimeScheduleID int)
+GO
+-- A scan server's event log alerts, each mailed to an e-mail group.
+CREATE TABLE tsyseventalerts (AlertID int IDENTITY(1,1) PRIMARY KEY, Servername nvarchar(150), Alertname nvarchar(250), Mailgroup nvarchar(250))
+GO
+-- ~/Scanning/CustomOidScanning/ (part 038): custom OID scanning targets, their kinds and the OIDs mapped to them.
+-- The first commit names no table for them; OidTargets.aspx reads these.
+CREATE TABLE tsysCustomOidScanningTargetTypes (TargetTypeID int PRIMARY KEY, Name nvarchar(100), Icon nvarchar(150))
+GO
+CREATE TABLE tsysCustomOidScanningTargets (TargetID int IDENTITY(1,1) PRIMARY KEY, TargetTypeID int, Target nvarchar(250), Manufacturer nvarchar(250), Model nvarchar(250), Enabled bit, DeleteOnRescan bit, Description nvarchar(500))
+GO
+CREATE TABLE tsysCustomOidScanningMappings (MappingID int IDENTITY(1,1) PRIMARY KEY, TargetID int, Oid nvarchar(500))
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

@@ -49,13 +49,13 @@ public partial class Configuration_Emailalerts_Default : System.Web.UI.Page
         if (Servers.Rows.Count > 0 && MailConfig.Rows.Count > 0)
         {
             // Checking mail protocol
-            if (MailConfig.Rows[0]["protocol"].ToString() == "DisableAlerts" || MailConfig.Rows[0]["SendAlertReports"].ToString()=="false")
+            if (MailConfig.Rows[0]["protocol"].ToString() == "DisableAlerts" || MailConfig.Rows[0]["SendAlertReports"].ToString().ToLower()=="false")
             {
                 
                 // Reached when the protocol is DisableAlerts or report mailing is off. Report
                 // mailing being off takes precedence; otherwise a DisableAlerts protocol is shown
                 // as ODBCLocal.
-                if (MailConfig.Rows[0]["SendAlertReports"].ToString()=="false")
+                if (MailConfig.Rows[0]["SendAlertReports"].ToString().ToLower()=="false")
                 {
                     this.EmailAlertProtocol = AlertMailing.AlertMailingProtocol.DisableAlerts;
                 }

@@ -10,7 +10,6 @@ using System.Web.UI.WebControls;
 using LS;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using LS.Ralvorix5.Lib;
 
 
 public partial class Configuration_AssetPages_AssetpagesActions : LS.NoViewStatePage
@@ -34,6 +33,6 @@ public partial class Configuration_AssetPages_AssetpagesActions : LS.NoViewState
     protected void Page_Load(object sender, EventArgs e)
     {
         LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.Configuration);
-        CF.AssetpagesActions.Load(sender, e);  
+        LS.CF.AssetpagesActions.Load(sender, e);  
     }
 }

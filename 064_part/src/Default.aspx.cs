@@ -12,7 +12,6 @@ using System.IO;
 using LS;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using LS.Ralvorix5.Lib;
 using LS.CustomControls;
 
 
@@ -35,7 +34,7 @@ public partial class Configuration_AssetPages_Default : LS.NoViewStatePage
         // Role check comes first so the tables are never loaded for a user without configuration
         // permission.
         LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.Configuration);
-        CF.AssetPages.Load(ref Tsysactions, ref TsysCustomNames, ref Tsysassetlinks, ref Iconlist, ref Tsysconfig, ref DsStates, ref CustomFieldTypes);               
+        LS.CF.AssetPages.Load(ref Tsysactions, ref TsysCustomNames, ref Tsysassetlinks, ref Iconlist, ref Tsysconfig, ref DsStates, ref CustomFieldTypes);               
     }
     /// <summary>
     /// Any text other than a true value, including empty or null, yields an empty string and so an

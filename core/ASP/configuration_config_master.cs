@@ -16,15 +16,8 @@ namespace ASP
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();
-            MasterPageFile = "~/main.master";
-            AddContentTemplate("HeadContent", new CompiledTemplateBuilder(c => c.Controls.Add(main_master.Placeholder(this, "HeadContent", ContentTemplates))));
-            AddContentTemplate("MainContent", new CompiledTemplateBuilder(c =>
-            {
-                c.Controls.Add(new LiteralControl("<div id=\"navigationLeft\">\n<a id=\"license\" href=\"" + LS.General.PathPrefix() +
-                    "configuration/Default.aspx\">License</a>\n</div>\n<div id=\"content\">\n"));
-                c.Controls.Add(main_master.Placeholder(this, "MainContent", ContentTemplates));
-                c.Controls.Add(new LiteralControl("\n</div>\n"));
-            }));
+            main_master.Nest(this, AddContentTemplate, ContentTemplates, "HeadContent", "MainContent", "content", () =>
+                "<a id=\"license\" href=\"" + LS.General.PathPrefix() + "configuration/Default.aspx\">License</a>");
         }
     }
 }

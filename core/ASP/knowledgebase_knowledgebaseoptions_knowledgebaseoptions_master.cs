@@ -17,15 +17,8 @@ namespace ASP
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();
-            MasterPageFile = "~/main.master";
-            AddContentTemplate("HeadContent", new CompiledTemplateBuilder(c => c.Controls.Add(main_master.Placeholder(this, "helpdeskhead", ContentTemplates))));
-            AddContentTemplate("MainContent", new CompiledTemplateBuilder(c =>
-            {
-                c.Controls.Add(new LiteralControl("<div id=\"navigationLeft\">\n<a id=\"kbimport\" href=\"" + LS.General.PathPrefix() +
-                    "Knowledgebase/KnowledgebaseOptions/ImportKnowledgebase.aspx\">Import Articles</a>\n</div>\n<div id=\"content\">\n"));
-                c.Controls.Add(main_master.Placeholder(this, "helpdeskcontent", ContentTemplates));
-                c.Controls.Add(new LiteralControl("\n</div>\n"));
-            }));
+            main_master.Nest(this, AddContentTemplate, ContentTemplates, "helpdeskhead", "helpdeskcontent", "content", () =>
+                "<a id=\"kbimport\" href=\"" + LS.General.PathPrefix() + "Knowledgebase/KnowledgebaseOptions/ImportKnowledgebase.aspx\">Import Articles</a>");
         }
     }
 }

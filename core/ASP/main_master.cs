@@ -34,6 +34,23 @@ namespace ASP
             Controls.Add(new LiteralControl("\n</body>\n</html>\n"));
         }
 
+        /// <summary>Puts a section master into ~/main.master: its head placeholder into HeadContent, and into MainContent its
+        /// left navigation (written when the page renders) beside its body placeholder, in a div of the id given.</summary>
+        internal static void Nest(MasterPage master, System.Action<string, ITemplate> addContentTemplate, System.Collections.IDictionary templates,
+            string head, string body, string contentId, System.Func<string> navigation)
+        {
+            master.MasterPageFile = "~/main.master";
+            addContentTemplate("HeadContent", new CompiledTemplateBuilder(c => c.Controls.Add(Placeholder(master, head, templates))));
+            addContentTemplate("MainContent", new CompiledTemplateBuilder(c =>
+            {
+                var links = new Control();
+                links.SetRenderMethodDelegate((w, _) => w.Write("<div id=\"navigationLeft\">\n" + navigation() + "\n</div>\n<div id=\"" + contentId + "\">\n"));
+                c.Controls.Add(links);
+                c.Controls.Add(Placeholder(master, body, templates));
+                c.Controls.Add(new LiteralControl("\n</div>\n"));
+            }));
+        }
+
         /// <summary>A placeholder filled with the content page's template of the same name, if it gives one.</summary>
         internal static ContentPlaceHolder Placeholder(MasterPage master, string id, System.Collections.IDictionary templates)
         {

@@ -17,23 +17,12 @@ namespace ASP
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();
-            MasterPageFile = "~/main.master";
-            AddContentTemplate("HeadContent", new CompiledTemplateBuilder(c => c.Controls.Add(main_master.Placeholder(this, "HeadContent", ContentTemplates))));
-            AddContentTemplate("MainContent", new CompiledTemplateBuilder(c =>
-            {
-                var navigation = new Control();
-                navigation.SetRenderMethodDelegate((w, _) =>
-                {
-                    string prefix = LS.General.PathPrefix();
-                    w.Write("<div id=\"navigationLeft\">\n<a id=\"scanqueue\" href=\"" + prefix + "Scanning/ScanningQueue/Default.aspx\">Scanning Queue</a>\n" +
-                        "<a id=\"assetradar\"" + (IsAssetRadar ? " class=\"active\"" : "") + " href=\"" + prefix +
-                        "Scanning/AssetRadar/Default.aspx\">Asset Radar</a>\n</div>\n");
-                });
-                c.Controls.Add(navigation);
-                c.Controls.Add(new LiteralControl("<div id=\"content\">\n"));
-                c.Controls.Add(main_master.Placeholder(this, "MainContent", ContentTemplates));
-                c.Controls.Add(new LiteralControl("\n</div>\n"));
-            }));
+            main_master.Nest(this, AddContentTemplate, ContentTemplates, "HeadContent", "MainContent", "content", () =>
+                "<a id=\"scanqueue\" href=\"" + LS.General.PathPrefix() + "Scanning/ScanningQueue/Default.aspx\">Scanning Queue</a>\n" +
+                "<a id=\"assetradar\"" + (IsAssetRadar ? " class=\"active\"" : "") + " href=\"" + LS.General.PathPrefix() +
+                "Scanning/AssetRadar/Default.aspx\">Asset Radar</a>\n<a id=\"CustomOidScanning\" href=\"" + LS.General.PathPrefix() +
+                "Scanning/CustomOidScanning/Default.aspx\">Custom OID Scanning</a>\n<a id=\"MibBrowser\" href=\"" + LS.General.PathPrefix() +
+                "Scanning/CustomOidScanning/MibBrowser.aspx\">MIB Importer</a>");
         }
     }
 }

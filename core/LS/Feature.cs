@@ -5,6 +5,7 @@ namespace LS
     /// member whose banner names the feature ("Asset Radar is disabled").</summary>
     public enum Feature
     {
+        CustomOidScanning = 11,
         AssetRadar = 36,
     }
 }

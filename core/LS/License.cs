@@ -23,6 +23,15 @@ namespace LS
         public int LicensedAgents;
         public int GraceDaysLeft;
 
+        /// <summary>The licensed features, as the MIB importer names them; the value is the FeatureErrorType of its banner.</summary>
+        public static class Feature
+        {
+            public enum FeatureType
+            {
+                OidScanning = 11,
+            }
+        }
+
         public static License Load()
         {
             DataTable keys = DB.ExecuteDataset("SELECT licensekey FROM tsyslicensekeys");

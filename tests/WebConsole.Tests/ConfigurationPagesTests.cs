@@ -54,5 +54,16 @@ namespace WebConsole.Tests
             site.Sql("UPDATE htblsetup SET attachmentsfolder = '/srv/hd-attachments-test', usecustomfolder = 1");
             Assert.Contains("/srv/hd-attachments-test", site.Get(Admin, "configuration/HelpdeskSetup/Default.aspx"));
         }
+    
+
+        [Fact]
+        public void TicketImportPageExplainsTheCsvAndNeedsTheConfigurationRight()
+        {
+            string page = site.Get(Admin, "configuration/TicketTransfer/TicketTransfer.aspx");
+            Assert.Contains("OLD_TICKET_ID", page);
+            Assert.Contains("importFile", page);
+            using (var client = site.As(@"CONSOLE\nobody"))
+                Assert.Equal(System.Net.HttpStatusCode.Found, client.GetAsync("configuration/TicketTransfer/TicketTransfer.aspx").Result.StatusCode);
+        }
     }
 }

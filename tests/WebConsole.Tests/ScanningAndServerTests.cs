@@ -59,5 +59,39 @@ namespace WebConsole.Tests
             Assert.Matches("id=\"ctl00_ctl00_MainContent_MainContent_DELHISTDAYS\"[^>]*value=\"77\"|value=\"77\"[^>]*id=\"ctl00_ctl00_MainContent_MainContent_DELHISTDAYS\"",
                 site.Get(Admin, "configuration/ServerOptions/Default.aspx?server=qsrv1"));
         }
+    
+
+        [Fact]
+        public void EmailAlertsShowTheChosenServersMailSettings()
+        {
+            site.Sql("UPDATE tsysasservers SET SMTPServer = 'smtp.qsrv1.test', SMTPFrom = 'alerts@qsrv1.test' WHERE servername = 'QSRV1'");
+            string page = site.Get(Admin, "configuration/Emailalerts/default.aspx?server=QSRV1");
+            Assert.Contains("smtp.qsrv1.test", page);
+            Assert.Contains("alerts@qsrv1.test", page);
+            using (var client = site.As(Admin))
+            {
+                var response = client.GetAsync("configuration/Emailalerts/default.aspx?server=NOSUCHSERVER").Result;
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                Assert.Contains("server=", response.Headers.Location.ToString());
+            }
+        }
+    
+
+        [Fact]
+        public void CustomOidTargetsAreListedAndFilteredBehindTheLicenceBanner()
+        {
+            site.Sql("INSERT INTO tsysCustomOidScanningTargetTypes (TargetTypeID, Name, Icon) VALUES (1, 'IP address', 'ip.png')");
+            site.Sql("INSERT INTO tsysCustomOidScanningTargets (TargetTypeID, Target, Manufacturer, Model, Enabled, DeleteOnRescan, Description) VALUES (1, '10.9.9.1', 'Acme', 'Switch 9', 1, 0, 'core switch'), (1, '10.9.9.2', 'Other', 'Printer 2', 1, 0, 'printer')");
+            string page = site.Get(Admin, "Scanning/CustomOidScanning/Default.aspx");
+            Assert.Contains("Custom OID Scanning is disabled", page);
+            Assert.Contains("10.9.9.1", page);
+            using (var client = site.As(Admin))
+            {
+                string filtered = client.PostAsync("Scanning/CustomOidScanning/OidTargets.aspx",
+                    new FormUrlEncodedContent(new Dictionary<string, string> { { "manufacturerfilter", "Acme" } })).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("10.9.9.1", filtered);
+                Assert.DoesNotContain("10.9.9.2", filtered);
+            }
+        }
     }
 }

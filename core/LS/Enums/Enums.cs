@@ -25,6 +25,8 @@ namespace LS.Enums
         ConfigDatabaseServer = 18,
         AssetConfiguration = 19,
         Scanning_Queue = 20,
+        ConfigurationPage = 21,
+        Configuration = 22,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>

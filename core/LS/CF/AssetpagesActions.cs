@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using Newtonsoft.Json;
+
+namespace LS.CF
+{
+    /// <summary>~/configuration/AssetPages/AssetpagesActions.aspx, which the asset pages settings page calls with ?action=:
+    /// save (id = the setting's input, val = its value) stores one setting in the tsysconfig row 'LSW'; addassetstate,
+    /// addassetaction and addtsysassetlinks, posted, add a row from the form fields named after the page's controls
+    /// (statename; description, action, sortorder, enabled, Confirmation, advanced, ishyperlink; vendor, assetlink);
+    /// delstates, deltsysactions and deltsysassetlinks (the delete links' rel) delete the row that the table's axis cells
+    /// name (State; actionid; Vendor and Assetlink). Adds and deletes answer with JSON {Error, Emsg, AddedRows}, AddedRows
+    /// holding the new row as the table's axis cells list it. The add forms themselves (a GET) would be the page's markup,
+    /// which holds none, so a GET shows nothing.</summary>
+    public static class AssetpagesActions
+    {
+        // The inputs that the settings page saves one by one, with their tsysconfig columns.
+        static readonly Dictionary<string, string> Settings = new Dictionary<string, string>
+        {
+            { "txtactionpath", "Actionpath" }, { "txtwolport", "wolport" }, { "Qrcodehostname", "Qrcodehostname" },
+        };
+
+        public static void Load(object sender, EventArgs e)
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            bool posted = request.HttpMethod == "POST";
+            var added = new List<object[]>();
+            // The query names the call: the add-action form has a field named "action" too.
+            switch (request.QueryString["action"])
+            {
+                case "save":
+                    string column;
+                    if (Settings.TryGetValue(request["id"] ?? "", out column))
+                        DB.ExecuteSQL("UPDATE tsysconfig SET " + column + " = @val WHERE Config = @config",
+                            DB.NewDBParameter("@val", request["val"] ?? ""), DB.NewDBParameter("@config", "LSW"));
+                    return;
+                case "addassetstate" when posted:
+                    // Custom states are numbered from 10 on (the page takes 1-9 as built in).
+                    object last = DB.ExecuteScalar("SELECT MAX(State) FROM tblState");
+                    int state = Math.Max(last == null || last == DBNull.Value ? 0 : Convert.ToInt32(last), 9) + 1;
+                    DB.ExecuteSQL("INSERT INTO tblState (State, Statename) VALUES (@state, @name)",
+                        DB.NewDBParameter("@state", state), DB.NewDBParameter("@name", request.Form["statename"]));
+                    added.Add(new object[] { request.Form["statename"], state });
+                    break;
+                case "addassetaction" when posted:
+                    int sortorder = int.Parse(request.Form["sortorder"]);
+                    // A new action takes the icon that the page's template row shows.
+                    object id = DB.ExecuteScalar("INSERT INTO tsysactions (Description, Action, Icon, Sortorder, enabled, confirmation, advanced, ishyperlink) " +
+                        "VALUES (@description, @action, @icon, @sortorder, @enabled, @confirmation, @advanced, @ishyperlink); SELECT scope_identity()",
+                        DB.NewDBParameter("@description", request.Form["description"]), DB.NewDBParameter("@action", request.Form["action"]),
+                        DB.NewDBParameter("@icon", "action.gif"), DB.NewDBParameter("@sortorder", sortorder),
+                        DB.NewDBParameter("@enabled", request.Form["enabled"] != null), DB.NewDBParameter("@confirmation", request.Form["Confirmation"] != null),
+                        DB.NewDBParameter("@advanced", request.Form["advanced"] != null), DB.NewDBParameter("@ishyperlink", request.Form["ishyperlink"] != null));
+                    added.Add(new object[] { Convert.ToInt32(id), request.Form["description"], request.Form["action"], sortorder });
+                    break;
+                case "addtsysassetlinks" when posted:
+                    DB.ExecuteSQL("INSERT INTO tsysassetlinks (Vendor, Assetlink) VALUES (@vendor, @assetlink)",
+                        DB.NewDBParameter("@vendor", request.Form["vendor"]), DB.NewDBParameter("@assetlink", request.Form["assetlink"] ?? ""));
+                    added.Add(new object[] { request.Form["vendor"], request.Form["assetlink"] ?? "" });
+                    break;
+                case "delstates":
+                    DB.ExecuteSQL("DELETE FROM tblState WHERE State = @state", DB.NewDBParameter("@state", int.Parse(request["State"])));
+                    break;
+                case "deltsysactions":
+                    DB.ExecuteSQL("DELETE FROM tsysactions WHERE ActionID = @id", DB.NewDBParameter("@id", int.Parse(request["actionid"])));
+                    break;
+                case "deltsysassetlinks":
+                    DB.ExecuteSQL("DELETE FROM tsysassetlinks WHERE Vendor = @vendor AND Assetlink = @assetlink",
+                        DB.NewDBParameter("@vendor", request["Vendor"]), DB.NewDBParameter("@assetlink", request["Assetlink"] ?? ""));
+                    break;
+                default:
+                    return;
+            }
+            HttpContext.Current.Response.Write(JsonConvert.SerializeObject(new { Error = false, Emsg = "", AddedRows = added }));
+        }
+    }
+}
