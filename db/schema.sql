@@ -25,7 +25,7 @@ GO
 CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), EnableAssetRecognition bit, enableWarrantyScanning bit, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0, SMTPServer nvarchar(250), SMTPFrom nvarchar(250), SMTPFromDisplay nvarchar(250), Protocol nvarchar(50), Alertprotocol int, SendAlertReports bit DEFAULT 0, SendEventAlerts bit DEFAULT 0, MailError int DEFAULT 0)
 GO
 -- The console's settings, one row (Config = 'LSW'); Updates: check for updates once a week.
-CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit)
+CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500))
 GO
 -- Agent licence keys as entered, with their order data.
 CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensekey nvarchar(max), agentorderreference nvarchar(100), agentOrderedby nvarchar(250), agentlicensequantity int, agentvalidto datetime)
@@ -512,6 +512,51 @@ GO
 CREATE TABLE tsysCustomOidScanningTargets (TargetID int IDENTITY(1,1) PRIMARY KEY, TargetTypeID int, Target nvarchar(250), Manufacturer nvarchar(250), Model nvarchar(250), Enabled bit, DeleteOnRescan bit, Description nvarchar(500))
 GO
 CREATE TABLE tsysCustomOidScanningMappings (MappingID int IDENTITY(1,1) PRIMARY KEY, TargetID int, Oid nvarchar(500))
+GO
+-- Part 064 (~/configuration/AssetPages/Default.aspx and AssetpagesActions.aspx; LS.CF.AssetPages, LS.CF.AssetpagesActions).
+-- The one settings row that the console's pages read and update (WHERE Config = 'LSW').
+INSERT INTO tsysconfig (Config) VALUES ('LSW')
+GO
+-- Asset states; 1-9 are built in, custom ones are numbered from 10 on; CloudId is set on states that come from a cloud site (part 087 reads it too).
+CREATE TABLE tblState (State int PRIMARY KEY, Statename nvarchar(250), CloudId nvarchar(100))
+GO
+-- Asset actions: the links and commands that the asset pages offer, with their icon file under ~/actions/.
+CREATE TABLE tsysactions (ActionID int IDENTITY(1,1) PRIMARY KEY, Description nvarchar(250), Action nvarchar(max), Icon nvarchar(250), Sortorder int, enabled bit, confirmation bit, advanced bit, ishyperlink bit)
+GO
+-- The asset custom fields (Customname = the tblAssetCustom column) with their display name, info text, type and values.
+CREATE TABLE tsysCustomNames (Customname nvarchar(50) PRIMARY KEY, Displayname nvarchar(250), Info nvarchar(max), Type int, [Values] nvarchar(max))
+GO
+-- The types a custom field can take; ids and names as the helpdesk's custom fields number them (part 044).
+CREATE TABLE tsysCustomFieldTypes (typeid int PRIMARY KEY, typename nvarchar(100))
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (0, 'Textbox')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (1, 'Textarea')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (2, 'Date')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (3, 'Checkbox')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (4, 'Combobox')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (5, 'Radiobuttons')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (6, 'Hyperlink')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (7, 'Currency')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (8, 'Numeric')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (9, 'Time')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (10, 'ColorCombobox')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (11, 'DateTime')
+GO
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (12, 'MultiSelect')
+GO
+-- Manufacturer support links: the vendor's name and the link that the asset pages show for its assets.
+CREATE TABLE tsysassetlinks (Vendor nvarchar(250), Assetlink nvarchar(max))
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

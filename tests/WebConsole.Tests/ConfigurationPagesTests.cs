@@ -65,5 +65,14 @@ namespace WebConsole.Tests
             using (var client = site.As(@"CONSOLE\nobody"))
                 Assert.Equal(System.Net.HttpStatusCode.Found, client.GetAsync("configuration/TicketTransfer/TicketTransfer.aspx").Result.StatusCode);
         }
+    
+
+        [Fact]
+        public void AssetPageSettingsAreSavedThroughTheActionsPageAndShown()
+        {
+            Assert.Equal(System.Net.HttpStatusCode.OK, site.As(Admin).GetAsync("configuration/AssetPages/AssetpagesActions.aspx?action=save&id=Qrcodehostname&val=qr.console.test").Result.StatusCode);
+            Assert.Equal("qr.console.test", site.Sql("SELECT Qrcodehostname FROM tsysconfig WHERE Config = 'LSW'"));
+            Assert.Contains("qr.console.test", site.Get(Admin, "configuration/AssetPages/Default.aspx"));
+        }
     }
 }

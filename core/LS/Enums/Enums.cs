@@ -26,7 +26,7 @@ namespace LS.Enums
         AssetConfiguration = 19,
         Scanning_Queue = 20,
         ConfigurationPage = 21,
-        Configuration = 22,
+        Configuration = ConfigurationPage,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
