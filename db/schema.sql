@@ -558,6 +558,47 @@ GO
 -- Manufacturer support links: the vendor's name and the link that the asset pages show for its assets.
 CREATE TABLE tsysassetlinks (Vendor nvarchar(250), Assetlink nvarchar(max))
 GO
+-- Part 091 (~/EmailCapture.aspx): Permission.MANAGEKEYS decides whether the key form or the contact screen is shown.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (25, 'MANAGEKEYS')
+GO
+-- Azure resource groups' resources (~/Asset/Azure/SummarySections/AzureResourceGroup.aspx): ResourceGroupAssetId is the
+-- AssetID of the resource group; a VM's AssetId is the VM's own asset. Tags hold the JSON object Azure gives ({"name": "value"}).
+CREATE TABLE tblAzureVirtualMachine (AzureVirtualMachineId int IDENTITY(1,1) PRIMARY KEY, ResourceGroupAssetId int, AssetId int, Name nvarchar(300), OsName nvarchar(300), MemoryInMb int, NumberOfCores int, Region nvarchar(100), Tags nvarchar(max))
+GO
+CREATE TABLE tblAzureNetworkInterface (NetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, ResourceGroupAssetId int, Name nvarchar(300), MacAddress nvarchar(50), IsPrimaryNetworkInterface bit, IsAcceleratedNetworkingEnabled bit, IsIpForwardingEnabled bit, InternalDnsNameLabel nvarchar(300), InternalDomainNameSuffix nvarchar(300), InternalFqdn nvarchar(300), DnsServers nvarchar(max), AppliedDnsServers nvarchar(max), Region nvarchar(100), Tags nvarchar(max))
+GO
+CREATE TABLE tblAzureIpConfiguration (IpConfigurationId int IDENTITY(1,1) PRIMARY KEY, NetworkInterfaceId int, Name nvarchar(300), IsPrimary bit, PrivateIpAddress nvarchar(50), PrivateIpAddressVersion nvarchar(20), PrivateIpAllocationMethod nvarchar(20), PublicIpAddress nvarchar(50), PublicIpAddressVersion nvarchar(20), PublicIpAllocationMethod nvarchar(20), Fqdn nvarchar(300), ReverseFqdn nvarchar(300), LeafDomainLabel nvarchar(300), IdleTimeoutInMinutes int, HasAssignedLoadBalancer bit)
+GO
+CREATE TABLE tblAzureDisk (DiskId int IDENTITY(1,1) PRIMARY KEY, ResourceGroupAssetId int, Name nvarchar(300), OsType nvarchar(50), DiskSizeGb int, TimeCreated datetime, CreationMethod nvarchar(50), StorageAccountType nvarchar(50), CreationSourceType nvarchar(50), Region nvarchar(100), Tags nvarchar(max))
+GO
+CREATE TABLE tblAzureNetworkSecurityGroup (NetworkSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, ResourceGroupAssetId int, Name nvarchar(300), Region nvarchar(100), Tags nvarchar(max))
+GO
+CREATE TABLE tblAzureSecurityRule (SecurityRuleId int IDENTITY(1,1) PRIMARY KEY, NetworkSecurityGroupId int, Priority int, Name nvarchar(300), Description nvarchar(max), Direction nvarchar(20), RuleType nvarchar(20), Access nvarchar(20), Protocol nvarchar(20), DestinationPortRange nvarchar(300), SourcePortRange nvarchar(300), DestinationAddressPrefix nvarchar(300), SourceAddressPrefix nvarchar(300))
+GO
+CREATE TABLE tblAzureNetwork (NetworkId int IDENTITY(1,1) PRIMARY KEY, ResourceGroupAssetId int, Name nvarchar(300), IsDdosProtectionEnabled bit, IsVmProtectionEnabled bit, Region nvarchar(100), Tags nvarchar(max))
+GO
+CREATE TABLE tblAzureSubnet (SubnetId int IDENTITY(1,1) PRIMARY KEY, NetworkId int, Name nvarchar(300), AddressPrefix nvarchar(50), Region nvarchar(100))
+GO
+-- Part 056 (Asset/ChromeOs/ChromeOsConfig.aspx, ConfigListView.aspx): the Chrome OS device pages.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (23, 'PermUsec')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (24, 'PermComputerUptime')
+GO
+-- The Chrome OS device that an asset is, one row an asset.
+CREATE TABLE tblChromeOs (AssetID int PRIMARY KEY, SerialNumber nvarchar(100), Model nvarchar(250), OsVersion nvarchar(100), PlatformVersion nvarchar(100), FirmwareVersion nvarchar(100), BootMode nvarchar(50), Status nvarchar(50), OrgUnitPath nvarchar(max), AnnotatedUser nvarchar(250), MacAddress nvarchar(50), LastSync datetime, LastEnrollmentTime datetime)
+GO
+-- The users who recently signed in on a device; a directory user (tblADusers) with the same email is shown as that user.
+CREATE TABLE tblChromeOsRecentUsers (RecentUserID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Email nvarchar(250), Type nvarchar(50))
+GO
+-- A device's trusted platform module.
+CREATE TABLE tblChromeOsTpm (AssetID int PRIMARY KEY, Family nvarchar(50), SpecLevel nvarchar(50), Manufacturer nvarchar(100), TpmModel nvarchar(100), FirmwareVersion nvarchar(100), VendorSpecific nvarchar(250))
+GO
+-- A device's disk volumes; sizes in bytes.
+CREATE TABLE tblChromeOsVolumes (ChromeOsVolumeID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Volume nvarchar(250), StorageFree bigint, StorageTotal bigint)
+GO
+-- How long a device was in use on a day, in milliseconds.
+CREATE TABLE tblChromeOsActiveTimes (ActiveTimeID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Date datetime, ActiveTime int)
+GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')
 GO

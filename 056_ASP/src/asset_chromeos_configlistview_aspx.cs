@@ -140,9 +140,8 @@ namespace ASP {
                                 PropertyInfo pi = o.GetType().GetProperty(kvp.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
                                 if (pi != null) {
                                     object value = pi.GetValue(o, null);
-                                    // When the property exists but its value is null, no <td> is
-                                    // written at all. That row then has fewer cells than the
-                                    // header.
+                                    // When the property exists but its value is null, the cell
+                                    // is written empty, as for a missing property.
                                     if (value != null) {
                                         __w.Write("\n                                                <td valign=\"top\" \n                                                    ");
                                         // Memory columns are right-aligned. This check comes
@@ -219,6 +218,9 @@ namespace ASP {
                                             __w.Write("  \n                                                    ");
                                         }
                                         __w.Write("\n                                                </td>\n                                            ");
+                                    }
+                                    else {
+                                        __w.Write("\n                                            <td>&nbsp;</td> \n                                        ");
                                     }
                                 }
                                 else {

@@ -74,5 +74,23 @@ namespace WebConsole.Tests
             Assert.Contains("missing out on additional information", page);
             Assert.DoesNotContain("Reboot Now", page);
         }
+    
+
+        [Fact]
+        public void CloudSectionsShowTheirHeadingsAndTheLicenceBannerInsteadOfRows()
+        {
+            site.Sql("INSERT INTO tblChromeOsVolumes (AssetID, Volume, StorageTotal, StorageFree) VALUES (95, 'vol-secret-1', 1000, 10)");
+            string chrome = site.Get(Admin, "Asset/ChromeOs/ChromeOsConfig.aspx?AssetID=95&subdet=Volumes");
+            Assert.Contains("Volumes", chrome);
+            Assert.Contains("missing out on additional information", chrome);
+            Assert.DoesNotContain("vol-secret-1", chrome);
+            using (var client = site.As(@"CONSOLE\nobody"))
+                Assert.Equal(HttpStatusCode.Found, client.GetAsync("Asset/ChromeOs/ChromeOsConfig.aspx?AssetID=95&subdet=Volumes").Result.StatusCode);
+
+            site.Sql("INSERT INTO tblAzureDisk (ResourceGroupAssetId, Name) VALUES (96, 'disk-secret-1')");
+            string azure = site.Get(Admin, "Asset/Azure/SummarySections/AzureResourceGroup.aspx?AssetID=96");
+            Assert.Contains("missing out on additional information", azure);
+            Assert.DoesNotContain("disk-secret-1", azure);
+        }
     }
 }

@@ -74,5 +74,34 @@ namespace WebConsole.Tests
             using (var client = site.As(Nobody))
                 Assert.Equal(HttpStatusCode.Forbidden, client.GetAsync("customdata/banner.aspx").Result.StatusCode);
         }
+    
+
+        [Fact]
+        public void ThumbnailScalesTheUsersDirectoryPictureAndIsCachedAWeek()
+        {
+            byte[] png;
+            using (var picture = new System.Drawing.Bitmap(200, 100))
+            using (var stream = new System.IO.MemoryStream())
+            {
+                picture.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                png = stream.ToArray();
+            }
+            site.Sql("INSERT INTO tblADusers (Username, Userdomain, Picture) VALUES ('pictured', 'CORP', X'" + System.BitConverter.ToString(png).Replace("-", "") + "')");
+            using (var client = site.As(Admin))
+            {
+                var response = client.GetAsync("Thumbnail.aspx?user=pictured&domain=CORP&size=100").Result;
+                Assert.Equal("image/png", response.Content.Headers.ContentType.MediaType);
+                Assert.True(response.Content.Headers.Expires > System.DateTimeOffset.Now.AddDays(6));
+                using (var image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(response.Content.ReadAsByteArrayAsync().Result)))
+                    Assert.Equal(new System.Drawing.Size(100, 50), image.Size);
+            }
+        }
+
+        [Fact]
+        public void EmailCaptureOffersTheKeyFormOnlyToAUserWhoManagesKeys()
+        {
+            Assert.Contains("var hasRights = '1'", site.Get(Admin, "EmailCapture.aspx"));
+            Assert.Contains("var hasRights = '0'", site.Get(Nobody, "EmailCapture.aspx"));
+        }
     }
 }

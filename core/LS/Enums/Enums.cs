@@ -27,6 +27,10 @@ namespace LS.Enums
         Scanning_Queue = 20,
         ConfigurationPage = 21,
         Configuration = ConfigurationPage,
+        AllowEditing = 22,
+        PermUsec = 23,
+        PermComputerUptime = 24,
+        MANAGEKEYS = 25,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>

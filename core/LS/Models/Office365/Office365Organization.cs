@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 
 namespace LS.Models.Office365
 {
-    /// <summary>A Microsoft 365 organization (tenant) as scanned (tblOffice365Organization).</summary>
+    /// <summary>A Microsoft 365 organization (tenant) as scanned (tblOffice365Organization), with its users, the global
+    /// administrators among them, and its domains (~/Software/OrganizationOffice365.aspx).</summary>
     public class Office365Organization
     {
         public Guid TenantId { get; set; }
@@ -17,5 +19,8 @@ namespace LS.Models.Office365
         public bool? DirSyncEnabled { get; set; }
         public DateTime? CompanyLastDirSyncTime { get; set; }
         public DateTime LastScan { get; set; }
+        public List<Office365User> Administrators { get; set; } = new List<Office365User>();
+        public List<Office365Domain> Domains { get; set; } = new List<Office365Domain>();
+        public List<Office365User> Users { get; set; } = new List<Office365User>();
     }
 }

@@ -5,11 +5,17 @@ namespace LS.Models.Office365
 {
     /// <summary>A Microsoft 365 user as scanned (tblOffice365User), with the user's organization, mailboxes, groups,
     /// licences and assigned plans. Properties, as the General tab lists them by reflection. PasswordProfile is the
-    /// Graph passwordProfile JSON.</summary>
+    /// Graph passwordProfile JSON. DisplayName, UserPrincipalName, Userdomain/Username (the directory user) and IsLicensed (a
+    /// row in tblOffice365UserLicense) are what the organization page lists; Office365UserController leaves them unset.</summary>
     public class Office365User
     {
         public int UserId { get; set; }
         public int OrganizationId { get; set; }
+        public string DisplayName { get; set; }
+        public string UserPrincipalName { get; set; }
+        public string Userdomain { get; set; }
+        public string Username { get; set; }
+        public bool IsLicensed { get; set; }
         public bool AccountEnabled { get; set; }
         public string Department { get; set; }
         public string DistinguishedName { get; set; }

@@ -1,0 +1,9 @@
+namespace LS.Enums
+{
+    /// <summary>Licensed features (~/Software/OrganizationOffice365.aspx); a page without access runs FeatureError.aspx?feature=N,
+    /// which reads N as a FeatureErrorType, so each value is that of the FeatureErrorType member of the same feature.</summary>
+    public enum LicenseFeature
+    {
+        Office365 = 19,
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace LS.Models.ChromeOs
+{
+    /// <summary>The Chrome OS device that an asset is (tblChromeOs, one row an asset).</summary>
+    public class ChromeOsEntity
+    {
+        public string SerialNumber { get; set; }
+        public string Model { get; set; }
+        public string OsVersion { get; set; }
+        public string PlatformVersion { get; set; }
+        public string FirmwareVersion { get; set; }
+        public string BootMode { get; set; }
+        public string Status { get; set; }
+        public string OrgUnitPath { get; set; }
+        public string AnnotatedUser { get; set; }
+        public string MacAddress { get; set; }
+        public DateTime? LastSync { get; set; }
+        public DateTime? LastEnrollmentTime { get; set; }
+    }
+}
