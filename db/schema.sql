@@ -451,7 +451,7 @@ CREATE TABLE tblLocalUsers (LocalUserID int IDENTITY(1,1) PRIMARY KEY, AssetID i
 GO
 -- Part 065/078 (~/User/Tabs/Office365/General.aspx, LS.Controllers.Office365.Office365UserController): the scanned
 -- Microsoft 365 users, their organization, mailboxes, groups, licences and assigned plans.
-CREATE TABLE tblOffice365User (UserId int IDENTITY(1,1) PRIMARY KEY, OrganizationId int, UserPrincipalName nvarchar(250), AccountEnabled bit, Department nvarchar(250), DistinguishedName nvarchar(max), IsGlobalAdministrator bit, Mail nvarchar(250), ManagerDisplayName nvarchar(250), ManagerUpn nvarchar(250), ManagerUserdomain nvarchar(150), ManagerUsername nvarchar(150), PasswordPolicies nvarchar(250), PasswordProfile nvarchar(max), RefreshTokensValidFromDateTime datetime)
+CREATE TABLE tblOffice365User (UserId int IDENTITY(1,1) PRIMARY KEY, OrganizationId int, UserPrincipalName nvarchar(250), AccountEnabled bit, Department nvarchar(250), DistinguishedName nvarchar(max), IsGlobalAdministrator bit, Mail nvarchar(250), ManagerDisplayName nvarchar(250), ManagerUpn nvarchar(250), ManagerUserdomain nvarchar(150), ManagerUsername nvarchar(150), PasswordPolicies nvarchar(250), PasswordProfile nvarchar(max), RefreshTokensValidFromDateTime datetime, DisplayName nvarchar(250), Userdomain nvarchar(150), Username nvarchar(150))
 GO
 CREATE TABLE tblOffice365Organization (OrganizationId int IDENTITY(1,1) PRIMARY KEY, TenantId nvarchar(36), Displayname nvarchar(250), Country nvarchar(100), CountryName nvarchar(100), City nvarchar(150), PostalCode int, State nvarchar(150), Street nvarchar(250), TelephoneNumber nvarchar(100), DirSyncEnabled bit, CompanyLastDirSyncTime datetime, LastScan datetime)
 GO
@@ -598,6 +598,34 @@ CREATE TABLE tblChromeOsVolumes (ChromeOsVolumeID int IDENTITY(1,1) PRIMARY KEY,
 GO
 -- How long a device was in use on a day, in milliseconds.
 CREATE TABLE tblChromeOsActiveTimes (ActiveTimeID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Date datetime, ActiveTime int)
+GO
+-- ~/Software/OrganizationOffice365.aspx (parts 012/026/067/100, LS.DAL.Office365Repository): Permission.AllowEditing
+-- shows the page's "Delete Organisation" button.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (22, 'AllowEditing')
+GO
+-- A Microsoft 365 organization's domains, as the organization page lists them.
+CREATE TABLE tblOffice365Domain (DomainId int IDENTITY(1,1) PRIMARY KEY, OrganizationId int, DomainName nvarchar(250), AuthenticationType nvarchar(100), IsAdminManaged bit, IsDefault bit, IsInitial bit, IsRoot bit, IsVerified bit, SupportedServices nvarchar(max))
+GO
+-- Part 032 (~/Widgets/AwsOverview.aspx): AWS as scanned. Regions: Code is what a container's RegionCode holds, Region
+-- what the reports filter on, Name the name shown, Icon an image under ~/images/. A VPC container and an instance are
+-- assets (AssetId, tblAssets); subnets belong to a container, instances to a subnet, the rest to an instance.
+CREATE TABLE tblAwsRegion (AwsRegionId int IDENTITY(1,1) PRIMARY KEY, Code nvarchar(50), Region nvarchar(100), Name nvarchar(300), Icon nvarchar(300))
+GO
+CREATE TABLE tblAwsContainer (AwsContainerId int IDENTITY(1,1) PRIMARY KEY, AssetId int, RegionCode nvarchar(50))
+GO
+CREATE TABLE tblAwsSubnet (AwsSubnetId int IDENTITY(1,1) PRIMARY KEY, AwsContainerId int, SubnetId nvarchar(100), AvailabilityZone nvarchar(100))
+GO
+CREATE TABLE tblAwsInstance (AwsInstanceId int IDENTITY(1,1) PRIMARY KEY, AwsSubnetId int, AssetId int)
+GO
+CREATE TABLE tblAwsSecurityGroup (AwsSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, GroupId nvarchar(100))
+GO
+CREATE TABLE tblAwsInstanceSecurityGroup (AwsInstanceSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, AwsSecurityGroupId int)
+GO
+CREATE TABLE tblAwsVolume (AwsVolumeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, VolumeId nvarchar(100))
+GO
+CREATE TABLE tblAwsElasticGpu (AwsElasticGpuId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ElasticGpuId nvarchar(100))
+GO
+CREATE TABLE tblAwsNetworkInterface (AwsNetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, NetworkInterfaceId nvarchar(100))
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

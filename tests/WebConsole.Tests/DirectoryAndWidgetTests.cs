@@ -47,6 +47,16 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void Office365OrganizationPageNamesTheTenantAndShowsTheLicenceBanner()
+        {
+            site.Sql("INSERT INTO tblOffice365Organization (TenantId, Displayname) VALUES ('5f0c1a2b-0000-4000-8000-000000000002', 'Fabrikam Test')");
+            string page = site.Get(Admin, "Software/OrganizationOffice365.aspx?tenantid=5f0c1a2b-0000-4000-8000-000000000002");
+            Assert.Contains("Fabrikam Test", page);
+            Assert.Contains("missing out on additional information", page);
+            Assert.Contains("Missing Tenant ID", site.Get(Admin, "Software/OrganizationOffice365.aspx"));
+        }
+
+        [Fact]
         public void WidgetsShowTheirData()
         {
             site.Sql("INSERT INTO report (ReportTitle, Reportquery) VALUES ('Widget test report', 'web50widgettest')");
@@ -75,6 +85,7 @@ namespace WebConsole.Tests
             Assert.Contains("Printer on fire", site.Get(Admin, "Widgets/Unresolved.aspx?TabControlID=504"));
 
             Assert.Contains("Chrome OS Scanning is disabled", site.Get(Admin, "Widgets/ChromeOsOUOverview.aspx?TabControlID=505"));
+            Assert.Contains("Microsoft Cloud Service Scanning is disabled", site.Get(Admin, "Widgets/AwsOverview.aspx?TabControlID=506"));
         }
     }
 }

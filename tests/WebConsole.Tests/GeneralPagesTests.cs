@@ -103,5 +103,15 @@ namespace WebConsole.Tests
             Assert.Contains("var hasRights = '1'", site.Get(Admin, "EmailCapture.aspx"));
             Assert.Contains("var hasRights = '0'", site.Get(Nobody, "EmailCapture.aspx"));
         }
+    
+
+        [Fact]
+        public void EditorImagePickerCarriesTheRequestedIdsAndTheCsrfToken()
+        {
+            string page = site.Get(Admin, "cleditor/CleditorActions.aspx?action=imgupload&in=imgfile1&bn=imgbtn1");
+            Assert.Contains("id=\"imgfile1\"", page);
+            Assert.Contains("id=\"imgbtn1\"", page);
+            Assert.Contains("__RequestVerificationToken", page);
+        }
     }
 }

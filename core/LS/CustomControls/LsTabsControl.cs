@@ -17,6 +17,8 @@ namespace LS.CustomControls
         public List<string> Icons;
         /// <summary>Each tab's delete link (after its name, with the class DeleteClass, which the page's script handles).</summary>
         public List<string> DeleteLinks;
+        /// <summary>Each tab's id (the page's script finds the tab's panel by it).</summary>
+        public List<string> Ids;
         public string DeleteClass;
 
         public override string ToString()
@@ -28,7 +30,7 @@ namespace LS.CustomControls
             {
                 string link = Links != null && i < Links.Count ? Links[i] : "#";
                 string icon = Icons == null || Icons.Count == 0 ? null : Icons[i < Icons.Count ? i : Icons.Count - 1];
-                html.Append("<div style=\"display: inline-block;\" class=\"" + (Names[i] == Selected ? "selectedtab" : "unselectedtab") + "\">");
+                html.Append("<div" + (Ids != null && i < Ids.Count ? " id=\"" + HttpUtility.HtmlAttributeEncode(Ids[i]) + "\"" : "") + " style=\"display: inline-block;\" class=\"" + (Names[i] == Selected ? "selectedtab" : "unselectedtab") + "\">");
                 html.Append("<a href=\"" + HttpUtility.HtmlAttributeEncode(link) + "\">");
                 if (!string.IsNullOrEmpty(icon))
                     html.Append("<img src=\"" + prefix + "images/" + HttpUtility.HtmlAttributeEncode(icon) + "\" align=\"absbottom\" width=\"16\" height=\"16\"/>&nbsp;");

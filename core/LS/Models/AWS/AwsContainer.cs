@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace LS.Models.AWS
+{
+    /// <summary>A VPC container (tblAwsContainer), scanned as an asset (AssetId, tblAssets), with its subnets.</summary>
+    public class AwsContainer
+    {
+        public int AssetId { get; set; }
+        public string AssetName { get; set; }
+        public string RegionCode { get; set; }
+        public List<AwsSubnet> AwsSubnets { get; set; } = new List<AwsSubnet>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace LS.Models.AWS
+{
+    /// <summary>An Elastic GPU attached to an instance (tblAwsElasticGpu).</summary>
+    public class AwsElasticGpu
+    {
+        public string ElasticGpuId { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace LS.Models.AWS
+{
+    /// <summary>A security group (tblAwsSecurityGroup): AwsSecurityGroupId is the row's key, GroupId AWS's id ("sg-...").</summary>
+    public class AwsSecurityGroup
+    {
+        public int AwsSecurityGroupId { get; set; }
+        public string GroupId { get; set; }
+    }
+}
