@@ -86,7 +86,7 @@ public partial class PageBase : System.Web.UI.Page
     /// <summary>ChromeOsOUOverview.aspx reads the signed-in user's name from the session.</summary>
     protected override void OnPreInit(EventArgs e)
     {
-        if (Session["currentuser"] == null) Session["currentuser"] = Context.User != null ? Context.User.Identity.Name : "";
+        if (Context.Session != null && Session["currentuser"] == null) Session["currentuser"] = Context.User != null ? Context.User.Identity.Name : "";
         base.OnPreInit(e);
     }
 

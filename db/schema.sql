@@ -6,7 +6,7 @@ CREATE TABLE tsysroles (roleid int IDENTITY(1,1) PRIMARY KEY, rolename nvarchar(
 GO
 CREATE TABLE tsysrolepermissions (roleid int, permissionid int)
 GO
-CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0)
+CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), name nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0)
 GO
 -- Firstseen: when the asset was first found (hist.aspx's "firstseen" row); OScode: its operating system (tsysOS).
 CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50), Domain nvarchar(150), IPAddress nvarchar(50), AssetUnique nvarchar(300), SP nvarchar(100), Description nvarchar(500))
@@ -25,7 +25,7 @@ GO
 CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), EnableAssetRecognition bit, enableWarrantyScanning bit, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0, SMTPServer nvarchar(250), SMTPFrom nvarchar(250), SMTPFromDisplay nvarchar(250), Protocol nvarchar(50), Alertprotocol int, SendAlertReports bit DEFAULT 0, SendEventAlerts bit DEFAULT 0, MailError int DEFAULT 0)
 GO
 -- The console's settings, one row (Config = 'LSW'); Updates: check for updates once a week.
-CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500))
+CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max))
 GO
 -- Agent licence keys as entered, with their order data.
 CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensekey nvarchar(max), agentorderreference nvarchar(100), agentOrderedby nvarchar(250), agentlicensequantity int, agentvalidto datetime)
@@ -234,7 +234,7 @@ GO
 -- The helpdesk setup, one row, kept in Application["hdsetup"] (and personalfooter in Application["personalfooter"]):
 -- shortcuts: helpdesk shortcuts in use; personalfooter: agents may set a personal signature; maxkbarticles: the
 -- knowledge base's start page.
-CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0, maxkbarticles int DEFAULT 10, disablehelpdesk bit DEFAULT 0, allowattachments bit DEFAULT 0, ticketshover int DEFAULT 0, usecustomfolder bit DEFAULT 0, attachmentsfolder nvarchar(max) DEFAULT '', attfolderlogin nvarchar(250) DEFAULT '', attfolderkeyhash nvarchar(100) DEFAULT '', interfacelinks bit DEFAULT 0, interfacelinkhostname nvarchar(250) DEFAULT '', allowkblinks bit DEFAULT 0, autoticketlink bit DEFAULT 0, actionlinks bit DEFAULT 0, allowselectotheruser bit DEFAULT 0, clientcc bit DEFAULT 0, selectsamelocation bit DEFAULT 0, selectunrelated bit DEFAULT 0, showpriority bit DEFAULT 0, clientclose bit DEFAULT 0, clientsaddemail bit DEFAULT 0, autoassign bit DEFAULT 0, assigntocreator bit DEFAULT 0, assigntoeditor bit DEFAULT 0, assigntype int DEFAULT 1, pasteventsdeletion int DEFAULT -1)
+CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0, maxkbarticles int DEFAULT 10, disablehelpdesk bit DEFAULT 0, allowattachments bit DEFAULT 0, ticketshover int DEFAULT 0, usecustomfolder bit DEFAULT 0, attachmentsfolder nvarchar(max) DEFAULT '', attfolderlogin nvarchar(250) DEFAULT '', attfolderkeyhash nvarchar(100) DEFAULT '', interfacelinks bit DEFAULT 0, interfacelinkhostname nvarchar(250) DEFAULT '', allowkblinks bit DEFAULT 0, autoticketlink bit DEFAULT 0, actionlinks bit DEFAULT 0, allowselectotheruser bit DEFAULT 0, clientcc bit DEFAULT 0, selectsamelocation bit DEFAULT 0, selectunrelated bit DEFAULT 0, showpriority bit DEFAULT 0, clientclose bit DEFAULT 0, clientsaddemail bit DEFAULT 0, autoassign bit DEFAULT 0, assigntocreator bit DEFAULT 0, assigntoeditor bit DEFAULT 0, assigntype int DEFAULT 1, pasteventsdeletion int DEFAULT -1, kbenabled bit DEFAULT 1, kbagentonly bit DEFAULT 0)
 GO
 INSERT INTO htblsetup (shortcuts, personalfooter) VALUES (0, 0)
 GO
@@ -291,7 +291,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (13, 'Helpdesk')
 GO
 -- KBCategoryController: the knowledge-base categories (CacheItem.KbCategories).
-CREATE TABLE htblknowledgebasecategories (kbcategoryid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250))
+CREATE TABLE htblknowledgebasecategories (kbcategoryid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), useraccess bit DEFAULT 1)
 GO
 -- Part 111 (Software/licenses/licensecalcSQL.aspx, SQL Server licence compliance). The licence types, in the order of
 -- the page's tabs: 1 per server, 2 per processor, 3 per core, 4 server + CAL, 5 per month.
@@ -387,7 +387,7 @@ GO
 CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150))
 GO
 -- IP address range locations: name, start and end address, share and share name (the list's columns and filters).
-CREATE TABLE tsysIPLocations (IPLocation nvarchar(250), StartIP nvarchar(50), EndIP nvarchar(50), Share nvarchar(500), ShareName nvarchar(250))
+CREATE TABLE tsysIPLocations (LocationID int IDENTITY(1,1) PRIMARY KEY, IPLocation nvarchar(250), StartIP nvarchar(50), EndIP nvarchar(50), Share nvarchar(500), ShareName nvarchar(250), SharePassword nvarchar(max), PackageSharePass nvarchar(max))
 GO
 -- Part 086 (~/configuration/HelpdeskSetup/Default.aspx, "General Helpdesk Settings").
 -- Business hours, one row: start (xxx) and end (xxx2) time of each weekday (the date part is 1900-01-01) and whether
@@ -406,7 +406,7 @@ GO
 CREATE TABLE htblassignexclusions (assignexclusionid int IDENTITY(1,1) PRIMARY KEY, type int, typeid int)
 GO
 -- What the exclusions name (only the columns that the settings page reads).
-CREATE TABLE htblteams (teamid int IDENTITY(1,1) PRIMARY KEY, teamname nvarchar(250))
+CREATE TABLE htblteams (teamid int IDENTITY(1,1) PRIMARY KEY, teamname nvarchar(250), color nvarchar(20))
 GO
 CREATE TABLE htbltickettypes (tickettypeid int IDENTITY(1,1) PRIMARY KEY, typename nvarchar(250))
 GO
@@ -626,6 +626,60 @@ GO
 CREATE TABLE tblAwsElasticGpu (AwsElasticGpuId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ElasticGpuId nvarchar(100))
 GO
 CREATE TABLE tblAwsNetworkInterface (AwsNetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, NetworkInterfaceId nvarchar(100))
+GO
+-- Part 073 (~/Calendar/CalendarActions.aspx): the calendar's events.
+-- An event: date and enddate its start and end, typeid its type (htblscheduletypes), createdby the owning agent
+-- (NULL: the system), alteredby the helpdesk user (htblusers) who changed it last, ticketid its ticket, reminder minutes
+-- before (-1 none), public visible to all agents, deleted whether it was deleted.
+CREATE TABLE htblschedule (scheduleid int IDENTITY(1,1) PRIMARY KEY, title nvarchar(250), description nvarchar(max), [date] datetime, [enddate] datetime, typeid int, allday bit DEFAULT 0, createdby int, alteredby int, status int, ticketid int, reminder int, [public] bit DEFAULT 0, deleted bit DEFAULT 0)
+GO
+-- An event's repetition: repeattype 1 daily, 2 weekly, 3 monthly, 4 yearly; every amount of them; weekdays seven
+-- 0/1 flags from Monday; dayofmonth 1 on day `day` of the month, 0 on the nth weekday (`day` = n then the weekday,
+-- 0 Sunday); ends 1 never, 2 after occurrences, 3 on enddate.
+CREATE TABLE htblschedulerepeat (repeatid int IDENTITY(1,1) PRIMARY KEY, scheduleid int, repeattype int, amount int, dayofmonth bit DEFAULT 0, ends int, occurrences int, weekdays nvarchar(7), day int, enddate datetime)
+GO
+-- The agents and teams an event names, and whether they may change it.
+CREATE TABLE htblscheduleagents (ScheduleID int, AgentID int, editAllowed bit DEFAULT 0)
+GO
+CREATE TABLE htblscheduleteams (ScheduleID int, TeamID int, editAllowed bit DEFAULT 0)
+GO
+-- The agents of each team; webroleid 2: the agent leads the team.
+CREATE TABLE htblagentteam (agentid int, teamid int, webroleid int)
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (27, 'ManagerRole')
+GO
+-- Part 027 (~/Knowledgebase/KnowledgebasePageActions.aspx, the knowledge-base article popups and menu entry).
+-- KBArticleController: the articles (text in English, Language 1) and their texts in the other languages.
+CREATE TABLE htblknowledgebase (kbid int IDENTITY(1,1) PRIMARY KEY, kbcategoryid int, name nvarchar(max), message nvarchar(max), createdby int, alteredby int, added datetime, altered datetime)
+GO
+CREATE TABLE htblknowledgebaseLang (kblangid int IDENTITY(1,1) PRIMARY KEY, kbid int, [language] int, name nvarchar(max), message nvarchar(max))
+GO
+-- Stored files (the bytes are not read by the popups), and the files attached to an article or to a ticket's note
+-- (contentid: the cid: that the text's inline images name).
+CREATE TABLE htblfiles (fileid int IDENTITY(1,1) PRIMARY KEY, uid nvarchar(100), bithash nvarchar(100))
+GO
+CREATE TABLE htblknowledgebaseattachments (kbattachmentid int IDENTITY(1,1) PRIMARY KEY, kbid int, fileid int, filename nvarchar(500), contentid nvarchar(500))
+GO
+CREATE TABLE htblnotes (noteid int IDENTITY(1,1) PRIMARY KEY, ticketid int, note nvarchar(max), date datetime)
+GO
+CREATE TABLE htblattachements (attachementid int IDENTITY(1,1) PRIMARY KEY, noteid int, fileid int, filename nvarchar(500), contentid nvarchar(500))
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (28, 'KnowledgebaseConfiguration')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (29, 'HelpdeskKnowledgebase')
+GO
+-- EditConfiguration: edit the IP range locations; EditDeploymentSecurity: edit the package shares.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (30, 'EditConfiguration')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (31, 'EditDeploymentSecurity')
+GO
+-- Part 043 (~/Widgets/HelpdeskNews.aspx; LS.Controllers.Helpdesk.NewsController): the helpdesk news items. type: 1 error,
+-- 2 warning, 4 information (the widget shows images/p<type>.png for another, no image for 5); text: HTML; only enabled
+-- items are shown.
+CREATE TABLE htblnews (newsid int IDENTITY(1,1) PRIMARY KEY, type int, text nvarchar(max), enabled bit DEFAULT 1)
+GO
+-- hecho (part 031, ~/Assets/Echo/EchoAssets.aspx): the permission that the page checks (LS.Enums.Permission.ViewScanning = 26).
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (26, 'ViewScanning')
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

@@ -353,7 +353,7 @@ namespace ASP
             @__w.Write(":</label></td>\n                        <td>\n                            ");
             
             #line 117 "Knowledgebase/KnowledgebasePageActions.aspx"
-            @__w.Write(creator.Name == "" ? "" : creator.Name);
+            @__w.Write(creator.Name == "" ? "" : System.Web.HttpUtility.HtmlEncode(creator.Name));
             
             #line default
             #line hidden
@@ -401,7 +401,7 @@ namespace ASP
             @__w.Write(":</label></td>\n                            <td>\n                                ");
             
             #line 127 "Knowledgebase/KnowledgebasePageActions.aspx"
-            @__w.Write(editor.Name == "" ? "" : editor.Name);
+            @__w.Write(editor.Name == "" ? "" : System.Web.HttpUtility.HtmlEncode(editor.Name));
             
             #line default
             #line hidden

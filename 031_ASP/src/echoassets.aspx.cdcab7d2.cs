@@ -4,8 +4,6 @@ using System.Web.UI.WebControls;
 using LS;
 using LS.Controllers;
 using LS.Enums;
-using LS.Objects;
-using LS.Users;
 
 public class Scanning_Assets_EchoAssets : NoViewStatePage, System.Web.SessionState.IRequiresSessionState
 {

@@ -14,7 +14,7 @@ public partial class configuration_Cache_CacheActions : System.Web.UI.Page
     {
         // The role check runs before the switch, so no cache is touched for a user without
         // ManageConfiguration.
-        LS.User.Current().CheckRoleRedirect(Enums.Permission.ManageConfiguration);
+        LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.ManageConfiguration);
 
         // get action from query string and take action depending on it
         switch ((Request["action"] as string) ?? "")

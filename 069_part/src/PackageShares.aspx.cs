@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Collections.Specialized;
 using System.Web.Configuration;
-using System.Web.UI.WebControls.Expressions;
 using System.Data.SqlClient;
 using Ralvorix;
 
@@ -48,7 +47,7 @@ public partial class deployment_PackageShares : System.Web.UI.Page {
                 {
                     try
                     {
-                        row["SharePassword"] = LS.CredentialEncryption.CredentialEncryption.Decrypt(row["PackageSharePass"].AsString());
+                        row["SharePassword"] = LS.CredentialEncryption.Decrypt(row["PackageSharePass"].AsString());
                     }
                     catch { }
                 }

@@ -7,7 +7,7 @@ namespace ASP
 {
     /// <summary>~/main.master: the console's page frame, with the stylesheets and scripts that every page uses and
     /// the placeholders HeadContent and MainContent. The content pages bring their own title.</summary>
-    public class main_master : MasterPage
+    public class main_master : global::wsMainMaster
     {
         public main_master()
         {

@@ -93,5 +93,14 @@ namespace WebConsole.Tests
                 Assert.DoesNotContain("10.9.9.2", filtered);
             }
         }
+    
+
+        [Fact]
+        public void EchoAssetsShowTheLicenceBannerAndNeedTheScanningRight()
+        {
+            Assert.Contains(" Scanning is disabled.", site.Get(Admin, "Assets/Echo/EchoAssets.aspx"));
+            using (var client = site.As(@"CONSOLE\nobody"))
+                Assert.Equal(HttpStatusCode.Found, client.GetAsync("Assets/Echo/EchoAssets.aspx").Result.StatusCode);
+        }
     }
 }

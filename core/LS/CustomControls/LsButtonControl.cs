@@ -13,6 +13,7 @@ namespace LS.CustomControls
         public LsIconControl Icon;
         public bool IsDisabled;
         public string CustomStyle;
+        public string CypressAttribute;
         /// <summary>The address the button leads to ("#" when none); Title, Class (classes besides btn) and Rel are
         /// written as the link's attributes when set.</summary>
         public string Link;
@@ -28,6 +29,7 @@ namespace LS.CustomControls
             if (!string.IsNullOrEmpty(Rel)) writer.Write(" rel=\"" + HttpUtility.HtmlAttributeEncode(Rel) + "\"");
             if (IsDisabled) writer.Write(" disabled=\"disabled\"");
             if (!string.IsNullOrEmpty(CustomStyle)) writer.Write(" style=\"" + HttpUtility.HtmlAttributeEncode(CustomStyle) + "\"");
+            if (!string.IsNullOrEmpty(CypressAttribute)) writer.Write(" data-cy=\"" + HttpUtility.HtmlAttributeEncode(CypressAttribute) + "\"");
             writer.Write(">" + (Icon == null ? "" : Icon.ToString() + "&nbsp;") + HttpUtility.HtmlEncode(Text) + "</a>");
         }
 

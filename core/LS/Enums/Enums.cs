@@ -27,10 +27,18 @@ namespace LS.Enums
         Scanning_Queue = 20,
         ConfigurationPage = 21,
         Configuration = ConfigurationPage,
+        VIEW_CONFIGURATION = ConfigurationPage,
         AllowEditing = 22,
         PermUsec = 23,
         PermComputerUptime = 24,
         MANAGEKEYS = 25,
+        ViewScanning = 26,
+        ManagerRole = 27,
+        KnowledgebaseConfiguration = 28,
+        HelpdeskKnowledgebase = 29,
+        EditConfiguration = 30,
+        ManageConfiguration = EditConfiguration,
+        EditDeploymentSecurity = 31,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>

@@ -5,5 +5,6 @@ namespace LS.Enums
     public enum Features
     {
         Citrix = 14,
+        vCenter = 13,
     }
 }

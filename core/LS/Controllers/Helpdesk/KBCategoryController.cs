@@ -22,10 +22,16 @@ namespace LS.Controllers.Helpdesk
         public static Dictionary<int, KBCategory> LoadAll()
         {
             var categories = new Dictionary<int, KBCategory>();
-            foreach (DataRow row in DB.ExecuteDataset("SELECT kbcategoryid, name FROM htblknowledgebasecategories ORDER BY name").Rows)
+            foreach (DataRow row in DB.ExecuteDataset("SELECT kbcategoryid, name, useraccess, (SELECT COUNT(*) FROM htblknowledgebase WHERE htblknowledgebase.kbcategoryid = htblknowledgebasecategories.kbcategoryid) AS articlecount FROM htblknowledgebasecategories ORDER BY name").Rows)
             {
                 int id = Convert.ToInt32(row["kbcategoryid"]);
-                categories[id] = new KBCategory { KBCatergoryID = id, Name = Convert.ToString(row["name"]) };
+                categories[id] = new KBCategory
+                {
+                    KBCatergoryID = id,
+                    Name = Convert.ToString(row["name"]),
+                    UserAccess = row["useraccess"] != DBNull.Value && Convert.ToBoolean(row["useraccess"]),
+                    ArticleCount = Convert.ToInt32(row["articlecount"]),
+                };
             }
             return categories;
         }

@@ -19,5 +19,11 @@ namespace LS.Models.Helpdesk
         {
             return (HDShortcut)MemberwiseClone();
         }
+
+        /// <summary>Its fields, one "Name: value" a line (what the cache viewers print).</summary>
+        public override string ToString()
+        {
+            return CacheModelText.Describe(this);
+        }
     }
 }

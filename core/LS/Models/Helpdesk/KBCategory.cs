@@ -5,6 +5,16 @@ namespace LS.Models.Helpdesk
     {
         public int KBCatergoryID;
         public string Name;
+        /// <summary>Whether users who are no agents may read the category's articles (htblknowledgebasecategories.useraccess).</summary>
+        public bool UserAccess;
+        /// <summary>The number of articles in the category.</summary>
+        public int ArticleCount;
+
+        /// <summary>The name in the current user's language: category names are kept in one language.</summary>
+        public string GetNameTranslation()
+        {
+            return Name;
+        }
 
         /// <summary>A copy that a page may change without touching the cached category.</summary>
         public KBCategory Clone()

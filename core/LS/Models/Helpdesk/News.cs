@@ -23,5 +23,11 @@ namespace LS.Models.Helpdesk
         {
             return (News)MemberwiseClone();
         }
+
+        /// <summary>Its fields, one "Name: value" a line (what the cache viewers print).</summary>
+        public override string ToString()
+        {
+            return CacheModelText.Describe(this);
+        }
     }
 }

@@ -1,0 +1,18 @@
+using System;
+using System.Data;
+using LS.Models.Helpdesk;
+
+namespace LS.Controllers.Helpdesk
+{
+    /// <summary>Helpdesk users (htblusers).</summary>
+    public static class ClientController
+    {
+        /// <summary>The user with the id, read from the database; null where there is none.</summary>
+        public static Client GetCachedClient(int userid)
+        {
+            DataRow row = DB.GetFirstDataRow("SELECT userid, displayname FROM htblusers WHERE userid = @userid", DB.NewDBParameter("@userid", userid));
+            if (row == null) return null;
+            return new Client { ClientID = userid, Name = Convert.ToString(row["displayname"]) };
+        }
+    }
+}

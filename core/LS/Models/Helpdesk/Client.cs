@@ -1,0 +1,9 @@
+namespace LS.Models.Helpdesk
+{
+    /// <summary>A helpdesk user (htblusers): its id and name.</summary>
+    public class Client
+    {
+        public int ClientID;
+        public string Name;
+    }
+}

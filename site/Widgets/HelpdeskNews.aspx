@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.widgets_helpdesknews_aspx" ClassName="widgets_helpdesknews_markup" %>
