@@ -408,7 +408,7 @@ GO
 -- What the exclusions name (only the columns that the settings page reads).
 CREATE TABLE htblteams (teamid int IDENTITY(1,1) PRIMARY KEY, teamname nvarchar(250), color nvarchar(20))
 GO
-CREATE TABLE htbltickettypes (tickettypeid int IDENTITY(1,1) PRIMARY KEY, typename nvarchar(250))
+CREATE TABLE htbltickettypes (tickettypeid int IDENTITY(1,1) PRIMARY KEY, typename nvarchar(250), icon nvarchar(250))
 GO
 CREATE TABLE htblticketstates (ticketstateid int IDENTITY(1,1) PRIMARY KEY, statename nvarchar(100))
 GO

@@ -74,5 +74,17 @@ namespace WebConsole.Tests
             Assert.Equal("qr.console.test", site.Sql("SELECT Qrcodehostname FROM tsysconfig WHERE Config = 'LSW'"));
             Assert.Contains("qr.console.test", site.Get(Admin, "configuration/AssetPages/Default.aspx"));
         }
+    
+
+        [Fact]
+        public void CacheViewersListTheCachedTicketTypesAndClearingTheCacheShowsNewOnes()
+        {
+            site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('Cached hardware type', 'hw.png')");
+            Assert.Contains("Cached hardware type", site.Get(Admin, "configuration/Cache/TicketType.aspx"));
+            site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('Added after caching', 'new.png')");
+            Assert.DoesNotContain("Added after caching", site.Get(Admin, "Cache/TicketType.aspx"));
+            Assert.Contains("ClearByName", site.Get(Admin, "configuration/Cache/CacheActions.aspx?action=cleartickettypecache"));
+            Assert.Contains("Added after caching", site.Get(Admin, "Cache/TicketType.aspx"));
+        }
     }
 }

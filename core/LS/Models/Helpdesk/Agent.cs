@@ -10,5 +10,10 @@ namespace LS.Models.Helpdesk
         public bool Active;
         public Client Client;
         public Dictionary<int, Team> Teams = new Dictionary<int, Team>();
+
+        public override string ToString()
+        {
+            return CacheModelText.Describe(this);
+        }
     }
 }

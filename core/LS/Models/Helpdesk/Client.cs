@@ -5,5 +5,10 @@ namespace LS.Models.Helpdesk
     {
         public int ClientID;
         public string Name;
+
+        public override string ToString()
+        {
+            return CacheModelText.Describe(this);
+        }
     }
 }

@@ -21,5 +21,10 @@ namespace LS.Models.Helpdesk
         {
             return (KBCategory)MemberwiseClone();
         }
+
+        public override string ToString()
+        {
+            return CacheModelText.Describe(this);
+        }
     }
 }

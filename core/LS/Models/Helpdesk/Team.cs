@@ -12,5 +12,10 @@ namespace LS.Models.Helpdesk
         {
             return Name;
         }
+
+        public override string ToString()
+        {
+            return CacheModelText.Describe(this);
+        }
     }
 }
