@@ -6,7 +6,7 @@ CREATE TABLE tsysroles (roleid int IDENTITY(1,1) PRIMARY KEY, rolename nvarchar(
 GO
 CREATE TABLE tsysrolepermissions (roleid int, permissionid int)
 GO
-CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), name nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0)
+CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), name nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0, email nvarchar(250), department nvarchar(250), address nvarchar(max), phone nvarchar(100), mobile nvarchar(100), fax nvarchar(100), title nvarchar(250), description nvarchar(max), rate nvarchar(50), company nvarchar(250), info nvarchar(max), profileurl nvarchar(500), boss int, bosscomment nvarchar(max), teamlead bit, password nvarchar(250), salt nvarchar(250), version int, active bit DEFAULT 1)
 GO
 -- Firstseen: when the asset was first found (hist.aspx's "firstseen" row); OScode: its operating system (tsysOS).
 CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50), Domain nvarchar(150), IPAddress nvarchar(50), AssetUnique nvarchar(300), SP nvarchar(100), Description nvarchar(500))
@@ -32,7 +32,7 @@ CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensek
 GO
 CREATE TABLE tblapikeys (keyid int IDENTITY(1,1) PRIMARY KEY, description nvarchar(250), [key] nvarchar(100))
 GO
-CREATE TABLE htblagents (agentid int IDENTITY(1,1) PRIMARY KEY, userid int, active bit, ticketssort nvarchar(10))
+CREATE TABLE htblagents (agentid int IDENTITY(1,1) PRIMARY KEY, userid int, active bit, ticketssort nvarchar(10), roleid int, defaultrole bit, dateformat nvarchar(50))
 GO
 -- Part 097 (scannedpc.aspx, UpgradeInProgress.aspx, RemoveTab.aspx).
 -- Scan items and their wait times; the scanning service (082) and Extradata.aspx (066) read them too (066 also reads Mode).
@@ -223,7 +223,7 @@ CREATE TABLE htblagentconfig (agentid int PRIMARY KEY, emailoncreation bit DEFAU
 GO
 -- Helpdesk e-mail templates; replytype: the kind of mail (LS.Enums.ReplyType); the panel warns an agent of kinds
 -- 7, 3, 10 and 8 that have no template.
-CREATE TABLE htblemailtemplates (templateid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(150), replytype int)
+CREATE TABLE htblemailtemplates (templateid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(150), replytype int, subject nvarchar(250), text nvarchar(max), addnotehistory bit DEFAULT 1, enabled bit DEFAULT 1)
 GO
 -- The console's languages (CacheItem.Languages), by LS.Enums.Language value; only enabled ones are offered. The
 -- interface texts are English only.
@@ -432,7 +432,7 @@ INSERT INTO tsyspermissions (permissionid, permission) VALUES (20, 'Scanning_Que
 GO
 -- Part 061: the scanned directory users (LS.DAL.ActiveDirectoryRepository). Webpages: a comma-separated list; Picture:
 -- the directory picture; Phone, Homephone, Mobile, IpPhone, Fax, Pager and Info: the Phones tab.
-CREATE TABLE tblADusers (ADUserID int IDENTITY(1,1) PRIMARY KEY, Username nvarchar(150), Userdomain nvarchar(150), Firstname nvarchar(150), Initials nvarchar(20), Lastname nvarchar(150), Name nvarchar(250), Displayname nvarchar(250), UPN nvarchar(250), Email nvarchar(250), Webpages nvarchar(max), Description nvarchar(max), OU nvarchar(max), ObjectSID nvarchar(100), ProfilePath nvarchar(500), LogonScript nvarchar(500), HomeDirectory nvarchar(500), WhenCreated datetime, WhenChanged datetime, Lastchanged datetime, Picture varbinary(max), Phone nvarchar(100), Homephone nvarchar(100), Mobile nvarchar(100), IpPhone nvarchar(100), Fax nvarchar(100), Pager nvarchar(100), Info nvarchar(max))
+CREATE TABLE tblADusers (ADUserID int IDENTITY(1,1) PRIMARY KEY, Username nvarchar(150), Userdomain nvarchar(150), Firstname nvarchar(150), Initials nvarchar(20), Lastname nvarchar(150), Name nvarchar(250), Displayname nvarchar(250), UPN nvarchar(250), Email nvarchar(250), Webpages nvarchar(max), Description nvarchar(max), OU nvarchar(max), ObjectSID nvarchar(100), ProfilePath nvarchar(500), LogonScript nvarchar(500), HomeDirectory nvarchar(500), WhenCreated datetime, WhenChanged datetime, Lastchanged datetime, Picture varbinary(max), Phone nvarchar(100), Homephone nvarchar(100), Mobile nvarchar(100), IpPhone nvarchar(100), Fax nvarchar(100), Pager nvarchar(100), Info nvarchar(max), Profileurl nvarchar(500), Title nvarchar(250), Department nvarchar(250), Address nvarchar(max), Company nvarchar(250))
 GO
 -- Part 061: the directory groups and their members.
 CREATE TABLE tblADGroups (ADObjectID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Type nvarchar(100), Description nvarchar(max))
@@ -680,6 +680,62 @@ CREATE TABLE htblnews (newsid int IDENTITY(1,1) PRIMARY KEY, type int, text nvar
 GO
 -- hecho (part 031, ~/Assets/Echo/EchoAssets.aspx): the permission that the page checks (LS.Enums.Permission.ViewScanning = 26).
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (26, 'ViewScanning')
+GO
+-- Part 058 (helpdesk e-mail setup popups, ~/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx).
+-- Helpdesk mailboxes: incoming (protocol: LS.Models.Helpdesk.IncomingMailProtocol, a tinyint as the code casts it to
+-- byte) and outgoing (protocoloutgoing: OutgoingMailProtocol) settings; ssl*: 0 none, 1 explicit, 2 implicit TLS/SSL;
+-- graphendpoint*: 1 default/GCC, 2 DoD, 3 GCC High, 4 Germany, 5 China; trashfolder: the ignored folder.
+CREATE TABLE htblemailaccounts (accountid int IDENTITY(1,1) PRIMARY KEY, displayname nvarchar(250), address nvarchar(250), noincoming bit DEFAULT 0, nooutgoing bit DEFAULT 0, protocol tinyint DEFAULT 1, protocoloutgoing tinyint DEFAULT 1, incomingmailserver nvarchar(250), serverport int, sslincoming int DEFAULT 0, graphendpointincoming int DEFAULT 1, authenticationincoming bit DEFAULT 0, usernameincoming nvarchar(250), passwordincoming nvarchar(max), ClientIdIncoming nvarchar(250), TenantIdIncoming nvarchar(250), ClientSecretIncoming nvarchar(max), inboxfolders nvarchar(max), archivefolder nvarchar(250), trashfolder nvarchar(250), SMTPserver nvarchar(250), SMTPport int, ssloutgoing int DEFAULT 0, graphendpointoutgoing int DEFAULT 1, authenticationoutgoing bit DEFAULT 0, usernameoutgoing nvarchar(250), passwordoutgoing nvarchar(max), ClientIdOutgoing nvarchar(250), TenantIdOutgoing nvarchar(250), ClientSecretOutgoing nvarchar(max))
+GO
+-- A mailbox's other addresses (aliases).
+CREATE TABLE htblemailaccountaliases (aliasid int IDENTITY(1,1) PRIMARY KEY, accountid int, displayname nvarchar(250), email nvarchar(250))
+GO
+-- The ticket types, states and priorities an e-mail template is for.
+CREATE TABLE htblemailtemplatestickettypes (templateid int, tickettypeid int)
+GO
+CREATE TABLE htblemailtemplatesticketstates (templateid int, ticketstateid int)
+GO
+CREATE TABLE htblemailtemplatespriorities (templateid int, priority int)
+GO
+-- A template's inline images: the file (htblfiles) behind each src="cid:<contentid>".
+CREATE TABLE htblemailtemplatesattachements (templateid int, fileid int, contentid nvarchar(250))
+GO
+-- The ticket types and states an automatic-close rule applies to.
+CREATE TABLE htblautomaticclosetickettypes (autocloseid int, tickettypeid int)
+GO
+CREATE TABLE htblautomaticcloseticketstates (autocloseid int, ticketstateid int)
+GO
+-- Mail rules: conditions (type 1 subject, 2 description, 5 from e-mail, 6 to e-mail; condition 1 equal ... 4),
+-- actions (type and the chosen value's id) and event tasks (typeid: the event type, htblscheduletypes).
+CREATE TABLE htblspecialrules (ruleid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), description nvarchar(max), stopdispatching bit DEFAULT 0)
+GO
+CREATE TABLE htblspecialrulesconditions (conditionid int IDENTITY(1,1) PRIMARY KEY, ruleid int, type int, condition int, text nvarchar(max))
+GO
+CREATE TABLE htblspecialrulesactions (actionid int IDENTITY(1,1) PRIMARY KEY, ruleid int, type int, typeid int)
+GO
+CREATE TABLE htblspecialrulestasks (taskid int IDENTITY(1,1) PRIMARY KEY, ruleid int, typeid int, minutesdelay int, minutesrequired int, title nvarchar(250), description nvarchar(max), allday bit DEFAULT 0, showtoteam bit DEFAULT 0)
+GO
+CREATE TABLE htblspecialrulestaskagents (ruletaskid int, agentid int, editAllowed bit DEFAULT 0)
+GO
+CREATE TABLE htblspecialrulestaskteams (ruletaskid int, TeamID int, editAllowed bit DEFAULT 0)
+GO
+-- Module switches and limits (Configvalue; ConfigvalueCST per company).
+CREATE TABLE tblconfig (Configid int IDENTITY(1,1) PRIMARY KEY, Configname nvarchar(100), Configvalue nvarchar(max), ConfigvalueCST nvarchar(max), CompanyID int DEFAULT 0)
+GO
+INSERT INTO tblconfig (Configname, Configvalue, CompanyID) VALUES ('limitEnduserLic', '0', 0)
+GO
+INSERT INTO tblconfig (Configname, Configvalue, CompanyID) VALUES ('limitLicense', '0', 0)
+GO
+-- Items (knowledge-base categories, catalogs, saved views, reports ...) linked to a team (itemteamid).
+CREATE TABLE tblitemteams (id int IDENTITY(1,1) PRIMARY KEY, itemteamid int, itemid int, itemtype nvarchar(50))
+GO
+-- Ticket types of a team (Default.aspx's teams table).
+CREATE TABLE htbltickettypeteams (tickettypeid int, teamid int)
+GO
+-- Windows groups whose members get a user role (Default.aspx's roles table).
+CREATE TABLE tsysrolemembers (roleid int, membername nvarchar(250))
+GO
+CREATE VIEW htblagents_view AS SELECT htblagents.agentid AS AgentID, htblagents.userid AS UserID, htblusers.username AS Username, htblusers.userdomain AS Userdomain, htblagents.active AS Licensed FROM htblagents INNER JOIN htblusers ON htblusers.userid = htblagents.userid
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using LS;
 using LS.Controllers.Helpdesk;
 using System.Web;
-using LS.Models.Folders;
 using LS.Enums;
 
 public partial class configuration_HelpdeskEmail_HelpdeskEmailActions : LocalServerPage

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using LS.CustomControls;
 
-public partial class configuration_HelpdeskEmail_HelpdeskEmailActions : System.Web.UI.Page
+public partial class configuration_HelpdeskEmail_HelpdeskEmailActions
 {
     /// <summary>
     /// Renders a single server control to a markup string so it can be concatenated into the

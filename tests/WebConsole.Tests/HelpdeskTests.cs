@@ -56,5 +56,27 @@ namespace WebConsole.Tests
             Assert.Contains("deploy01", page);
             Assert.Contains("Branch Ghent", page);
         }
+    
+
+        [Fact]
+        public void MailboxEditPopupShowsTheStoredAccount()
+        {
+            site.Sql("INSERT INTO htblemailaccounts (displayname, address, incomingmailserver, serverport) VALUES ('Service desk box', 'desk@console.test', 'imap.console.test', 993)");
+            object id = site.Sql("SELECT MAX(accountid) FROM htblemailaccounts");
+            string popup = site.Get(Admin, "configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=editemailaccount&id=" + id);
+            Assert.Contains("desk@console.test", popup);
+            Assert.Contains("imap.console.test", popup);
+        }
+    
+
+        [Fact]
+        public void NewTeamFormSavesTheTeam()
+        {
+            site.Get(Admin, "configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=newteam");
+            using (var client = site.As(Admin))
+                client.PostAsync("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=newteam&b=save",
+                    new System.Net.Http.FormUrlEncodedContent(new System.Collections.Generic.Dictionary<string, string> { { "teamname", "Night shift team" }, { "color", "#123456" }, { "typeids", "" } })).Wait();
+            Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM htblteams WHERE teamname = 'Night shift team'"));
+        }
     }
 }

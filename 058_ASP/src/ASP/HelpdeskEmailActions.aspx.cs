@@ -15,7 +15,7 @@ namespace ASP
 {
     public partial class configuration_helpdeskemail_helpdeskemailactions_aspx : global::configuration_HelpdeskEmail_HelpdeskEmailActions, System.Web.IHttpHandler
     {
-        private void __Rendereditrulefrm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer)
+        protected override void __Rendereditrulefrm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer)
         {
             __w.Write("\n        ");
 

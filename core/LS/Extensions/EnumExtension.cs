@@ -9,5 +9,10 @@ namespace LS.Extensions
         {
             return EnumExtensions.GetDescription(value);
         }
+
+        public static string GetDescription<T>(T value) where T : Enum
+        {
+            return EnumExtensions.GetDescription(value);
+        }
     }
 }
