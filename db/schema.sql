@@ -410,9 +410,9 @@ CREATE TABLE htblteams (teamid int IDENTITY(1,1) PRIMARY KEY, teamname nvarchar(
 GO
 CREATE TABLE htbltickettypes (tickettypeid int IDENTITY(1,1) PRIMARY KEY, typename nvarchar(250), icon nvarchar(250))
 GO
-CREATE TABLE htblticketstates (ticketstateid int IDENTITY(1,1) PRIMARY KEY, statename nvarchar(100))
+CREATE TABLE htblticketstates (ticketstateid int IDENTITY(1,1) PRIMARY KEY, statename nvarchar(100), color nvarchar(20))
 GO
-CREATE TABLE htblpriorities (priorityid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(100))
+CREATE TABLE htblpriorities (priorityid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(100), color nvarchar(20))
 GO
 -- SLAs in dispatching order (sortorder): hours 0 calendar, 1 business hours; initial and resolved are durations
 -- after 1900-01-01 00:00.
@@ -486,7 +486,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (21, 'ConfigurationPage')
 GO
 -- Part 054 (~/configuration/Emailalerts/default.aspx, LS.Models.Sql.SqlData): each scan server's e-mail settings.
--- REPLACES the CREATE TABLE tsysasservers line: the same columns plus the mail settings at its end: the SMTP server
+-- tsysasservers (above) carries the mail settings at its end: the SMTP server
 -- and sender, Protocol (text; DisableAlerts turns alerts off), Alertprotocol (LS.Models.AlertMailing.AlertMailingProtocol:
 -- 0 ODBC, 1 ODBCLocal, 2 DisableAlerts), report mailing and event log alerts on/off, MailError (0: the mail settings work).
 -- A scan server's e-mail groups: a name and its addresses (Members, as entered).
@@ -736,6 +736,23 @@ GO
 CREATE TABLE tsysrolemembers (roleid int, membername nvarchar(250))
 GO
 CREATE VIEW htblagents_view AS SELECT htblagents.agentid AS AgentID, htblagents.userid AS UserID, htblusers.username AS Username, htblusers.userdomain AS Userdomain, htblagents.active AS Licensed FROM htblagents INNER JOIN htblusers ON htblusers.userid = htblagents.userid
+GO
+-- Part 003 (TicketContentActions.aspx): helpdesk custom fields, their values, their place on each ticket type
+-- (orderindex, collapsed, linked and the per-type flags), the values they are nested under, ticket templates and
+-- their categories, and ticket sources.
+CREATE TABLE htblcustomfields (fieldid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), labeltext nvarchar(max), type int DEFAULT 0)
+GO
+CREATE TABLE htblcustomfieldvalues (fieldvalueid int IDENTITY(1,1) PRIMARY KEY, fieldid int, value nvarchar(max), visible bit DEFAULT 1, color nvarchar(20), color2 nvarchar(20))
+GO
+CREATE TABLE htbltickettypecustomfield (tickettypecustomfieldid int IDENTITY(1,1) PRIMARY KEY, tickettypeid int, fieldid int, orderindex tinyint DEFAULT 1, agentOnly bit DEFAULT 0, requiredOnCreation bit DEFAULT 0, requiredOnClosing bit DEFAULT 0, collapsed bit DEFAULT 0, linked bit DEFAULT 0)
+GO
+CREATE TABLE htblcustomfieldvaluelinks (linkid int IDENTITY(1,1) PRIMARY KEY, fieldid int, parentfieldid int, fieldvalueid int)
+GO
+CREATE TABLE htbltemplatecategories (categoryid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250))
+GO
+CREATE TABLE htbltemplates (templateid int IDENTITY(1,1) PRIMARY KEY, categoryid int, name nvarchar(250), text nvarchar(max))
+GO
+CREATE TABLE htblsources (sourceid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), icon nvarchar(250))
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

@@ -80,7 +80,6 @@ namespace ASP {
     #line hidden
     
     #line 17 "~/configuration/TicketContent/TicketContentActions.aspx"
-    using Lansweeper.Security;
     
     #line default
     #line hidden
@@ -166,7 +165,7 @@ string requiredOnClosingChecked = (bool)customField["requiredOnClosing"] ? "chec
  Response.Write(HttpUtility.HtmlEncode(customField["name"]));
  // The stored type number is cast to Enums.CustomFieldType, so it must be a number that this enum
  // defines a description for.
- Response.Write("<span style='font-size: 10px;color: rgb(168, 168, 168);margin-left:5px;'>("+ HttpUtility.HtmlEncode(((Enums.CustomFieldType)customField["type"]).GetDescription()) + ")</span>");
+ Response.Write("<span style='font-size: 10px;color: rgb(168, 168, 168);margin-left:5px;'>("+ HttpUtility.HtmlEncode(((LS.Enums.CustomFieldType)customField["type"]).GetDescription()) + ")</span>");
  Response.Write("<img src=\""+LS.General.PathPrefix()+"images/close.png\" class=\"close\">");
  Response.Write("<img src=\""+LS.General.PathPrefix()+"images/minus2.png\" class=\"minimize\">");
  Response.Write("</div>");
@@ -1183,7 +1182,7 @@ __w.Write(LS.General.PathPrefix());
             #line hidden
             
             #line 956 "~/configuration/TicketContent/TicketContentActions.aspx.cs"
-                                                                                                                                                                                                                                                     __w.Write(HttpUtility.HtmlEncode(((Enums.CustomFieldType)dr["type"]).GetDescription()));
+                                                                                                                                                                                                                                                     __w.Write(HttpUtility.HtmlEncode(((LS.Enums.CustomFieldType)dr["type"]).GetDescription()));
             
             #line default
             #line hidden

@@ -78,5 +78,27 @@ namespace WebConsole.Tests
                     new System.Net.Http.FormUrlEncodedContent(new System.Collections.Generic.Dictionary<string, string> { { "teamname", "Night shift team" }, { "color", "#123456" }, { "typeids", "" } })).Wait();
             Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM htblteams WHERE teamname = 'Night shift team'"));
         }
+    
+
+        [Fact]
+        public void HelpdeskUsersPageListsTeamsRolesAndUsers()
+        {
+            site.Sql("INSERT INTO htblteams (teamname, color) VALUES ('Second line team', '#00aa00')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, name, email) VALUES ('hduser9', 'CONSOLE', 'Helpdesk User Nine', 'Helpdesk User Nine', 'nine@console.test')");
+            string page = site.Get(Admin, "configuration/HelpdeskUsers/Default.aspx");
+            Assert.Contains("Second line team", page);
+            Assert.Contains("Administrator", page);
+            Assert.Contains("nine@console.test", page);
+        }
+    
+
+        [Fact]
+        public void TicketContentDialogsOfferTheOtherStatesWhenOneIsDeleted()
+        {
+            site.Sql("INSERT INTO htblticketstates (statename, color) VALUES ('Waiting for vendor', '#aa0000'), ('Parked state', '#00aa00')");
+            object id = site.Sql("SELECT ticketstateid FROM htblticketstates WHERE statename = 'Waiting for vendor'");
+            string dialog = site.Get(Admin, "configuration/TicketContent/TicketContentActions.aspx?action=delticketstate&id=" + id);
+            Assert.Contains("Parked state", dialog);
+        }
     }
 }

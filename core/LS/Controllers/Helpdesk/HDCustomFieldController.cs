@@ -1,0 +1,14 @@
+using System.Data;
+
+namespace LS.Controllers.Helpdesk
+{
+    /// <summary>The helpdesk's custom field types.</summary>
+    public static class HDCustomFieldController
+    {
+        /// <summary>The custom field types (tsysCustomFieldTypes: typeid, typename), by id.</summary>
+        public static DataTable LoadCustomFieldTypes()
+        {
+            return DB.ExecuteDataset("SELECT typeid, typename FROM tsysCustomFieldTypes ORDER BY typeid");
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace LS.Objects
+{
+    // Named only in a `using` line (part 003); no types of its own.
+}
