@@ -22,10 +22,6 @@ namespace LS
     /// CacheController keeps its items; ClearByName drops one named cache, ClearAll every item.</summary>
     public static class Cache
     {
-        /// <summary>System.Web.Caching.Cache.NoSlidingExpiration: code inside namespace LS that names
-        /// Cache.NoSlidingExpiration (CacheController, NewsController, Utility) finds this class first.</summary>
-        public static readonly TimeSpan NoSlidingExpiration = System.Web.Caching.Cache.NoSlidingExpiration;
-
         public static void ClearAll()
         {
             var keys = new List<string>();
@@ -48,7 +44,7 @@ namespace LS
             if (cached == null)
             {
                 cached = load();
-                HttpRuntime.Cache.Insert(key, cached, null, DateTime.Now.AddMinutes(5), NoSlidingExpiration);
+                HttpRuntime.Cache.Insert(key, cached, null, DateTime.Now.AddMinutes(5), System.Web.Caching.Cache.NoSlidingExpiration);
             }
             lock (cached)
                 return cached.ToDictionary(pair => pair.Key, pair => pair.Value.Clone());

@@ -16,7 +16,7 @@ namespace LS
             if (data == null)
             {
                 data = DB.ExecuteDataset(sql);
-                HttpRuntime.Cache.Insert(key, data, null, DateTime.Now.AddSeconds(seconds), Cache.NoSlidingExpiration);
+                HttpRuntime.Cache.Insert(key, data, null, DateTime.Now.AddSeconds(seconds), System.Web.Caching.Cache.NoSlidingExpiration);
             }
             return data;
         }

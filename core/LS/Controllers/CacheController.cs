@@ -15,7 +15,7 @@ namespace LS.Controllers
             if (value == null)
             {
                 value = Load(item);
-                HttpRuntime.Cache.Insert(key, value, null, DateTime.Now.AddMinutes(5), Cache.NoSlidingExpiration);
+                HttpRuntime.Cache.Insert(key, value, null, DateTime.Now.AddMinutes(5), System.Web.Caching.Cache.NoSlidingExpiration);
             }
             return value;
         }

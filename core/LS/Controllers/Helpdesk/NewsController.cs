@@ -21,7 +21,7 @@ namespace LS.Controllers.Helpdesk
             if (cached == null)
             {
                 cached = LoadAll();
-                HttpRuntime.Cache.Insert(CacheKey, cached, null, DateTime.Now.AddMinutes(5), Cache.NoSlidingExpiration);
+                HttpRuntime.Cache.Insert(CacheKey, cached, null, DateTime.Now.AddMinutes(5), System.Web.Caching.Cache.NoSlidingExpiration);
             }
             lock (cached)
                 return cached.ToDictionary(pair => pair.Key, pair => pair.Value.Clone());
