@@ -673,6 +673,9 @@ INSERT INTO tsyspermissions (permissionid, permission) VALUES (30, 'EditConfigur
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (31, 'EditDeploymentSecurity')
 GO
+-- Issue 8: edit_report views the saved reports (~/Report/report.aspx); Inventory the software reports (~/Software/report.aspx).
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (32, 'Inventory')
+GO
 -- Part 043 (~/Widgets/HelpdeskNews.aspx; LS.Controllers.Helpdesk.NewsController): the helpdesk news items. type: 1 error,
 -- 2 warning, 4 information (the widget shows images/p<type>.png for another, no image for 5); text: HTML; only enabled
 -- items are shown.
@@ -761,4 +764,28 @@ INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FR
 GO
 -- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
 INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
+GO
+-- Issue 8, the report engine (LS.WS.Reportaspx, LS.Report): a report is a row of the report table whose Reportquery
+-- names its query, a view, or a procedure when the page passes values (?@name=value). The Office 365 organization
+-- page's tabs (~/Software/ReportInsert.aspx?det=web50Office365Tenant<X>&@tenantid=) show these; contacts and
+-- ActiveSync devices have no scanned table, so their reports are not here.
+CREATE PROCEDURE dbo.web50Office365TenantGroups @tenantid nvarchar(36) AS
+SELECT g.DisplayName, g.Description, g.GroupType, g.Mail FROM tblOffice365Group g INNER JOIN tblOffice365Organization o ON o.OrganizationId = g.OrganizationId WHERE o.TenantId = @tenantid ORDER BY g.DisplayName
+GO
+CREATE PROCEDURE dbo.web50Office365TenantLicenses @tenantid nvarchar(36) AS
+SELECT l.DisplayName, l.SkuPartNumber, l.CapabilityStatus, l.ConsumedUnits, l.PrepaidUnitsEnabled FROM tblOffice365License l INNER JOIN tblOffice365Organization o ON o.OrganizationId = l.OrganizationId WHERE o.TenantId = @tenantid ORDER BY l.DisplayName
+GO
+CREATE PROCEDURE dbo.web50Office365TenantUsers @tenantid nvarchar(36) AS
+SELECT u.DisplayName, u.UserPrincipalName, u.Department, u.Mail, u.AccountEnabled FROM tblOffice365User u INNER JOIN tblOffice365Organization o ON o.OrganizationId = u.OrganizationId WHERE o.TenantId = @tenantid ORDER BY u.DisplayName
+GO
+CREATE PROCEDURE dbo.web50Office365TenantMailboxes @tenantid nvarchar(36) AS
+SELECT m.DisplayName, m.UserPrincipalName, m.PrimaryEmail, m.RecipientTypeDetails FROM tblOffice365Mailbox m INNER JOIN tblOffice365Organization o ON o.OrganizationId = m.OrganizationId WHERE o.TenantId = @tenantid ORDER BY m.DisplayName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: groups', 'web50Office365TenantGroups')
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: licenses', 'web50Office365TenantLicenses')
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: users', 'web50Office365TenantUsers')
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: mailboxes', 'web50Office365TenantMailboxes')
 GO

@@ -17,6 +17,7 @@ namespace LS.Enums
         general_LsOnline = 10,
         report_builder = 11,
         edit_report = 12,
+        EDIT_REPORTS = edit_report,
         Helpdesk = 13,
         GroupView = 14,
         AssetCloakedDevicesRW = 15,
@@ -39,6 +40,7 @@ namespace LS.Enums
         EditConfiguration = 30,
         ManageConfiguration = EditConfiguration,
         EditDeploymentSecurity = 31,
+        Inventory = 32,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
