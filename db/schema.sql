@@ -249,7 +249,7 @@ GO
 CREATE TABLE tsyswebwidgetsettings (tabcontrolid int, name nvarchar(100), value nvarchar(max))
 GO
 -- AllReports.aspx: the reports (det= Reportquery) and the widget's "display empty reports" flag (id = TabControlID).
-CREATE TABLE report (reportid int IDENTITY(1,1) PRIMARY KEY, ReportTitle nvarchar(250), Reportquery nvarchar(250))
+CREATE TABLE report (reportid int IDENTITY(1,1) PRIMARY KEY, ReportTitle nvarchar(250), Reportquery nvarchar(250), Name AS (ReportTitle), loginid int DEFAULT 0)
 GO
 CREATE TABLE widgetallreports (id int, empty bit)
 GO
@@ -788,4 +788,22 @@ GO
 INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: users', 'web50Office365TenantUsers')
 GO
 INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: mailboxes', 'web50Office365TenantMailboxes')
+GO
+-- Issue 8, the chart widget (~/Widgets/Chart.aspx, parts 043/055): a user's charts on the tabs (chartid = TabControlID)
+-- with the report each shows by default; a report's widgets (Query: the subtotal, "@@<column>=..."), fields (fieldid:
+-- a column of the report's query, in orderid order) and grouped fields; the fields' categories (one colour a field);
+-- and the users' own settings (LS.Data.GetSetting/SetSetting: chart.charttype, chart.height ...).
+CREATE TABLE box_chart (chartid int, loginid int, defaultreportid nvarchar(50), chartshowtop int, chartheight int, chartdatatable bit, chartShowlegend bit, chartlegendposition nvarchar(10))
+GO
+CREATE TABLE ReportWidget (reportid int, Enabled nvarchar(1) DEFAULT '', Query nvarchar(max))
+GO
+CREATE TABLE reportfield (reportid int, fieldid nvarchar(250), orderid int)
+GO
+CREATE TABLE ReportGroup (ReportID int, fieldid nvarchar(250))
+GO
+CREATE TABLE field (fieldid nvarchar(250), loginid int DEFAULT 0, categoryid int)
+GO
+CREATE TABLE categories (categoryid int IDENTITY(1,1) PRIMARY KEY, loginid int DEFAULT 0, color nvarchar(20), description nvarchar(250))
+GO
+CREATE TABLE setting (loginid int, name nvarchar(100), value nvarchar(max))
 GO

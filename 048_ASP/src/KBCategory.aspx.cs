@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 
 using LS;
-using LS.Data;
 using LS.Enums;
 using LS.Enums.Product;
 using LS.Models;

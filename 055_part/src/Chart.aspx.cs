@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
-using RalvorixAPI.Models;
+using LS.Models;
 
 public partial class Controls_chart : System.Web.UI.Page
 {

@@ -53,5 +53,4 @@ namespace LS
 }
 
 // Namespaces that the cache pages of part 048 name only in using lines.
-namespace LS.Data { }
 namespace LS.Enums.Product { }

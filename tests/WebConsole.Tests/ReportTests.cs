@@ -24,10 +24,17 @@ namespace WebConsole.Tests
         {
             site.Sql("CREATE VIEW IF NOT EXISTS web50reporttest AS SELECT AssetName, OScode FROM tblAssets WHERE AssetName LIKE 'report pc %'");
             site.Sql("INSERT INTO report (ReportTitle, Reportquery) SELECT 'Report test title', 'web50reporttest' WHERE NOT EXISTS (SELECT 1 FROM report WHERE Reportquery = 'web50reporttest')");
-            site.Sql("INSERT INTO tblAssets (AssetName, OScode) SELECT 'report pc 1', '6.1' WHERE NOT EXISTS (SELECT 1 FROM tblAssets WHERE AssetName = 'report pc 1')");
-            string report = site.Get(Admin, page + "?det=web50reporttest");
-            Assert.Contains("Report test title", report);
-            Assert.Matches(@"<td>report pc 1</td>\s*<td>6\.1</td>", report);
+            site.Sql("INSERT INTO tblAssets (AssetName, OScode) VALUES ('report pc 1', '6.1')");
+            try
+            {
+                string report = site.Get(Admin, page + "?det=web50reporttest");
+                Assert.Contains("Report test title", report);
+                Assert.Matches(@"<td>report pc 1</td>\s*<td>6\.1</td>", report);
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblAssets WHERE AssetName LIKE 'report pc %'");
+            }
             Assert.Contains("Report not found.", site.Get(Admin, page + "?det=tblAssets"));
             using (var client = site.As(@"CONSOLE\nobody"))
                 Assert.Equal(HttpStatusCode.Found, client.GetAsync(page + "?det=web50reporttest").Result.StatusCode);
@@ -43,6 +50,49 @@ namespace WebConsole.Tests
             Assert.Contains("Office 365: groups", groups);
             Assert.Contains("Tenant group Report Tenant", groups);
             Assert.DoesNotContain("Tenant group Other Tenant", groups);
+        }
+
+        [Fact]
+        public void ChartWidgetDrawsTheReportsRowsAndKeepsItsSettings()
+        {
+            site.Sql("CREATE VIEW web50charttest AS SELECT OScode AS OS, COUNT(*) AS Total FROM tblAssets WHERE AssetName LIKE 'chart pc %' GROUP BY OScode");
+            site.Sql("INSERT INTO tblAssets (AssetName, OScode) VALUES ('chart pc 1', 'chart os a'), ('chart pc 2', 'chart os a'), ('chart pc 3', 'chart os b')");
+            try
+            {
+                DrawChart();
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblAssets WHERE AssetName LIKE 'chart pc %'");
+            }
+        }
+
+        private void DrawChart()
+        {
+            site.Sql("INSERT INTO report (ReportTitle, Reportquery) VALUES ('Chart test report', 'web50charttest')");
+            string reportId = site.Sql("SELECT reportid FROM report WHERE Reportquery = 'web50charttest'").ToString();
+            site.Sql("INSERT INTO ReportWidget (reportid, Enabled, Query) VALUES (" + reportId + ", '', 'subtotal')");
+            site.Sql("INSERT INTO reportfield (reportid, fieldid, orderid) VALUES (" + reportId + ", 'Total', 1)");
+            site.Sql("INSERT INTO categories (color, description) VALUES ('#336699', 'Chart test counts')");
+            site.Sql("INSERT INTO field (fieldid, categoryid) SELECT 'Total', MAX(categoryid) FROM categories");
+            site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Chart', 'images/chart.png', 'Widgets/Chart.aspx')");
+            site.Sql("INSERT INTO tsyswebtabwidgets (tabid, controlid) SELECT 1, MAX(controlid) FROM tsyswebwidgets");
+            string tabControlId = site.Sql("SELECT MAX(tabcontrolid) FROM tsyswebtabwidgets").ToString();
+
+            string line = site.Get(Admin, "Widgets/Chart.aspx?TabControlID=" + tabControlId + "&ReportID=" + reportId);
+            Assert.Contains("type: 'line'", line);
+            Assert.Matches(@"labels\.push\('chart os a'\);\s*labels\.push\('chart os b'\);", line);
+            Assert.Contains("data: [2,1]", line);
+            Assert.Equal("line", site.Sql("SELECT value FROM setting WHERE name = 'chart.charttype' AND loginid = (SELECT userid FROM htblusers WHERE username = 'admin')"));
+
+            site.Sql("UPDATE setting SET value = 'pie' WHERE name = 'chart.charttype'");
+            site.Sql("INSERT INTO box_chart (chartid, loginid, defaultreportid) SELECT " + tabControlId + ", userid, '" + reportId + "' FROM htblusers WHERE username = 'admin'");
+            string pie = site.Get(Admin, "Widgets/Chart.aspx?TabControlID=" + tabControlId);
+            Assert.Contains("type: 'pie'", pie);
+            Assert.Contains("labels.push('chart os b - Total');", pie);
+
+            site.Sql("INSERT INTO report (ReportTitle, Reportquery) VALUES ('Chart without widgets', 'web50charttest')");
+            Assert.Contains("There are no widgets on this report.", site.Get(Admin, "Widgets/Chart.aspx?TabControlID=" + tabControlId + "&ReportID=" + site.Sql("SELECT MAX(reportid) FROM report")));
         }
     }
 }

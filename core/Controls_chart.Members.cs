@@ -1,0 +1,55 @@
+using System.Data;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using LS;
+
+/// <summary>The chart widget's controls, which its page ASP.widgets_chart_aspx (part 043) builds, and the placed
+/// widget that it draws (?TabControlID=, box_chart.chartid) with the report that the user's chart shows by default.</summary>
+public partial class Controls_chart
+{
+    protected RadioButtonList charttype;
+    protected DropDownList report;
+    protected TextBox txtshowtop;
+    protected TextBox txtheight;
+    protected CheckBox chkdatatable;
+    protected CheckBox chkShowlegend;
+    protected DropDownList drplegendposition;
+    protected Button save;
+    protected HtmlForm WidgetForm;
+    protected DataGrid tabledata;
+
+    public int TabControlID
+    {
+        get
+        {
+            int id;
+            int.TryParse(Request.QueryString["TabControlID"], out id);
+            return id;
+        }
+    }
+
+    private string tabControlReportID;
+
+    public string TabControlReportID
+    {
+        get
+        {
+            if (tabControlReportID == null)
+                tabControlReportID = System.Convert.ToString(DB.ExecuteScalar("SELECT defaultreportid FROM box_chart WHERE loginid = @loginid AND chartid = @chartid",
+                    DB.NewDBParameter("@loginid", LS.User.Current().LoginId), DB.NewDBParameter("@chartid", TabControlID)));
+            return tabControlReportID;
+        }
+        set { tabControlReportID = value; }
+    }
+
+    /// <summary>The data table under the chart shows the report's rows.</summary>
+    protected override void OnPreRender(System.EventArgs e)
+    {
+        base.OnPreRender(e);
+        if (ViewModel.Error == "" && ViewModel.Showdata)
+        {
+            tabledata.DataSource = ViewModel.Data;
+            tabledata.DataBind();
+        }
+    }
+}
