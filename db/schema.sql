@@ -234,7 +234,7 @@ GO
 -- The helpdesk setup, one row, kept in Application["hdsetup"] (and personalfooter in Application["personalfooter"]):
 -- shortcuts: helpdesk shortcuts in use; personalfooter: agents may set a personal signature; maxkbarticles: the
 -- knowledge base's start page.
-CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0, maxkbarticles int DEFAULT 10, disablehelpdesk bit DEFAULT 0, allowattachments bit DEFAULT 0, ticketshover int DEFAULT 0, usecustomfolder bit DEFAULT 0, attachmentsfolder nvarchar(max) DEFAULT '', attfolderlogin nvarchar(250) DEFAULT '', attfolderkeyhash nvarchar(100) DEFAULT '', interfacelinks bit DEFAULT 0, interfacelinkhostname nvarchar(250) DEFAULT '', allowkblinks bit DEFAULT 0, autoticketlink bit DEFAULT 0, actionlinks bit DEFAULT 0, allowselectotheruser bit DEFAULT 0, clientcc bit DEFAULT 0, selectsamelocation bit DEFAULT 0, selectunrelated bit DEFAULT 0, showpriority bit DEFAULT 0, clientclose bit DEFAULT 0, clientsaddemail bit DEFAULT 0, autoassign bit DEFAULT 0, assigntocreator bit DEFAULT 0, assigntoeditor bit DEFAULT 0, assigntype int DEFAULT 1, pasteventsdeletion int DEFAULT -1, kbenabled bit DEFAULT 1, kbagentonly bit DEFAULT 0)
+CREATE TABLE htblsetup (shortcuts bit DEFAULT 0, personalfooter bit DEFAULT 0, maxkbarticles int DEFAULT 10, disablehelpdesk bit DEFAULT 0, allowattachments bit DEFAULT 0, ticketshover int DEFAULT 0, usecustomfolder bit DEFAULT 0, attachmentsfolder nvarchar(max) DEFAULT '', attfolderlogin nvarchar(250) DEFAULT '', attfolderkeyhash nvarchar(100) DEFAULT '', interfacelinks bit DEFAULT 0, interfacelinkhostname nvarchar(250) DEFAULT '', allowkblinks bit DEFAULT 0, autoticketlink bit DEFAULT 0, actionlinks bit DEFAULT 0, allowselectotheruser bit DEFAULT 0, clientcc bit DEFAULT 0, selectsamelocation bit DEFAULT 0, selectunrelated bit DEFAULT 0, showpriority bit DEFAULT 0, clientclose bit DEFAULT 0, clientsaddemail bit DEFAULT 0, autoassign bit DEFAULT 0, assigntocreator bit DEFAULT 0, assigntoeditor bit DEFAULT 0, assigntype int DEFAULT 1, pasteventsdeletion int DEFAULT -1, kbenabled bit DEFAULT 1, kbagentonly bit DEFAULT 0, allowmerging bit DEFAULT 1)
 GO
 INSERT INTO htblsetup (shortcuts, personalfooter) VALUES (0, 0)
 GO
@@ -261,7 +261,7 @@ CREATE TABLE home (homeid int IDENTITY(1,1) PRIMARY KEY, hreq nvarchar(250), hti
 GO
 -- Unresolved.aspx: helpdesk tickets (ticketstateid 1 is closed) with their SLA deadlines; resolvecalc 0 waits for the
 -- initial response (slainitial), 1 for the resolution (slaresolved).
-CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit, slaname nvarchar(250), slainitial datetime, slaresolved datetime)
+CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit, slaname nvarchar(250), slainitial datetime, slaresolved datetime, tickettypeid int, userid int, agentid int, spam bit DEFAULT 0)
 GO
 -- OSOverview.aspx: the operating systems (tblAssets.OScode) and how many assets run each.
 CREATE TABLE tsysOS (OScode nvarchar(50), OSname nvarchar(250), Image nvarchar(150))
@@ -753,6 +753,64 @@ GO
 CREATE TABLE htbltemplates (templateid int IDENTITY(1,1) PRIMARY KEY, categoryid int, name nvarchar(250), text nvarchar(max))
 GO
 CREATE TABLE htblsources (sourceid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), icon nvarchar(250))
+GO
+-- Issue 6 (helpdesk master, ticket scripts): the helpdesk permissions that the frame and the ticket scripts check.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (601, 'Administrator')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (602, 'ViewSchedule')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (603, 'ManageSchedule')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (604, 'KBAddEdit')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (605, 'AddKBArticle')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (606, 'SelectTicket')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (607, 'CloseOwnTickets')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (608, 'SetTicketprio')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (609, 'EditTickettype')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (610, 'EditTicketState')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (611, 'ChangeTeam')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (612, 'ChangeSLA')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (613, 'ReAssignTickets')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (614, 'AddTicketWatch')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (615, 'AssignSelf')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (616, 'AddFollowUp')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (617, 'DeclareTicketSpam')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (618, 'SetPersonal')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (619, 'MergeTickets')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (620, 'DeleteOwnTicket')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (621, 'DuplicateTicket')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (622, 'TicketUsermanage')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (623, 'role_EditAssignedTickets')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (624, 'AssetMgmt_EditAssets')
+GO
+-- Issue 6 (~/helpdesk/helpdesk.master): the helpdesk's look (one row, Application["hdlook"]): whether custom header
+-- colours apply, the tab colours and the header background (singlebg: colorbg alone, else colorgradient2).
+CREATE TABLE htbllook (customheader bit DEFAULT 0, selectedtabcolor nvarchar(20), selectedtabtext nvarchar(20), tabcolor nvarchar(20), tabtext nvarchar(20), singlebg bit DEFAULT 1, colorbg nvarchar(20), colorgradient2 nvarchar(20))
+GO
+INSERT INTO htbllook (customheader, selectedtabcolor, selectedtabtext, tabcolor, tabtext, singlebg, colorbg, colorgradient2) VALUES (0, '#ffffff', '#000000', '#e5e5e5', '#333333', 1, '#2c3e50', '#34495e')
+GO
+-- The saved ticket filters that the frame lists (filterid, the user who saved it, its title).
+CREATE TABLE htblcustomticketfilters (filterid int IDENTITY(1,1) PRIMARY KEY, userid int, title nvarchar(250))
 GO
 -- Seeding, last: the Administrator role gets every permission above.
 INSERT INTO tsysroles (rolename) VALUES ('Administrator')

@@ -221,7 +221,7 @@ namespace ASP {
             __w.Write(LS.User.Current().Lang);
             __w.Write("&langupdate=");
             __w.Write(this.Application["LanguageUpdate"].ToString());
-            __w.Write("&webversion");
+            __w.Write("&webversion=");
             __w.Write(System.Web.HttpUtility.HtmlEncode(LS.General.GetWebversion(false)));
             __w.Write("&dateformat=");
             __w.Write(System.Web.HttpUtility.HtmlEncode(LS.User.Current().DateFormat));
@@ -245,7 +245,7 @@ namespace ASP {
             __w.Write("\" id=\"tickettabs\">\n                    <li style=\"width: 2px; float: left;\"></li>\n");
             bool darkmode = LS.User.Current().DarkMode;
             int opencount = 0;
-            for (int i = 0; (i < opentabs.Count); i = (i + 1)) {
+            for (int i = 0; (i <= opentabs.Count); i = (i + 1)) {
                 System.Collections.Generic.KeyValuePair<int, string> activeitem = new System.Collections.Generic.KeyValuePair<int, string>(0, "0");
                 
                 if ((i == opentabs.Count)) {
@@ -282,14 +282,6 @@ namespace ASP {
                             && LS.User.Current().IsInRole(LS.Enums.Permission.Administrator))) {
                     continue;
                 }
-                __w.Write("\n    <li ");
-                if ((activeitem.Key == -4)) {
-                    __w.Write("id=\"hddashboardtab\" style=\"position: relative;\"");
-                }
-                __w.Write(">\n    ");
-                // opencount is raised before the -3 visibility check below, so a hidden -3 tab is
-                // still counted. That check also runs after the opening li tag has been written.
-                opencount = (opencount + 1);
                 // The -3 tab links to the knowledge base. It needs kbenabled set, and the user
                 // must be an agent unless kbagentonly is false.
                 if (((activeitem.Key == -3) 
@@ -298,6 +290,12 @@ namespace ASP {
                             || (bool.Parse(hdSettings["kbagentonly"].ToString()) == false))) == false))) {
                     continue;
                 }
+                __w.Write("\n    <li ");
+                if ((activeitem.Key == -4)) {
+                    __w.Write("id=\"hddashboardtab\" style=\"position: relative;\"");
+                }
+                __w.Write(">\n    ");
+                opencount = (opencount + 1);
                 if ((websiteaccess && (darkmode == false))) {
                     if ((activeitem.Key == tabid)) {
                         __w.Write("\n           <div style=\"margin-left: 4px; ");
@@ -1233,7 +1231,7 @@ namespace ASP {
                             __w.Write(LS.General.PathPrefix());
                             __w.Write("images/user--minus.png\" alt=\"\" width=\"16\" height=\"16\"/>\n                                                    <span><a href=\"");
                             __w.Write(LS.General.PathPrefix());
-                            __w.Write("/helpdesk/HelpdeskActions.aspx?action=unassign\">");
+                            __w.Write("helpdesk/HelpdeskActions.aspx?action=unassign\">");
                             __w.Write(LS.Tr.Do("Unassign", LS.Tr.TranslationEncoding.Encoded));
                             __w.Write("</a></span>\n                                                </li>\n                                            ");
                         }

@@ -13,6 +13,10 @@ public class global_asax : HttpApplication
         var setup = LS.DB.ExecuteDataset("SELECT * FROM htblsetup");
         Application["hdsetup"] = setup;
         Application["personalfooter"] = System.Convert.ToBoolean(setup.Rows[0]["personalfooter"]);
+        // The helpdesk's look (one row) that the helpdesk frame reads; LanguageUpdate marks the texts' version in its
+        // script links, and the texts do not change while the site runs.
+        Application["hdlook"] = LS.DB.ExecuteDataset("SELECT * FROM htbllook");
+        Application["LanguageUpdate"] = System.DateTime.UtcNow.Ticks;
     }
 
     /// <summary>The running sessions that pages list (Application["runningSessions"]).</summary>

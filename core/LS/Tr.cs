@@ -14,6 +14,7 @@ namespace LS
             html = Html,
             Encoded = Html,
             HtmlEncoded = Html,
+            question = Html,
             JavaScript = 2,
             JS = JavaScript,
             JSStringEncode = JavaScript,

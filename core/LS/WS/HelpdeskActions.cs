@@ -1,6 +1,6 @@
 namespace LS.WS
 {
-    public static class HelpdeskActions
+    public static partial class HelpdeskActions
     {
         /// <summary>What a user picture's link (Thumbnail.aspx?user=...&size=N) takes after its size to tell one
         /// version of the picture from another: "&..." or empty. Pictures carry no version here, so it is empty.</summary>

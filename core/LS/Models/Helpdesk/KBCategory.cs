@@ -1,7 +1,7 @@
 namespace LS.Models.Helpdesk
 {
     /// <summary>A knowledge-base category (htblknowledgebasecategories), kept in the cache CacheItem.KbCategories.</summary>
-    public class KBCategory
+    public partial class KBCategory
     {
         public int KBCatergoryID;
         public string Name;

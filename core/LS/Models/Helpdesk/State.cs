@@ -1,7 +1,7 @@
 namespace LS.Models.Helpdesk
 {
     /// <summary>A ticket state (htblticketstates), as ~/configuration/Cache/State.aspx shows it.</summary>
-    public class State : CacheModel<State>
+    public partial class State : CacheModel<State>
     {
         public int TicketStateID { get; set; }
         public string Name { get; set; }

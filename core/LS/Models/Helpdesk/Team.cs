@@ -1,7 +1,7 @@
 namespace LS.Models.Helpdesk
 {
     /// <summary>A helpdesk team (htblteams): its id, name and colour (CSS).</summary>
-    public class Team
+    public partial class Team
     {
         public int TeamID;
         public string Name;

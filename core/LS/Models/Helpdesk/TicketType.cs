@@ -1,7 +1,7 @@
 namespace LS.Models.Helpdesk
 {
     /// <summary>A ticket type (htbltickettypes): its name and its icon under ~/helpdesk/icons/.</summary>
-    public class TicketType : CacheModel<TicketType>
+    public partial class TicketType : CacheModel<TicketType>
     {
         public int TicketTypeID { get; set; }
         public string Name { get; set; }
