@@ -91,6 +91,19 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void FramesScriptPagesAreWrittenInTheUsersDateFormat()
+        {
+            Agent("framescripts", 606);
+            site.Sql("UPDATE htblusers SET dateformat = '{DAY}.{MONTH}.{YEAR}', firstdayofweek = 0 WHERE username = 'framescripts'");
+            string page = site.Get(@"HD\framescripts", "helpdesk/HelpdeskFrame.aspx");
+            string master = System.Text.RegularExpressions.Regex.Match(page, "src=\"/(js/helpdesk\\.master\\.js\\.aspx\\?[^\"]*)\"").Groups[1].Value;
+            string script = site.Get(@"HD\framescripts", System.Net.WebUtility.HtmlDecode(master));
+            Assert.Contains("var hdDateFormat = 'dd.mm.yy';", script);
+            Assert.Contains("function setMultiSelect()", script);
+            Assert.Contains("$.datepicker.setDefaults({ dateFormat: 'dd.mm.yy', firstDay: 0 });", site.Get(@"HD\framescripts", "js/jquery.ui.datepicker-variable.js.aspx"));
+        }
+
+        [Fact]
         public void TicketScriptFollowsTheUsersRightsOnTheTicket()
         {
             object own = Agent("scriptagent", 606);
