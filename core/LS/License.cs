@@ -38,6 +38,15 @@ namespace LS
             return new License { Status = keys.Rows.Count == 0 ? LicenseStatus.NoKeyFound : LicenseStatus.Unauthorized };
         }
 
+        /// <summary>Stores the key that the user entered in place of the one before (licenseSaveKey.aspx, licenseActions.aspx)
+        /// and drops the cached licence; the key is read, and refused, on the next load.</summary>
+        public static void SaveKey(string key)
+        {
+            DB.ExecuteSQL("DELETE FROM tsyslicensekeys");
+            DB.ExecuteSQL("INSERT INTO tsyslicensekeys (licensekey) VALUES (@key)", DB.NewDBParameter("@key", key));
+            System.Web.HttpRuntime.Cache.Remove("CacheItem." + CacheItem.License);
+        }
+
         public bool HasAccessToFeatures()
         {
             return Status == LicenseStatus.Valid && Edition != LicenseType.Free && Edition != LicenseType.Starter;

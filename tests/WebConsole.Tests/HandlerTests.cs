@@ -54,5 +54,48 @@ namespace WebConsole.Tests
             Assert.Equal("nopermissions", Post(@"CONSOLE\plainuser", "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
             Assert.Contains("|Unresolved|", Post(Admin, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
         }
+
+        [Fact]
+        public void LicenceKeyIsStoredAndStillRefused()
+        {
+            try
+            {
+                Assert.Contains("\"Error\":true", Post(Admin, "configuration/licenseSaveKey.aspx", "license", ""));
+                string saved = Post(Admin, "configuration/licenseSaveKey.aspx", "license", "KEY-0001-TEST");
+                Assert.Contains("\"Error\":false", saved);
+                Assert.Contains("not valid", saved);
+                Assert.Equal("KEY-0001-TEST", site.Sql("SELECT licensekey FROM tsyslicensekeys"));
+                Assert.Contains("This key is unauthorized.", site.Get(Admin, "configuration/Default.aspx"));
+                Assert.Contains("\"Error\":true", Post(Admin, "licenseActions.aspx", "action", "isvalidlicense", "license", "KEY-0001-TEST"));
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tsyslicensekeys");
+                site.Get(Admin, "configuration/Cache/CacheActions.aspx?action=clearallcaches");
+            }
+        }
+
+        [Fact]
+        public void AgentLicenceKeysAreAddedEditedAndDeleted()
+        {
+            const string actions = "configuration/HelpdeskLicensesActions.aspx?action=";
+            Assert.Contains("\"Error\":false", Post(Admin, actions + "addagentlicense", "license", "AGENT-KEY-1"));
+            object id = site.Sql("SELECT licenseid FROM tblagentlicenses WHERE licensekey = 'AGENT-KEY-1'");
+            Assert.Contains("AGENT-KEY-1", site.Get(Admin, actions + "editagentlicense&id=" + id));
+            Post(Admin, actions + "editagentlicense&id=" + id, "license", "AGENT-KEY-2");
+            Assert.Equal("AGENT-KEY-2", site.Sql("SELECT licensekey FROM tblagentlicenses WHERE licenseid = " + id));
+            Assert.Contains("\"Error\":true", Post(@"CONSOLE\plainuser2", actions + "deletekey&id=" + id));
+            Post(Admin, actions + "deletekey&id=" + id);
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tblagentlicenses WHERE licenseid = " + id));
+        }
+
+        [Fact]
+        public void AutomaticUpdateCheckIsStored()
+        {
+            Post(Admin, "configuration/updateConfig.aspx?action=update&description=weekly&value=true");
+            Assert.Equal(true, site.Sql("SELECT Updates FROM tsysconfig WHERE Config = 'LSW'"));
+            Post(Admin, "configuration/updateConfig.aspx?action=update&description=weekly&value=false");
+            Assert.Equal(false, site.Sql("SELECT Updates FROM tsysconfig WHERE Config = 'LSW'"));
+        }
     }
 }
