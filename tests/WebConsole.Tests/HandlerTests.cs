@@ -97,5 +97,31 @@ namespace WebConsole.Tests
             Post(Admin, "configuration/updateConfig.aspx?action=update&description=weekly&value=false");
             Assert.Equal(false, site.Sql("SELECT Updates FROM tsysconfig WHERE Config = 'LSW'"));
         }
+
+        [Fact]
+        public void AutoUpdateServicesListEachServersLatestStep()
+        {
+            site.Sql("INSERT INTO tsysasservers (servername, version, Servicelastpolled) VALUES ('UPDSRV4', '11.4.2', '2026-12-01 10:00:00')");
+            site.Sql("INSERT INTO tsysautoupdatehistory (Version, Servername, Description, Status, HistoryDate) VALUES ('11.5', 'UPDSRV4', 'Installing', 'Failed', '2026-12-01 11:00:00')");
+            string box = site.Get(Admin, "configuration/AutoUpdate/autoUpdateServices.aspx");
+            Assert.Matches("UPDSRV4</td><td>11.4.2</td><td>2026-12-01 10:00:00</td><td style=\"color: #cc0000\">Failed", box);
+        }
+
+        [Fact]
+        public void Office365OrganizationIsDeletedOnlyByAUserWhoMayEdit()
+        {
+            site.Sql("INSERT INTO tblOffice365Organization (TenantId, Displayname) VALUES ('7c1d-tenant', 'Contoso')");
+            site.Sql("INSERT INTO tblOffice365User (OrganizationId, UserPrincipalName) SELECT OrganizationId, 'ann@contoso.example' FROM tblOffice365Organization WHERE TenantId = '7c1d-tenant'");
+            const string delete = "Software/OrganizationOffice365Actions.aspx?action=DeleteOrganization&tenantId=7c1d-tenant";
+            using (var client = site.As(@"CONSOLE\plainuser3"))
+            {
+                var refused = client.PostAsync(delete, null).Result;
+                Assert.Equal(403, (int)refused.StatusCode);
+                Assert.Contains("RedirectUrl", refused.Content.ReadAsStringAsync().Result);
+            }
+            Post(Admin, delete);
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tblOffice365Organization WHERE TenantId = '7c1d-tenant'"));
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tblOffice365User WHERE UserPrincipalName = 'ann@contoso.example'"));
+        }
     }
 }
