@@ -123,5 +123,18 @@ namespace WebConsole.Tests
             Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tblOffice365Organization WHERE TenantId = '7c1d-tenant'"));
             Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tblOffice365User WHERE UserPrincipalName = 'ann@contoso.example'"));
         }
+
+        [Fact]
+        public void WebsiteAccessSettingsAreStoredAndShownOnThePage()
+        {
+            const string actions = "configuration/WebUsers/WebUserActions.aspx?action=";
+            string layout = Post(Admin, actions + "loginlayout", "name", "loginfootertext", "value", "Property of the IT department");
+            Assert.Contains("\"Property of the IT department\"", layout);
+            Assert.Contains("\"Error\":true", Post(Admin, actions + "loginlayout", "name", "roleid", "value", "1"));
+            Post(Admin, actions + "setbanner", "showbanner", "1", "banner", "welcome.html");
+            Assert.Contains("welcome.html", site.Get(Admin, "configuration/WebUsers/Default.aspx"));
+            Assert.Contains("\"Error\":true", Post(@"CONSOLE\plainuser4", actions + "setbanner", "showbanner", "0", "banner", ""));
+            Assert.Equal("welcome.html", site.Sql("SELECT banner FROM tsyswebconfig"));
+        }
     }
 }
