@@ -131,10 +131,10 @@ namespace WebConsole.Tests
             string layout = Post(Admin, actions + "loginlayout", "name", "loginfootertext", "value", "Property of the IT department");
             Assert.Contains("\"Property of the IT department\"", layout);
             Assert.Contains("\"Error\":true", Post(Admin, actions + "loginlayout", "name", "roleid", "value", "1"));
-            Post(Admin, actions + "setbanner", "showbanner", "1", "banner", "welcome.html");
-            Assert.Contains("welcome.html", site.Get(Admin, "configuration/WebUsers/Default.aspx"));
+            Post(Admin, actions + "setbanner", "showbanner", "1", "banner", "banner.aspx");
+            Assert.Contains("value=\"banner.aspx\" selected", site.Get(Admin, "configuration/WebUsers/Default.aspx"));
             Assert.Contains("\"Error\":true", Post(@"CONSOLE\plainuser4", actions + "setbanner", "showbanner", "0", "banner", ""));
-            Assert.Equal("welcome.html", site.Sql("SELECT banner FROM tsyswebconfig"));
+            Assert.Equal("banner.aspx", site.Sql("SELECT banner FROM tsyswebconfig"));
         }
     }
 }
