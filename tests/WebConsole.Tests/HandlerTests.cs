@@ -136,5 +136,30 @@ namespace WebConsole.Tests
             Assert.Contains("\"Error\":true", Post(@"CONSOLE\plainuser4", actions + "setbanner", "showbanner", "0", "banner", ""));
             Assert.Equal("banner.aspx", site.Sql("SELECT banner FROM tsyswebconfig"));
         }
+
+        [Fact]
+        public void PackageShareAndRunModeAreStoredAndShown()
+        {
+            const string actions = "deployment/PackageShareActions.aspx?action=";
+            Assert.Contains("id=\"txtshareusername\"", site.Get(Admin, actions + "editshare"));
+            Assert.Contains("\"AddedRows\":[[\"\\\\\\\\pkgsrv\\\\deploy\",\"svc-deploy\"", Post(Admin, actions + "editshare", "share", @"\\pkgsrv\deploy", "username", "svc-deploy", "password", ""));
+            Assert.Contains("\"Error\":true", Post(Admin, actions + "editshare", "share", @"\\pkgsrv\deploy", "username", "svc-deploy", "password", "secret"));
+            site.Sql("INSERT INTO tsysIPLocations (IPLocation, StartIP, EndIP) VALUES ('Branch office', '10.1.0.1', '10.1.0.254')");
+            object locationId = site.Sql("SELECT MAX(LocationID) FROM tsysIPLocations");
+            Post(Admin, actions + "editShareLocation&locationId=" + locationId, "share", @"\\branchsrv\pkgs", "username", "branch-deploy", "password", "");
+            Assert.Equal(@"\\branchsrv\pkgs", site.Sql("SELECT Share FROM tsysIPLocations WHERE LocationID = " + locationId));
+            Post(Admin, "deployment/DeploymentActions.aspx", "action", "changeRunMode", "runMode", "2");
+            string page = site.Get(Admin, "deployment/PackageShares.aspx");
+            Assert.Contains(@"\\pkgsrv\deploy", page);
+            Assert.Contains("value=\"2\" style=\"margin-left: 10px\" checked", page);
+        }
+
+        [Fact]
+        public void ShortcutInfoListsTheHelpdeskShortcuts()
+        {
+            site.Sql("INSERT INTO htblshortcuts (shortcutid, effect, [key], code) VALUES (9001, 'Open the next ticket', 'Ctrl+Alt+N', 78)");
+            site.Get(Admin, "configuration/Cache/CacheActions.aspx?action=clearallcaches");
+            Assert.Contains("<td>Ctrl+Alt+N</td><td>Open the next ticket</td>", site.Get(Admin, "GlobalActions.aspx?action=shortcutinfo"));
+        }
     }
 }
