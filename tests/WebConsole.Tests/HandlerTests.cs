@@ -27,8 +27,8 @@ namespace WebConsole.Tests
         [Fact]
         public void DashboardTabGetsTheAddedWidgetAndGoesWithItsWidgets()
         {
-            const string user = @"CONSOLE\dashuser";
-            site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('dashuser', 'CONSOLE', 'Dash User')");
+            const string user = @"CONSOLE\tabowner";
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('tabowner', 'CONSOLE', 'Tab Owner')");
             site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Asset summary', 'images/summary.png', 'Widgets/OSOverview.aspx')");
             object controlId = site.Sql("SELECT MAX(controlid) FROM tsyswebwidgets");
             Assert.Contains("\"Error\":true", Post(user, "AddTabs.aspx", "tabname", ""));
