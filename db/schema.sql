@@ -762,3 +762,6 @@ GO
 -- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
 INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
 GO
+-- Issue 11: this machine's scan server, as the installation registers it (the pages that read the first scan server).
+INSERT INTO tsysasservers (servername) VALUES (@@SERVERNAME)
+GO
