@@ -1,4 +1,3 @@
-using LansweeperWebConsole.Classes;
 using LS.Models.Helpdesk;
 using LS.Enums;
 

@@ -41,6 +41,12 @@ namespace LS.Models.Helpdesk
             return MessageTranslations.TryGetValue(language, out string message) ? message ?? "" : "";
         }
 
+        /// <summary>The text in the language; without one, as GetMessageTranslation().</summary>
+        public string GetMessageTranslation(Language? language)
+        {
+            return language.HasValue ? GetMessageTranslation(language.Value) : GetMessageTranslation();
+        }
+
         /// <summary>The text in the current user's language, else the English text.</summary>
         public string GetMessageTranslation()
         {
