@@ -765,3 +765,6 @@ GO
 -- Issue 11: this machine's scan server, as the installation registers it (the pages that read the first scan server).
 INSERT INTO tsysasservers (servername) VALUES (@@SERVERNAME)
 GO
+-- Issue 11: the deployment schedules that ~/deployment/DeploymentSchedules.aspx lists (ScheduleActions.aspx?action=loadSchedules).
+CREATE TABLE tsysdeployschedules (ScheduleID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), StartDate datetime, Repeat nvarchar(100), Description nvarchar(500))
+GO
