@@ -768,3 +768,6 @@ GO
 -- Issue 11: the deployment schedules that ~/deployment/DeploymentSchedules.aspx lists (ScheduleActions.aspx?action=loadSchedules).
 CREATE TABLE tsysdeployschedules (ScheduleID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), StartDate datetime, Repeat nvarchar(100), Description nvarchar(500))
 GO
+-- Issue 11: the agent (echo) assets that ~/Assets/Echo/EchoAssets.aspx lists through ~/Assets/Echo/Assets.aspx.
+CREATE TABLE tblEchoAssets (EchoAssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Domain nvarchar(150), IPAddress nvarchar(50), Version nvarchar(50), LastSeen datetime, Enabled bit DEFAULT 1)
+GO
