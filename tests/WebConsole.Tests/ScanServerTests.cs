@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
+using System.Net.Http;
 using Xunit;
 
 namespace WebConsole.Tests
@@ -22,6 +24,46 @@ namespace WebConsole.Tests
             Assert.Equal(Environment.MachineName, site.Sql("SELECT servername FROM tsysasservers ORDER BY rowid LIMIT 1"));
             string page = site.Get(Admin, "configuration/Emailalerts/default.aspx?server=" + Uri.EscapeDataString(Environment.MachineName));
             Assert.Contains("Please configure the E-mail server for this scanserver first.", page);
+        }
+            private string Post(string action, Dictionary<string, string> form)
+        {
+            using (var client = site.As(Admin))
+                return client.PostAsync("configuration/ServerOptions/ServerOptionsActions.aspx?action=" + action, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void WarrantyTrackingMovesToTheConfirmedServerAndStops()
+        {
+            site.Sql("INSERT INTO tsysasservers (servername, enableWarrantyScanning, Servicelastpolled) VALUES ('WARSRV1', 1, datetime('now', 'localtime')), ('WARSRV2', 0, datetime('now', 'localtime'))");
+            string dialog = site.Get(Admin, "configuration/ServerOptions/ServerOptionsActions.aspx?action=checkwarrantyprerequisites&servername=WARSRV2");
+            Assert.Contains("(currently done by <b>WARSRV1</b>)", dialog);
+            Assert.Contains("{\"Error\":false", Post("checkwarrantyprerequisites&servername=WARSRV2", new Dictionary<string, string>()));
+            Assert.Equal("WARSRV2", site.Sql("SELECT group_concat(servername) FROM tsysasservers WHERE enableWarrantyScanning = 1"));
+
+            Post("startwarrantyprerequisitechecks", new Dictionary<string, string> { ["servername"] = "WARSRV2" });
+            Assert.Equal(true, site.Sql("SELECT CheckWarrantyPrerequisitesNow FROM tsysasservers WHERE servername = 'WARSRV2'"));
+            Assert.Contains("\"ReturnValue\":\"\"", Post("checkwarrantyprerequisiteresults", new Dictionary<string, string> { ["servername"] = "WARSRV2" }));
+            site.Sql("UPDATE tsysasservers SET WarrantyPrerequisitesResult = 0 WHERE servername = 'WARSRV2'");
+            Assert.Contains("\"ReturnValue\":\"0\"", Post("checkwarrantyprerequisiteresults", new Dictionary<string, string> { ["servername"] = "WARSRV2" }));
+
+            Post("disablewarrantyscanning", new Dictionary<string, string> { ["servername"] = "WARSRV2" });
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tsysasservers WHERE enableWarrantyScanning = 1"));
+        }
+
+        [Fact]
+        public void WarrantyKeysAreEditedAndClearedAndTheProxyHashIsChecked()
+        {
+            site.Sql("INSERT INTO tsysWarrantyApiKey (Type, [Key], Secret) VALUES ('Dell', 'old-key', 'old-secret')");
+            object id = site.Sql("SELECT MAX(WarrantyApiKeyId) FROM tsysWarrantyApiKey");
+            Assert.Contains("Editing warranty API key for <b>Dell</b>", site.Get(Admin, "configuration/ServerOptions/ServerOptionsActions.aspx?action=editwarrantykeys&id=" + id));
+            Post("editwarrantykeys&id=" + id, new Dictionary<string, string> { ["Key"] = "new-key", ["Secret"] = "new-secret" });
+            Assert.Equal("new-key|new-secret", site.Sql("SELECT [Key] || '|' || Secret FROM tsysWarrantyApiKey WHERE WarrantyApiKeyId = " + id));
+            Post("clearwarrantykeys&id=" + id, new Dictionary<string, string>());
+            Assert.Equal(0L, site.Sql("SELECT COUNT([Key]) + COUNT(Secret) FROM tsysWarrantyApiKey WHERE WarrantyApiKeyId = " + id));
+
+            site.Sql("INSERT INTO tsysasservers (servername, ProxyPassword, ProxyKeyHash) VALUES ('PROXYSRV1', 'encrypted', 'otherkeyhash'), ('PROXYSRV2', NULL, NULL)");
+            Assert.Contains("\"Emsg\":\"0\"", Post("testproxypasshash&servername=PROXYSRV1", new Dictionary<string, string>()));
+            Assert.Contains("\"Emsg\":\"1\"", Post("testproxypasshash&servername=PROXYSRV2", new Dictionary<string, string>()));
         }
     }
 }
