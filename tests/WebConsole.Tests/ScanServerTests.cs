@@ -65,5 +65,21 @@ namespace WebConsole.Tests
             Assert.Contains("\"Emsg\":\"0\"", Post("testproxypasshash&servername=PROXYSRV1", new Dictionary<string, string>()));
             Assert.Contains("\"Emsg\":\"1\"", Post("testproxypasshash&servername=PROXYSRV2", new Dictionary<string, string>()));
         }
+            [Fact]
+        public void DeviceRecognitionMovesToARunningServerAndIsDisabled()
+        {
+            site.Sql("INSERT INTO tsysasservers (servername, EnableAssetRecognition, Servicelastpolled) VALUES ('RECSRV1', 1, datetime('now', 'localtime')), ('RECSRV2', 0, datetime('now', 'localtime')), ('RECDOWN', 0, NULL)");
+            string dialog = site.Get(Admin, "Prerequisites/PrerequisitesCheck.aspx?action=checkprerequisites&servername=RECSRV2&type=1");
+            Assert.Contains("currently done by <b>RECSRV1</b>", dialog);
+            using (var client = site.As(Admin))
+            {
+                string refused = client.PostAsync("Prerequisites/PrerequisitesCheck.aspx?action=checkprerequisites&servername=RECDOWN&type=1", new FormUrlEncodedContent(new Dictionary<string, string>())).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":true", refused);
+                client.PostAsync("Prerequisites/PrerequisitesCheck.aspx?action=checkprerequisites&servername=RECSRV2&type=1", new FormUrlEncodedContent(new Dictionary<string, string>())).Wait();
+                Assert.Equal("RECSRV2", site.Sql("SELECT group_concat(servername) FROM tsysasservers WHERE EnableAssetRecognition = 1"));
+                client.PostAsync("Prerequisites/PrerequisitesCheck.aspx", new FormUrlEncodedContent(new Dictionary<string, string> { ["type"] = "1", ["servername"] = "RECSRV2", ["action"] = "disable" })).Wait();
+                Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tsysasservers WHERE EnableAssetRecognition = 1"));
+            }
+        }
     }
 }
