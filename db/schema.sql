@@ -771,3 +771,14 @@ GO
 -- Issue 11: the agent (echo) assets that ~/Assets/Echo/EchoAssets.aspx lists through ~/Assets/Echo/Assets.aspx.
 CREATE TABLE tblEchoAssets (EchoAssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Domain nvarchar(150), IPAddress nvarchar(50), Version nvarchar(50), LastSeen datetime, Enabled bit DEFAULT 1)
 GO
+-- Issue 11: part 099's AWS scan-target form (~/Scanning/ScanningMethods/ScanningServerActions.aspx): the stored AWS
+-- credentials (IsFreeTool: the free tool's own) and the AWS scan targets (Cloud: Ralvorix.Enums.AwsClouds).
+CREATE TABLE tsysAwsCredentials (AwsCredentialId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), IsFreeTool bit DEFAULT 0)
+GO
+CREATE TABLE tsysScanTargetAws (ScanTargetAwsId int IDENTITY(1,1) PRIMARY KEY, AwsCredentialId int, UseDiscovery bit DEFAULT 0, Cloud int DEFAULT 0)
+GO
+-- Issue 11: the warranty scanner's results and queue as part 082 reads them (the server options page's rescan buttons).
+CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int, LastWarrantyTry datetime, LastWarrantySuccess datetime, Error nvarchar(max), ForceUpdate bit DEFAULT 0)
+GO
+CREATE TABLE TsysWarrantyQueue (AssetId int)
+GO

@@ -81,5 +81,45 @@ namespace WebConsole.Tests
                 Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tsysasservers WHERE EnableAssetRecognition = 1"));
             }
         }
+            [Fact]
+        public void AwsScanTargetFormShowsTheTargetsCredentialTheStoredOnesAndItsCloud()
+        {
+            site.Sql("INSERT INTO tsysAwsCredentials (Name, IsFreeTool) VALUES ('aws-prod', 0), ('aws-free-tool', 1)");
+            site.Sql("INSERT INTO tsysScanTargetAws (AwsCredentialId, UseDiscovery, Cloud) SELECT MIN(AwsCredentialId), 1, 2 FROM tsysAwsCredentials WHERE Name = 'aws-prod'");
+            object id = site.Sql("SELECT MAX(ScanTargetAwsId) FROM tsysScanTargetAws");
+            string form = site.Get(Admin, "Scanning/ScanningMethods/ScanningServerActions.aspx?id=" + id);
+            Assert.Matches("<select name=\"ddlStoredAwsCredentials\"[^>]*>\\s*<option value=\"\\d+\" data-usediscovery=\"1\">aws-prod</option>", form);
+            Assert.DoesNotContain("aws-free-tool", form);
+            Assert.Contains("<option selected=\"selected\" value=\"2\">China</option>", form);
+            Assert.Matches("id=\"editExistingAwsCredential\"[^>]*checked", form);
+            Assert.Matches("id=\"editNewAwsCredential\"[^>]*checked", site.Get(Admin, "Scanning/ScanningMethods/ScanningServerActions.aspx"));
+        }
+
+        [Fact]
+        public void ScanServerIsDeletedAndWarrantiesAreQueuedForRescan()
+        {
+            site.Sql("INSERT INTO tsysasservers (servername) VALUES ('DELSRV9')");
+            site.Sql("DELETE FROM TsysWarrantyQueue");
+            site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('warranty ok'), ('warranty failed')");
+            try
+            {
+                site.Sql("INSERT INTO tblWarranty (AssetId, Error) SELECT AssetID, CASE AssetName WHEN 'warranty failed' THEN 'timeout' END FROM tblAssets WHERE AssetName LIKE 'warranty %'");
+                using (var client = site.As(Admin))
+                {
+                    var empty = new FormUrlEncodedContent(new Dictionary<string, string>());
+                    Assert.Contains("\"Error\":false", client.PostAsync("Scanning/ScanningMethods/ScanningServerActions.aspx?action=delserver&server=DELSRV9", empty).Result.Content.ReadAsStringAsync().Result);
+                    Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tsysasservers WHERE servername = 'DELSRV9'"));
+                    client.PostAsync("Scanning/ScanningMethods/ScanningServerActions.aspx?action=rescanfailedwarranties", empty).Wait();
+                    Assert.Equal("warranty failed", site.Sql("SELECT group_concat(a.AssetName) FROM TsysWarrantyQueue q JOIN tblAssets a ON a.AssetID = q.AssetId"));
+                    client.PostAsync("Scanning/ScanningMethods/ScanningServerActions.aspx?action=rescanallwarranties", empty).Wait();
+                    Assert.Equal(site.Sql("SELECT COUNT(*) FROM tblAssets"), site.Sql("SELECT COUNT(*) FROM TsysWarrantyQueue"));
+                }
+            }
+            finally
+            {
+                // The asset limit test counts every asset.
+                site.Sql("DELETE FROM tblAssets WHERE AssetName LIKE 'warranty %'");
+            }
+        }
     }
 }
