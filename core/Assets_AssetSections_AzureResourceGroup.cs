@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using LS.DAL;
 using LS.Models.Azure;
 
-namespace Assets.AssetSections
+namespace ASP.Assets.AssetSections
 {
     /// <summary>Code-behind of ~/Asset/Azure/SummarySections/AzureResourceGroup.aspx?AssetID=N: the resources of the Azure
     /// resource group that asset N is. The markup shows each kind that has any, its rows only when the licence has

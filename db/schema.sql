@@ -9,7 +9,7 @@ GO
 CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), name nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0, email nvarchar(250), department nvarchar(250), address nvarchar(max), phone nvarchar(100), mobile nvarchar(100), fax nvarchar(100), title nvarchar(250), description nvarchar(max), rate nvarchar(50), company nvarchar(250), info nvarchar(max), profileurl nvarchar(500), boss int, bosscomment nvarchar(max), teamlead bit, password nvarchar(250), salt nvarchar(250), version int, active bit DEFAULT 1)
 GO
 -- Firstseen: when the asset was first found (hist.aspx's "firstseen" row); OScode: its operating system (tsysOS).
-CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50), Domain nvarchar(150), IPAddress nvarchar(50), AssetUnique nvarchar(300), SP nvarchar(100), Description nvarchar(500))
+CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50), Domain nvarchar(150), IPAddress nvarchar(50), AssetUnique nvarchar(300), SP nvarchar(100), Description nvarchar(500), Mac nvarchar(50), Lastseen datetime, Lasttried datetime, Username nvarchar(150), Userdomain nvarchar(150), FQDN nvarchar(250), DNSName nvarchar(250), Scanserver nvarchar(150), LocationID int, PreventCleanup bit DEFAULT 0, ScanningIssues int DEFAULT 0)
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (1, 'ViewAssets')
 GO
@@ -25,7 +25,7 @@ GO
 CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), EnableAssetRecognition bit, enableWarrantyScanning bit, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0, SMTPServer nvarchar(250), SMTPFrom nvarchar(250), SMTPFromDisplay nvarchar(250), Protocol nvarchar(50), Alertprotocol int, SendAlertReports bit DEFAULT 0, SendEventAlerts bit DEFAULT 0, MailError int DEFAULT 0)
 GO
 -- The console's settings, one row (Config = 'LSW'); Updates: check for updates once a week.
-CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max))
+CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), CdrScanningInProgress bit DEFAULT 0, CdrHasInternetAccess bit DEFAULT 1, ScanningCredentialsMissing bit DEFAULT 0, DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max))
 GO
 -- Agent licence keys as entered, with their order data.
 CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensekey nvarchar(max), agentorderreference nvarchar(100), agentOrderedby nvarchar(250), agentlicensequantity int, agentvalidto datetime)
@@ -82,10 +82,10 @@ GO
 CREATE TABLE tsysAssetRelationTypes (RelationTypeID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(100), ReverseName nvarchar(100), RelationTypeIcon10 nvarchar(100), AppliesTo int)
 GO
 -- Relations between assets: the parent, the child and the relation type.
-CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int)
+CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
 GO
 -- Relations between an asset and a user (part 044 reads AssetID, Username, Userdomain and Type too).
-CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int)
+CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (6, 'Read')
 GO
@@ -384,7 +384,7 @@ GO
 CREATE TABLE tblAssetGroupLink (AssetGroupLinkID int IDENTITY(1,1) PRIMARY KEY, AssetGroupID int, AssetID int)
 GO
 -- Part 082 reads Manufacturer, Model (and Serialnumber) here too.
-CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150))
+CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150), State int DEFAULT 1, PurchaseDate datetime, Warrantydate datetime, LastPatched datetime, LastFullBackup datetime, LastFullimage datetime, Location nvarchar(250), Building nvarchar(250), Department nvarchar(250), Branchoffice nvarchar(250), BarCode nvarchar(250), Contact nvarchar(250), Serialnumber nvarchar(250), OrderNumber nvarchar(250), Custom1 nvarchar(max), Custom2 nvarchar(max), Custom3 nvarchar(max), Custom4 nvarchar(max), Custom5 nvarchar(max), Custom6 nvarchar(max), Custom7 nvarchar(max), Custom8 nvarchar(max), Custom9 nvarchar(max), Custom10 nvarchar(max), Custom11 nvarchar(max), Custom12 nvarchar(max), Custom13 nvarchar(max), Custom14 nvarchar(max), Custom15 nvarchar(max), Custom16 nvarchar(max), Custom17 nvarchar(max), Custom18 nvarchar(max), Custom19 nvarchar(max), Custom20 nvarchar(max))
 GO
 -- IP address range locations: name, start and end address, share and share name (the list's columns and filters).
 CREATE TABLE tsysIPLocations (LocationID int IDENTITY(1,1) PRIMARY KEY, IPLocation nvarchar(250), StartIP nvarchar(50), EndIP nvarchar(50), Share nvarchar(500), ShareName nvarchar(250), SharePassword nvarchar(max), PackageSharePass nvarchar(max))
@@ -432,7 +432,7 @@ INSERT INTO tsyspermissions (permissionid, permission) VALUES (20, 'Scanning_Que
 GO
 -- Part 061: the scanned directory users (LS.DAL.ActiveDirectoryRepository). Webpages: a comma-separated list; Picture:
 -- the directory picture; Phone, Homephone, Mobile, IpPhone, Fax, Pager and Info: the Phones tab.
-CREATE TABLE tblADusers (ADUserID int IDENTITY(1,1) PRIMARY KEY, Username nvarchar(150), Userdomain nvarchar(150), Firstname nvarchar(150), Initials nvarchar(20), Lastname nvarchar(150), Name nvarchar(250), Displayname nvarchar(250), UPN nvarchar(250), Email nvarchar(250), Webpages nvarchar(max), Description nvarchar(max), OU nvarchar(max), ObjectSID nvarchar(100), ProfilePath nvarchar(500), LogonScript nvarchar(500), HomeDirectory nvarchar(500), WhenCreated datetime, WhenChanged datetime, Lastchanged datetime, Picture varbinary(max), Phone nvarchar(100), Homephone nvarchar(100), Mobile nvarchar(100), IpPhone nvarchar(100), Fax nvarchar(100), Pager nvarchar(100), Info nvarchar(max), Profileurl nvarchar(500), Title nvarchar(250), Department nvarchar(250), Address nvarchar(max), Company nvarchar(250))
+CREATE TABLE tblADusers (ADUserID int IDENTITY(1,1) PRIMARY KEY, Username nvarchar(150), Userdomain nvarchar(150), Firstname nvarchar(150), Initials nvarchar(20), Lastname nvarchar(150), Name nvarchar(250), Displayname nvarchar(250), UPN nvarchar(250), Email nvarchar(250), Webpages nvarchar(max), Description nvarchar(max), OU nvarchar(max), ObjectSID nvarchar(100), ProfilePath nvarchar(500), LogonScript nvarchar(500), HomeDirectory nvarchar(500), WhenCreated datetime, WhenChanged datetime, Lastchanged datetime, Picture varbinary(max), Phone nvarchar(100), Homephone nvarchar(100), Mobile nvarchar(100), IpPhone nvarchar(100), Fax nvarchar(100), Pager nvarchar(100), Info nvarchar(max), Profileurl nvarchar(500), Title nvarchar(250), Department nvarchar(250), Address nvarchar(max), Company nvarchar(250), Enabled bit DEFAULT 1)
 GO
 -- Part 061: the directory groups and their members.
 CREATE TABLE tblADGroups (ADObjectID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Type nvarchar(100), Description nvarchar(max))
@@ -761,4 +761,36 @@ INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FR
 GO
 -- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
 INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
+GO
+-- Issue 7: the asset list (~/Assets.aspx), AssetActions.aspx and the QR label sheets (parts 081/089, 087, 097).
+-- The rights that the asset list's links and actions need, granted to the Administrator role like the others.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (32, 'ModifyAsset')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (33, 'Scan')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (34, 'ManageConsole')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (35, 'DeployPackage')
+GO
+INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FROM tsyspermissions WHERE permissionid BETWEEN 32 AND 35
+GO
+-- The label sheet layouts that the QR code dialog offers: columns x rows of labels on a page.
+CREATE TABLE tsysLabelDocs (type nvarchar(50))
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('2x2')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('4x3')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('5x3')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('5x4')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('7x3')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('8x2')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('8x3')
+GO
+-- The computers' local user accounts (the user picker's "Local users" list).
+CREATE TABLE tblUsers (AssetID int, Domainname nvarchar(150), Username nvarchar(150))
 GO

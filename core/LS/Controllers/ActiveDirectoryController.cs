@@ -60,5 +60,11 @@ namespace LS.Controllers
         {
             return repository.GetPhoneUserData(userdomain, username, email, upn);
         }
+
+        /// <summary>The domains of the directory users.</summary>
+        public List<string> GetAllUserdomains()
+        {
+            return repository.GetAllUserdomains();
+        }
     }
 }

@@ -39,5 +39,11 @@ namespace LS.Controllers
         {
             return repository.GetAssetRelationTypes(relationType);
         }
+
+        /// <summary>Whether the asset has been added to a location.</summary>
+        public bool HasLocation(int assetId)
+        {
+            return repository.HasLocation(assetId);
+        }
     }
 }

@@ -132,5 +132,14 @@ namespace LS.DAL
         {
             return value == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(value);
         }
+
+        /// <summary>The domains of the directory users, in name order.</summary>
+        public List<string> GetAllUserdomains()
+        {
+            var domains = new List<string>();
+            foreach (DataRow row in DB.ExecuteDataset("SELECT DISTINCT Userdomain FROM tblADusers WHERE Userdomain IS NOT NULL ORDER BY Userdomain").Rows)
+                domains.Add(Convert.ToString(row["Userdomain"]));
+            return domains;
+        }
     }
 }

@@ -56,5 +56,12 @@ namespace LS.DAL
                 types.Add(new AssetRelationType { RelationTypeId = Convert.ToInt32(row["RelationTypeID"]), Name = Convert.ToString(row["Name"]) });
             return types;
         }
+
+        /// <summary>Whether the asset is the child of a location (an asset of type 66).</summary>
+        public bool HasLocation(int assetId)
+        {
+            return Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssetRelations INNER JOIN tblAssets ON tblAssets.AssetID = tblAssetRelations.ParentAssetID " +
+                "WHERE tblAssetRelations.ChildAssetID = @assetId AND tblAssets.Assettype = 66", DB.NewDBParameter("@assetId", assetId))) > 0;
+        }
     }
 }

@@ -39,6 +39,10 @@ namespace LS.Enums
         EditConfiguration = 30,
         ManageConfiguration = EditConfiguration,
         EditDeploymentSecurity = 31,
+        ModifyAsset = 32,
+        Scan = 33,
+        ManageConsole = 34,
+        DeployPackage = 35,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
@@ -125,6 +129,11 @@ namespace LS.Enums
     {
         All = -1,
         User = 1,
+        OU = 2,
+        AdGroup = 4,
+        AdUser = 8,
+        AzureUser = 16,
+        Ticket = 32,
     }
 
     /// <summary>The console's languages; the value is the key of CacheItem.Languages (tsyslanguages.languageid). English, 1,
