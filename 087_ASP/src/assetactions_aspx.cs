@@ -220,10 +220,10 @@ namespace ASP {
         /// </remarks>
         private void @__Renderaddtogroupfrm(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
             @__w.Write("\r\n        ");
-            // In SQL, AND binds before OR, so this filter reads as (Builtin=0 AND Dynamic=0) OR
-            // Dynamic IS NULL. NOLOCK lets the read proceed past locks held by concurrent writers.
-            System.Data.DataTable groups = LS.DB.ExecuteDataset("SELECT AssetGroupID, AssetGroup FROM tblAssetGroups WITH (NOLOCK) WHERE Builtin=0 AND Dyn" +
-                    "amic = 0 OR Dynamic IS NULL ORDER BY AssetGroup");
+            // Only the groups that are neither built in nor dynamic are listed. NOLOCK lets the read
+            // proceed past locks held by concurrent writers.
+            System.Data.DataTable groups = LS.DB.ExecuteDataset("SELECT AssetGroupID, AssetGroup FROM tblAssetGroups WITH (NOLOCK) WHERE Builtin=0 AND (Dyn" +
+                    "amic = 0 OR Dynamic IS NULL) ORDER BY AssetGroup");
             @__w.Write("\r\n        <select class=\"required\" name=\"AddToGroupSelect\" id=\"AddToGroupSelect\" siz" +
                     "e=\"10\" multiple=\"multiple\" style=\"float: left; margin-right: 20px; max-height: 160" +
                     "px; margin-left: 10px;max-width: 550px;overflow: auto;width:auto;min-width:160px;\">" +
@@ -960,11 +960,11 @@ namespace ASP {
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
             }
-            // This form only shows help text. Its field values are not read anywhere in this code.
+            // This form shows help text and the "do not show again" box.
             this.masseditinfoform = @__ctrl;
             @__ctrl.ID = "masseditinfoform";
             @__ctrl.Method = "post";
-            @__ctrl.Name = "frmaddtolocation";
+            @__ctrl.Name = "masseditinfoform";
             ((System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("class", "frmConfigPopup");
             @__ctrl.Enctype = "multipart/form-data";
             @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.@__Rendermasseditinfoform));
