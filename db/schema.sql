@@ -82,10 +82,10 @@ GO
 CREATE TABLE tsysAssetRelationTypes (RelationTypeID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(100), ReverseName nvarchar(100), RelationTypeIcon10 nvarchar(100), AppliesTo int)
 GO
 -- Relations between assets: the parent, the child and the relation type.
-CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int)
+CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
 GO
 -- Relations between an asset and a user (part 044 reads AssetID, Username, Userdomain and Type too).
-CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int)
+CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (6, 'Read')
 GO
@@ -118,7 +118,7 @@ GO
 -- hist.aspx: the asset's change history, one table per scanned item. Each row is one change (Action 1 added,
 -- 2 removed) found at Lastchanged; Trackercode names the row, and the page reads the row's details by it.
 -- Software, updates (QFE), autorun entries, shares and groups name their item in a table of unique items (...Uni).
-CREATE TABLE tblSoftwareuni (SoftID int IDENTITY(1,1) PRIMARY KEY, softwareName nvarchar(250), SoftwarePublisher nvarchar(250))
+CREATE TABLE tblSoftwareuni (SoftID int IDENTITY(1,1) PRIMARY KEY, softwareName nvarchar(250), SoftwarePublisher nvarchar(250), IsAntivirus bit DEFAULT 0)
 GO
 CREATE TABLE tblSoftwareHist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, softid int, softwareVersion nvarchar(150), Installdate datetime, Action int, Lastchanged datetime)
 GO
@@ -278,7 +278,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (15, 'AssetCloakedDevicesRW')
 GO
 -- Asset/Bitlocker.aspx: when the directory scan last read the asset's computer object (no row: never).
-CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime, OU nvarchar(500))
+CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime, OU nvarchar(500), Comment nvarchar(max), Company nvarchar(250), Description nvarchar(max), Location nvarchar(250), ManagerUsername nvarchar(150), ManagerUserdomain nvarchar(150), IsEnabled bit)
 GO
 -- Asset/Bitlocker.aspx: the BitLocker recovery keys that the directory scan found for the asset.
 CREATE TABLE tblBitLockerRecoveryKeys (RecoveryKeyID int IDENTITY(1,1) PRIMARY KEY, AssetID int, RecoveryKey nvarchar(100))
@@ -585,7 +585,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (24, 'PermComputerUptime')
 GO
 -- The Chrome OS device that an asset is, one row an asset.
-CREATE TABLE tblChromeOs (AssetID int PRIMARY KEY, SerialNumber nvarchar(100), Model nvarchar(250), OsVersion nvarchar(100), PlatformVersion nvarchar(100), FirmwareVersion nvarchar(100), BootMode nvarchar(50), Status nvarchar(50), OrgUnitPath nvarchar(max), AnnotatedUser nvarchar(250), MacAddress nvarchar(50), LastSync datetime, LastEnrollmentTime datetime)
+CREATE TABLE tblChromeOs (AssetID int PRIMARY KEY, SerialNumber nvarchar(100), Model nvarchar(250), OsVersion nvarchar(100), PlatformVersion nvarchar(100), FirmwareVersion nvarchar(100), BootMode nvarchar(50), Status nvarchar(50), OrgUnitPath nvarchar(max), AnnotatedUser nvarchar(250), MacAddress nvarchar(50), LastSync datetime, LastEnrollmentTime datetime, Meid nvarchar(50), Notes nvarchar(max), DeviceId nvarchar(100), OrderNumber nvarchar(100), SupportEndDate datetime, WillAutoRenew bit)
 GO
 -- The users who recently signed in on a device; a directory user (tblADusers) with the same email is shown as that user.
 CREATE TABLE tblChromeOsRecentUsers (RecentUserID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Email nvarchar(250), Type nvarchar(50))
@@ -611,21 +611,21 @@ GO
 -- assets (AssetId, tblAssets); subnets belong to a container, instances to a subnet, the rest to an instance.
 CREATE TABLE tblAwsRegion (AwsRegionId int IDENTITY(1,1) PRIMARY KEY, Code nvarchar(50), Region nvarchar(100), Name nvarchar(300), Icon nvarchar(300))
 GO
-CREATE TABLE tblAwsContainer (AwsContainerId int IDENTITY(1,1) PRIMARY KEY, AssetId int, RegionCode nvarchar(50))
+CREATE TABLE tblAwsContainer (AwsContainerId int IDENTITY(1,1) PRIMARY KEY, AssetId int, RegionCode nvarchar(50), VpcId nvarchar(100), State nvarchar(50), IsDefault bit DEFAULT 0)
 GO
 CREATE TABLE tblAwsSubnet (AwsSubnetId int IDENTITY(1,1) PRIMARY KEY, AwsContainerId int, SubnetId nvarchar(100), AvailabilityZone nvarchar(100))
 GO
-CREATE TABLE tblAwsInstance (AwsInstanceId int IDENTITY(1,1) PRIMARY KEY, AwsSubnetId int, AssetId int)
+CREATE TABLE tblAwsInstance (AwsInstanceId int IDENTITY(1,1) PRIMARY KEY, AwsSubnetId int, AssetId int, InstanceId nvarchar(100), State nvarchar(50), InstanceType nvarchar(100), AwsAmiId int, Platform nvarchar(100), Architecture nvarchar(50), Kernel nvarchar(100), CoreCount int, ThreadsPerCore int, CpuCredits nvarchar(50), Environment nvarchar(100), Hypervisor nvarchar(50), InstanceProfileArn nvarchar(500), InstanceProfileId nvarchar(100), KeyPairName nvarchar(250), PublicDnsName nvarchar(250), PublicIpAddress nvarchar(50), RootDeviceName nvarchar(100), RootDeviceType nvarchar(50), VirtualizationType nvarchar(50), GroupName nvarchar(250), LifeCycle nvarchar(50), AwsHostId int, LaunchTime datetime)
 GO
-CREATE TABLE tblAwsSecurityGroup (AwsSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, GroupId nvarchar(100))
+CREATE TABLE tblAwsSecurityGroup (AwsSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, GroupId nvarchar(100), Name nvarchar(250), LastChanged datetime)
 GO
 CREATE TABLE tblAwsInstanceSecurityGroup (AwsInstanceSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, AwsSecurityGroupId int)
 GO
-CREATE TABLE tblAwsVolume (AwsVolumeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, VolumeId nvarchar(100))
+CREATE TABLE tblAwsVolume (AwsVolumeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, VolumeId nvarchar(100), DeviceName nvarchar(100), VolumeType nvarchar(50), Size int, State nvarchar(50), Encrypted bit, AttachTime datetime)
 GO
-CREATE TABLE tblAwsElasticGpu (AwsElasticGpuId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ElasticGpuId nvarchar(100))
+CREATE TABLE tblAwsElasticGpu (AwsElasticGpuId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ElasticGpuId nvarchar(100), Type nvarchar(100), State nvarchar(50))
 GO
-CREATE TABLE tblAwsNetworkInterface (AwsNetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, NetworkInterfaceId nvarchar(100))
+CREATE TABLE tblAwsNetworkInterface (AwsNetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, NetworkInterfaceId nvarchar(100), PrivateIpAddress nvarchar(50), MacAddress nvarchar(50), Status nvarchar(50), Description nvarchar(500))
 GO
 -- Part 073 (~/Calendar/CalendarActions.aspx): the calendar's events.
 -- An event: date and enddate its start and end, typeid its type (htblscheduletypes), createdby the owning agent
@@ -761,4 +761,53 @@ INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FR
 GO
 -- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
 INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
+GO
+-- Issue 9 (parts 090 and 108, the asset page's sections ~/Asset/Summary/<X>.aspx and ~/Asset/Aws/SummarySections/<X>.aspx).
+-- Columns added in place for them: tblADComputers (the computer object's comment, company, description, location,
+-- manager and whether it is enabled), tblAssetRelations and tblAssetUserRelations (start and end date, comments),
+-- tblSoftwareuni.IsAntivirus (software known as antivirus), tblChromeOs (MEID, notes, device id, order number,
+-- support end, auto renewal) and the AWS tables (a container's VPC id, state and default flag; an instance's
+-- attributes; security group names; volume, interface and Elastic GPU details; Size of a volume in MB).
+-- The local drives of an asset; sizes in bytes.
+CREATE TABLE tblDiskdrives (DiskID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Caption nvarchar(50), Volumename nvarchar(250), Size bigint, Freespace bigint, Lastchanged datetime)
+GO
+-- The partitions that an SSH scan (df) read; sizes in kilobytes, Percentage as df writes it ("85%").
+CREATE TABLE tblLinuxVolumes (VolumeID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Filesystem nvarchar(250), Size nvarchar(50), Available nvarchar(50), Used nvarchar(50), Percentage nvarchar(10), MountedOn nvarchar(500))
+GO
+-- The partitions of a Mac as df gave them (sizes as text, e.g. "233Gi").
+CREATE TABLE tblMacPartitions (PartitionID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Filesystem nvarchar(250), Size nvarchar(50), Available nvarchar(50), Used nvarchar(50), Percentage nvarchar(10), MountedOn nvarchar(500))
+GO
+-- The guests of a Hyper-V host (AssetID); GuestAssetID: the asset the guest was found as. EnabledState 2 running,
+-- 3 off; HealthState 5 OK; Memory in MB.
+CREATE TABLE tblHyperVGuest (HyperVGuestID int IDENTITY(1,1) PRIMARY KEY, AssetID int, GuestAssetID int, Name nvarchar(250), EnabledState int, HealthState int, Memory int, Description nvarchar(500))
+GO
+-- Antivirus products as a client's security centre reports them, and as found on servers.
+CREATE TABLE tblAntivirus (AntivirusID int IDENTITY(1,1) PRIMARY KEY, AssetID int, DisplayName nvarchar(250), onAccessScanningEnabled bit, productUpToDate bit)
+GO
+CREATE TABLE tblAntivirusServer (AntivirusServerID int IDENTITY(1,1) PRIMARY KEY, AssetID int, DisplayName nvarchar(250), onAccessScanningEnabled bit)
+GO
+-- The software installed on an asset (tblSoftwareuni names it).
+CREATE TABLE tblSoftware (SoftwareID int IDENTITY(1,1) PRIMARY KEY, AssetID int, SoftID int, softwareVersion nvarchar(150))
+GO
+-- When each kind of indirect scan (LS.Models.Assets.ScannedBy) last found an asset.
+CREATE TABLE tblAssetIndirectScans (AssetID int, ScannedById int, LastChanged datetime)
+GO
+-- What the manufacturer's warranty service gave for an asset, and its warranty services.
+CREATE TABLE tblWarranty (WarrantyID int IDENTITY(1,1) PRIMARY KEY, AssetID int, ShipDate datetime, PurchaseCountry nvarchar(100))
+GO
+CREATE TABLE tblWarrantyDetails (WarrantyDetailID int IDENTITY(1,1) PRIMARY KEY, WarrantyID int, WarrantyStartDate datetime, WarrantyEndDate datetime, ServiceType nvarchar(500))
+GO
+-- AWS: machine images, dedicated hosts, an instance's product codes, CloudTrail events on an instance, and the inbound
+-- rules of security groups with the IP ranges they admit.
+CREATE TABLE tblAwsAmi (AwsAmiId int IDENTITY(1,1) PRIMARY KEY, ImageId nvarchar(100))
+GO
+CREATE TABLE tblAwsHost (AwsHostId int IDENTITY(1,1) PRIMARY KEY, HostId nvarchar(100))
+GO
+CREATE TABLE tblAwsProductCode (AwsProductCodeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ProductCodeId nvarchar(100), ProductCodeType nvarchar(50))
+GO
+CREATE TABLE tblAwsEvent (AwsEventId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, EventTime datetime, EventName nvarchar(250), EventSource nvarchar(250), Username nvarchar(250))
+GO
+CREATE TABLE tblAwsSecurityGroupPermission (AwsSecurityGroupPermissionId int IDENTITY(1,1) PRIMARY KEY, AwsSecurityGroupId int, FromPort int, ToPort int, IpProtocol nvarchar(20), LastChanged datetime)
+GO
+CREATE TABLE tblAwsSecurityGroupPermissionIpRange (AwsSecurityGroupPermissionIpRangeId int IDENTITY(1,1) PRIMARY KEY, AwsSecurityGroupPermissionId int, CidrIp nvarchar(50), Description nvarchar(500), LastChanged datetime)
 GO

@@ -1,12 +1,6 @@
 using System;
-using LS.DBModels.Computer.Asset;
-using LS.DBModels.Computer.Navigation;
-using LS.DBModels.Computer.Navigation.Enums;
 using LS.Models.AWS;
-using LS.Models.Serials;
-using LS.Tables;
 using LS.WS;
-using LS.Constants;
 using LS.Models.Assets;
 
 public partial class Asset_Summary_Aws : System.Web.UI.Page

@@ -9,8 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using LS;
 using System.Data.SqlClient;
-using ADODB;
-using System.Management;
 using System.Security.Cryptography;
 using System.Web.Configuration;
 using System.Net.Mail;

@@ -12,43 +12,10 @@ namespace ASP {
 
 
     
-    using System.Data.Objects.DataClasses;
     using System.Data.SqlClient;
-    using Ralvorix.FeatureManager;
-    using Ralvorix.Business.Configuration;
-    using WEBServices;
     using System.Web.Services;
-    using LS2.Controls;
-    using LS2.WebApi;
-    using LS.Models.Snmp;
-    using LS.Models.InventoryScriptEditor;
-    using LS.Models.Socket;
-    using LS.Models.Logging;
-    using LS.Models.FunctionalManager;
-    using LS.Models.UserProfile;
-    using OfficeOpenXml;
     using System.Net.Mail;
-    using LS.Models.CmAlerts;
-    using LS.Models.License;
-    using LS.Models.Helpdesk.Http;
-    using LS.Models.Sp;
-    using LS.Models.Schedule.Http;
-    using LS.Models.Snmp.Http;
-    using LS.Models.ServiceInventory.Http;
-    using LS.Models.Alert;
-    using LS.Models.BeUpProtect;
-    using LS.Models.Vulnerability;
-    using LS.Models.FeatureToggles;
-    using LS.Models.TpmVault;
-    using LS.Models.Administration;
-    using LS.Models.ServerManager;
-    using System.Web.Mvc;
-    using Ralvorix.DependencyInjection;
-    using Ralvorix.Security;
     using System.Net;
-    using LS.Models.Cloudsweeper;
-    using LS.Models.Trackedapps.Http;
-    using LS.Models.FileAssets;
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]

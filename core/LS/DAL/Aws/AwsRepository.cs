@@ -1,7 +1,7 @@
 namespace LS.DAL.Aws
 {
-    /// <summary>An asset source's data; here only AssetController's constructor takes it, and nothing calls a member of it.</summary>
-    public class AwsRepository
+    /// <summary>An asset source's data: AssetController's constructor takes it; the AWS asset sections read through its static members.</summary>
+    public partial class AwsRepository
     {
     }
 }

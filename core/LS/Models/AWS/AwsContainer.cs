@@ -8,6 +8,9 @@ namespace LS.Models.AWS
         public int AssetId { get; set; }
         public string AssetName { get; set; }
         public string RegionCode { get; set; }
+        public string VpcId { get; set; }
+        public string State { get; set; }
+        public bool IsDefault { get; set; }
         public List<AwsSubnet> AwsSubnets { get; set; } = new List<AwsSubnet>();
     }
 }

@@ -4,5 +4,7 @@ namespace LS.Models.AWS
     public class AwsElasticGpu
     {
         public string ElasticGpuId { get; set; }
+        public string Type { get; set; }
+        public string State { get; set; }
     }
 }

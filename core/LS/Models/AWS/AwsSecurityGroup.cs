@@ -5,5 +5,8 @@ namespace LS.Models.AWS
     {
         public int AwsSecurityGroupId { get; set; }
         public string GroupId { get; set; }
+        public string Name { get; set; }
+        public System.DateTime LastChanged { get; set; }
+        public System.Collections.Generic.List<AwsSecurityGroupPermission> AwsSecurityGroupPermissions { get; set; } = new System.Collections.Generic.List<AwsSecurityGroupPermission>();
     }
 }

@@ -17,5 +17,11 @@ namespace LS.Models.ChromeOs
         public string MacAddress { get; set; }
         public DateTime? LastSync { get; set; }
         public DateTime? LastEnrollmentTime { get; set; }
+        public string Meid { get; set; }
+        public string Notes { get; set; }
+        public string DeviceId { get; set; }
+        public string OrderNumber { get; set; }
+        public DateTime? SupportEndDate { get; set; }
+        public bool? WillAutoRenew { get; set; }
     }
 }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Asset_Aws_SummarySection" EnableViewState="false" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Asset_Summary_ActiveDirectory" EnableViewState="false" %>
