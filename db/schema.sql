@@ -811,3 +811,37 @@ CREATE TABLE tblAwsSecurityGroupPermission (AwsSecurityGroupPermissionId int IDE
 GO
 CREATE TABLE tblAwsSecurityGroupPermissionIpRange (AwsSecurityGroupPermissionIpRangeId int IDENTITY(1,1) PRIMARY KEY, AwsSecurityGroupPermissionId int, CidrIp nvarchar(50), Description nvarchar(500), LastChanged datetime)
 GO
+-- A printer's page counts and status (one row a printer asset), and its toners: remaining and maximum level
+-- (negative: unknown, -3: OK), colour number (1 black, 2 cyan, 3 magenta, 4 yellow).
+CREATE TABLE tblPrinters (AssetID int PRIMARY KEY, Printerstatus nvarchar(250), TotalPrinted int, MonoPrinted int, ColorPrinted int)
+GO
+CREATE TABLE tblPrinterToners (TonerID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Tonername nvarchar(250), Tonerremaining int, Tonermaximum int, Tonercolornr int)
+GO
+-- The device that Microsoft Intune manages for an asset; storage sizes in bytes.
+CREATE TABLE tblIntuneDevices (AssetID int PRIMARY KEY, OsName nvarchar(100), OsVersion nvarchar(100), CodeName nvarchar(100), Imei nvarchar(50), Meid nvarchar(50), FreeStorageSpaceInBytes bigint, TotalStorageSpaceInBytes bigint, SubscriberCarrier nvarchar(150), AndroidSecurityPatchLevel nvarchar(50), EnrolledDateTime datetime, LastSyncDateTime datetime)
+GO
+-- OT components (one row an asset): kind (LS.Models.Assets.OtComponentType), route, part number and the sensor, target,
+-- protocol and port they were found through; their extended values; the scan server that scanned them last.
+CREATE TABLE tblOtComponents (AssetID int PRIMARY KEY, OtComponentType int, OTMainModuleRoute nvarchar(500), OtPartNumber nvarchar(150), OtSensorName nvarchar(150), OtScanTargetName nvarchar(250), OtProtocolName nvarchar(50), OtPort int)
+GO
+CREATE TABLE tblOtExtendedInfo (OtExtendedInfoID int IDENTITY(1,1) PRIMARY KEY, AssetID int, [Key] nvarchar(250), Value nvarchar(max))
+GO
+CREATE TABLE tblOtScannedBy (AssetID int PRIMARY KEY, SensorName nvarchar(150), ScanTargetName nvarchar(250), ProtocolName nvarchar(50), Port int)
+GO
+-- Network interfaces as a Linux scan found them (Ipv4, Ipv6, Subnetmask: ';'-separated lists), as a Mac scan found
+-- them, and the IP and MAC addresses of assets that only an IP scan found.
+CREATE TABLE tblLinuxNetwork (NetworkID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Name nvarchar(150), IPAddress nvarchar(50), Ipv4 nvarchar(500), Ipv6 nvarchar(1000), Subnetmask nvarchar(500), Mac nvarchar(50))
+GO
+CREATE TABLE tblMacNetwork (NetworkID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Name nvarchar(150), IPAddress nvarchar(50), Subnetmask nvarchar(50), Gateway nvarchar(50), Mac nvarchar(50))
+GO
+CREATE TABLE tblAssetMacAddresses (AssetMacAddressID int IDENTITY(1,1) PRIMARY KEY, AssetID int, IPAddress nvarchar(50), Mac nvarchar(50))
+GO
+-- The interfaces that SNMP read from a device (IfIpAddress, IfMask: ';'-separated; statuses 1 up, 2 down; Uplink: the
+-- port leads to another switch; Portname: the port's name on the device), the interface types by number, and the MAC
+-- addresses that a switch saw on each of its ports, when last.
+CREATE TABLE tblSNMPInterfaces (SNMPInterfaceID int IDENTITY(1,1) PRIMARY KEY, AssetID int, IfIndex int, IfDescription nvarchar(250), IfName nvarchar(150), IfAlias nvarchar(250), IfType int, IfAdminStatus int, IfOperStatus int, IfMtu int, IfSpeed bigint, IfIpAddress nvarchar(500), IfMask nvarchar(500), IfMacAddress nvarchar(50), Uplink bit DEFAULT 0, Vlan nvarchar(100), Portname nvarchar(150))
+GO
+CREATE TABLE tsysIfTypes (IfType int PRIMARY KEY, IfTypeName nvarchar(150))
+GO
+CREATE TABLE tblSNMPAssetMac (AssetID int, IfIndex int, AssetMacAddress nvarchar(50), LastSeen datetime)
+GO

@@ -278,5 +278,83 @@ namespace WebConsole.Tests
             Assert.Contains(">Network Interface Id</td>", page);
             Assert.Contains(">Volume Id</td>", page);
         }
+
+        [Fact]
+        public void PrinterShowsThePageCountsAndTonerLevels()
+        {
+            site.Sql("INSERT INTO tblPrinters (AssetID, Printerstatus, TotalPrinted, MonoPrinted, ColorPrinted) VALUES (9120, 'Idle9120', 1200, 1000, 0)");
+            site.Sql("INSERT INTO tblPrinterToners (AssetID, Tonername, Tonerremaining, Tonermaximum, Tonercolornr) VALUES " +
+                "(9120, 'Black9120', 50, 200, 1), (9120, 'Cyan9120', 10, 0, 2), (9120, 'Waste9120', -3, -2, 9)");
+            string page = Section("Printer", 9120);
+            Assert.Contains("1200 pages", page);
+            Assert.Contains("1000 pages", page);
+            Assert.DoesNotContain("<b>Color:</b>", page);
+            Assert.Contains("Idle9120", page);
+            Assert.Contains("<b>25 %</b>", Between(page, "Status:", "Black9120"));
+            Assert.Contains("images/tonerblack.png\" width=\"55\"", page);
+            Assert.Contains("<b>Unknown</b>", Between(page, "Black9120", "Cyan9120"));
+            Assert.Contains("<b>OK</b>", Between(page, "Cyan9120", "Waste9120"));
+        }
+
+        [Fact]
+        public void IntuneShowsTheDeviceWithTheReportsOfItsType()
+        {
+            site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype) VALUES (9121, 'PHONE9121', 204), (9122, 'PHONE9122', 0)");
+            site.Sql("INSERT INTO tblIntuneDevices (AssetID, OsName, OsVersion, Imei, TotalStorageSpaceInBytes, EnrolledDateTime) VALUES " +
+                "(9121, 'iOS', '17.1 (21B74)', 'IMEI9121', 68719476736, '2026-01-02 03:04:05'), (9122, 'Other OS', '2.0 beta', NULL, NULL, NULL)");
+            string page = Section("Intune", 9121);
+            Assert.Contains("images/applemac16.png", page);
+            Assert.Contains("det=Web50FindIosVersion&amp;@osversion=17.1+(21B74)", page);
+            Assert.Contains(">17.1 (21B74)</a>", page);
+            Assert.Contains("IMEI9121", page);
+            Assert.Contains("64 GB", page);
+            Assert.Contains("2026-01-02 03:04:05", page);
+            string other = Section("Intune", 9122);
+            Assert.Contains("images/cellphone16.png", other);
+            Assert.Contains("2.0 beta", other);
+            Assert.DoesNotContain("2.0+beta", other);
+        }
+
+        [Fact]
+        public void OtShowsTheComponentOfAnOtAsset()
+        {
+            site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype) VALUES (9123, 'OT9123', 300), (9124, 'PC9124', 1)");
+            site.Sql("INSERT INTO tblOtComponents (AssetID, OtComponentType, OTMainModuleRoute, OtPartNumber, OtSensorName, OtScanTargetName, OtProtocolName, OtPort) " +
+                "VALUES (9123, 3, 'rack1/slot9123', 'PN-9123', 'sensor9123', 'plc-9123', 'S7', 102), (9124, 3, 'rack9124', NULL, NULL, NULL, NULL, NULL)");
+            site.Sql("INSERT INTO tblOtExtendedInfo (AssetID, [Key], Value) VALUES (9123, 'Firmware9123', 'V4.2')");
+            string page = Section("Ot", 9123);
+            Assert.Contains("rack1/slot9123", page);
+            Assert.Contains("PN-9123", page);
+            Assert.Contains("Firmware9123", page);
+            Assert.Contains("sensor9123", page);
+            Assert.Contains("plc-9123", page);
+            Assert.Contains("102", page);
+            Assert.Equal("", Section("Ot", 9124).Trim());
+        }
+
+        [Fact]
+        public void InterfacesShowsTheNetworkWithTheSwitchPortsAndTheSwitchsInterfaces()
+        {
+            site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype) VALUES (9130, 'LNX9130', 11), (9131, 'SW9131', 6), (9132, 'IP9132', 1)");
+            site.Sql("INSERT INTO tblLinuxNetwork (AssetID, Name, IPAddress, Ipv4, Subnetmask, Mac) VALUES (9130, 'eth9130', '10.9.1.30', '10.9.1.30;10.9.1.31', '255.255.255.0', 'AA:00:00:00:91:30')");
+            site.Sql("INSERT INTO tblSNMPInterfaces (AssetID, IfIndex, IfDescription, IfName, IfType, IfAdminStatus, IfOperStatus, IfMtu, IfSpeed, IfMacAddress) VALUES " +
+                "(9131, 7, 'Port9131-7', 'Gi0/7', 6, 1, 1, 1500, 1000000000, '00:00:00:00:91:07'), (9131, 8, 'Port9131-8', 'Gi0/8', 6, 2, 2, 1500, 100000000, '00:00:00:00:91:08')");
+            site.Sql("INSERT INTO tblSNMPAssetMac (AssetID, IfIndex, AssetMacAddress, LastSeen) VALUES " +
+                "(9131, 7, 'AA:00:00:00:91:30', '2026-12-01 10:11:12'), (9131, 8, 'AA:00:00:00:91:32', '2026-12-02 10:11:12')");
+            site.Sql("INSERT INTO tblAssetMacAddresses (AssetID, IPAddress, Mac) VALUES (9132, '10.9.1.32', 'AA:00:00:00:91:32'), (9132, '10.9.1.33', 'AA:00:00:00:91:32')");
+            string linux = Section("Interfaces", 9130);
+            Assert.Contains("eth9130", linux);
+            Assert.Contains("10.9.1.31", linux);
+            Assert.Contains("asset.aspx?assetid=9131", linux);
+            Assert.Contains("Port9131-7", linux);
+            string sw = Section("Interfaces", 9131);
+            Assert.Contains("Gi0/7", sw);
+            Assert.Contains("1 Gbps", sw);
+            Assert.Contains("100 Mbps", sw);
+            Assert.Contains(">IP9132</a>", sw);
+            string ipOnly = Section("Interfaces", 9132);
+            Assert.Contains("10.9.1.32", ipOnly);
+            Assert.Contains("10.9.1.33", ipOnly);
+        }
     }
 }

@@ -78,7 +78,6 @@ namespace ASP {
     #line hidden
     
     #line 4 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-    using LS.API;
     
     #line default
     #line hidden
@@ -96,25 +95,21 @@ namespace ASP {
     #line hidden
     
     #line 7 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-    using LS.DynamicPages;
     
     #line default
     #line hidden
     
     #line 8 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-    using Microsoft.Exchange.WebServices.Data;
     
     #line default
     #line hidden
     
     #line 9 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-    using Ionic.Zip;
     
     #line default
     #line hidden
     
     #line 10 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-    using LS.Inventory;
     
     #line default
     #line hidden
@@ -126,7 +121,6 @@ namespace ASP {
     #line hidden
     
     #line 12 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-    using LS.API.Models.Request;
     
     #line default
     #line hidden
@@ -138,13 +132,11 @@ namespace ASP {
     #line hidden
     
     #line 14 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-    using LS.Settings;
     
     #line default
     #line hidden
     
     #line 15 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-    using LS.Settings.Enum;
     
     #line default
     #line hidden
@@ -167,43 +159,36 @@ namespace ASP {
     #line hidden
     
     #line 18 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-using Ralvorix.Web.Helpers;
 
 #line default
 #line hidden
     
     #line 19 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-using Ralvorix.Services.Licenses;
 
 #line default
 #line hidden
     
     #line 20 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-using LS.Logic.Helpers;
 
 #line default
 #line hidden
     
     #line 21 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-using LS.Models.Helpers;
 
 #line default
 #line hidden
     
     #line 22 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-using LS.Repositories.Assets;
 
 #line default
 #line hidden
     
     #line 23 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-using LS.Repositories.Other;
 
 #line default
 #line hidden
     
     #line 24 "D:\LS10\Web\Asset\Summary\Printer.aspx"
-using LS.Services.Scanning;
 
 #line default
 #line hidden
@@ -299,9 +284,9 @@ if (ColorPrinted > 0) {
 
     ttokens = Convert.ToInt32(DrToner["tonerremaining"]);
     tmaxtokens = Convert.ToInt32(DrToner["tonermaximum"]);
-    // Any negative reading marks the toner as having no usable level. The percentage is still
-    // computed, but it is not printed for that row.
-    if(ttokens<0 || tmaxtokens<0) { tInvalidStatusValue = true; }
+    // A negative reading, or a maximum that is not positive, marks the toner as having no usable level. The
+    // percentage is still computed, but it is not printed for that row.
+    if(ttokens<0 || tmaxtokens<=0) { tInvalidStatusValue = true; }
 
     // Truncate drops the fraction instead of rounding. For example, 37 remaining of 120 gives
     // 30.83, which prints as "30 %".
@@ -466,7 +451,6 @@ namespace ASP {
     #line hidden
     
     #line 4 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-    using LS.API;
     
     #line default
     #line hidden
@@ -484,25 +468,21 @@ namespace ASP {
     #line hidden
     
     #line 7 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-    using LS.DynamicPages;
     
     #line default
     #line hidden
     
     #line 8 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-    using Microsoft.Exchange.WebServices.Data;
     
     #line default
     #line hidden
     
     #line 9 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-    using Ionic.Zip;
     
     #line default
     #line hidden
     
     #line 10 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-    using LS.Inventory;
     
     #line default
     #line hidden
@@ -514,7 +494,6 @@ namespace ASP {
     #line hidden
     
     #line 12 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-    using LS.API.Models.Request;
     
     #line default
     #line hidden
@@ -526,13 +505,11 @@ namespace ASP {
     #line hidden
     
     #line 14 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-    using LS.Settings;
     
     #line default
     #line hidden
     
     #line 15 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-    using LS.Settings.Enum;
     
     #line default
     #line hidden
@@ -555,43 +532,36 @@ namespace ASP {
     #line hidden
     
     #line 18 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-using Ralvorix.Web.Helpers;
 
 #line default
 #line hidden
     
     #line 19 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-using Ralvorix.Services.Licenses;
 
 #line default
 #line hidden
     
     #line 20 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-using LS.Logic.Helpers;
 
 #line default
 #line hidden
     
     #line 21 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-using LS.Models.Helpers;
 
 #line default
 #line hidden
     
     #line 22 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-using LS.Repositories.Assets;
 
 #line default
 #line hidden
     
     #line 23 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-using LS.Repositories.Other;
 
 #line default
 #line hidden
     
     #line 24 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-using LS.Services.Scanning;
 
 #line default
 #line hidden
@@ -849,7 +819,7 @@ public class asset_summary_intune_aspx : Asset_Summary_Intune, System.Web.IHttpH
 @__w.Write("\">");
 
 #line 47 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-                                                                                                                                                                                                                                                                                                                                                                                       @__w.Write(HttpUtility.UrlEncode(IntuneDevice.OsVersion));
+                                                                                                                                                                                                                                                                                                                                                                                       @__w.Write(HttpUtility.HtmlEncode(IntuneDevice.OsVersion));
 
 #line default
 #line hidden
@@ -891,7 +861,7 @@ public class asset_summary_intune_aspx : Asset_Summary_Intune, System.Web.IHttpH
 @__w.Write("\">");
 
 #line 49 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-                                                                                                                                                                                                                                                                                                                                                       @__w.Write(HttpUtility.UrlEncode(IntuneDevice.OsVersion));
+                                                                                                                                                                                                                                                                                                                                                       @__w.Write(HttpUtility.HtmlEncode(IntuneDevice.OsVersion));
 
 #line default
 #line hidden
@@ -974,7 +944,7 @@ public class asset_summary_intune_aspx : Asset_Summary_Intune, System.Web.IHttpH
         #line hidden
         
         #line 55 "D:\LS10\Web\Asset\Summary\Intune.aspx"
-                     @__w.Write(HttpUtility.UrlEncode(IntuneDevice.OsVersion));
+                     @__w.Write(HttpUtility.HtmlEncode(IntuneDevice.OsVersion));
 
 #line default
 #line hidden
@@ -1341,7 +1311,6 @@ namespace ASP {
     #line hidden
     
     #line 4 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-    using LS.API;
     
     #line default
     #line hidden
@@ -1359,25 +1328,21 @@ namespace ASP {
     #line hidden
     
     #line 7 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-    using LS.DynamicPages;
     
     #line default
     #line hidden
     
     #line 8 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-    using Microsoft.Exchange.WebServices.Data;
     
     #line default
     #line hidden
     
     #line 9 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-    using Ionic.Zip;
     
     #line default
     #line hidden
     
     #line 10 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-    using LS.Inventory;
     
     #line default
     #line hidden
@@ -1389,7 +1354,6 @@ namespace ASP {
     #line hidden
     
     #line 12 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-    using LS.API.Models.Request;
     
     #line default
     #line hidden
@@ -1401,13 +1365,11 @@ namespace ASP {
     #line hidden
     
     #line 14 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-    using LS.Settings;
     
     #line default
     #line hidden
     
     #line 15 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-    using LS.Settings.Enum;
     
     #line default
     #line hidden
@@ -1430,43 +1392,36 @@ namespace ASP {
     #line hidden
     
     #line 18 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-using Ralvorix.Web.Helpers;
 
 #line default
 #line hidden
     
     #line 19 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-using Ralvorix.Services.Licenses;
 
 #line default
 #line hidden
     
     #line 20 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-using LS.Logic.Helpers;
 
 #line default
 #line hidden
     
     #line 21 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-using LS.Models.Helpers;
 
 #line default
 #line hidden
     
     #line 22 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-using LS.Repositories.Assets;
 
 #line default
 #line hidden
     
     #line 23 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-using LS.Repositories.Other;
 
 #line default
 #line hidden
     
     #line 24 "D:\LS10\Web\Asset\Summary\Ot.aspx"
-using LS.Services.Scanning;
 
 #line default
 #line hidden

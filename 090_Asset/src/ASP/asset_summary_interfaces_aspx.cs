@@ -365,14 +365,14 @@ else if (DsOnlyIpAndMac.Rows.Count>0) {
 "\" class=\"tblcell\" width=\"100%\">&nbsp;</td>\n        </tr>\n      </thead>\n   " +
 "   ");
 
-    // Here i starts at 1 and only advances for rendered rows. The previous-row comparison reads
-    // the row at index i - 1 rather than the row before r, and the stripe parity comes from the
-    // same counter.
+    // Here i starts at 1 and only advances for rendered rows, giving the stripe parity; each row is compared
+    // with the row before it in the table.
     i = 1;
     foreach (System.Data.DataRow r in DsOnlyIpAndMac.Rows)
     {
+        int previous = DsOnlyIpAndMac.Rows.IndexOf(r) - 1;
         //if the name and ip addresses are different rows, then it's a new interface
-        if (i <= 1 || !(r["LastSeen"].ToString() != "" && r["IfDescription"].ToString() == DsOnlyIpAndMac.Rows[i-1]["IfDescription"].ToString() && r["ipaddress"].ToString() == DsOnlyIpAndMac.Rows[i-1]["ipaddress"].ToString()))
+        if (previous < 0 || !(r["LastSeen"].ToString() != "" && r["IfDescription"].ToString() == DsOnlyIpAndMac.Rows[previous]["IfDescription"].ToString() && r["ipaddress"].ToString() == DsOnlyIpAndMac.Rows[previous]["ipaddress"].ToString()))
         {
         
 

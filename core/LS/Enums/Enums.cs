@@ -8,6 +8,7 @@ namespace LS.Enums
         ViewAssets = 1,
         VIEW_ASSETS = ViewAssets,
         ChangeSettings = 2,
+        ManageSettings = ChangeSettings,
         EditServerConfiguration = 3,
         EditTablesPages = 4,
         EditComments = 5,

@@ -14,5 +14,7 @@ namespace Ralvorix.FeatureToggles
         public static bool IsAdGroupsCleanupEnabled { get; } = true;
         /// <summary>LAPS credentials: the server options page offers the retention of expired ones.</summary>
         public static bool IsLapsEnabled { get; } = true;
+        /// <summary>OT components synchronized into the classic asset pages: ~/Asset/Summary/Ot.aspx shows them while this is on.</summary>
+        public static bool IsSyncOtDataToClassicEnabled { get; } = true;
     }
 }
