@@ -356,5 +356,41 @@ namespace WebConsole.Tests
             Assert.Contains("10.9.1.32", ipOnly);
             Assert.Contains("10.9.1.33", ipOnly);
         }
+
+        [Fact]
+        public void CitrixSummaryDataShowsThePoolTheHostAndTheGuest()
+        {
+            site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype) VALUES (9140, 'POOL9140', 71), (9141, 'HOST9141', 1), (9142, 'GUEST9142', 1)");
+            site.Sql("INSERT INTO tblCitrixHost (PoolAssetId, AssetId, Name, Hostname, Address, Edition, Enabled, IsMaster) VALUES (9140, 9141, 'xen9141', 'xen9141.lab', '10.9.4.41', 'premium', 1, 1)");
+            site.Sql("INSERT INTO tblCitrixAppliance (Name, Description, PoolAssetId) VALUES ('app9140', 'vApp 9140', 9140)");
+            site.Sql("INSERT INTO tblCitrixGuest (AssetId, ApplianceId, PoolAssetId, HostAssetId, Name, State, Live, CpuCount, Memory, LastUpdated) " +
+                "SELECT 9142, MAX(ApplianceId), 9140, 9141, 'vm9142', 'Running', 1, 2, 4096, '2026-12-01 01:02:03' FROM tblCitrixAppliance");
+            site.Sql("INSERT INTO tblCitrixPhysicalInterface (AssetId, DeviceName, Mac, Ip, Mtu, CurrentlyAttached) VALUES (9141, 'eth9141', '00:16:3e:00:91:41', '10.9.4.41', 1500, 1)");
+            site.Sql("INSERT INTO tblCitrixVirtualInterface (AssetId, Device, Mac, Mtu, CurrentlyAttached) VALUES (9142, '0', '00:16:3e:00:91:42', 1500, 1)");
+            site.Sql("INSERT INTO tblCitrixNetwork (AssetId, Name, Bridge, Mtu) VALUES (9140, 'net9140', 'xenbr9140', 1500)");
+            site.Sql("INSERT INTO tblCitrixStorage (AssetId, Name, Type, PhysicalSize, PhysicalUtilization, VirtualAllocation) VALUES (9140, 'sr9140', 'lvm', 536870912000, 107374182400, 0)");
+            site.Sql("INSERT INTO tblCitrixPhysicalBlockDevice (StorageId, Location, CurrentlyAttached) SELECT MAX(StorageId), '/dev/sd9140', 1 FROM tblCitrixStorage");
+            site.Sql("INSERT INTO tblCitrixVirtualDiskImage (StorageId, Name, VirtualSize) SELECT MAX(StorageId), 'vdi9142', 21474836480 FROM tblCitrixStorage");
+            site.Sql("INSERT INTO tblCitrixVirtualBlockDevice (AssetId, VdiId, Device, Mode, Bootable) SELECT 9142, MAX(VdiId), 'xvda9142', 'RW', 1 FROM tblCitrixVirtualDiskImage");
+            site.Sql("INSERT INTO tblCitrixPool (AssetId, Description, CpuCount, HighAvailabilityClusterStack, DefaultStorageId) SELECT 9140, 'pool desc 9140', 16, 'xhad9140', MAX(StorageId) FROM tblCitrixStorage");
+            string pool = Section("CitrixSummaryData", 9140);
+            Assert.Contains("xen9141.lab", pool);
+            Assert.Contains("vm9142", pool);
+            Assert.Contains("2026-12-01", pool);
+            Assert.Contains("net9140", pool);
+            Assert.Contains("500 GB", pool);
+            Assert.Contains("/dev/sd9140", pool);
+            Assert.Contains("vdi9142", pool);
+            Assert.Contains("app9140", pool);
+            Assert.Contains("pool desc 9140", pool);
+            Assert.Contains("images/databases-relation.png\" alt=\"\" width=\"16\" height=\"16\" align=\"absbottom\" /> xhad9140", pool);
+            Assert.Contains("<b>Citrix Default Storage:</b>", pool);
+            Assert.Contains("eth9141", Section("CitrixSummaryData", 9141));
+            string guest = Section("CitrixSummaryData", 9142);
+            Assert.Contains("00:16:3e:00:91:42", guest);
+            Assert.Contains("xvda9142", guest);
+            Assert.Contains("vdi9142", guest);
+            Assert.DoesNotContain("<b>Description:</b>", guest);
+        }
     }
 }

@@ -1032,7 +1032,7 @@ namespace ASP {
                     @__w.Write(LS.WS.AssetPageActions.MakeSummaryRow(new LS.Models.Assets.AssetSummaryRow() {
                                 Title = "High availability cluster stack",
                                 Data = this.DsPool.HighAvailabilityClusterStack,
-                                Icon = "databases-relation"}));
+                                Icon = "databases-relation.png"}));
                     @__w.Write("\n            ");
                 }
                 if ((string.IsNullOrEmpty(this.DsPool.WorkloadBalancing.ToString()) == false)) {

@@ -6,5 +6,6 @@ namespace LS.Models.Citrix
         public int ApplianceId { get; set; }
         public string Name { get; set; }
         public string Description { get; set; }
+        public int Guests { get; set; }
     }
 }
