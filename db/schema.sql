@@ -118,7 +118,7 @@ GO
 -- hist.aspx: the asset's change history, one table per scanned item. Each row is one change (Action 1 added,
 -- 2 removed) found at Lastchanged; Trackercode names the row, and the page reads the row's details by it.
 -- Software, updates (QFE), autorun entries, shares and groups name their item in a table of unique items (...Uni).
-CREATE TABLE tblSoftwareuni (SoftID int IDENTITY(1,1) PRIMARY KEY, softwareName nvarchar(250), SoftwarePublisher nvarchar(250))
+CREATE TABLE tblSoftwareuni (SoftID int IDENTITY(1,1) PRIMARY KEY, softwareName nvarchar(250), SoftwarePublisher nvarchar(250), IsAntivirus bit DEFAULT 0)
 GO
 CREATE TABLE tblSoftwareHist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, softid int, softwareVersion nvarchar(150), Installdate datetime, Action int, Lastchanged datetime)
 GO
@@ -183,9 +183,9 @@ GO
 -- configcitrixguest.aspx (behind the Citrix feature): the Citrix guest that an asset is, its appliance, the kinds of
 -- extra information and the guest's rows of each kind (the page leaves out the result's first column, the row's id,
 -- for a kind that is no dictionary).
-CREATE TABLE tblCitrixAppliance (ApplianceId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Description nvarchar(500))
+CREATE TABLE tblCitrixAppliance (ApplianceId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Description nvarchar(500), PoolAssetId int)
 GO
-CREATE TABLE tblCitrixGuest (GuestId int IDENTITY(1,1) PRIMARY KEY, AssetId int, ApplianceId int)
+CREATE TABLE tblCitrixGuest (GuestId int IDENTITY(1,1) PRIMARY KEY, AssetId int, ApplianceId int, PoolAssetId int, HostAssetId int, Name nvarchar(250), Description nvarchar(500), State nvarchar(50), Icon nvarchar(150), Live bit, CpuCount int, Memory bigint, LastUpdated datetime)
 GO
 CREATE TABLE tsysCitrixGuestExtraInfoTypes (InfoTypeId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(150), ExtraInfoTypeIcon16 nvarchar(150), IsDictionary bit)
 GO
@@ -278,7 +278,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (15, 'AssetCloakedDevicesRW')
 GO
 -- Asset/Bitlocker.aspx: when the directory scan last read the asset's computer object (no row: never).
-CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime, OU nvarchar(500))
+CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime, OU nvarchar(500), Comment nvarchar(max), Company nvarchar(250), Description nvarchar(max), Location nvarchar(250), ManagerUsername nvarchar(150), ManagerUserdomain nvarchar(150), IsEnabled bit)
 GO
 -- Asset/Bitlocker.aspx: the BitLocker recovery keys that the directory scan found for the asset.
 CREATE TABLE tblBitLockerRecoveryKeys (RecoveryKeyID int IDENTITY(1,1) PRIMARY KEY, AssetID int, RecoveryKey nvarchar(100))
@@ -585,7 +585,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (24, 'PermComputerUptime')
 GO
 -- The Chrome OS device that an asset is, one row an asset.
-CREATE TABLE tblChromeOs (AssetID int PRIMARY KEY, SerialNumber nvarchar(100), Model nvarchar(250), OsVersion nvarchar(100), PlatformVersion nvarchar(100), FirmwareVersion nvarchar(100), BootMode nvarchar(50), Status nvarchar(50), OrgUnitPath nvarchar(max), AnnotatedUser nvarchar(250), MacAddress nvarchar(50), LastSync datetime, LastEnrollmentTime datetime)
+CREATE TABLE tblChromeOs (AssetID int PRIMARY KEY, SerialNumber nvarchar(100), Model nvarchar(250), OsVersion nvarchar(100), PlatformVersion nvarchar(100), FirmwareVersion nvarchar(100), BootMode nvarchar(50), Status nvarchar(50), OrgUnitPath nvarchar(max), AnnotatedUser nvarchar(250), MacAddress nvarchar(50), LastSync datetime, LastEnrollmentTime datetime, Meid nvarchar(50), Notes nvarchar(max), DeviceId nvarchar(100), OrderNumber nvarchar(100), SupportEndDate datetime, WillAutoRenew bit)
 GO
 -- The users who recently signed in on a device; a directory user (tblADusers) with the same email is shown as that user.
 CREATE TABLE tblChromeOsRecentUsers (RecentUserID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Email nvarchar(250), Type nvarchar(50))
@@ -611,21 +611,21 @@ GO
 -- assets (AssetId, tblAssets); subnets belong to a container, instances to a subnet, the rest to an instance.
 CREATE TABLE tblAwsRegion (AwsRegionId int IDENTITY(1,1) PRIMARY KEY, Code nvarchar(50), Region nvarchar(100), Name nvarchar(300), Icon nvarchar(300))
 GO
-CREATE TABLE tblAwsContainer (AwsContainerId int IDENTITY(1,1) PRIMARY KEY, AssetId int, RegionCode nvarchar(50))
+CREATE TABLE tblAwsContainer (AwsContainerId int IDENTITY(1,1) PRIMARY KEY, AssetId int, RegionCode nvarchar(50), VpcId nvarchar(100), State nvarchar(50), IsDefault bit DEFAULT 0)
 GO
 CREATE TABLE tblAwsSubnet (AwsSubnetId int IDENTITY(1,1) PRIMARY KEY, AwsContainerId int, SubnetId nvarchar(100), AvailabilityZone nvarchar(100))
 GO
-CREATE TABLE tblAwsInstance (AwsInstanceId int IDENTITY(1,1) PRIMARY KEY, AwsSubnetId int, AssetId int)
+CREATE TABLE tblAwsInstance (AwsInstanceId int IDENTITY(1,1) PRIMARY KEY, AwsSubnetId int, AssetId int, InstanceId nvarchar(100), State nvarchar(50), InstanceType nvarchar(100), AwsAmiId int, Platform nvarchar(100), Architecture nvarchar(50), Kernel nvarchar(100), CoreCount int, ThreadsPerCore int, CpuCredits nvarchar(50), Environment nvarchar(100), Hypervisor nvarchar(50), InstanceProfileArn nvarchar(500), InstanceProfileId nvarchar(100), KeyPairName nvarchar(250), PublicDnsName nvarchar(250), PublicIpAddress nvarchar(50), RootDeviceName nvarchar(100), RootDeviceType nvarchar(50), VirtualizationType nvarchar(50), GroupName nvarchar(250), LifeCycle nvarchar(50), AwsHostId int, LaunchTime datetime)
 GO
-CREATE TABLE tblAwsSecurityGroup (AwsSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, GroupId nvarchar(100))
+CREATE TABLE tblAwsSecurityGroup (AwsSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, GroupId nvarchar(100), Name nvarchar(250), LastChanged datetime)
 GO
 CREATE TABLE tblAwsInstanceSecurityGroup (AwsInstanceSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, AwsSecurityGroupId int)
 GO
-CREATE TABLE tblAwsVolume (AwsVolumeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, VolumeId nvarchar(100))
+CREATE TABLE tblAwsVolume (AwsVolumeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, VolumeId nvarchar(100), DeviceName nvarchar(100), VolumeType nvarchar(50), Size int, State nvarchar(50), Encrypted bit, AttachTime datetime)
 GO
-CREATE TABLE tblAwsElasticGpu (AwsElasticGpuId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ElasticGpuId nvarchar(100))
+CREATE TABLE tblAwsElasticGpu (AwsElasticGpuId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ElasticGpuId nvarchar(100), Type nvarchar(100), State nvarchar(50))
 GO
-CREATE TABLE tblAwsNetworkInterface (AwsNetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, NetworkInterfaceId nvarchar(100))
+CREATE TABLE tblAwsNetworkInterface (AwsNetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, NetworkInterfaceId nvarchar(100), PrivateIpAddress nvarchar(50), MacAddress nvarchar(50), Status nvarchar(50), Description nvarchar(500))
 GO
 -- Part 073 (~/Calendar/CalendarActions.aspx): the calendar's events.
 -- An event: date and enddate its start and end, typeid its type (htblscheduletypes), createdby the owning agent
@@ -881,7 +881,7 @@ GO
 CREATE TABLE tsysScanTargetAws (ScanTargetAwsId int IDENTITY(1,1) PRIMARY KEY, AwsCredentialId int, UseDiscovery bit DEFAULT 0, Cloud int DEFAULT 0)
 GO
 -- Issue 11: the warranty scanner's results and queue as part 082 reads them (the server options page's rescan buttons).
-CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int, LastWarrantyTry datetime, LastWarrantySuccess datetime, Error nvarchar(max), ForceUpdate bit DEFAULT 0)
+CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int, LastWarrantyTry datetime, LastWarrantySuccess datetime, Error nvarchar(max), ForceUpdate bit DEFAULT 0, ShipDate datetime, PurchaseCountry nvarchar(100))
 GO
 CREATE TABLE TsysWarrantyQueue (AssetId int)
 GO
@@ -916,4 +916,107 @@ INSERT INTO tsysLabelDocs (type) VALUES ('8x3')
 GO
 -- The computers' local user accounts (the user picker's "Local users" list).
 CREATE TABLE tblUsers (AssetID int, Domainname nvarchar(150), Username nvarchar(150))
+GO
+-- Issue 9 (parts 090 and 108, the asset page's sections ~/Asset/Summary/<X>.aspx and ~/Asset/Aws/SummarySections/<X>.aspx).
+-- Columns added in place for them: tblADComputers (the computer object's comment, company, description, location,
+-- manager and whether it is enabled), tblAssetRelations and tblAssetUserRelations (start and end date, comments),
+-- tblSoftwareuni.IsAntivirus (software known as antivirus), tblChromeOs (MEID, notes, device id, order number,
+-- support end, auto renewal) and the AWS tables (a container's VPC id, state and default flag; an instance's
+-- attributes; security group names; volume, interface and Elastic GPU details; Size of a volume in MB).
+-- The local drives of an asset; sizes in bytes.
+CREATE TABLE tblDiskdrives (DiskID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Caption nvarchar(50), Volumename nvarchar(250), Size bigint, Freespace bigint, Lastchanged datetime)
+GO
+-- The partitions that an SSH scan (df) read; sizes in kilobytes, Percentage as df writes it ("85%").
+CREATE TABLE tblLinuxVolumes (VolumeID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Filesystem nvarchar(250), Size nvarchar(50), Available nvarchar(50), Used nvarchar(50), Percentage nvarchar(10), MountedOn nvarchar(500))
+GO
+-- The partitions of a Mac as df gave them (sizes as text, e.g. "233Gi").
+CREATE TABLE tblMacPartitions (PartitionID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Filesystem nvarchar(250), Size nvarchar(50), Available nvarchar(50), Used nvarchar(50), Percentage nvarchar(10), MountedOn nvarchar(500))
+GO
+-- The guests of a Hyper-V host (AssetID); GuestAssetID: the asset the guest was found as. EnabledState 2 running,
+-- 3 off; HealthState 5 OK; Memory in MB.
+CREATE TABLE tblHyperVGuest (HyperVGuestID int IDENTITY(1,1) PRIMARY KEY, AssetID int, GuestAssetID int, Name nvarchar(250), EnabledState int, HealthState int, Memory int, Description nvarchar(500))
+GO
+-- Antivirus products as a client's security centre reports them, and as found on servers.
+CREATE TABLE tblAntivirus (AntivirusID int IDENTITY(1,1) PRIMARY KEY, AssetID int, DisplayName nvarchar(250), onAccessScanningEnabled bit, productUpToDate bit)
+GO
+CREATE TABLE tblAntivirusServer (AntivirusServerID int IDENTITY(1,1) PRIMARY KEY, AssetID int, DisplayName nvarchar(250), onAccessScanningEnabled bit)
+GO
+-- The software installed on an asset (tblSoftwareuni names it).
+CREATE TABLE tblSoftware (SoftwareID int IDENTITY(1,1) PRIMARY KEY, AssetID int, SoftID int, softwareVersion nvarchar(150))
+GO
+-- When each kind of indirect scan (LS.Models.Assets.ScannedBy) last found an asset.
+CREATE TABLE tblAssetIndirectScans (AssetID int, ScannedById int, LastChanged datetime)
+GO
+-- What the manufacturer's warranty service gave for an asset, and its warranty services.
+CREATE TABLE tblWarrantyDetails (WarrantyDetailID int IDENTITY(1,1) PRIMARY KEY, WarrantyID int, WarrantyStartDate datetime, WarrantyEndDate datetime, ServiceType nvarchar(500))
+GO
+-- AWS: machine images, dedicated hosts, an instance's product codes, CloudTrail events on an instance, and the inbound
+-- rules of security groups with the IP ranges they admit.
+CREATE TABLE tblAwsAmi (AwsAmiId int IDENTITY(1,1) PRIMARY KEY, ImageId nvarchar(100))
+GO
+CREATE TABLE tblAwsHost (AwsHostId int IDENTITY(1,1) PRIMARY KEY, HostId nvarchar(100))
+GO
+CREATE TABLE tblAwsProductCode (AwsProductCodeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ProductCodeId nvarchar(100), ProductCodeType nvarchar(50))
+GO
+CREATE TABLE tblAwsEvent (AwsEventId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, EventTime datetime, EventName nvarchar(250), EventSource nvarchar(250), Username nvarchar(250))
+GO
+CREATE TABLE tblAwsSecurityGroupPermission (AwsSecurityGroupPermissionId int IDENTITY(1,1) PRIMARY KEY, AwsSecurityGroupId int, FromPort int, ToPort int, IpProtocol nvarchar(20), LastChanged datetime)
+GO
+CREATE TABLE tblAwsSecurityGroupPermissionIpRange (AwsSecurityGroupPermissionIpRangeId int IDENTITY(1,1) PRIMARY KEY, AwsSecurityGroupPermissionId int, CidrIp nvarchar(50), Description nvarchar(500), LastChanged datetime)
+GO
+-- A printer's page counts and status (one row a printer asset), and its toners: remaining and maximum level
+-- (negative: unknown, -3: OK), colour number (1 black, 2 cyan, 3 magenta, 4 yellow).
+CREATE TABLE tblPrinters (AssetID int PRIMARY KEY, Printerstatus nvarchar(250), TotalPrinted int, MonoPrinted int, ColorPrinted int)
+GO
+CREATE TABLE tblPrinterToners (TonerID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Tonername nvarchar(250), Tonerremaining int, Tonermaximum int, Tonercolornr int)
+GO
+-- The device that Microsoft Intune manages for an asset; storage sizes in bytes.
+CREATE TABLE tblIntuneDevices (AssetID int PRIMARY KEY, OsName nvarchar(100), OsVersion nvarchar(100), CodeName nvarchar(100), Imei nvarchar(50), Meid nvarchar(50), FreeStorageSpaceInBytes bigint, TotalStorageSpaceInBytes bigint, SubscriberCarrier nvarchar(150), AndroidSecurityPatchLevel nvarchar(50), EnrolledDateTime datetime, LastSyncDateTime datetime)
+GO
+-- OT components (one row an asset): kind (LS.Models.Assets.OtComponentType), route, part number and the sensor, target,
+-- protocol and port they were found through; their extended values; the scan server that scanned them last.
+CREATE TABLE tblOtComponents (AssetID int PRIMARY KEY, OtComponentType int, OTMainModuleRoute nvarchar(500), OtPartNumber nvarchar(150), OtSensorName nvarchar(150), OtScanTargetName nvarchar(250), OtProtocolName nvarchar(50), OtPort int)
+GO
+CREATE TABLE tblOtExtendedInfo (OtExtendedInfoID int IDENTITY(1,1) PRIMARY KEY, AssetID int, [Key] nvarchar(250), Value nvarchar(max))
+GO
+CREATE TABLE tblOtScannedBy (AssetID int PRIMARY KEY, SensorName nvarchar(150), ScanTargetName nvarchar(250), ProtocolName nvarchar(50), Port int)
+GO
+-- Network interfaces as a Linux scan found them (Ipv4, Ipv6, Subnetmask: ';'-separated lists), as a Mac scan found
+-- them, and the IP and MAC addresses of assets that only an IP scan found.
+CREATE TABLE tblLinuxNetwork (NetworkID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Name nvarchar(150), IPAddress nvarchar(50), Ipv4 nvarchar(500), Ipv6 nvarchar(1000), Subnetmask nvarchar(500), Mac nvarchar(50))
+GO
+CREATE TABLE tblMacNetwork (NetworkID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Name nvarchar(150), IPAddress nvarchar(50), Subnetmask nvarchar(50), Gateway nvarchar(50), Mac nvarchar(50))
+GO
+CREATE TABLE tblAssetMacAddresses (AssetMacAddressID int IDENTITY(1,1) PRIMARY KEY, AssetID int, IPAddress nvarchar(50), Mac nvarchar(50))
+GO
+-- The interfaces that SNMP read from a device (IfIpAddress, IfMask: ';'-separated; statuses 1 up, 2 down; Uplink: the
+-- port leads to another switch; Portname: the port's name on the device), the interface types by number, and the MAC
+-- addresses that a switch saw on each of its ports, when last.
+CREATE TABLE tblSNMPInterfaces (SNMPInterfaceID int IDENTITY(1,1) PRIMARY KEY, AssetID int, IfIndex int, IfDescription nvarchar(250), IfName nvarchar(150), IfAlias nvarchar(250), IfType int, IfAdminStatus int, IfOperStatus int, IfMtu int, IfSpeed bigint, IfIpAddress nvarchar(500), IfMask nvarchar(500), IfMacAddress nvarchar(50), Uplink bit DEFAULT 0, Vlan nvarchar(100), Portname nvarchar(150))
+GO
+CREATE TABLE tsysIfTypes (IfType int PRIMARY KEY, IfTypeName nvarchar(150))
+GO
+CREATE TABLE tblSNMPAssetMac (AssetID int, IfIndex int, AssetMacAddress nvarchar(50), LastSeen datetime)
+GO
+-- XenServer (Citrix) as scanned: a pool's hosts (each an asset, AssetId), networks, storage repositories with their
+-- physical block devices and virtual disk images, and settings (with the storage it uses by default, for crash dumps
+-- and for suspend images); a host's physical interfaces and a guest's virtual interfaces and block devices (AssetId:
+-- the host or guest). Sizes in bytes; a guest's Memory (tblCitrixGuest, also PoolAssetId, HostAssetId) in MB.
+CREATE TABLE tblCitrixHost (HostId int IDENTITY(1,1) PRIMARY KEY, PoolAssetId int, AssetId int, Name nvarchar(250), Hostname nvarchar(250), Address nvarchar(50), Description nvarchar(500), Edition nvarchar(100), Enabled bit, IsMaster bit)
+GO
+CREATE TABLE tblCitrixPhysicalInterface (PhysicalInterfaceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, DeviceName nvarchar(100), Mac nvarchar(50), Ip nvarchar(50), Netmask nvarchar(50), Gateway nvarchar(50), Dns nvarchar(250), Vendor nvarchar(250), Speed nvarchar(50), Mtu int, CurrentlyAttached bit, DisallowUnplug bit, LastUpdated datetime)
+GO
+CREATE TABLE tblCitrixVirtualInterface (VirtualInterfaceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Device nvarchar(100), Mac nvarchar(50), Gateway nvarchar(50), QosAlgorithmType nvarchar(100), QosAlgorithms nvarchar(250), StatusCode nvarchar(50), StatusDetails nvarchar(500), MacAutoGenerated bit, Mtu int, CurrentlyAttached bit)
+GO
+CREATE TABLE tblCitrixNetwork (NetworkId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Description nvarchar(500), Bridge nvarchar(100), Tags nvarchar(500), Mtu int)
+GO
+CREATE TABLE tblCitrixStorage (StorageId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Description nvarchar(500), Type nvarchar(50), ContentType nvarchar(50), Tags nvarchar(500), Clustered bit, IsToolsStorage bit, LocalCache bit, PhysicalSize bigint, PhysicalUtilization bigint, VirtualAllocation bigint)
+GO
+CREATE TABLE tblCitrixPhysicalBlockDevice (PhysicalBlockDeviceId int IDENTITY(1,1) PRIMARY KEY, StorageId int, Location nvarchar(500), Type nvarchar(50), Username nvarchar(150), Version nvarchar(50), CurrentlyAttached bit)
+GO
+CREATE TABLE tblCitrixVirtualDiskImage (VdiId int IDENTITY(1,1) PRIMARY KEY, StorageId int, Name nvarchar(250), Description nvarchar(500), Location nvarchar(500), Type nvarchar(50), Tags nvarchar(500), OnBoot nvarchar(50), VirtualSize bigint, PhysicalUtilisation bigint, AllowCaching bit, IsASnapshot bit, Managed bit, MetadataLatest bit, Missing bit, ReadOnly bit, Sharable bit, StorageLock bit)
+GO
+CREATE TABLE tblCitrixVirtualBlockDevice (VirtualBlockDeviceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, VdiId int, Device nvarchar(50), UserDevice nvarchar(50), Type nvarchar(50), Mode nvarchar(10), StatusCode nvarchar(50), StatusDetails nvarchar(500), QosAlgorithmType nvarchar(100), QosAlgorithmParameters nvarchar(250), QosSupportedAlgorithms nvarchar(250), RuntimeProperties nvarchar(500), Bootable bit, Empty bit, CurrentlyAttached bit, Unpluggable bit, StorageLock bit)
+GO
+CREATE TABLE tblCitrixPool (AssetId int PRIMARY KEY, Description nvarchar(500), CpuVendor nvarchar(100), Tags nvarchar(500), VSwitchController nvarchar(250), HighAvailabilityClusterStack nvarchar(100), WorkloadBalancingUrl nvarchar(500), WorkloadBalancingUsername nvarchar(150), CpuCount int, SocketCount int, HighAvailabilityHostFailuresToTolerate int, HighAvailabilityPlanExistsFor int, LivePatching bit, PolicyNoVendorDevice bit, RedoLog bit, HighAvailability bit, HighAvailabilityAllowOvercommit bit, HighAvailabilityOvercommitted bit, WorkloadBalancing bit, WorkloadBalancingVerifyCert bit, DefaultStorageId int, CrashDumpStorageId int, SuspendImageStorageId int)
 GO
