@@ -47,7 +47,7 @@ namespace WebConsole.Tests
         public void GlobalTabTakesWidgetsOnlyFromUsersWithThePermission()
         {
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('plainuser', 'CONSOLE', 'Plain User')");
-            site.Sql("INSERT INTO tsyswebtabs (pageid, tabname, globaltabs) VALUES (0, 'Everyone', 1)");
+            site.Sql("INSERT INTO tsyswebtabs (pageid, tabname, globaltabs, taborder) VALUES (0, 'Everyone', 1, 99)");
             object tabId = site.Sql("SELECT MAX(tabid) FROM tsyswebtabs");
             site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Unresolved', 'images/u.png', 'Widgets/Unresolved.aspx')");
             object controlId = site.Sql("SELECT MAX(controlid) FROM tsyswebwidgets");
