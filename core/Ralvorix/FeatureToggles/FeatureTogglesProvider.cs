@@ -14,5 +14,8 @@ namespace Ralvorix.FeatureToggles
         public static bool IsAdGroupsCleanupEnabled { get; } = true;
         /// <summary>LAPS credentials: the server options page offers the retention of expired ones.</summary>
         public static bool IsLapsEnabled { get; } = true;
+        /// <summary>The move of scanning to Network Discovery: while this is on, the scanning service's workgroup job
+        /// stands aside once tsysconfig says the migration is on.</summary>
+        public static bool IsMigrateToCloudEnabled { get; } = true;
     }
 }
