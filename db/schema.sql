@@ -25,7 +25,7 @@ GO
 CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), EnableAssetRecognition bit, enableWarrantyScanning bit, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0, SMTPServer nvarchar(250), SMTPFrom nvarchar(250), SMTPFromDisplay nvarchar(250), Protocol nvarchar(50), Alertprotocol int, SendAlertReports bit DEFAULT 0, SendEventAlerts bit DEFAULT 0, MailError int DEFAULT 0)
 GO
 -- The console's settings, one row (Config = 'LSW'); Updates: check for updates once a week.
-CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max))
+CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max), MigrateToNetworkDiscovery bit)
 GO
 -- Agent licence keys as entered, with their order data.
 CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensekey nvarchar(max), agentorderreference nvarchar(100), agentOrderedby nvarchar(250), agentlicensequantity int, agentvalidto datetime)
@@ -384,7 +384,7 @@ GO
 CREATE TABLE tblAssetGroupLink (AssetGroupLinkID int IDENTITY(1,1) PRIMARY KEY, AssetGroupID int, AssetID int)
 GO
 -- Part 082 reads Manufacturer, Model (and Serialnumber) here too.
-CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150))
+CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150), Serialnumber nvarchar(150), SystemSKU nvarchar(150), PurchaseDate datetime, PurchaseDateLock bit, Warrantydate datetime, WarrantydateLock bit)
 GO
 -- IP address range locations: name, start and end address, share and share name (the list's columns and filters).
 CREATE TABLE tsysIPLocations (LocationID int IDENTITY(1,1) PRIMARY KEY, IPLocation nvarchar(250), StartIP nvarchar(50), EndIP nvarchar(50), Share nvarchar(500), ShareName nvarchar(250), SharePassword nvarchar(max), PackageSharePass nvarchar(max))
@@ -762,3 +762,33 @@ GO
 -- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
 INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
 GO
+GO
+-- Issue 10, the scanning service (part 082). Firewall rules of a computer: one row a rule (KeyName, its key in the
+-- computer's firewall policy), as the firewall scan keeps them; the first column is the row's id.
+CREATE TABLE tblFirewallRule (FirewallRuleID int IDENTITY(1,1) PRIMARY KEY, AssetID int, KeyName nvarchar(450), Name nvarchar(450), Description nvarchar(max), ApplicationName nvarchar(max), Direction int, Action int, Enabled bit, Protocol int, LocalPorts nvarchar(max), RemotePorts nvarchar(max), Profiles int)
+GO
+-- The computer system of an asset (the warranty scan reads its model).
+CREATE TABLE tblComputersystem (AssetID int PRIMARY KEY, Model nvarchar(150))
+GO
+-- When a table that the scanning servers cache last changed, one row: proxy (tsysasservers' proxy settings), asservers.
+CREATE TABLE tsysUpdate (proxy datetime, asservers datetime)
+GO
+INSERT INTO tsysUpdate (proxy, asservers) VALUES (GETDATE(), GETDATE())
+GO
+-- Warranty scanning: an asset's last try, last success, error, ship date and purchase country; its warranties
+-- (tblWarrantyDetails); the assets waiting for a scan (TsysWarrantyQueue).
+CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int, LastWarrantyTry datetime, LastWarrantySuccess datetime, ForceUpdate bit DEFAULT 0, Error nvarchar(max), ShipDate datetime, PurchaseCountry nvarchar(100))
+GO
+CREATE TABLE tblWarrantyDetails (WarrantyDetailsId int IDENTITY(1,1) PRIMARY KEY, WarrantyId int, WarrantyStartDate datetime, WarrantyEndDate datetime, ServiceType nvarchar(1024), PurchaseCountry nvarchar(100), ShipDate datetime)
+GO
+CREATE TABLE TsysWarrantyQueue (AssetId int PRIMARY KEY)
+GO
+-- The scan items of the scanning service, scanned (Mode 1): warranty every 30 days, a failed one retried after 7,
+-- firewall rules and printers every day. A section's CFGname is its name in the service.
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (91, 'Warranty', 30, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (92, 'WarrantyRetry', 7, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (93, 'Firewall', 1, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (94, 'Printer', 1, 1)

@@ -268,7 +268,7 @@ internal sealed class PrinterScanner
         if (objectId.StartsWith("1.3.6.1.4.1.253.")) return new(new uint[] {1, 3, 6, 1, 4, 1, 253, 8, 53, 13, 2, 1, 6, 1, 20, 33});
 
         // Xerox Phaser col
-        if (objectId.StartsWith("1.3.6.1.4.1.367")) return new(new uint[] {1, 3, 6, 1, 4, 1, 367, 3, 2, 1, 2, 19, 5, 1, 9, 13});          // Ricoh C1
+        if (objectId.StartsWith("1.3.6.1.4.1.367.")) return new(new uint[] {1, 3, 6, 1, 4, 1, 367, 3, 2, 1, 2, 19, 5, 1, 9, 13});          // Ricoh C1
         return null;
     }
 
@@ -280,7 +280,7 @@ internal sealed class PrinterScanner
         if (objectId.StartsWith("1.3.6.1.4.1.253.")) return new(new uint[] {1, 3, 6, 1, 4, 1, 253, 8, 53, 13, 2, 1, 6, 1, 20, 34});
 
         // Xerox Phaser mono
-        if (objectId.StartsWith("1.3.6.1.4.1.367")) return new(new uint[] {1, 3, 6, 1, 4, 1, 367, 3, 2, 1, 2, 19, 5, 1, 9, 14});          // Ricoh C2
+        if (objectId.StartsWith("1.3.6.1.4.1.367.")) return new(new uint[] {1, 3, 6, 1, 4, 1, 367, 3, 2, 1, 2, 19, 5, 1, 9, 14});          // Ricoh C2
         return null;
     }
 

@@ -709,10 +709,8 @@ internal sealed class WarrantyScanner : IWarrantyScanning
                         {
                             if (forceStartDate)
                             {
-                                // If forceStartDate is set and only a ship date is present,
-                                // latestWarrantyStartDate has no value here. .Value then throws,
-                                // and the catch records "Database error".
-                                tblAssetCustom.Rows[0]["PurchaseDate"] = latestWarrantyStartDate.Value;
+                                // With only a ship date known, the ship date is taken.
+                                tblAssetCustom.Rows[0]["PurchaseDate"] = (latestWarrantyStartDate ?? shipDate).Value;
                             }
                             else
                             {

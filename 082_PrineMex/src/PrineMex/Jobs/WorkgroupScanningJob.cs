@@ -25,9 +25,8 @@ public class WorkgroupScanningJob : JobDefinition
     {
         if (FeatureTogglesProvider.IsMigrateToCloudEnabled)
         {
-            // The skip depends only on the migration value having been set, not on what it holds;
-            // with the toggle off, the scan always runs.
-            if (_scanConfiguration.TsysConfig.Config.MigrateToNetworkDiscovery.HasValue)
+            // The scan is skipped while the migration is on; with the toggle off, the scan always runs.
+            if (_scanConfiguration.TsysConfig.Config.MigrateToNetworkDiscovery == true)
             {
                 Logger.LogSection(LogSection.MigrateToCloud, LogLevel.Detail, string.Format("Skipping {0} scanning due to migrating to Network Discovery.", "IP ranges & asset group"), LoggingType.File);
                 return;
