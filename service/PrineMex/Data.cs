@@ -147,15 +147,25 @@ namespace PrineMex.BL
     /// serve several commands (SqlClient lets a parameter belong to one command at a time).</summary>
     public class DB : IDB
     {
-        public static readonly DB Instance = new DB();
+        public static DB Instance { get; internal set; } = new DB(null, null);
+
+        private readonly DbProviderFactory factory;
+        private readonly string connectionString;
+
+        /// <summary>The given provider and connection string; null: those of the connection string "WebConsole".</summary>
+        internal DB(DbProviderFactory factory, string connectionString)
+        {
+            this.factory = factory;
+            this.connectionString = connectionString;
+        }
 
         private static ConnectionStringSettings Settings => ConfigurationManager.ConnectionStrings["WebConsole"];
-        private static DbProviderFactory Factory => DbProviderFactories.GetFactory(Settings.ProviderName);
+        private DbProviderFactory Factory => factory ?? DbProviderFactories.GetFactory(Settings.ProviderName);
 
         public IDbConnection NewDbConnection()
         {
             DbConnection connection = Factory.CreateConnection();
-            connection.ConnectionString = Settings.ConnectionString;
+            connection.ConnectionString = connectionString ?? Settings.ConnectionString;
             return connection;
         }
 
