@@ -35,7 +35,6 @@ namespace PrineMex.Domain.Enums
     /// <summary>Who started a scan that is written straight to tsysCurrentScans.</summary>
     public enum ScannedBy
     {
-        Service
     }
 
     /// <summary>TsysWaittime.CFGCode of the warranty scan and its retry.</summary>

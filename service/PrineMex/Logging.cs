@@ -15,8 +15,7 @@ namespace PrineMex.Logging
         scScanning,
         scFirewall,
         SP_Printer,
-        MigrateToCloud,
-        General
+        MigrateToCloud
     }
 
     public enum LogLevel
