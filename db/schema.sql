@@ -25,7 +25,7 @@ GO
 CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), ProxyPassword nvarchar(max), ProxyKeyHash nvarchar(max), EnableAssetRecognition bit, enableWarrantyScanning bit, CheckWarrantyPrerequisitesNow bit DEFAULT 0, WarrantyPrerequisitesResult int, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0, SMTPServer nvarchar(250), SMTPFrom nvarchar(250), SMTPFromDisplay nvarchar(250), Protocol nvarchar(50), Alertprotocol int, SendAlertReports bit DEFAULT 0, SendEventAlerts bit DEFAULT 0, MailError int DEFAULT 0)
 GO
 -- The console's settings, one row (Config = 'LSW'); Updates: check for updates once a week.
-CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), CdrScanningInProgress bit DEFAULT 0, CdrHasInternetAccess bit DEFAULT 1, ScanningCredentialsMissing bit DEFAULT 0, DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max))
+CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), CdrScanningInProgress bit DEFAULT 0, CdrHasInternetAccess bit DEFAULT 1, ScanningCredentialsMissing bit DEFAULT 0, DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max), MigrateToNetworkDiscovery bit)
 GO
 -- Agent licence keys as entered, with their order data.
 CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensekey nvarchar(max), agentorderreference nvarchar(100), agentOrderedby nvarchar(250), agentlicensequantity int, agentvalidto datetime)
@@ -384,7 +384,7 @@ GO
 CREATE TABLE tblAssetGroupLink (AssetGroupLinkID int IDENTITY(1,1) PRIMARY KEY, AssetGroupID int, AssetID int)
 GO
 -- Part 082 reads Manufacturer, Model (and Serialnumber) here too.
-CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150), State int DEFAULT 1, PurchaseDate datetime, Warrantydate datetime, LastPatched datetime, LastFullBackup datetime, LastFullimage datetime, Location nvarchar(250), Building nvarchar(250), Department nvarchar(250), Branchoffice nvarchar(250), BarCode nvarchar(250), Contact nvarchar(250), Serialnumber nvarchar(250), OrderNumber nvarchar(250), Custom1 nvarchar(max), Custom2 nvarchar(max), Custom3 nvarchar(max), Custom4 nvarchar(max), Custom5 nvarchar(max), Custom6 nvarchar(max), Custom7 nvarchar(max), Custom8 nvarchar(max), Custom9 nvarchar(max), Custom10 nvarchar(max), Custom11 nvarchar(max), Custom12 nvarchar(max), Custom13 nvarchar(max), Custom14 nvarchar(max), Custom15 nvarchar(max), Custom16 nvarchar(max), Custom17 nvarchar(max), Custom18 nvarchar(max), Custom19 nvarchar(max), Custom20 nvarchar(max))
+CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150), State int DEFAULT 1, PurchaseDate datetime, Warrantydate datetime, LastPatched datetime, LastFullBackup datetime, LastFullimage datetime, Location nvarchar(250), Building nvarchar(250), Department nvarchar(250), Branchoffice nvarchar(250), BarCode nvarchar(250), Contact nvarchar(250), Serialnumber nvarchar(250), OrderNumber nvarchar(250), Custom1 nvarchar(max), Custom2 nvarchar(max), Custom3 nvarchar(max), Custom4 nvarchar(max), Custom5 nvarchar(max), Custom6 nvarchar(max), Custom7 nvarchar(max), Custom8 nvarchar(max), Custom9 nvarchar(max), Custom10 nvarchar(max), Custom11 nvarchar(max), Custom12 nvarchar(max), Custom13 nvarchar(max), Custom14 nvarchar(max), Custom15 nvarchar(max), Custom16 nvarchar(max), Custom17 nvarchar(max), Custom18 nvarchar(max), Custom19 nvarchar(max), Custom20 nvarchar(max), SystemSKU nvarchar(150), PurchaseDateLock bit, WarrantydateLock bit)
 GO
 -- IP address range locations: name, start and end address, share and share name (the list's columns and filters).
 CREATE TABLE tsysIPLocations (LocationID int IDENTITY(1,1) PRIMARY KEY, IPLocation nvarchar(250), StartIP nvarchar(50), EndIP nvarchar(50), Share nvarchar(500), ShareName nvarchar(250), SharePassword nvarchar(max), PackageSharePass nvarchar(max))
@@ -948,7 +948,7 @@ GO
 CREATE TABLE tblAssetIndirectScans (AssetID int, ScannedById int, LastChanged datetime)
 GO
 -- What the manufacturer's warranty service gave for an asset, and its warranty services.
-CREATE TABLE tblWarrantyDetails (WarrantyDetailID int IDENTITY(1,1) PRIMARY KEY, WarrantyID int, WarrantyStartDate datetime, WarrantyEndDate datetime, ServiceType nvarchar(500))
+CREATE TABLE tblWarrantyDetails (WarrantyDetailID int IDENTITY(1,1) PRIMARY KEY, WarrantyID int, WarrantyStartDate datetime, WarrantyEndDate datetime, ServiceType nvarchar(500), PurchaseCountry nvarchar(100), ShipDate datetime)
 GO
 -- AWS: machine images, dedicated hosts, an instance's product codes, CloudTrail events on an instance, and the inbound
 -- rules of security groups with the IP ranges they admit.
@@ -1020,3 +1020,27 @@ CREATE TABLE tblCitrixVirtualBlockDevice (VirtualBlockDeviceId int IDENTITY(1,1)
 GO
 CREATE TABLE tblCitrixPool (AssetId int PRIMARY KEY, Description nvarchar(500), CpuVendor nvarchar(100), Tags nvarchar(500), VSwitchController nvarchar(250), HighAvailabilityClusterStack nvarchar(100), WorkloadBalancingUrl nvarchar(500), WorkloadBalancingUsername nvarchar(150), CpuCount int, SocketCount int, HighAvailabilityHostFailuresToTolerate int, HighAvailabilityPlanExistsFor int, LivePatching bit, PolicyNoVendorDevice bit, RedoLog bit, HighAvailability bit, HighAvailabilityAllowOvercommit bit, HighAvailabilityOvercommitted bit, WorkloadBalancing bit, WorkloadBalancingVerifyCert bit, DefaultStorageId int, CrashDumpStorageId int, SuspendImageStorageId int)
 GO
+GO
+-- Issue 10, the scanning service (part 082). Firewall rules of a computer: one row a rule (KeyName, its key in the
+-- computer's firewall policy), as the firewall scan keeps them; the first column is the row's id.
+CREATE TABLE tblFirewallRule (FirewallRuleID int IDENTITY(1,1) PRIMARY KEY, AssetID int, KeyName nvarchar(450), Name nvarchar(450), Description nvarchar(max), ApplicationName nvarchar(max), Direction int, Action int, Enabled bit, Protocol int, LocalPorts nvarchar(max), RemotePorts nvarchar(max), Profiles int)
+GO
+-- The computer system of an asset (the warranty scan reads its model).
+CREATE TABLE tblComputersystem (AssetID int PRIMARY KEY, Model nvarchar(150))
+GO
+-- When a table that the scanning servers cache last changed, one row: proxy (tsysasservers' proxy settings), asservers.
+CREATE TABLE tsysUpdate (proxy datetime, asservers datetime)
+GO
+INSERT INTO tsysUpdate (proxy, asservers) VALUES (GETDATE(), GETDATE())
+GO
+-- Warranty scanning: an asset's last try, last success, error, ship date and purchase country; its warranties
+-- (tblWarrantyDetails); the assets waiting for a scan (TsysWarrantyQueue).
+-- The scan items of the scanning service, scanned (Mode 1): warranty every 30 days, a failed one retried after 7,
+-- firewall rules and printers every day. A section's CFGname is its name in the service.
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (91, 'Warranty', 30, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (92, 'WarrantyRetry', 7, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (93, 'Firewall', 1, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (94, 'Printer', 1, 1)
