@@ -21,9 +21,16 @@ namespace ASP
             base.FrameworkInitialize();
             string prefix = LS.General.PathPrefix(), version = HttpUtility.UrlEncode(LS.General.GetWebversion(false));
             Controls.Add(new LiteralControl("<!DOCTYPE html>\n<html>\n<head>\n<meta charset=\"utf-8\" />\n" +
+                "<link href=\"" + prefix + "css/jquery-ui.min.css?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
+                "<link href=\"" + prefix + "css/slimselect.min.css?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
                 "<link href=\"" + prefix + "css/style.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
-                "<link href=\"" + prefix + "css/main.master.css.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
-                "<script src=\"" + prefix + "js/jquery.min.js?" + version + "\" type=\"text/javascript\"></script>\n"));
+                "<link href=\"" + prefix + "css/main.master.css.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n"));
+            // jQuery with the plugins that the client library's dialogs, selects and the configuration tables use (jQuery UI, Form,
+            // Validation, DataTables, edit in place, SlimSelect), then the client library itself (its path is an appSetting that
+            // the build writes), all before the page's head content.
+            foreach (string script in new[] { "js/jquery.min.js", "js/jquery-ui.min.js", "js/jquery.form.min.js", "js/jquery.validate.min.js",
+                "js/jquery.dataTables.min.js", "js/jquery.jeditable.min.js", "js/slimselect.min.js", System.Configuration.ConfigurationManager.AppSettings["ClientScriptLibrary"].Substring(2) })
+                Controls.Add(new LiteralControl("<script src=\"" + prefix + script + "?" + version + "\" type=\"text/javascript\"></script>\n"));
             Controls.Add(new PlaceHolder { ID = "metatags" });
             Controls.Add(Placeholder(this, "HeadContent", ContentTemplates));
             Controls.Add(new LiteralControl("</head>\n<body>\n"));
@@ -40,7 +47,13 @@ namespace ASP
             string head, string body, string contentId, System.Func<string> navigation)
         {
             master.MasterPageFile = "~/main.master";
-            addContentTemplate("HeadContent", new CompiledTemplateBuilder(c => c.Controls.Add(Placeholder(master, head, templates))));
+            // The section pages' configuration tables (MakeConfigtablesArray, the add and delete links) run on ~/js/ConfigTable.js.aspx.
+            addContentTemplate("HeadContent", new CompiledTemplateBuilder(c =>
+            {
+                c.Controls.Add(new LiteralControl("<script src=\"" + LS.General.PathPrefix() + "js/ConfigTable.js.aspx?" +
+                    HttpUtility.UrlEncode(LS.General.GetWebversion(false)) + "\" type=\"text/javascript\"></script>\n"));
+                c.Controls.Add(Placeholder(master, head, templates));
+            }));
             addContentTemplate("MainContent", new CompiledTemplateBuilder(c =>
             {
                 var links = new Control();

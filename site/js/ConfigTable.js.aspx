@@ -1,0 +1,121 @@
+<%@ Page Language="C#" ContentType="text/javascript" EnableViewState="false" EnableSessionState="False" %>
+/* ~/js/ConfigTable.js.aspx: the configuration tables (table.configtable) of the console's pages.
+   MakeConfigtablesArray(selector, url, options, unused, callback) makes each table that the selector finds a DataTable
+   (options: the caller's DataTables options) whose unlocked axis cells are edited in place, and returns the tables by id.
+   Calls go to url (relative to the page) with action = the table's id for an edit; the add form is the .AddForm link's
+   href, shown in a StandardDialog, whose answer's rows go into the table that its rel names; a .table-action-deletelink
+   posts action = its rel with its row's axis cells to its href (or to the table's url) and removes the row.
+   The answers are JSON {Error, Emsg, AddedRows}; callback(data, action) runs after each change ("edit", "add", "delete").
+   Each call carries the table's data-ctsecret as ctsecret. */
+
+/* Marks a changed cell or row for a moment. */
+function HighlightObject(element) {
+    $(element).effect("highlight", 700);
+}
+
+/* The values of the row of element, by the axis of their cells (all but element's own cell), with the cell's value
+   before the edit (originalvalue), the row's id (row_id), the table's ctsecret and action. */
+function GetSubmitJSONrow(element, action) {
+    var row = {}, cell = $(element).closest("td"), table = $(element).closest("table");
+    $(element).closest("tr").children("td[axis]").each(function () {
+        if (this !== cell[0] && $(this).has("form").length == 0) row[$.trim($(this).attr("axis"))] = $.trim($(this).text());
+    });
+    if (element.revert !== undefined) row.originalvalue = $.trim(element.revert);
+    if ($(element).closest("tr").attr("id") !== undefined) row.row_id = $(element).closest("tr").attr("id");
+    if (table.attr("data-ctsecret") !== undefined) row.ctsecret = table.attr("data-ctsecret");
+    row.action = $.trim(action);
+    return row;
+}
+
+/* Edits the unlocked axis cells of rows in place: the new value is posted to url, and the answer's first value (or the
+   value typed) is shown. */
+function MakeConfigtableCellsEditable(table, cells) {
+    cells.filter("[axis]:not(.lock, .dummy)").editable(table.data("configtable").url, {
+        tooltip: "Click to edit",
+        select: true,
+        onblur: "submit",
+        submitdata: function (revert, settings, submitdata) {
+            this.submittedValue = submitdata.value;
+            return GetSubmitJSONrow(this, table.attr("id"));
+        },
+        intercept: function (answer) {
+            var d = typeof answer === "string" ? $.parseJSON(answer) : answer;
+            this.configtableAnswer = d;
+            if (d.Error) {
+                CustomAlert(d.Emsg, "Error", "error");
+                return this.revert;
+            }
+            return d.AddedRows && d.AddedRows.length > 0 && d.AddedRows[0].length > 0 ? d.AddedRows[0][0] : this.submittedValue;
+        },
+        callback: function () {
+            HighlightObject(this);
+            if (!this.configtableAnswer.Error && table.data("configtable").callback) table.data("configtable").callback(this.configtableAnswer, "edit");
+        },
+        onerror: function (settings, original, xhr) {
+            CustomAlert(xhr.responseText, "Error", "error");
+        }
+    });
+}
+
+function MakeConfigtablesArray(selector, url, options, unused, callback) {
+    var tables = {};
+    $(selector).each(function () {
+        var table = $(this);
+        table.data("configtable", { url: url, callback: typeof callback === "function" ? callback : null });
+        MakeConfigtableCellsEditable(table, table.find("tbody tr:not(.dummy) td"));
+        tables[table.attr("id")] = table.dataTable($.extend({ paging: false, searching: false, info: false, ordering: false, autoWidth: false },
+            typeof options === "object" ? options : {}));
+    });
+    return tables;
+}
+
+/* Adds the rows of an answer to a table: each a copy of its .dummy row with the values in its axis cells, in order. */
+function AddConfigtableRows(table, rows) {
+    $.each(rows || [], function (i, values) {
+        var row = table.find("tbody tr.dummy").first().clone().removeClass("dummy");
+        row.children("td[axis]").each(function (j) {
+            if (j < values.length) $(this).text(values[j] === null ? "" : values[j]);
+        });
+        if ($.fn.dataTable.isDataTable(table[0])) table.DataTable().row.add(row[0]).draw(false);
+        else table.children("tbody").append(row);
+        if (table.data("configtable")) MakeConfigtableCellsEditable(table, row.children("td"));
+        HighlightObject(row);
+    });
+}
+
+$(document).off("click.configtable").on("click.configtable", ".AddForm", function (e) {
+    e.preventDefault();
+    var table = $("#" + $(this).attr("rel"));
+    StandardDialog($(this).attr("href"), $(this).attr("title"), function (data) {
+        var d = typeof data === "string" ? $.parseJSON(data) : data;
+        if (d.Error) {
+            $(".ui-dialog-buttonpane div.verror").remove();
+            $(".ui-dialog-buttonpane").prepend($("<div class='verror' style='float:left;'><span class='rred'></span></div>").find("span").text(d.Emsg).end());
+            return false;
+        }
+        AddConfigtableRows(table, d.AddedRows);
+        if (table.data("configtable") && table.data("configtable").callback) table.data("configtable").callback(d, "add");
+        return true;
+    });
+});
+
+$(document).on("click.configtable", ".table-action-deletelink", function (e) {
+    e.preventDefault();
+    var link = $(this), row = link.closest("tr"), table = link.closest("table");
+    var settings = table.data("configtable") || {};
+    var target = link.attr("href") && link.attr("href") != "#" ? link.attr("href") : settings.url;
+    if (target.indexOf("action=") == -1) target += (target.indexOf("?") == -1 ? "?" : "&") + "action=" + encodeURIComponent(link.attr("rel"));
+    CustomConfirmdialog("Are you sure you want to delete this item?", function (confirmed) {
+        if (!confirmed) return false;
+        $.post(target, GetSubmitJSONrow(link[0], link.attr("rel")), function (data) {
+            var d = typeof data === "string" ? $.parseJSON(data) : data;
+            if (d.Error) {
+                CustomAlert(d.Emsg, "Error", "error");
+                return;
+            }
+            if ($.fn.dataTable.isDataTable(table[0])) table.DataTable().row(row[0]).remove().draw(false);
+            else row.remove();
+            if (settings.callback) settings.callback(d, "delete");
+        });
+    });
+});
