@@ -18,7 +18,8 @@ using Newtonsoft.Json.Linq;
 /// Saves answer JSON {Error, Emsg, AddedRows}. The add dialogs (the pages' AddForm links) give their form when opened
 /// and save when it is posted back; their AddedRows hold the new row for the link's table, one value a column, where an
 /// empty value keeps the table's template row's cell. A table's delete link posts the row's hidden key under its axis
-/// name (id also taken).</summary>
+/// name (id also taken). An edit in a table posts the table's id as action, the new value and the row's cells by axis
+/// name (select and checkbox by title); the table shows AddedRows[0][0].</summary>
 public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewStatePage
 {
     private static readonly DateTime DurationBase = new DateTime(1900, 1, 1);
@@ -41,7 +42,19 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewSt
                 case "setbusinesshours": SetBusinessHours(); break;
                 case "editslatimes": EditSlaTimes(); break;
                 case "slasort": SortSlas(); break;
-                case "deletesla": Save("DELETE FROM htblsla WHERE slaid = @p1", RowKey("slaid")); break;
+                case "deletesla": DB.ExecuteSQL("DELETE FROM htblslatargets WHERE slaid = @p1", Parameters(new object[] { RowKey("slaid") }));
+                    Save("DELETE FROM htblsla WHERE slaid = @p1", RowKey("slaid")); break;
+                case "tblslas": EditSlaRow(); break;
+                case "tblscheduletypes": Rename("htblscheduletypes", "typeid"); break;
+                case "getslatargets": WriteSlaTargets(Id("id")); break;
+                case "editslatypes": SetTargets(1, (Request.Form["types"] ?? "").Split(',')); break;
+                case "editslaprios": SetTargets(2, (Request.Form["prios"] ?? "").Split(',')); break;
+                case "editslasources": SetTargets(3, (Request.Form["srcs"] ?? "").Split(',')); break;
+                case "editslacompanies": SetTargets(5, Numbered("companies")); break;
+                case "editsladeps": SetTargets(6, Numbered("deps")); break;
+                case "addslaclient": DB.ExecuteSQL("DELETE FROM htblslatargets WHERE slaid = @p1 AND targettype = 4 AND targetid = @p2", Parameters(new object[] { Id("id"), Id("uid") }));
+                    Save("INSERT INTO htblslatargets (slaid, targettype, targetid) VALUES (@p1, 4, @p2)", Id("id"), Id("uid")); break;
+                case "delslaclient": Save("DELETE FROM htblslatargets WHERE slaid = @p1 AND targettype = 4 AND targetid = @p2", Id("id"), Id("uid")); break;
                 case "deleteexclusion": Save("DELETE FROM htblassignexclusions WHERE assignexclusionid = @p1", RowKey("exclusionid")); break;
                 case "deletedisplayrelation": Save("DELETE FROM htblshownclientrelations WHERE RelationTypeID = @p1", RowKey("relationtypeid")); break;
                 case "deleteapikey": Save("DELETE FROM tblapikeys WHERE keyid = @p1", RowKey("keyid")); break;
@@ -163,6 +176,35 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewSt
         Save("UPDATE htblsla SET initial = @p1, resolved = @p2 WHERE slaid = @p3", DurationBase + initial, DurationBase + resolved, id);
     }
 
+    /// <summary>An edit in the SLA table (action: the table's id, with the row's cells by axis): its enabled box
+    /// (slaenable 1/0), its hours (0 calendar, 1 business) or its name (value). The table shows AddedRows[0][0].</summary>
+    private void EditSlaRow()
+    {
+        string column = Request.Form["slaenable"] != null ? "enabled" : Request.Form["hours"] != null ? "hours" : null;
+        if (column == null)
+        {
+            Rename("htblsla", "slaid");
+            return;
+        }
+        string value = Request.Form[column == "enabled" ? "slaenable" : "hours"] == "1" ? "1" : "0";
+        DB.ExecuteSQL("UPDATE htblsla SET " + column + " = @p1 WHERE slaid = @p2", Parameters(new object[] { int.Parse(value), Id("slaid") }));
+        WriteJson(false, "", new[] { new object[] { value } });
+    }
+
+    /// <summary>A name edited in a configuration table (value), on the row that the axis cell idColumn names. An empty
+    /// name is refused and the table gets the old one back.</summary>
+    private void Rename(string table, string idColumn)
+    {
+        string name = (Request.Form["value"] ?? "").Trim();
+        if (name == "")
+        {
+            WriteJson(true, "A name is required.", new[] { new object[] { HttpUtility.HtmlEncode(Request.Form["originalvalue"] ?? "") } });
+            return;
+        }
+        DB.ExecuteSQL("UPDATE " + table + " SET name = @p1 WHERE " + idColumn + " = @p2", Parameters(new object[] { name, Id(idColumn) }));
+        WriteJson(false, "", new[] { new object[] { HttpUtility.HtmlEncode(name) } });
+    }
+
     /// <summary>The SLAs' dispatching order: the posted ids, comma-separated, first first.</summary>
     private void SortSlas()
     {
@@ -197,7 +239,8 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewSt
             "<tr><td>Hours:</td><td><select id=\"hours\" name=\"hours\"><option value=\"0\">Calendar hours</option><option value=\"1\">Business hours</option></select></td></tr>\n");
     }
 
-    /// <summary>A new SLA, last in the dispatching order, with no times yet, enabled; its row as the page writes one.</summary>
+    /// <summary>A new SLA, last in the dispatching order, with no times yet, enabled, for all ticket types, priorities and
+    /// sources; its row as the page writes one.</summary>
     private void AddSla()
     {
         string name = RequiredName();
@@ -205,6 +248,7 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewSt
         int hours = Request.Form["hours"] == "1" ? 1 : 0;
         int slaid = Convert.ToInt32(DB.ExecuteScalar("INSERT INTO htblsla (name, hours, initial, resolved, enabled, sortorder) VALUES (@p1, @p2, @p3, @p3, 1, " +
             "(SELECT COALESCE(MAX(sortorder), 0) + 1 FROM htblsla)); SELECT scope_identity()", Parameters(new object[] { name, hours, DurationBase })));
+        DB.ExecuteSQL("INSERT INTO htblslatargets (slaid, targettype, targetid) VALUES (@p1, 1, 0), (@p1, 2, 0), (@p1, 3, 0)", Parameters(new object[] { slaid }));
         WriteJson(false, "", new[] { new object[] { "", HttpUtility.HtmlEncode(name), slaid,
             "<select name=\"hours\" title=\"hours\"><option value=\"0\"" + (hours == 0 ? " selected=\"selected\"" : "") + ">Calendar hours</option><option value=\"1\"" + (hours == 1 ? " selected=\"selected\"" : "") + ">Business hours</option></select>",
             SlaTimes("1", slaid), SlaTimes("2", slaid),
@@ -332,5 +376,60 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewSt
         if (!string.IsNullOrEmpty(Request.Form["newid"]))
             DB.ExecuteSQL("UPDATE htblschedule SET typeid = @p1 WHERE typeid = @p2", Parameters(new object[] { Id("newid"), id }));
         Save("DELETE FROM htblscheduletypes WHERE typeid = @p1", id);
+    }
+
+    /// <summary>The posted list {name}[1] .. {name}[teller] (the companies or departments of an SLA).</summary>
+    private string[] Numbered(string name)
+    {
+        return Enumerable.Range(1, Id("teller")).Select(i => (Request.Form[name + "[" + i + "]"] ?? "").Trim()).Where(v => v != "").ToArray();
+    }
+
+    /// <summary>Replaces an SLA's targets of one kind: ids (ticket types, priorities, sources; "0" all of them, none
+    /// posted: none) or names (companies, departments).</summary>
+    private void SetTargets(int targettype, string[] values)
+    {
+        int slaid = Id("id");
+        DB.ExecuteSQL("DELETE FROM htblslatargets WHERE slaid = @p1 AND targettype = @p2", Parameters(new object[] { slaid, targettype }));
+        foreach (string value in values.Where(v => v != ""))
+            DB.ExecuteSQL("INSERT INTO htblslatargets (slaid, targettype, targetid, name) VALUES (@p1, @p2, @p3, @p4)", targettype >= 5
+                ? Parameters(new object[] { slaid, targettype, 0, value }) : Parameters(new object[] { slaid, targettype, int.Parse(value, CultureInfo.InvariantCulture), null }));
+        WriteJson(false, "", new object[0]);
+    }
+
+    /// <summary>The targets panel of an SLA (loaded under its "Show targets" button): ticket types, priorities and
+    /// sources to tick ("All" or some), and the users, companies and departments it is for.</summary>
+    private void WriteSlaTargets(int slaid)
+    {
+        DataTable targets = DB.ExecuteDataset(@"SELECT htblslatargets.targettype, htblslatargets.targetid, htblslatargets.name, htblusers.displayname, htblusers.email
+            FROM htblslatargets LEFT JOIN htblusers ON htblslatargets.targettype = 4 AND htblusers.userid = htblslatargets.targetid WHERE htblslatargets.slaid = @p1", Parameters(new object[] { slaid }));
+        Func<int, IEnumerable<DataRow>> of = type => targets.Rows.Cast<DataRow>().Where(row => Convert.ToInt32(row["targettype"]) == type);
+        var html = new System.Text.StringBuilder("<div class=\"getslatargetsfrm\" data-slaid=\"" + slaid + "\">");
+        foreach (var list in new[] { (1, "Ticket types", "allslatypes", "slatype", "SELECT tickettypeid AS id, typename AS name FROM htbltickettypes ORDER BY typename"),
+            (2, "Priorities", "allslapriorities", "slaprio", "SELECT priorityid AS id, name FROM htblpriorities ORDER BY priorityid"),
+            (3, "Sources", "allslasources", "slasource", "SELECT sourceid AS id, name FROM htblsources ORDER BY name") })
+        {
+            var ticked = new HashSet<int>(of(list.Item1).Select(row => Convert.ToInt32(row["targetid"])));
+            html.Append("<dl><dt><b>" + list.Item2 + "</b></dt><dd><div><input type=\"checkbox\" class=\"" + list.Item3 + "\" id=\"" + list.Item3 + slaid + "\"" + (ticked.Contains(0) ? " checked=\"checked\"" : "") +
+                "/><label for=\"" + list.Item3 + slaid + "\">All</label></div>");
+            foreach (DataRow row in DB.ExecuteDataset(list.Item5).Rows)
+                html.Append("<div><input type=\"checkbox\" class=\"" + list.Item4 + "\" data-id=\"" + row["id"] + "\" id=\"" + list.Item4 + slaid + "_" + row["id"] + "\"" +
+                    (ticked.Contains(Convert.ToInt32(row["id"])) ? " checked=\"checked\"" : "") + "/><label for=\"" + list.Item4 + slaid + "_" + row["id"] + "\">" + HttpUtility.HtmlEncode(row["name"].ToString()) + "</label></div>");
+            html.Append("</dd></dl>");
+        }
+        string delete = "<img alt=\"\" src=\"" + General.PathPrefix() + "images/delete16.png\" width=\"16\" height=\"16\"/>";
+        html.Append("<dl><dt><b>Users</b></dt><dd><a href=\"#\" class=\"addslaclient btn\">Add user</a><table>");
+        foreach (DataRow row in of(4))
+            html.Append("<tr data-id=\"" + row["targetid"] + "\"><td><img alt=\"\" src=\"" + General.PathPrefix() + "images/user.png\" width=\"16\" height=\"16\"/></td><td>" +
+                HttpUtility.HtmlEncode(row["displayname"].ToString()) + " (" + HttpUtility.HtmlEncode(row["email"].ToString()) + ")</td><td><a href=\"#\" class=\"delslaclient\">" + delete + "</a></td></tr>");
+        html.Append("</table></dd></dl>");
+        foreach (var list in new[] { (5, "Companies", "addslacompany", "slacompany", "delslacompany", "domain.gif"), (6, "Departments", "addsladep", "sladepartment", "delsladepartment", "company.png") })
+        {
+            html.Append("<dl><dt><b>" + list.Item2 + "</b></dt><dd><a href=\"#\" class=\"" + list.Item3 + " btn\">Add</a><table>");
+            foreach (DataRow row in of(list.Item1))
+                html.Append("<tr><td><img alt=\"\" src=\"" + General.PathPrefix() + "images/" + list.Item6 + "\" width=\"16\" height=\"16\"/></td><td><input type=\"text\" class=\"required " + list.Item4 +
+                    " stylish\" value=\"" + HttpUtility.HtmlAttributeEncode(row["name"].ToString()) + "\"/></td><td><a href=\"#\" class=\"" + list.Item5 + "\">" + delete + "</a></td></tr>");
+            html.Append("</table></dd></dl>");
+        }
+        Response.Write(html.Append("</div>").ToString());
     }
 }

@@ -807,3 +807,8 @@ CREATE TABLE categories (categoryid int IDENTITY(1,1) PRIMARY KEY, loginid int D
 GO
 CREATE TABLE setting (loginid int, name nvarchar(100), value nvarchar(max))
 GO
+-- Issue 13, the helpdesk setup actions (HelpdeskSetupActions.aspx): the tickets that an SLA targets. targettype 1 a ticket
+-- type, 2 a priority, 3 a source (targetid its id, 0 all of them), 4 a user (targetid the userid), 5 a company, 6 a
+-- department (name).
+CREATE TABLE htblslatargets (slaid int, targettype int, targetid int, name nvarchar(250))
+GO
