@@ -20,7 +20,7 @@ using Newtonsoft.Json.Linq;
 /// empty value keeps the table's template row's cell. A table's delete link posts the row's hidden key under its axis
 /// name (id also taken). An edit in a table posts the table's id as action, the new value and the row's cells by axis
 /// name (select and checkbox by title); the table shows AddedRows[0][0].</summary>
-public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewStatePage
+public class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewStatePage
 {
     private static readonly DateTime DurationBase = new DateTime(1900, 1, 1);
     private static readonly string[] Days = { "mon", "tue", "wed", "thu", "fri", "sat", "sun" };
