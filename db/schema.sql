@@ -1044,3 +1044,8 @@ GO
 INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (93, 'Firewall', 1, 1)
 GO
 INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (94, 'Printer', 1, 1)
+-- Issue 13, the helpdesk setup actions (HelpdeskSetupActions.aspx): the tickets that an SLA targets. targettype 1 a ticket
+-- type, 2 a priority, 3 a source (targetid its id, 0 all of them), 4 a user (targetid the userid), 5 a company, 6 a
+-- department (name).
+CREATE TABLE htblslatargets (slaid int, targettype int, targetid int, name nvarchar(250))
+GO
