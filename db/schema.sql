@@ -867,3 +867,30 @@ CREATE TABLE tblCitrixVirtualBlockDevice (VirtualBlockDeviceId int IDENTITY(1,1)
 GO
 CREATE TABLE tblCitrixPool (AssetId int PRIMARY KEY, Description nvarchar(500), CpuVendor nvarchar(100), Tags nvarchar(500), VSwitchController nvarchar(250), HighAvailabilityClusterStack nvarchar(100), WorkloadBalancingUrl nvarchar(500), WorkloadBalancingUsername nvarchar(150), CpuCount int, SocketCount int, HighAvailabilityHostFailuresToTolerate int, HighAvailabilityPlanExistsFor int, LivePatching bit, PolicyNoVendorDevice bit, RedoLog bit, HighAvailability bit, HighAvailabilityAllowOvercommit bit, HighAvailabilityOvercommitted bit, WorkloadBalancing bit, WorkloadBalancingVerifyCert bit, DefaultStorageId int, CrashDumpStorageId int, SuspendImageStorageId int)
 GO
+-- VMware as scanned. ESXi hosts (each an asset, AssetId; VCenterAssetId: the vCenter server that reports it) with their
+-- datacenter and cluster, guests (each an asset) on a host, datacenters (of a vCenter), host clusters and datastore
+-- clusters of a datacenter, datastores and the hosts that mount them, the product that a vCenter server or host runs,
+-- a guest's network adapters and snapshots, and a host's networks (NetworkType: LS.Enums.VCenterNetworkType).
+-- Sizes in bytes, a guest's Memory in MB.
+CREATE TABLE tblVmwareHost (AssetId int PRIMARY KEY, VCenterAssetId int, DatacenterId int, EsxiClusterId int, ConnectionState nvarchar(50), PowerState nvarchar(50), Version nvarchar(100), BiosVersion nvarchar(100), BiosDate datetime, Lastchanged datetime, Lastseen datetime, Lasttried datetime, MemorySize bigint, NumCpuCores int)
+GO
+CREATE TABLE tblVmwareGuest (AssetId int PRIMARY KEY, HostAssetId int, IsRunning nvarchar(50), Show int DEFAULT 1, Memory int, CpuCount int, GuestFullName nvarchar(250), ToolsRunningStatus nvarchar(100), ToolsVersionStatus nvarchar(100), LastChanged datetime, LastSeen datetime, LastTried datetime)
+GO
+CREATE TABLE tblVmwareDatacenter (DatacenterID int IDENTITY(1,1) PRIMARY KEY, VCenterAssetId int, Name nvarchar(250))
+GO
+CREATE TABLE tblVmwareCluster (EsxiClusterID int IDENTITY(1,1) PRIMARY KEY, DatacenterID int, Name nvarchar(250), DefaultVmBehavior nvarchar(100), OverallStatus nvarchar(50), ParentFolder nvarchar(250), DrsEnabled bit, HaEnabled bit, EffectiveCpu int, EffectiveMemory bigint, NumCpuCores int, NumCpuThreads int, NumEffectiveHosts int, NumHosts int, NumVmotions int, TotalCpu int, TotalMemory bigint)
+GO
+CREATE TABLE tblVmwareDatastoreCluster (DatastoreClusterID int IDENTITY(1,1) PRIMARY KEY, DatacenterID int, Name nvarchar(250), Capacity bigint, FreeSpace bigint)
+GO
+CREATE TABLE tblVmwareDatastore (DatastoreID int IDENTITY(1,1) PRIMARY KEY, DatacenterId int, DatastoreClusterId int, Name nvarchar(250), Type nvarchar(50), Url nvarchar(500), MaintenanceMode nvarchar(50), Accessible bit, FreeSpace bigint, TotalSpace bigint, MaxFileSize bigint, MaxMemoryFileSize bigint, MaxPhysicalRdmFileSize bigint, MaxVirtualRdmFileSize bigint, MaxVirtualDiskCapacity bigint, Uncommitted bigint, MultipleHostAccess bit, Timestamp datetime)
+GO
+CREATE TABLE tblVmwareHostDatastore (AssetId int, DatastoreID int)
+GO
+CREATE TABLE tblVmwareProductInfo (AssetId int PRIMARY KEY, ApiType nvarchar(50), ApiVersion nvarchar(50), Build nvarchar(50), FullName nvarchar(250), LicenseProductName nvarchar(250), LicenseProductVersion nvarchar(50), LocaleBuild nvarchar(50), LocaleVersion nvarchar(50), OsType nvarchar(100), ProductLineId nvarchar(50), Vendor nvarchar(150), Version nvarchar(50))
+GO
+CREATE TABLE tblVmwareGuestNetwork (GuestNetworkId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Mac nvarchar(50), IpAddress nvarchar(500), SubnetMask nvarchar(500), Ipv6Addresses nvarchar(1000), DnsAddresses nvarchar(500), DomainName nvarchar(250), IsConnected bit, Ipv4DhcpEnabled bit, Ipv6DhcpEnabled bit)
+GO
+CREATE TABLE tblVmwareGuestSnapshot (SnapshotId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), CreateTime datetime)
+GO
+CREATE TABLE tblVmwareNetwork (VmwareNetworkId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Mac nvarchar(50), IPAddress nvarchar(50), Subnet nvarchar(50), IPv6Addresses nvarchar(1000), Mtu int, Speed nvarchar(50), NetworkType int, Lastchanged datetime)
+GO

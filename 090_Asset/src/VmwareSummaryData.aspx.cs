@@ -472,8 +472,7 @@ public partial class Asset_Summary_VmwareSummaryData
 
 			if (!string.IsNullOrEmpty(VmwareProductInfo.ProductLineId))
 			{
-				// The icon choice here reads OsType, not ProductLineId.
-				writer.Write(AssetPageActions.MakeSummaryRow(new AssetSummaryRow { Title = "Product line", Data = VmwareProductInfo.ProductLineId, Icon = (VmwareProductInfo.OsType.ToLower().Contains("linux") ? @"linux16.png" : @"anchor.png") }) + "\n            ");
+				writer.Write(AssetPageActions.MakeSummaryRow(new AssetSummaryRow { Title = "Product line", Data = VmwareProductInfo.ProductLineId, Icon = (VmwareProductInfo.ProductLineId.ToLower().Contains("linux") ? @"linux16.png" : @"anchor.png") }) + "\n            ");
 			}
 		}
 

@@ -392,5 +392,42 @@ namespace WebConsole.Tests
             Assert.Contains("vdi9142", guest);
             Assert.DoesNotContain("<b>Description:</b>", guest);
         }
+
+        [Fact]
+        public void VmwareSummaryDataShowsTheVCenterTheHostAndTheGuest()
+        {
+            site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype, Domain) VALUES (9150, 'VC9150', 69, NULL), (9151, 'ESX9151', 18, 'lab'), (9152, 'VM9152', 70, 'CORP')");
+            site.Sql("INSERT INTO tblVmwareDatacenter (VCenterAssetId, Name) VALUES (9150, 'DC9150')");
+            site.Sql("INSERT INTO tblVmwareCluster (DatacenterID, Name, DrsEnabled, NumHosts, TotalMemory) SELECT MAX(DatacenterID), 'CL9150', 1, 1, 68719476736 FROM tblVmwareDatacenter");
+            site.Sql("INSERT INTO tblVmwareHost (AssetId, VCenterAssetId, DatacenterId, EsxiClusterId, ConnectionState, Version, BiosVersion, Lastchanged, Lastseen, Lasttried, MemorySize, NumCpuCores) " +
+                "SELECT 9151, 9150, (SELECT MAX(DatacenterID) FROM tblVmwareDatacenter), MAX(EsxiClusterID), 'connected', '8.0.9151', 'BIOS9151', '2026-12-01 00:00:00', '2026-12-01 00:00:00', '2026-12-01 00:00:00', 68719476736, 16 FROM tblVmwareCluster");
+            site.Sql("INSERT INTO tblVmwareGuest (AssetId, HostAssetId, IsRunning, Show, Memory, CpuCount, GuestFullName, ToolsRunningStatus, ToolsVersionStatus, LastChanged) " +
+                "VALUES (9152, 9151, 'poweredOff', 1, 4096, 2, 'Linux 9152', 'guestToolsNotRunning', 'guestToolsCurrent', '2026-12-01 00:00:00')");
+            site.Sql("INSERT INTO tblVmwareDatastore (DatacenterId, Name, Type, Accessible, FreeSpace, TotalSpace, MaxFileSize) SELECT MAX(DatacenterID), 'DS9150', 'VMFS', 1, 107374182400, 536870912000, 0 FROM tblVmwareDatacenter");
+            site.Sql("INSERT INTO tblVmwareHostDatastore (AssetId, DatastoreID) SELECT 9151, MAX(DatastoreID) FROM tblVmwareDatastore");
+            site.Sql("INSERT INTO tblVmwareProductInfo (AssetId, FullName, ProductLineId) VALUES (9150, 'vCenter 9150', 'vpx')");
+            site.Sql("INSERT INTO tblVmwareNetwork (AssetId, Name, Mac, IPAddress, Mtu, NetworkType) VALUES (9151, 'vmnic9151', '00:50:56:00:91:51', '10.9.5.51', 1500, 1), (9151, 'vmk9151', '00:50:56:00:91:61', '10.9.5.61', 1500, 2)");
+            site.Sql("INSERT INTO tblVmwareGuestNetwork (AssetId, Name, Mac, IpAddress, IsConnected) VALUES (9152, 'adapter9152', '00:50:56:00:91:52', '10.9.5.52', 1)");
+            site.Sql("INSERT INTO tblVmwareGuestSnapshot (AssetId, Name, CreateTime) VALUES (9152, 'snap9152', '2026-11-30 10:00:00')");
+            string center = Section("VmwareSummaryData", 9150);
+            Assert.Contains("asset.aspx?assetid=9152\">VM9152</a>", center);
+            Assert.Contains("images/nok.png", center);
+            Assert.Contains("Not running", center);
+            Assert.Contains("DC9150", center);
+            Assert.Contains("CL9150", center);
+            Assert.Contains("ESX9151", center);
+            Assert.Contains("DS9150", center);
+            Assert.Contains("vCenter 9150", center);
+            Assert.Contains("<b>Product line:</b>", center);
+            string host = Section("VmwareSummaryData", 9151);
+            Assert.True(host.IndexOf("vmnic9151") < host.IndexOf("vmk9151"));
+            Assert.Contains("VMware physical interfaces", host);
+            Assert.Contains("BIOS9151", host);
+            string guest = Section("VmwareSummaryData", 9152);
+            Assert.Contains("adapter9152", guest);
+            Assert.Contains("snap9152", guest);
+            Assert.Contains("2026-11-30 10:00:00", guest);
+            Assert.DoesNotContain("ESX9151", guest);
+        }
     }
 }

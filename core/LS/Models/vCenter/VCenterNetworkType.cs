@@ -1,9 +1,13 @@
 namespace LS.Enums
 {
-    /// <summary>The kind of a vCenter network. No first-commit file names its members (the pages only cast the stored
-    /// number to it), so it has none.</summary>
+    /// <summary>The kind of a vCenter network. The asset page's VMware section names the kinds "physical" and "virtual"
+    /// (by their descriptions); no first-commit file gives their numbers, which are own.</summary>
     public enum VCenterNetworkType
     {
+        [System.ComponentModel.Description("Physical")]
+        Physical = 1,
+        [System.ComponentModel.Description("Virtual")]
+        Virtual = 2,
     }
 
     public static class vCenterNetworkTypeMethods
@@ -13,6 +17,12 @@ namespace LS.Enums
         public static string GetIcon(VCenterNetworkType type)
         {
             return "CitrixNetwork16.png";
+        }
+
+        /// <summary>The image under images/ beside the heading of the kind's interface table.</summary>
+        public static string GetHeadIcon(VCenterNetworkType type)
+        {
+            return type == VCenterNetworkType.Physical ? "network.png" : "CitrixVirtualInterface16.png";
         }
     }
 }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Asset_Summary_VmwareSummaryData" EnableViewState="false" %>
