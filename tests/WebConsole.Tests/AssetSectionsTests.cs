@@ -429,5 +429,17 @@ namespace WebConsole.Tests
             Assert.Contains("2026-11-30 10:00:00", guest);
             Assert.DoesNotContain("ESX9151", guest);
         }
+
+        [Fact]
+        public void SecurityGroupsAddTheExpandColumnsOnlyForTheRightToSeeTheirRules()
+        {
+            InsertAwsInstance();
+            const string expand = "<td valign=\"middle\" class=\"tblcell\"></td>";
+            const string path = "Asset/Aws/SummarySections/AwsConfig.aspx?AssetID=9116&subdet=AWSSecurityGroups";
+            Assert.DoesNotContain(expand, site.Get(Admin, path));
+            site.Sql("INSERT INTO tsyspermissions (permissionid, permission) VALUES (9160, 'ViewAwsSecurityGroupPermissions')");
+            site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (1, 9160)");
+            Assert.Contains(expand + "\n                    " + expand, site.Get(Admin, path));
+        }
     }
 }
