@@ -117,7 +117,7 @@ namespace WebConsole.Tests
         {
             using (var run = new ServiceRun())
             {
-                run.Sql("INSERT INTO tsysasservers (servername, ClearQueue) VALUES ('" + Environment.MachineName + "', 0)");
+                run.Sql("UPDATE tsysasservers SET ClearQueue = 0 WHERE servername = '" + Environment.MachineName + "'");
                 run.Sql("INSERT INTO tsysCurrentScans (target, scanserver, scantype) VALUES ('other-pc', 'OTHERSRV', 1)");
                 var config = new ScanConfig(run.Db);
                 var active = new CountingActiveScanning();
@@ -159,7 +159,7 @@ namespace WebConsole.Tests
         {
             using (var run = new ServiceRun())
             {
-                run.Sql("INSERT INTO tsysasservers (servername, MaxDeploymentThreads) VALUES ('" + Environment.MachineName + "', 2)");
+                run.Sql("UPDATE tsysasservers SET MaxDeploymentThreads = 2 WHERE servername = '" + Environment.MachineName + "'");
                 var config = new ScanConfig(run.Db);
                 var handler = new TaskHandler(config);
                 int running = 0, most = 0;
