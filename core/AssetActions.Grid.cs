@@ -51,42 +51,8 @@ public partial class AssetActions
     /// {ScanningIssues}}. A row holds the cells at the places where the script reads them.</summary>
     object AllAssets()
     {
-        var where = new List<string>();
         var values = new List<System.Data.IDbDataParameter>();
-        DataTable customFields = DB.ExecuteDataset("SELECT Customname, Type FROM tsysCustomNames");
-        foreach (var column in GridColumns)
-        {
-            string filter = Request.QueryString["s" + column.Key];
-            if (string.IsNullOrEmpty(filter) || (column.Key == 54 && filter == "-1")) continue;
-            string name = "@s" + column.Key;
-            bool list = ListFilters.Contains(column.Key) || (column.Key >= 32 && column.Key <= 51 && IsChoiceField(customFields, "Custom" + (column.Key - 31)));
-            if (column.Key == 54)
-            {
-                where.Add(column.Value + " = " + name);
-                values.Add(DB.NewDBParameter(name, filter == "1" ? 1 : 0));
-            }
-            else if (list)
-            {
-                var alternatives = new List<string>();
-                string[] chosen = filter.Split(',');
-                for (int i = 0; i < chosen.Length; i++)
-                {
-                    if (chosen[i] == "-1" || (column.Key == 5 && chosen[i] == "Not scanned")) alternatives.Add(column.Value + " IS NULL");
-                    else
-                    {
-                        alternatives.Add(column.Value + " = " + name + "_" + i);
-                        values.Add(DB.NewDBParameter(name + "_" + i, chosen[i]));
-                    }
-                }
-                where.Add("(" + string.Join(" OR ", alternatives) + ")");
-            }
-            else
-            {
-                where.Add(column.Value + " LIKE " + name);
-                values.Add(DB.NewDBParameter(name, "%" + filter + "%"));
-            }
-        }
-        string from = AssetsFrom + (where.Count == 0 ? "" : " WHERE " + string.Join(" AND ", where));
+        string from = FilteredAssets(Request.QueryString, values);
         int total = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*)" + from, values.ToArray()));
 
         int orderby, page, top;
@@ -130,6 +96,46 @@ public partial class AssetActions
         }
         bool scanningIssues = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssets WHERE ScanningIssues > 0")) > 0;
         return new { Error = false, Emsg = total.ToString(), AddedRows = added, ReturnValues = new { ScanningIssues = scanningIssues ? "1" : "0" } };
+    }
+
+    /// <summary>The FROM and WHERE of the assets that the asset list's filters (s1 ... s55) leave, with their values.</summary>
+    public static string FilteredAssets(System.Collections.Specialized.NameValueCollection query, List<System.Data.IDbDataParameter> values)
+    {
+        var where = new List<string>();
+        DataTable customFields = DB.ExecuteDataset("SELECT Customname, Type FROM tsysCustomNames");
+        foreach (var column in GridColumns)
+        {
+            string filter = query["s" + column.Key];
+            if (string.IsNullOrEmpty(filter) || (column.Key == 54 && filter == "-1")) continue;
+            string name = "@s" + column.Key;
+            bool list = ListFilters.Contains(column.Key) || (column.Key >= 32 && column.Key <= 51 && IsChoiceField(customFields, "Custom" + (column.Key - 31)));
+            if (column.Key == 54)
+            {
+                where.Add(column.Value + " = " + name);
+                values.Add(DB.NewDBParameter(name, filter == "1" ? 1 : 0));
+            }
+            else if (list)
+            {
+                var alternatives = new List<string>();
+                string[] chosen = filter.Split(',');
+                for (int i = 0; i < chosen.Length; i++)
+                {
+                    if (chosen[i] == "-1" || (column.Key == 5 && chosen[i] == "Not scanned")) alternatives.Add(column.Value + " IS NULL");
+                    else
+                    {
+                        alternatives.Add(column.Value + " = " + name + "_" + i);
+                        values.Add(DB.NewDBParameter(name + "_" + i, chosen[i]));
+                    }
+                }
+                where.Add("(" + string.Join(" OR ", alternatives) + ")");
+            }
+            else
+            {
+                where.Add(column.Value + " LIKE " + name);
+                values.Add(DB.NewDBParameter(name, "%" + filter + "%"));
+            }
+        }
+        return AssetsFrom + (where.Count == 0 ? "" : " WHERE " + string.Join(" AND ", where));
     }
 
     static bool IsChoiceField(DataTable customFields, string column)

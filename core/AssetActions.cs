@@ -14,7 +14,7 @@ using Newtonsoft.Json;
 /// answered here, before the page renders, in the form that each caller parses; the selected assets arrive as a JSON
 /// list of asset ids under the name of the dialog's submit button (AddToGroup, ChangeField(s), AddRelation(s), Ok) or
 /// as AssetIDS.</summary>
-public partial class AssetActions : System.Web.UI.Page
+public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlForm frmAddComment;
     protected HtmlForm adddocfrm;
@@ -175,10 +175,13 @@ public partial class AssetActions : System.Web.UI.Page
         return new { Error = true, Emsg = "You do not have the permission to do this." };
     }
 
-    /// <summary>The asset ids of a posted JSON list (["12","15"]).</summary>
+    /// <summary>The asset ids of a posted JSON list (["12","15"]), or of the keys of a posted object ({"12": name}, as the
+    /// export sends them).</summary>
     protected static List<int> AssetIds(string json)
     {
-        if (string.IsNullOrEmpty(json)) return new List<int>();
+        if (string.IsNullOrWhiteSpace(json)) return new List<int>();
+        if (json.TrimStart().StartsWith("{"))
+            return JsonConvert.DeserializeObject<Dictionary<string, string>>(json).Keys.Select(int.Parse).ToList();
         return JsonConvert.DeserializeObject<List<string>>(json).Select(int.Parse).ToList();
     }
 

@@ -794,3 +794,7 @@ GO
 -- The computers' local user accounts (the user picker's "Local users" list).
 CREATE TABLE tblUsers (AssetID int, Domainname nvarchar(150), Username nvarchar(150))
 GO
+-- The built-in asset state that assets have until one is set (tblAssetCustom.State DEFAULT 1); the asset list shows
+-- the other states' rows greyed.
+INSERT INTO tblState (State, Statename) VALUES (1, 'Active')
+GO

@@ -960,11 +960,11 @@ namespace ASP {
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
             }
-            // This form shows help text and the "do not show again" box.
+            // This form only shows help text. Its field values are not read anywhere in this code.
             this.masseditinfoform = @__ctrl;
             @__ctrl.ID = "masseditinfoform";
             @__ctrl.Method = "post";
-            @__ctrl.Name = "masseditinfoform";
+            @__ctrl.Name = "frmaddtolocation";
             ((System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("class", "frmConfigPopup");
             @__ctrl.Enctype = "multipart/form-data";
             @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.@__Rendermasseditinfoform));

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Net.Sockets;
 using System.Net;
 using System.Net.Http;
 using System.Linq;
@@ -81,6 +84,181 @@ namespace WebConsole.Tests
             string dialog = site.Get(Admin, "AssetActions.aspx?action=" + action);
             Assert.Contains(expected, dialog);
             if (unexpected != null) Assert.DoesNotContain(unexpected, dialog);
+        }
+
+        private string Count(string sql)
+        {
+            return System.Convert.ToString(site.Sql(sql));
+        }
+
+        [Fact]
+        public void DialogSavesChangeTheSelectedAssets()
+        {
+            int a = Asset("savepc-a"), b = Asset("savepc-b");
+            site.Sql("INSERT INTO tblAssetGroups (AssetGroup, Builtin, Dynamic) VALUES ('Save group', 0, 0)");
+            string group = Count("SELECT AssetGroupID FROM tblAssetGroups WHERE AssetGroup = 'Save group'");
+            string selection = "[\"" + a + "\",\"" + b + "\"]";
+            Assert.Contains("\"Error\":false", Post("AssetActions.aspx?action=addtogroup", new Dictionary<string, string> { { "AddToGroup", selection }, { "AddToGroupSelect", group } }));
+            Assert.Equal("2", Count("SELECT COUNT(*) FROM tblAssetGroupLink WHERE AssetGroupID = " + group));
+
+            var badDate = new Dictionary<string, string> { { "fieldSelect", "PurchaseDate" }, { "xxPurchaseDate", "not a date" }, { "assets", selection } };
+            Assert.Contains("Invalid date", Post("AssetActions.aspx?action=testfieldschange", badDate));
+            string changed = Post("AssetActions.aspx?action=assetfieldschange", new Dictionary<string, string> { { "ChangeField(s)", selection }, { "fieldSelect", "Model" }, { "xxModel", "Mass edited model" } });
+            Assert.Contains("[\"Model\",\"Mass edited model\"]", changed);
+            Assert.Equal("2", Count("SELECT COUNT(*) FROM tblAssetCustom WHERE Model = 'Mass edited model'"));
+
+            string edit = "{\"data\":\"Inline description\",\"field\":\"Description\",\"type\":\"1\",\"assetid\":\"" + a + "\"}";
+            Assert.Contains("\"Error\":false", Post("AssetActions.aspx?action=editcustomfield", new Dictionary<string, string> { { "data", edit } }));
+            Assert.Equal("Inline description", Count("SELECT Description FROM tblAssets WHERE AssetID = " + a));
+            Assert.Contains("\"Error\":true", Post("AssetActions.aspx?action=editcustomfield", new Dictionary<string, string> { { "data", edit.Replace("Description\"", "Nonexistent\"") } }));
+        }
+
+        [Fact]
+        public void RemoveRescanAndWakeOnLanActOnTheSelectedAssets()
+        {
+            int keep = Asset("actionpc-keep", ", Mac, Scanserver", ", '00:1A:2B:3C:4D:5E', 'ACTSRV'"), gone = Asset("actionpc-gone");
+            Post("AssetActions.aspx?action=remove", new Dictionary<string, string> { { "AssetIDS", "[\"" + gone + "\"]" } });
+            Assert.Equal("0", Count("SELECT COUNT(*) FROM tblAssets WHERE AssetID = " + gone));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM tblAssets WHERE AssetID = " + keep));
+
+            Post("AssetActions.aspx?action=rescans", new Dictionary<string, string> { { "AssetIDS", "[\"" + keep + "\"]" } });
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM tsysCurrentScans WHERE target = 'actionpc-keep' AND scanserver = 'ACTSRV' AND scantype = 1"));
+
+            using (var listener = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                site.Sql("UPDATE tsysconfig SET wolport = " + ((IPEndPoint)listener.Client.LocalEndPoint).Port + " WHERE Config = 'LSW'");
+                listener.Client.ReceiveTimeout = 5000;
+                Post("AssetActions.aspx?action=wol", new Dictionary<string, string> { { "AssetIDS", "[\"" + keep + "\"]" } });
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                byte[] packet = listener.Receive(ref from);
+                Assert.Equal(102, packet.Length);
+                Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x00, 0x1A, 0x2B, 0x3C, 0x4D, 0x5E }, packet.Take(12).ToArray());
+            }
+        }
+
+        [Fact]
+        public void CommentsAreAddedEditedAndDeleted()
+        {
+            int asset = Asset("commentpc");
+            string added = Post("AssetActions.aspx?action=addcomment&assetId=" + asset, new Dictionary<string, string> { { "txtcomment", "First <note>" } });
+            Assert.Contains("First &lt;note&gt;", added);
+            string id = Count("SELECT CommentID FROM tblAssetComments WHERE AssetID = " + asset);
+            Post("AssetActions.aspx?action=editcomment&commentId=" + id, new Dictionary<string, string> { { "txtcomment", "Edited note" } });
+            Assert.Equal("Edited note", Count("SELECT Comment FROM tblAssetComments WHERE CommentID = " + id));
+            Post("AssetActions.aspx?action=delcomment&commentId=" + id, new Dictionary<string, string>());
+            Assert.Equal("0", Count("SELECT COUNT(*) FROM tblAssetComments WHERE AssetID = " + asset));
+        }
+
+        [Fact]
+        public void PickersListAndReturnTheChosenAssetOrUserAndRelationsAreSaved()
+        {
+            int parent = Asset("pickpc-parent"), child = Asset("pickpc-child");
+            string list = Post("AssetActions.aspx", new Dictionary<string, string> { { "action", "getassets" }, { "s0", "pickpc" }, { "page", "1" }, { "top", "10" }, { "orderby", "2" }, { "dir", "desc" } });
+            Assert.Equal(new[] { "pickpc-parent", "pickpc-child" }, Names(list));
+            Assert.Contains("[\"" + child + "\",\"pickpc-child\"", Post("AssetActions.aspx?action=selectasset&append=1", new Dictionary<string, string> { { "addingassets", child.ToString() } }));
+
+            site.Sql("INSERT INTO tblADusers (Username, Userdomain, Displayname, Enabled) VALUES ('pickuser', 'PICKDOM', 'Pick User', 0)");
+            Assert.Contains("[\"pickuser\",\"Pick User\",\"PICKDOM\",\"\",\"False\"]",
+                Post("AssetActions.aspx", new Dictionary<string, string> { { "action", "showusers" }, { "dom", "PICKDOM" }, { "username", "pick" }, { "page", "1" }, { "display", "250" } }));
+            Assert.Equal("[\"1\",\"pickuser\",\"Pick User\",\"PICKDOM\"]",
+                Post("AssetActions.aspx?action=selectuser&append=1", new Dictionary<string, string> { { "selectedType", "1" }, { "userSelect", "pickuser|||PICKDOM|||||" } }));
+
+            site.Sql("INSERT INTO tsysAssetRelationTypes (Name, AppliesTo) VALUES ('Pick relation', 33)");
+            string type = Count("SELECT RelationTypeID FROM tsysAssetRelationTypes WHERE Name = 'Pick relation'");
+            var relation = new Dictionary<string, string> { { "AddRelation(s)", "[\"" + parent + "\"]" }, { "typeSelect", type }, { "assetOrUser", "1" }, { "assetOrUserData", child.ToString() }, { "comments", "picked" } };
+            Assert.Equal("ok", Post("AssetActions.aspx?action=addrelation", relation));
+            relation["assetOrUser"] = "2";
+            relation["assetOrUserData"] = "pickuser|||PICKDOM";
+            Assert.Equal("ok", Post("AssetActions.aspx?action=addrelation", relation));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM tblAssetRelations WHERE ParentAssetID = " + parent + " AND ChildAssetID = " + child + " AND Type = " + type));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM tblAssetUserRelations WHERE AssetID = " + parent + " AND Username = 'pickuser' AND Userdomain = 'PICKDOM'"));
+        }
+
+        [Fact]
+        public void QRCodeSheetsHoldTheSelectedAssets()
+        {
+            int asset = Asset("qrpc");
+            using (var client = site.As(Admin))
+            {
+                var options = new Dictionary<string, string> { { "Ok", "[\"" + asset + "\"]" }, { "hostname", "http://labels.test/" }, { "typeselect", "2" },
+                    { "papertype", "1" }, { "orientation", "2" }, { "ToAppend", "5x3" }, { "url", "on" }, { "color", "000000" } };
+                string answer = client.PostAsync("AssetActions.aspx?action=qrcodes", new FormUrlEncodedContent(options)).Result.Content.ReadAsStringAsync().Result;
+                Assert.Equal("[\"2\",\"2\",\"5x3\",\"000000\",\"1\",\"1\",\"0\",\"0\"]", answer);
+                var pdf = client.GetAsync("QRCodes.aspx?type=2&orientation=2&document=5x3&color=000000&papertype=1&url=1&textalign=0&titleposition=0").Result;
+                Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
+                string sheet = pdf.Content.ReadAsStringAsync().Result;
+                Assert.StartsWith("%PDF-1.4", sheet);
+                Assert.Contains("(qrpc) Tj", sheet);
+                Assert.Contains("(http://labels.test/asset.aspx?AssetID=" + asset + ") Tj", sheet);
+                Assert.Contains(" re f", sheet);
+
+                options["typeselect"] = "3";
+                client.PostAsync("AssetActions.aspx?action=qrcodesingle", new FormUrlEncodedContent(options)).Wait();
+                byte[] image = client.GetAsync("QRCodes.aspx?single=1&type=3&color=000000&size=3&showname=1").Result.Content.ReadAsByteArrayAsync().Result;
+                Assert.Equal(new byte[] { 0xFF, 0xD8 }, image.Take(2).ToArray());
+            }
+        }
+
+        [Fact]
+        public void PingAnswersForTheAssetsAddress()
+        {
+            int local = Asset("pingpc"), none = Asset("pingpc-none");
+            site.Sql("UPDATE tblAssets SET IPAddress = NULL WHERE AssetID = " + none);
+            Assert.Equal("{\"Status\":1}", site.Get(Admin, "ping.aspx?assetid=" + local));
+            Assert.Equal("{\"Status\":0}", site.Get(Admin, "ping.aspx?assetid=" + none));
+        }
+
+        [Fact]
+        public void ExportDownloadsTheSelectedOrFilteredAssets()
+        {
+            int first = Asset("exportpc-1");
+            Asset("exportpc-2");
+            using (var client = site.As(Admin))
+            {
+                Assert.Contains("\"IsAllowed\":true", client.PostAsync("Export.aspx?action=checkIsAllowed", null).Result.Content.ReadAsStringAsync().Result);
+                string all = client.GetAsync("export.aspx?export=csv&type=2&det=allassets&s1=exportpc").Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"exportpc-1\"", all);
+                Assert.Contains("\"exportpc-2\"", all);
+                client.PostAsync("AssetActions.aspx?action=setassetsexport", new FormUrlEncodedContent(new Dictionary<string, string> { { "AssetIDS", "{\"" + first + "\":\"x\"}" } })).Wait();
+                string xml = client.GetAsync("export.aspx?export=xml&type=2&det=allassets&s1=exportpc").Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("<AssetName>exportpc-1</AssetName>", xml);
+                Assert.DoesNotContain("exportpc-2", xml);
+            }
+        }
+
+        [Fact]
+        public void PagesRefuseUsersWithoutThePermission()
+        {
+            site.Sql("INSERT INTO tsysroles (rolename) VALUES ('Asset viewer')");
+            string role = Count("SELECT MAX(roleid) FROM tsysroles");
+            site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (" + role + ", 1)");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('assetviewer', 'CONSOLE', 'Viewer', " + role + ")");
+            int asset = Asset("refusedpc");
+            using (var nobody = site.As(@"CONSOLE\nobody"))
+                foreach (string page in new[] { "Assets.aspx", "QRCodes.aspx", "ping.aspx?assetid=" + asset, "Export.aspx?action=checkIsAllowed" })
+                    Assert.Equal(HttpStatusCode.Found, nobody.GetAsync(page).Result.StatusCode);
+            Assert.Contains("\"Error\":true", Post("AssetActions.aspx?action=remove", new Dictionary<string, string> { { "AssetIDS", "[\"" + asset + "\"]" } }, @"CONSOLE\assetviewer"));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM tblAssets WHERE AssetID = " + asset));
+            Assert.Contains("No Assets selected.", Post("AssetActions.aspx?action=qrcodes", new Dictionary<string, string> { { "Ok", "[]" } }));
+        }
+
+        [Fact]
+        public void AboveTheLicencesAssetLimitScanningAndExportStop()
+        {
+            int before = System.Convert.ToInt32(site.Sql("SELECT COUNT(*) FROM tblAssets"));
+            for (int i = before; i <= 100; i++) site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('limitpc')");
+            try
+            {
+                Assert.Contains("\"Error\":true", site.Get(Admin, "AssetActions.aspx?action=aboveassetlimit"));
+                Assert.Contains("window.proceed = 0;", site.Get(Admin, "Assets.aspx"));
+                Assert.Contains("\"IsAllowed\":false", Post("Export.aspx?action=checkIsAllowed", new Dictionary<string, string>()));
+                Assert.Contains("licensed asset limit", Post("AssetActions.aspx?action=rescans", new Dictionary<string, string> { { "AssetIDS", "[]" } }));
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblAssets WHERE AssetName = 'limitpc'");
+            }
+            Assert.Contains("\"Error\":false", site.Get(Admin, "AssetActions.aspx?action=aboveassetlimit"));
         }
     }
 }
