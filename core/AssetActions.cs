@@ -136,7 +136,8 @@ public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.
                 return SaveComment(action);
         }
         if (!LS.User.Current().IsInRole(Permission.ModifyAsset) && (action == "addtogroup" || action == "assetfieldschange" ||
-            action == "testfieldschange" || action == "editcustomfield" || action == "addrelation" || action == "remove" || action == "addtolocation"))
+            action == "testfieldschange" || action == "editcustomfield" || action == "addrelation" || action == "remove" || action == "addtolocation" ||
+            action == "imgupload"))
             return Refusal();
         switch (action)
         {
@@ -152,6 +153,8 @@ public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.
                 return AddRelations();
             case "addtolocation":
                 return AddToLocation();
+            case "imgupload":
+                return UploadPicture();
             case "remove":
                 return RemoveAssets();
             case "rescans":
@@ -250,5 +253,31 @@ public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.
             return new[] { Request.Form["typeselect"], Request.Form["color"], Request.Form["sizeselect"], Flag("showname") };
         return new[] { Request.Form["typeselect"], Request.Form["orientation"], Request.Form["ToAppend"], Request.Form["color"],
             Request.Form["papertype"], Flag("url"), Flag("textalign"), Flag("titleposition") };
+    }
+
+    /// <summary>The picture dialog's save (imgupload&amp;assetid=): the posted .jpg, .png, .gif or .bmp image, with the form's
+    /// token, becomes the asset's picture, ~/assetpictures/{assetid}.jpg, which Thumbnail.aspx shows.</summary>
+    object UploadPicture()
+    {
+        int asset;
+        var token = Session["__RequestVerificationToken"] as string;
+        if (token == null || Request.Form["__RequestVerificationToken"] != token) return new { Error = true, Emsg = "The form has expired; open it again." };
+        System.Web.HttpPostedFile file = Request.Files["FileText"];
+        string extension = file == null ? "" : System.IO.Path.GetExtension(file.FileName).ToLowerInvariant();
+        if (!int.TryParse(Request["assetid"], out asset) || file == null || file.ContentLength == 0 ||
+            !new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension))
+            return new { Error = true, Emsg = "Accepted file extensions: .jpg, .png, .gif and .bmp" };
+        string folder = Server.MapPath("~/assetpictures");
+        System.IO.Directory.CreateDirectory(folder);
+        try
+        {
+            using (var image = System.Drawing.Image.FromStream(file.InputStream))
+                image.Save(System.IO.Path.Combine(folder, asset + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+        }
+        catch (ArgumentException)
+        {
+            return new { Error = true, Emsg = "The file is no image." };
+        }
+        return new { Error = false, Emsg = "" };
     }
 }

@@ -260,5 +260,25 @@ namespace WebConsole.Tests
             }
             Assert.Contains("\"Error\":false", site.Get(Admin, "AssetActions.aspx?action=aboveassetlimit"));
         }
+
+        [Fact]
+        public void AnUploadedPictureBecomesTheAssetsThumbnail()
+        {
+            int asset = Asset("picturepc");
+            using (var client = site.As(Admin))
+            {
+                string dialog = client.GetStringAsync("AssetActions.aspx?action=imgupload&assetid=" + asset).Result;
+                string token = Regex.Match(dialog, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"(\\w+)\"").Groups[1].Value;
+                var png = new MemoryStream();
+                using (var bitmap = new System.Drawing.Bitmap(40, 20)) bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                var form = new MultipartFormDataContent { { new StringContent(token), "__RequestVerificationToken" }, { new ByteArrayContent(png.ToArray()), "FileText", "picture.png" } };
+                Assert.Contains("\"Error\":false", client.PostAsync("AssetActions.aspx?action=imgupload&assetid=" + asset, form).Result.Content.ReadAsStringAsync().Result);
+                using (var thumbnail = System.Drawing.Image.FromStream(client.GetStreamAsync("Thumbnail.aspx?assetid=" + asset).Result))
+                    Assert.Equal(new System.Drawing.Size(40, 20), thumbnail.Size);
+                var stale = new MultipartFormDataContent { { new StringContent("stale"), "__RequestVerificationToken" }, { new ByteArrayContent(png.ToArray()), "FileText", "picture.png" } };
+                Assert.Contains("\"Error\":true", client.PostAsync("AssetActions.aspx?action=imgupload&assetid=" + asset, stale).Result.Content.ReadAsStringAsync().Result);
+            }
+            File.Delete(Path.Combine(SiteFixture.Root, "out", "site", "assetpictures", asset + ".jpg"));
+        }
     }
 }
