@@ -53,11 +53,7 @@ public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.
     {
         base.OnLoad(e);
         string action = Request["action"];
-        if (Request.HttpMethod == "POST")
-        {
-            if (Answer(PostAction(action))) return;
-        }
-        else if (Answer(GetAction(action))) return;
+        if (Answer((Request.HttpMethod == "POST" ? PostAction(action) : null) ?? GetAction(action))) return;
 
         switch (action)
         {

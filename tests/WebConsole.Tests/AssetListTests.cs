@@ -280,5 +280,44 @@ namespace WebConsole.Tests
             }
             File.Delete(Path.Combine(SiteFixture.Root, "out", "site", "assetpictures", asset + ".jpg"));
         }
+
+        [Fact]
+        public void EditModeIsForUsersWhoMayModifyAssetsAndItsHelpCanBeDismissed()
+        {
+            using (var client = site.As(@"CONSOLE\editor"))
+            {
+                site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('editor', 'CONSOLE', 'Editor', 1)");
+                string edit = client.GetStringAsync("Assets.aspx?edit=1").Result;
+                Assert.Contains("$('.editCustom').click(editCustom);", edit);
+                Assert.Contains("AssetActions.aspx?action=masseditinfo', \"Mass edit info\"", edit);
+                client.PostAsync("AssetActions.aspx?action=masseditinfo", new FormUrlEncodedContent(new Dictionary<string, string> { { "seenit", "on" } })).Wait();
+                Assert.DoesNotContain("action=masseditinfo", client.GetStringAsync("Assets.aspx?edit=1").Result);
+            }
+            site.Sql("INSERT INTO tsysroles (rolename) VALUES ('Edit mode viewer')");
+            string role = Count("SELECT MAX(roleid) FROM tsysroles");
+            site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (" + role + ", 1)");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('editviewer', 'CONSOLE', 'Viewer', " + role + ")");
+            Assert.DoesNotContain("$('.editCustom').click(editCustom);", site.Get(@"CONSOLE\editviewer", "Assets.aspx?edit=1"));
+        }
+
+        [Theory]
+        [InlineData("action=getous&userdomain=LISTOUDOM&username=sales&page=1&display=250",
+            "INSERT INTO tblADusers (Username, Userdomain, OU) VALUES ('ouuser', 'LISTOUDOM', 'OU=Sales,DC=list')", "[\"1\",\"OU=Sales,DC=list\"]")]
+        [InlineData("action=getadgroups&userdomain=LISTGRPDOM&ou=&page=1&display=250",
+            "INSERT INTO tblADGroups (Name) VALUES ('List group'); INSERT INTO tblADusers (Username, Userdomain) VALUES ('grpuser', 'LISTGRPDOM'); " +
+            "INSERT INTO tblADMembership (ADObjectID, ADUserID) SELECT (SELECT MAX(ADObjectID) FROM tblADGroups), MAX(ADUserID) FROM tblADusers", "\"List group\"]")]
+        [InlineData("action=getlocalusers&username=localadm&page=1&display=250",
+            "INSERT INTO tblUsers (AssetID, Domainname, Username) VALUES (1, 'LISTPC', 'localadmin')", "[\"1\",[\"LISTPC\",\"localadmin\"]]")]
+        [InlineData("action=getazureadusers&upn=entra.list&page=1&display=250",
+            "INSERT INTO tblAzureAdUser (DisplayName, UserPrincipalName) VALUES ('Entra List', 'entra.list@example.test')",
+            "{\"Count\":1,\"AzureAdUsers\":[{\"DisplayName\":\"Entra List\",\"UserPrincipalName\":\"entra.list@example.test\"}]}")]
+        [InlineData("action=labeldocs&LabelDocSelect=8x2", null, "8x2")]
+        [InlineData("action=checkcdrscanninginprogress", "UPDATE tsysconfig SET CdrScanningInProgress = 1 WHERE Config = 'LSW'", "\"ReturnValue\":\"1\"")]
+        public void PickerListsAndStatusActionsAnswerFromTheDatabase(string form, string sql, string expected)
+        {
+            if (sql != null) foreach (string statement in sql.Split(';')) site.Sql(statement);
+            var fields = form.Split('&').Select(p => p.Split('=')).ToDictionary(p => p[0], p => p[1]);
+            Assert.Contains(expected, Post("AssetActions.aspx", fields));
+        }
     }
 }
