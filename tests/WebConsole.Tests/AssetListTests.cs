@@ -250,7 +250,7 @@ namespace WebConsole.Tests
             try
             {
                 Assert.Contains("\"Error\":true", site.Get(Admin, "AssetActions.aspx?action=aboveassetlimit"));
-                Assert.Contains("window.proceed = 0;", site.Get(Admin, "Assets.aspx"));
+                Assert.Matches(LimitReached, site.Get(Admin, "Assets.aspx"));
                 Assert.Contains("\"IsAllowed\":false", Post("Export.aspx?action=checkIsAllowed", new Dictionary<string, string>()));
                 Assert.Contains("licensed asset limit", Post("AssetActions.aspx?action=rescans", new Dictionary<string, string> { { "AssetIDS", "[]" } }));
             }
@@ -259,7 +259,11 @@ namespace WebConsole.Tests
                 site.Sql("DELETE FROM tblAssets WHERE AssetName = 'limitpc'");
             }
             Assert.Contains("\"Error\":false", site.Get(Admin, "AssetActions.aspx?action=aboveassetlimit"));
+            Assert.DoesNotMatch(LimitReached, site.Get(Admin, "Assets.aspx"));
         }
+
+        /// <summary>The line that the asset list writes into its script when the licence allows no more scanning.</summary>
+        private static readonly Regex LimitReached = new Regex(@"^\s*window\.proceed = 0;\s*$", RegexOptions.Multiline);
 
         [Fact]
         public void AnUploadedPictureBecomesTheAssetsThumbnail()
