@@ -163,7 +163,7 @@ public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.
                 if (Request.Form["seenit"] == "on")
                     DB.ExecuteSQL("INSERT INTO tsysprofilevalues (username, propertyname, propertyvalue) SELECT @user, @name, '1' WHERE NOT EXISTS " +
                         "(SELECT 1 FROM tsysprofilevalues WHERE username = @user AND propertyname = @name)",
-                        DB.NewDBParameter("@user", LS.User.Current().UserName), DB.NewDBParameter("@name", LS.Models.Assets.AssetListViewModel.MassEditInfoSeen));
+                        DB.NewDBParameter("@user", Context.User.Identity.Name), DB.NewDBParameter("@name", LS.Models.Assets.AssetListViewModel.MassEditInfoSeen));
                 return new { Error = false, Emsg = "" };
         }
         return null;

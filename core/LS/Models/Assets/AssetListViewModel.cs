@@ -22,7 +22,8 @@ namespace LS.Models.Assets
             public string Values;
         }
 
-        /// <summary>The profile value (tsysprofilevalues) of a user who asked not to see the mass edit help again.</summary>
+        /// <summary>The profile value (tsysprofilevalues, by the user's DOMAIN\name) of a user who asked not to see the mass edit
+        /// help again.</summary>
         public const string MassEditInfoSeen = "MassEditInfoSeen";
 
         public License License;
@@ -58,7 +59,7 @@ namespace LS.Models.Assets
                 ShowAddCredentialsBanner = config != null && Flag(config["ScanningCredentialsMissing"]),
                 ScanningIssues = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssets WHERE ScanningIssues > 0")) > 0,
                 ShowMassEditInfo = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tsysprofilevalues WHERE username = @user AND propertyname = @name",
-                    DB.NewDBParameter("@user", User.Current().UserName), DB.NewDBParameter("@name", MassEditInfoSeen))) == 0,
+                    DB.NewDBParameter("@user", System.Web.HttpContext.Current.User.Identity.Name), DB.NewDBParameter("@name", MassEditInfoSeen))) == 0,
                 States = DB.ExecuteDataset("SELECT State, Statename FROM tblState ORDER BY State").Rows.Cast<DataRow>()
                     .Select(r => new AssetState { State = Convert.ToInt32(r["State"]), StateName = Convert.ToString(r["Statename"]) }).ToList(),
                 Assettypes = DB.ExecuteDataset("SELECT AssetType, AssetTypename FROM tsysAssetTypes ORDER BY AssetTypename"),
