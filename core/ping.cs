@@ -4,7 +4,7 @@ using LS;
 using LS.Enums;
 
 /// <summary>~/ping.aspx?assetid=N, which the asset list's "Ping assets" asks for each shown asset: pings the asset's IP
-/// address once and answers {Status}: 1 when it answers, 2 when it does not, 0 when the asset has no address.</summary>
+/// address once and answers {Status}: 1 when it answers, 2 when it does not, 0 when the asset has no address or this machine cannot ping.</summary>
 public class ping : System.Web.UI.Page
 {
     protected override void OnLoad(EventArgs e)
@@ -24,6 +24,10 @@ public class ping : System.Web.UI.Page
             catch (PingException)
             {
                 status = 2;
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // This machine cannot send pings (no raw sockets and no ping program): no answer either way.
             }
         }
         Response.ContentType = "application/json";
