@@ -14,7 +14,7 @@ using Newtonsoft.Json;
 /// answered here, before the page renders, in the form that each caller parses; the selected assets arrive as a JSON
 /// list of asset ids under the name of the dialog's submit button (AddToGroup, ChangeField(s), AddRelation(s), Ok) or
 /// as AssetIDS.</summary>
-public partial class AssetActions : System.Web.UI.Page
+public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlForm frmAddComment;
     protected HtmlForm adddocfrm;
@@ -53,11 +53,7 @@ public partial class AssetActions : System.Web.UI.Page
     {
         base.OnLoad(e);
         string action = Request["action"];
-        if (Request.HttpMethod == "POST")
-        {
-            if (Answer(PostAction(action))) return;
-        }
-        else if (Answer(GetAction(action))) return;
+        if (Answer((Request.HttpMethod == "POST" ? PostAction(action) : null) ?? GetAction(action))) return;
 
         switch (action)
         {
@@ -136,7 +132,8 @@ public partial class AssetActions : System.Web.UI.Page
                 return SaveComment(action);
         }
         if (!LS.User.Current().IsInRole(Permission.ModifyAsset) && (action == "addtogroup" || action == "assetfieldschange" ||
-            action == "testfieldschange" || action == "editcustomfield" || action == "addrelation" || action == "remove" || action == "addtolocation"))
+            action == "testfieldschange" || action == "editcustomfield" || action == "addrelation" || action == "remove" || action == "addtolocation" ||
+            action == "imgupload"))
             return Refusal();
         switch (action)
         {
@@ -152,6 +149,8 @@ public partial class AssetActions : System.Web.UI.Page
                 return AddRelations();
             case "addtolocation":
                 return AddToLocation();
+            case "imgupload":
+                return UploadPicture();
             case "remove":
                 return RemoveAssets();
             case "rescans":
@@ -164,7 +163,7 @@ public partial class AssetActions : System.Web.UI.Page
                 if (Request.Form["seenit"] == "on")
                     DB.ExecuteSQL("INSERT INTO tsysprofilevalues (username, propertyname, propertyvalue) SELECT @user, @name, '1' WHERE NOT EXISTS " +
                         "(SELECT 1 FROM tsysprofilevalues WHERE username = @user AND propertyname = @name)",
-                        DB.NewDBParameter("@user", LS.User.Current().UserName), DB.NewDBParameter("@name", LS.Models.Assets.AssetListViewModel.MassEditInfoSeen));
+                        DB.NewDBParameter("@user", Context.User.Identity.Name), DB.NewDBParameter("@name", LS.Models.Assets.AssetListViewModel.MassEditInfoSeen));
                 return new { Error = false, Emsg = "" };
         }
         return null;
@@ -175,10 +174,13 @@ public partial class AssetActions : System.Web.UI.Page
         return new { Error = true, Emsg = "You do not have the permission to do this." };
     }
 
-    /// <summary>The asset ids of a posted JSON list (["12","15"]).</summary>
+    /// <summary>The asset ids of a posted JSON list (["12","15"]), or of the keys of a posted object ({"12": name}, as the
+    /// export sends them).</summary>
     protected static List<int> AssetIds(string json)
     {
-        if (string.IsNullOrEmpty(json)) return new List<int>();
+        if (string.IsNullOrWhiteSpace(json)) return new List<int>();
+        if (json.TrimStart().StartsWith("{"))
+            return JsonConvert.DeserializeObject<Dictionary<string, string>>(json).Keys.Select(int.Parse).ToList();
         return JsonConvert.DeserializeObject<List<string>>(json).Select(int.Parse).ToList();
     }
 
@@ -247,5 +249,31 @@ public partial class AssetActions : System.Web.UI.Page
             return new[] { Request.Form["typeselect"], Request.Form["color"], Request.Form["sizeselect"], Flag("showname") };
         return new[] { Request.Form["typeselect"], Request.Form["orientation"], Request.Form["ToAppend"], Request.Form["color"],
             Request.Form["papertype"], Flag("url"), Flag("textalign"), Flag("titleposition") };
+    }
+
+    /// <summary>The picture dialog's save (imgupload&amp;assetid=): the posted .jpg, .png, .gif or .bmp image, with the form's
+    /// token, becomes the asset's picture, ~/assetpictures/{assetid}.jpg, which Thumbnail.aspx shows.</summary>
+    object UploadPicture()
+    {
+        int asset;
+        var token = Session["__RequestVerificationToken"] as string;
+        if (token == null || Request.Form["__RequestVerificationToken"] != token) return new { Error = true, Emsg = "The form has expired; open it again." };
+        System.Web.HttpPostedFile file = Request.Files["FileText"];
+        string extension = file == null ? "" : System.IO.Path.GetExtension(file.FileName).ToLowerInvariant();
+        if (!int.TryParse(Request["assetid"], out asset) || file == null || file.ContentLength == 0 ||
+            !new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension))
+            return new { Error = true, Emsg = "Accepted file extensions: .jpg, .png, .gif and .bmp" };
+        string folder = Server.MapPath("~/assetpictures");
+        System.IO.Directory.CreateDirectory(folder);
+        try
+        {
+            using (var image = System.Drawing.Image.FromStream(file.InputStream))
+                image.Save(System.IO.Path.Combine(folder, asset + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+        }
+        catch (ArgumentException)
+        {
+            return new { Error = true, Emsg = "The file is no image." };
+        }
+        return new { Error = false, Emsg = "" };
     }
 }

@@ -1020,7 +1020,6 @@ CREATE TABLE tblCitrixVirtualBlockDevice (VirtualBlockDeviceId int IDENTITY(1,1)
 GO
 CREATE TABLE tblCitrixPool (AssetId int PRIMARY KEY, Description nvarchar(500), CpuVendor nvarchar(100), Tags nvarchar(500), VSwitchController nvarchar(250), HighAvailabilityClusterStack nvarchar(100), WorkloadBalancingUrl nvarchar(500), WorkloadBalancingUsername nvarchar(150), CpuCount int, SocketCount int, HighAvailabilityHostFailuresToTolerate int, HighAvailabilityPlanExistsFor int, LivePatching bit, PolicyNoVendorDevice bit, RedoLog bit, HighAvailability bit, HighAvailabilityAllowOvercommit bit, HighAvailabilityOvercommitted bit, WorkloadBalancing bit, WorkloadBalancingVerifyCert bit, DefaultStorageId int, CrashDumpStorageId int, SuspendImageStorageId int)
 GO
-GO
 -- Issue 10, the scanning service (part 082). Firewall rules of a computer: one row a rule (KeyName, its key in the
 -- computer's firewall policy), as the firewall scan keeps them; the first column is the row's id.
 CREATE TABLE tblFirewallRule (FirewallRuleID int IDENTITY(1,1) PRIMARY KEY, AssetID int, KeyName nvarchar(450), Name nvarchar(450), Description nvarchar(max), ApplicationName nvarchar(max), Direction int, Action int, Enabled bit, Protocol int, LocalPorts nvarchar(max), RemotePorts nvarchar(max), Profiles int)
@@ -1076,4 +1075,8 @@ GO
 CREATE TABLE tblVmwareGuestSnapshot (SnapshotId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), CreateTime datetime)
 GO
 CREATE TABLE tblVmwareNetwork (VmwareNetworkId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Mac nvarchar(50), IPAddress nvarchar(50), Subnet nvarchar(50), IPv6Addresses nvarchar(1000), Mtu int, Speed nvarchar(50), NetworkType int, Lastchanged datetime)
+GO
+-- The built-in asset state that assets have until one is set (tblAssetCustom.State DEFAULT 1); the asset list shows
+-- the other states' rows greyed.
+INSERT INTO tblState (State, Statename) VALUES (1, 'Active')
 GO
