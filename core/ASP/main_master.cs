@@ -25,13 +25,14 @@ namespace ASP
                 "<link href=\"" + prefix + "css/slimselect.min.css?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
                 "<link href=\"" + prefix + "css/style.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n" +
                 "<link href=\"" + prefix + "css/main.master.css.aspx?" + version + "\" rel=\"stylesheet\" type=\"text/css\" />\n"));
-            // jQuery with the plugins that the client library's dialogs, selects and the configuration tables use (jQuery UI, Form,
-            // Validation, DataTables, edit in place, SlimSelect, the time picker, numeric inputs, the editor with its file drop and file lists), then the client library itself (its path is an appSetting that
-            // the build writes), all before the page's head content.
-            foreach (string script in new[] { "js/jquery.min.js", "js/jquery-ui.min.js", "js/jquery.form.min.js", "js/jquery.validate.min.js",
-                "js/jquery.dataTables.min.js", "js/jquery.jeditable.min.js", "js/slimselect.min.js",
-                "js/jquery-ui-timepicker-addon.min.js", "js/jquery.numeric.js",
-                "cleditor/jquery.cleditor.min.js.aspx", "js/DragUpload.js", "js/jquery.MultiFile.min.js", System.Configuration.ConfigurationManager.AppSettings["ClientScriptLibrary"].Substring(2) })
+            // jQuery with the plugins that the client library and the pages call without naming them ($.browser, jQuery UI,
+            // Form, Validation, DataTables, edit in place, SlimSelect, the time picker, numeric inputs, the editor with its file
+            // drop and file lists), then the client library (its path is an appSetting that the build writes), all before the
+            // page's head content.
+            foreach (string script in new[] { "js/jquery.min.js", "js/jquery.browser.min.js", "js/jquery-ui.min.js", "js/jquery.form.min.js",
+                "js/jquery.validate.min.js", "js/jquery.dataTables.min.js", "js/jquery.jeditable.min.js", "js/slimselect.min.js",
+                "js/jquery-ui-timepicker-addon.min.js", "js/jquery.numeric.js", "cleditor/jquery.cleditor.min.js.aspx", "js/DragUpload.js",
+                "js/jquery.MultiFile.min.js", System.Configuration.ConfigurationManager.AppSettings["ClientScriptLibrary"].Substring(2) })
                 Controls.Add(new LiteralControl("<script src=\"" + prefix + script + "?" + version + "\" type=\"text/javascript\"></script>\n"));
             Controls.Add(new PlaceHolder { ID = "metatags" });
             Controls.Add(Placeholder(this, "HeadContent", ContentTemplates));
