@@ -2,11 +2,22 @@
 /* ~/js/ConfigTable.js.aspx: the configuration tables (table.configtable) of the console's pages.
    MakeConfigtablesArray(selector, url, options, unused, callback) makes each table that the selector finds a DataTable
    (options: the caller's DataTables options) whose unlocked axis cells are edited in place, and returns the tables by id.
-   Calls go to url (relative to the page) with action = the table's id for an edit; the add form is the .AddForm link's
-   href, shown in a StandardDialog, whose answer's rows go into the table that its rel names; a .table-action-deletelink
-   posts action = its rel with its row's axis cells to its href (or to the table's url) and removes the row.
+   An edit goes to url (relative to the page) with action = the table's id, in the query and the form; the add form is
+   the .AddForm link's href, shown in a StandardDialog, whose answer's rows go into the table that its rel names; a
+   .table-action-deletelink posts its row's axis cells to its href (or to the table's url) with action = its rel, and
+   removes the row.
    The answers are JSON {Error, Emsg, AddedRows}; callback(data, action) runs after each change ("edit", "add", "delete").
    Each call carries the table's data-ctsecret as ctsecret. */
+
+/* A call's answer as {Error, Emsg, AddedRows}: an answer that is no JSON is an error with its text as message. */
+function ConfigtableAnswer(data) {
+    if (typeof data !== "string") return data;
+    try {
+        return $.parseJSON(data);
+    } catch (e) {
+        return { Error: true, Emsg: data, AddedRows: [] };
+    }
+}
 
 /* Marks a changed cell or row for a moment. */
 function HighlightObject(element) {
@@ -30,7 +41,8 @@ function GetSubmitJSONrow(element, action) {
 /* Edits the unlocked axis cells of rows in place: the new value is posted to url, and the answer's first value (or the
    value typed) is shown. */
 function MakeConfigtableCellsEditable(table, cells) {
-    cells.filter("[axis]:not(.lock, .dummy)").editable(table.data("configtable").url, {
+    var url = table.data("configtable").url;
+    cells.filter("[axis]:not(.lock, .dummy)").editable(url + (url.indexOf("?") == -1 ? "?" : "&") + "action=" + encodeURIComponent(table.attr("id")), {
         tooltip: "Click to edit",
         select: true,
         onblur: "submit",
@@ -39,7 +51,7 @@ function MakeConfigtableCellsEditable(table, cells) {
             return GetSubmitJSONrow(this, table.attr("id"));
         },
         intercept: function (answer) {
-            var d = typeof answer === "string" ? $.parseJSON(answer) : answer;
+            var d = ConfigtableAnswer(answer);
             this.configtableAnswer = d;
             if (d.Error) {
                 CustomAlert(d.Emsg, "Error", "error");
@@ -87,7 +99,7 @@ $(document).off("click.configtable").on("click.configtable", ".AddForm", functio
     e.preventDefault();
     var table = $("#" + $(this).attr("rel"));
     StandardDialog($(this).attr("href"), $(this).attr("title"), function (data) {
-        var d = typeof data === "string" ? $.parseJSON(data) : data;
+        var d = ConfigtableAnswer(data);
         if (d.Error) {
             $(".ui-dialog-buttonpane div.verror").remove();
             $(".ui-dialog-buttonpane").prepend($("<div class='verror' style='float:left;'><span class='rred'></span></div>").find("span").text(d.Emsg).end());
@@ -108,7 +120,7 @@ $(document).on("click.configtable", ".table-action-deletelink", function (e) {
     CustomConfirmdialog("Are you sure you want to delete this item?", function (confirmed) {
         if (!confirmed) return false;
         $.post(target, GetSubmitJSONrow(link[0], link.attr("rel")), function (data) {
-            var d = typeof data === "string" ? $.parseJSON(data) : data;
+            var d = ConfigtableAnswer(data);
             if (d.Error) {
                 CustomAlert(d.Emsg, "Error", "error");
                 return;
