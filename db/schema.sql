@@ -494,8 +494,8 @@ CREATE TABLE tsysmailgroups (MailgroupID int IDENTITY(1,1) PRIMARY KEY, Serverna
 GO
 -- A scan server's report mailings/exports, one row a report (Reportquery as in report): AlertType 1 e-mail (to
 -- Mailgroup), 0 saved to the export folder; ExportType 1 Excel, 2 CSV, 3 HTML; Overwrite the saved file; DateFormat a
--- .NET date pattern; LastAlert: last sent; ExportError/ErrorDate: the last export failure.
-CREATE TABLE tsysreports (Reportquery nvarchar(250), Servername nvarchar(150), AlertType bit DEFAULT 1, Mailgroup nvarchar(250), ExportType int DEFAULT 1, Overwrite bit DEFAULT 0, DateFormat nvarchar(50), LastAlert datetime, ExportError nvarchar(max), ErrorDate datetime)
+-- .NET date pattern; LastAlert: last sent; ExportError/ErrorDate: the last export failure; SendNow: mail or export it now.
+CREATE TABLE tsysreports (Reportquery nvarchar(250), Servername nvarchar(150), AlertType bit DEFAULT 1, Mailgroup nvarchar(250), ExportType int DEFAULT 1, Overwrite bit DEFAULT 0, DateFormat nvarchar(50), LastAlert datetime, ExportError nvarchar(max), ErrorDate datetime, SendNow bit DEFAULT 0)
 GO
 -- Time schedules, and those set for a server's report mailing.
 CREATE TABLE tsystimeschedules (TimeScheduleID int IDENTITY(1,1) PRIMARY KEY, ScheduleName nvarchar(250))

@@ -596,7 +596,7 @@
                 </select>
             </td>
              <td><a href="#" class="editeventalert" title="<%= alert["AlertID"] %>"><img src="<%= General.PathPrefix() %>images/edit.png"/></a></td>
-            <td style="text-align: center;"><a href="<%= General.PathPrefix() %>configuration/Emailalerts/Emailactions.aspx?action=removeeventalert?id=<%= alert["AlertID"] %>" rel="deltsyseventalerts" class="table-action-deletelink"><img src="<%= General.PathPrefix() %>images/delete16.png" /></a></td>
+            <td style="text-align: center;"><a href="<%= General.PathPrefix() %>configuration/Emailalerts/Emailactions.aspx?action=removeeventalert&id=<%= alert["AlertID"] %>" rel="deltsyseventalerts" class="table-action-deletelink"><img src="<%= General.PathPrefix() %>images/delete16.png" /></a></td>
            
         </tr>
   
