@@ -111,5 +111,40 @@ namespace WebConsole.Tests
             Post(Alerts + "Emailactions.aspx?action=removeeventalert&id=" + id, new Dictionary<string, string> { { "AlertID", id } });
             Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tsyseventalerts WHERE Alertname = 'Service stopped'"));
         }
+
+        private const string Oid = "Scanning/CustomOidScanning/";
+
+        private object AddTarget(string target)
+        {
+            site.Sql("INSERT INTO tsysCustomOidScanningTargets (TargetTypeID, Target, Manufacturer, Model, Enabled, DeleteOnRescan, Description) VALUES (1, '" + target + "', 'Acme', 'M1', 1, 0, '')");
+            return site.Sql("SELECT MAX(TargetID) FROM tsysCustomOidScanningTargets");
+        }
+
+        [Fact]
+        public void OpenMappingsAreListedInTheTargetsTable()
+        {
+            object target = AddTarget("10.77.0.1");
+            site.Sql("INSERT INTO tsysCustomOidScanningMappings (TargetID, Oid) VALUES (" + target + ", '1.3.6.1.4.1.77.5')");
+            Assert.Contains("1.3.6.1.4.1.77.5", site.Get(Admin, Oid + "CustomOidScanningActions.aspx?action=showmappings&tid=" + target));
+            string table = Post(Oid + "OidTargets.aspx", new Dictionary<string, string> { { "targetfilter", "10.77.0.1" }, { "mappingsopen", target.ToString() } });
+            Assert.Contains("Hide mappings", table);
+            Assert.Contains("<label>1.3.6.1.4.1.77.5</label>", table);
+        }
+
+        // The pages let these run only with a licence that gives the paid features; without a key there is none.
+        [Theory]
+        [InlineData("AddTarget")]
+        [InlineData("DeleteTarget&tid={0}")]
+        [InlineData("TargetEnabled&tid={0}&enabled=0")]
+        public void TargetChangesAreRefusedWithoutTheLicence(string action)
+        {
+            object target = AddTarget("10.78.0.1");
+            string answer = Post(Oid + "CustomOidScanningActions.aspx?action=" + string.Format(action, target),
+                new Dictionary<string, string> { { "target", "10.78.0.9" }, { "oids", "1.3.6.1.2.1.1.5" } });
+            Assert.True(Error(answer));
+            Assert.Contains("disabled for your license type", answer);
+            Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM tsysCustomOidScanningTargets WHERE Target LIKE '10.78.0.%' AND Enabled = 1 AND TargetID = " + target));
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tsysCustomOidScanningTargets WHERE Target = '10.78.0.9'"));
+        }
     }
 }
