@@ -9,7 +9,7 @@ GO
 CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), name nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0, email nvarchar(250), department nvarchar(250), address nvarchar(max), phone nvarchar(100), mobile nvarchar(100), fax nvarchar(100), title nvarchar(250), description nvarchar(max), rate nvarchar(50), company nvarchar(250), info nvarchar(max), profileurl nvarchar(500), boss int, bosscomment nvarchar(max), teamlead bit, password nvarchar(250), salt nvarchar(250), version int, active bit DEFAULT 1)
 GO
 -- Firstseen: when the asset was first found (hist.aspx's "firstseen" row); OScode: its operating system (tsysOS).
-CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50), Domain nvarchar(150), IPAddress nvarchar(50), AssetUnique nvarchar(300), SP nvarchar(100), Description nvarchar(500))
+CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50), Domain nvarchar(150), IPAddress nvarchar(50), AssetUnique nvarchar(300), SP nvarchar(100), Description nvarchar(500), Mac nvarchar(50), Lastseen datetime, Lasttried datetime, Username nvarchar(150), Userdomain nvarchar(150), FQDN nvarchar(250), DNSName nvarchar(250), Scanserver nvarchar(150), LocationID int, PreventCleanup bit DEFAULT 0, ScanningIssues int DEFAULT 0)
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (1, 'ViewAssets')
 GO
@@ -22,10 +22,10 @@ CREATE TABLE tsyslicensekeys (keyid int IDENTITY(1,1) PRIMARY KEY, licensekey nv
 GO
 -- ~/configuration/Default.aspx (LS.CF.Default.Load)
 -- The scan servers with the version of their scanning service.
-CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), EnableAssetRecognition bit, enableWarrantyScanning bit, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0, SMTPServer nvarchar(250), SMTPFrom nvarchar(250), SMTPFromDisplay nvarchar(250), Protocol nvarchar(50), Alertprotocol int, SendAlertReports bit DEFAULT 0, SendEventAlerts bit DEFAULT 0, MailError int DEFAULT 0)
+CREATE TABLE tsysasservers (servername nvarchar(150), version nvarchar(50), MAKEACTIVE bit, MAKEACTIVEINDIRECT bit, NACOMP bit, NACOMPDAYS int, DELCOMP bit, DELCOMPDAYS int, NonActiveAssetRadarComp bit, NonActiveAssetRadarCompDays int, DelAssetRadarComp bit, DelAssetRadarDays int, NonActiveAssetRadarCompUnknownOnly bit, NonActiveAssetRadarCompUnknownOnlyDays int, DelAssetRadarCompUnknownOnly bit, DelAssetRadarCompUnknownOnlyDays int, RMADCOMP bit, NAADCOMP bit, RMDICOMP bit, NADICOMP bit, DELSCCMCOMP bit, DELSCCMCOMPDAYS int, RMADUSER bit, RMDIUSER bit, RemoveNotFoundAdGroups bit, RemoveNotFoundAzureAdUsers bit, RemoveDisabledAzureAdUsers bit, RemoveNotFoundAzureAdGroups bit, DELHIST bit, DELHISTDAYS int, DELEVENTDAYS int, DELSYSLOGDAYS int, DELLOGONINFO int, DELUptimeDays int, DELDEPLOYMENTLOGDAYS int, delconfigurationlogdays int, delloginlogdays int, delPerformanceCounterDays int, delWindowsClusterLogsDays int, delHyperVLogsDays int, DelAssetRadarLogDays int, DelLapsDays int, UniTableCleanupDays int, CleanSoftwareUnis bit, CleanAssetServiceUnis bit, CleanBootConfigurationUnis bit, CleanExtendedDisplayUnis bit, CleanFeatureUnis bit, CleanGroupUnis bit, CleanQuickFixEngineeringUnis bit, CleanShareUnis bit, CleanAutorunUnis bit, CleanDriverUnis bit, KEEPSCANLOGS bit, DELETESCANLOGS bit, KEEPSCANLOGSDAYS int, EnableProxy bit, ProxyName nvarchar(100), ProxyPort int, ProxyTimeout int, EnableProxyAuth bit, ProxyLogin nvarchar(255), ProxyDomain nvarchar(255), ProxyPassword nvarchar(max), ProxyKeyHash nvarchar(max), EnableAssetRecognition bit, enableWarrantyScanning bit, CheckWarrantyPrerequisitesNow bit DEFAULT 0, WarrantyPrerequisitesResult int, chkscanevwarning bit, chkscanevinformation bit, chkscanevsuccess bit, chkscanevfailure bit, Listenport int, ConcurrentThreads int, IPscanThreads int, MaxDeploymentThreads int, NumberOfDevicesToSetInterfaceAsUplink int, renamedComputerDetection bit, renamedComputerDetectionWithoutMac bit, fallbackScanning bit, Computerscanned int, Servicestarted datetime, Servicelastpolled datetime, ClearQueue bit DEFAULT 0, IsAssetRadarEnabled int DEFAULT 0, IsAssetRadarCompatible bit DEFAULT 0, AssetRadarCompatibleLastScanned datetime, CheckAssetRadarCompatibilityNow bit DEFAULT 0, InstallAssetRadarDriverNow bit DEFAULT 0, SMTPServer nvarchar(250), SMTPFrom nvarchar(250), SMTPFromDisplay nvarchar(250), Protocol nvarchar(50), Alertprotocol int, SendAlertReports bit DEFAULT 0, SendEventAlerts bit DEFAULT 0, MailError int DEFAULT 0)
 GO
 -- The console's settings, one row (Config = 'LSW'); Updates: check for updates once a week.
-CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max))
+CREATE TABLE tsysconfig (Config nvarchar(50), Updates bit, UseFileEncryption bit, Actionpath nvarchar(500), wolport int, Qrcodehostname nvarchar(500), CdrScanningInProgress bit DEFAULT 0, CdrHasInternetAccess bit DEFAULT 1, ScanningCredentialsMissing bit DEFAULT 0, DeploymentRunMode int DEFAULT 1, DefaultPackageShare nvarchar(500), DefaultShareUsername nvarchar(250), DefaultSharePassword nvarchar(max), DefaultShareKeyHash nvarchar(max), MigrateToNetworkDiscovery bit)
 GO
 -- Agent licence keys as entered, with their order data.
 CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensekey nvarchar(max), agentorderreference nvarchar(100), agentOrderedby nvarchar(250), agentlicensequantity int, agentvalidto datetime)
@@ -82,10 +82,10 @@ GO
 CREATE TABLE tsysAssetRelationTypes (RelationTypeID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(100), ReverseName nvarchar(100), RelationTypeIcon10 nvarchar(100), AppliesTo int)
 GO
 -- Relations between assets: the parent, the child and the relation type.
-CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int)
+CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
 GO
 -- Relations between an asset and a user (part 044 reads AssetID, Username, Userdomain and Type too).
-CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int)
+CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (6, 'Read')
 GO
@@ -118,7 +118,7 @@ GO
 -- hist.aspx: the asset's change history, one table per scanned item. Each row is one change (Action 1 added,
 -- 2 removed) found at Lastchanged; Trackercode names the row, and the page reads the row's details by it.
 -- Software, updates (QFE), autorun entries, shares and groups name their item in a table of unique items (...Uni).
-CREATE TABLE tblSoftwareuni (SoftID int IDENTITY(1,1) PRIMARY KEY, softwareName nvarchar(250), SoftwarePublisher nvarchar(250))
+CREATE TABLE tblSoftwareuni (SoftID int IDENTITY(1,1) PRIMARY KEY, softwareName nvarchar(250), SoftwarePublisher nvarchar(250), IsAntivirus bit DEFAULT 0)
 GO
 CREATE TABLE tblSoftwareHist (Trackercode int IDENTITY(1,1) PRIMARY KEY, AssetID int, softid int, softwareVersion nvarchar(150), Installdate datetime, Action int, Lastchanged datetime)
 GO
@@ -183,9 +183,9 @@ GO
 -- configcitrixguest.aspx (behind the Citrix feature): the Citrix guest that an asset is, its appliance, the kinds of
 -- extra information and the guest's rows of each kind (the page leaves out the result's first column, the row's id,
 -- for a kind that is no dictionary).
-CREATE TABLE tblCitrixAppliance (ApplianceId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Description nvarchar(500))
+CREATE TABLE tblCitrixAppliance (ApplianceId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Description nvarchar(500), PoolAssetId int)
 GO
-CREATE TABLE tblCitrixGuest (GuestId int IDENTITY(1,1) PRIMARY KEY, AssetId int, ApplianceId int)
+CREATE TABLE tblCitrixGuest (GuestId int IDENTITY(1,1) PRIMARY KEY, AssetId int, ApplianceId int, PoolAssetId int, HostAssetId int, Name nvarchar(250), Description nvarchar(500), State nvarchar(50), Icon nvarchar(150), Live bit, CpuCount int, Memory bigint, LastUpdated datetime)
 GO
 CREATE TABLE tsysCitrixGuestExtraInfoTypes (InfoTypeId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(150), ExtraInfoTypeIcon16 nvarchar(150), IsDictionary bit)
 GO
@@ -278,7 +278,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (15, 'AssetCloakedDevicesRW')
 GO
 -- Asset/Bitlocker.aspx: when the directory scan last read the asset's computer object (no row: never).
-CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime, OU nvarchar(500))
+CREATE TABLE tblADComputers (AssetID int PRIMARY KEY, Lastchanged datetime, OU nvarchar(500), Comment nvarchar(max), Company nvarchar(250), Description nvarchar(max), Location nvarchar(250), ManagerUsername nvarchar(150), ManagerUserdomain nvarchar(150), IsEnabled bit)
 GO
 -- Asset/Bitlocker.aspx: the BitLocker recovery keys that the directory scan found for the asset.
 CREATE TABLE tblBitLockerRecoveryKeys (RecoveryKeyID int IDENTITY(1,1) PRIMARY KEY, AssetID int, RecoveryKey nvarchar(100))
@@ -384,7 +384,7 @@ GO
 CREATE TABLE tblAssetGroupLink (AssetGroupLinkID int IDENTITY(1,1) PRIMARY KEY, AssetGroupID int, AssetID int)
 GO
 -- Part 082 reads Manufacturer, Model (and Serialnumber) here too.
-CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150))
+CREATE TABLE tblAssetCustom (AssetID int PRIMARY KEY, Manufacturer nvarchar(150), Model nvarchar(150), State int DEFAULT 1, PurchaseDate datetime, Warrantydate datetime, LastPatched datetime, LastFullBackup datetime, LastFullimage datetime, Location nvarchar(250), Building nvarchar(250), Department nvarchar(250), Branchoffice nvarchar(250), BarCode nvarchar(250), Contact nvarchar(250), Serialnumber nvarchar(250), OrderNumber nvarchar(250), Custom1 nvarchar(max), Custom2 nvarchar(max), Custom3 nvarchar(max), Custom4 nvarchar(max), Custom5 nvarchar(max), Custom6 nvarchar(max), Custom7 nvarchar(max), Custom8 nvarchar(max), Custom9 nvarchar(max), Custom10 nvarchar(max), Custom11 nvarchar(max), Custom12 nvarchar(max), Custom13 nvarchar(max), Custom14 nvarchar(max), Custom15 nvarchar(max), Custom16 nvarchar(max), Custom17 nvarchar(max), Custom18 nvarchar(max), Custom19 nvarchar(max), Custom20 nvarchar(max), SystemSKU nvarchar(150), PurchaseDateLock bit, WarrantydateLock bit)
 GO
 -- IP address range locations: name, start and end address, share and share name (the list's columns and filters).
 CREATE TABLE tsysIPLocations (LocationID int IDENTITY(1,1) PRIMARY KEY, IPLocation nvarchar(250), StartIP nvarchar(50), EndIP nvarchar(50), Share nvarchar(500), ShareName nvarchar(250), SharePassword nvarchar(max), PackageSharePass nvarchar(max))
@@ -432,7 +432,7 @@ INSERT INTO tsyspermissions (permissionid, permission) VALUES (20, 'Scanning_Que
 GO
 -- Part 061: the scanned directory users (LS.DAL.ActiveDirectoryRepository). Webpages: a comma-separated list; Picture:
 -- the directory picture; Phone, Homephone, Mobile, IpPhone, Fax, Pager and Info: the Phones tab.
-CREATE TABLE tblADusers (ADUserID int IDENTITY(1,1) PRIMARY KEY, Username nvarchar(150), Userdomain nvarchar(150), Firstname nvarchar(150), Initials nvarchar(20), Lastname nvarchar(150), Name nvarchar(250), Displayname nvarchar(250), UPN nvarchar(250), Email nvarchar(250), Webpages nvarchar(max), Description nvarchar(max), OU nvarchar(max), ObjectSID nvarchar(100), ProfilePath nvarchar(500), LogonScript nvarchar(500), HomeDirectory nvarchar(500), WhenCreated datetime, WhenChanged datetime, Lastchanged datetime, Picture varbinary(max), Phone nvarchar(100), Homephone nvarchar(100), Mobile nvarchar(100), IpPhone nvarchar(100), Fax nvarchar(100), Pager nvarchar(100), Info nvarchar(max), Profileurl nvarchar(500), Title nvarchar(250), Department nvarchar(250), Address nvarchar(max), Company nvarchar(250))
+CREATE TABLE tblADusers (ADUserID int IDENTITY(1,1) PRIMARY KEY, Username nvarchar(150), Userdomain nvarchar(150), Firstname nvarchar(150), Initials nvarchar(20), Lastname nvarchar(150), Name nvarchar(250), Displayname nvarchar(250), UPN nvarchar(250), Email nvarchar(250), Webpages nvarchar(max), Description nvarchar(max), OU nvarchar(max), ObjectSID nvarchar(100), ProfilePath nvarchar(500), LogonScript nvarchar(500), HomeDirectory nvarchar(500), WhenCreated datetime, WhenChanged datetime, Lastchanged datetime, Picture varbinary(max), Phone nvarchar(100), Homephone nvarchar(100), Mobile nvarchar(100), IpPhone nvarchar(100), Fax nvarchar(100), Pager nvarchar(100), Info nvarchar(max), Profileurl nvarchar(500), Title nvarchar(250), Department nvarchar(250), Address nvarchar(max), Company nvarchar(250), Enabled bit DEFAULT 1)
 GO
 -- Part 061: the directory groups and their members.
 CREATE TABLE tblADGroups (ADObjectID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), Type nvarchar(100), Description nvarchar(max))
@@ -585,7 +585,7 @@ GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (24, 'PermComputerUptime')
 GO
 -- The Chrome OS device that an asset is, one row an asset.
-CREATE TABLE tblChromeOs (AssetID int PRIMARY KEY, SerialNumber nvarchar(100), Model nvarchar(250), OsVersion nvarchar(100), PlatformVersion nvarchar(100), FirmwareVersion nvarchar(100), BootMode nvarchar(50), Status nvarchar(50), OrgUnitPath nvarchar(max), AnnotatedUser nvarchar(250), MacAddress nvarchar(50), LastSync datetime, LastEnrollmentTime datetime)
+CREATE TABLE tblChromeOs (AssetID int PRIMARY KEY, SerialNumber nvarchar(100), Model nvarchar(250), OsVersion nvarchar(100), PlatformVersion nvarchar(100), FirmwareVersion nvarchar(100), BootMode nvarchar(50), Status nvarchar(50), OrgUnitPath nvarchar(max), AnnotatedUser nvarchar(250), MacAddress nvarchar(50), LastSync datetime, LastEnrollmentTime datetime, Meid nvarchar(50), Notes nvarchar(max), DeviceId nvarchar(100), OrderNumber nvarchar(100), SupportEndDate datetime, WillAutoRenew bit)
 GO
 -- The users who recently signed in on a device; a directory user (tblADusers) with the same email is shown as that user.
 CREATE TABLE tblChromeOsRecentUsers (RecentUserID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Email nvarchar(250), Type nvarchar(50))
@@ -611,21 +611,21 @@ GO
 -- assets (AssetId, tblAssets); subnets belong to a container, instances to a subnet, the rest to an instance.
 CREATE TABLE tblAwsRegion (AwsRegionId int IDENTITY(1,1) PRIMARY KEY, Code nvarchar(50), Region nvarchar(100), Name nvarchar(300), Icon nvarchar(300))
 GO
-CREATE TABLE tblAwsContainer (AwsContainerId int IDENTITY(1,1) PRIMARY KEY, AssetId int, RegionCode nvarchar(50))
+CREATE TABLE tblAwsContainer (AwsContainerId int IDENTITY(1,1) PRIMARY KEY, AssetId int, RegionCode nvarchar(50), VpcId nvarchar(100), State nvarchar(50), IsDefault bit DEFAULT 0)
 GO
 CREATE TABLE tblAwsSubnet (AwsSubnetId int IDENTITY(1,1) PRIMARY KEY, AwsContainerId int, SubnetId nvarchar(100), AvailabilityZone nvarchar(100))
 GO
-CREATE TABLE tblAwsInstance (AwsInstanceId int IDENTITY(1,1) PRIMARY KEY, AwsSubnetId int, AssetId int)
+CREATE TABLE tblAwsInstance (AwsInstanceId int IDENTITY(1,1) PRIMARY KEY, AwsSubnetId int, AssetId int, InstanceId nvarchar(100), State nvarchar(50), InstanceType nvarchar(100), AwsAmiId int, Platform nvarchar(100), Architecture nvarchar(50), Kernel nvarchar(100), CoreCount int, ThreadsPerCore int, CpuCredits nvarchar(50), Environment nvarchar(100), Hypervisor nvarchar(50), InstanceProfileArn nvarchar(500), InstanceProfileId nvarchar(100), KeyPairName nvarchar(250), PublicDnsName nvarchar(250), PublicIpAddress nvarchar(50), RootDeviceName nvarchar(100), RootDeviceType nvarchar(50), VirtualizationType nvarchar(50), GroupName nvarchar(250), LifeCycle nvarchar(50), AwsHostId int, LaunchTime datetime)
 GO
-CREATE TABLE tblAwsSecurityGroup (AwsSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, GroupId nvarchar(100))
+CREATE TABLE tblAwsSecurityGroup (AwsSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, GroupId nvarchar(100), Name nvarchar(250), LastChanged datetime)
 GO
 CREATE TABLE tblAwsInstanceSecurityGroup (AwsInstanceSecurityGroupId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, AwsSecurityGroupId int)
 GO
-CREATE TABLE tblAwsVolume (AwsVolumeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, VolumeId nvarchar(100))
+CREATE TABLE tblAwsVolume (AwsVolumeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, VolumeId nvarchar(100), DeviceName nvarchar(100), VolumeType nvarchar(50), Size int, State nvarchar(50), Encrypted bit, AttachTime datetime)
 GO
-CREATE TABLE tblAwsElasticGpu (AwsElasticGpuId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ElasticGpuId nvarchar(100))
+CREATE TABLE tblAwsElasticGpu (AwsElasticGpuId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ElasticGpuId nvarchar(100), Type nvarchar(100), State nvarchar(50))
 GO
-CREATE TABLE tblAwsNetworkInterface (AwsNetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, NetworkInterfaceId nvarchar(100))
+CREATE TABLE tblAwsNetworkInterface (AwsNetworkInterfaceId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, NetworkInterfaceId nvarchar(100), PrivateIpAddress nvarchar(50), MacAddress nvarchar(50), Status nvarchar(50), Description nvarchar(500))
 GO
 -- Part 073 (~/Calendar/CalendarActions.aspx): the calendar's events.
 -- An event: date and enddate its start and end, typeid its type (htblscheduletypes), createdby the owning agent
@@ -864,4 +864,216 @@ GO
 CREATE TABLE categories (categoryid int IDENTITY(1,1) PRIMARY KEY, loginid int DEFAULT 0, color nvarchar(20), description nvarchar(250))
 GO
 CREATE TABLE setting (loginid int, name nvarchar(100), value nvarchar(max))
+GO
+-- Issue 11: this machine's scan server, as the installation registers it (the pages that read the first scan server).
+INSERT INTO tsysasservers (servername) VALUES (@@SERVERNAME)
+GO
+-- Issue 11: the deployment schedules that ~/deployment/DeploymentSchedules.aspx lists (ScheduleActions.aspx?action=loadSchedules).
+CREATE TABLE tsysdeployschedules (ScheduleID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), StartDate datetime, Repeat nvarchar(100), Description nvarchar(500))
+GO
+-- Issue 11: the agent (echo) assets that ~/Assets/Echo/EchoAssets.aspx lists through ~/Assets/Echo/Assets.aspx.
+CREATE TABLE tblEchoAssets (EchoAssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Domain nvarchar(150), IPAddress nvarchar(50), Version nvarchar(50), LastSeen datetime, Enabled bit DEFAULT 1)
+GO
+-- Issue 11: part 099's AWS scan-target form (~/Scanning/ScanningMethods/ScanningServerActions.aspx): the stored AWS
+-- credentials (IsFreeTool: the free tool's own) and the AWS scan targets (Cloud: Ralvorix.Enums.AwsClouds).
+CREATE TABLE tsysAwsCredentials (AwsCredentialId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), IsFreeTool bit DEFAULT 0)
+GO
+CREATE TABLE tsysScanTargetAws (ScanTargetAwsId int IDENTITY(1,1) PRIMARY KEY, AwsCredentialId int, UseDiscovery bit DEFAULT 0, Cloud int DEFAULT 0)
+GO
+-- Issue 11: the warranty scanner's results and queue as part 082 reads them (the server options page's rescan buttons).
+CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int, LastWarrantyTry datetime, LastWarrantySuccess datetime, Error nvarchar(max), ForceUpdate bit DEFAULT 0, ShipDate datetime, PurchaseCountry nvarchar(100))
+GO
+CREATE TABLE TsysWarrantyQueue (AssetId int)
+GO
+-- Issue 7: the asset list (~/Assets.aspx), AssetActions.aspx and the QR label sheets (parts 081/089, 087, 097).
+-- The rights that the asset list's links and actions need, granted to the Administrator role like the others.
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (36, 'ModifyAsset')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (33, 'Scan')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (34, 'ManageConsole')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (35, 'DeployPackage')
+GO
+INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FROM tsyspermissions WHERE permissionid BETWEEN 33 AND 36
+GO
+-- The label sheet layouts that the QR code dialog offers: columns x rows of labels on a page.
+CREATE TABLE tsysLabelDocs (type nvarchar(50))
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('2x2')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('4x3')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('5x3')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('5x4')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('7x3')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('8x2')
+GO
+INSERT INTO tsysLabelDocs (type) VALUES ('8x3')
+GO
+-- The computers' local user accounts (the user picker's "Local users" list).
+CREATE TABLE tblUsers (AssetID int, Domainname nvarchar(150), Username nvarchar(150))
+GO
+-- Issue 9 (parts 090 and 108, the asset page's sections ~/Asset/Summary/<X>.aspx and ~/Asset/Aws/SummarySections/<X>.aspx).
+-- Columns added in place for them: tblADComputers (the computer object's comment, company, description, location,
+-- manager and whether it is enabled), tblAssetRelations and tblAssetUserRelations (start and end date, comments),
+-- tblSoftwareuni.IsAntivirus (software known as antivirus), tblChromeOs (MEID, notes, device id, order number,
+-- support end, auto renewal) and the AWS tables (a container's VPC id, state and default flag; an instance's
+-- attributes; security group names; volume, interface and Elastic GPU details; Size of a volume in MB).
+-- The local drives of an asset; sizes in bytes.
+CREATE TABLE tblDiskdrives (DiskID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Caption nvarchar(50), Volumename nvarchar(250), Size bigint, Freespace bigint, Lastchanged datetime)
+GO
+-- The partitions that an SSH scan (df) read; sizes in kilobytes, Percentage as df writes it ("85%").
+CREATE TABLE tblLinuxVolumes (VolumeID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Filesystem nvarchar(250), Size nvarchar(50), Available nvarchar(50), Used nvarchar(50), Percentage nvarchar(10), MountedOn nvarchar(500))
+GO
+-- The partitions of a Mac as df gave them (sizes as text, e.g. "233Gi").
+CREATE TABLE tblMacPartitions (PartitionID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Filesystem nvarchar(250), Size nvarchar(50), Available nvarchar(50), Used nvarchar(50), Percentage nvarchar(10), MountedOn nvarchar(500))
+GO
+-- The guests of a Hyper-V host (AssetID); GuestAssetID: the asset the guest was found as. EnabledState 2 running,
+-- 3 off; HealthState 5 OK; Memory in MB.
+CREATE TABLE tblHyperVGuest (HyperVGuestID int IDENTITY(1,1) PRIMARY KEY, AssetID int, GuestAssetID int, Name nvarchar(250), EnabledState int, HealthState int, Memory int, Description nvarchar(500))
+GO
+-- Antivirus products as a client's security centre reports them, and as found on servers.
+CREATE TABLE tblAntivirus (AntivirusID int IDENTITY(1,1) PRIMARY KEY, AssetID int, DisplayName nvarchar(250), onAccessScanningEnabled bit, productUpToDate bit)
+GO
+CREATE TABLE tblAntivirusServer (AntivirusServerID int IDENTITY(1,1) PRIMARY KEY, AssetID int, DisplayName nvarchar(250), onAccessScanningEnabled bit)
+GO
+-- The software installed on an asset (tblSoftwareuni names it).
+CREATE TABLE tblSoftware (SoftwareID int IDENTITY(1,1) PRIMARY KEY, AssetID int, SoftID int, softwareVersion nvarchar(150))
+GO
+-- When each kind of indirect scan (LS.Models.Assets.ScannedBy) last found an asset.
+CREATE TABLE tblAssetIndirectScans (AssetID int, ScannedById int, LastChanged datetime)
+GO
+-- What the manufacturer's warranty service gave for an asset, and its warranty services.
+CREATE TABLE tblWarrantyDetails (WarrantyDetailID int IDENTITY(1,1) PRIMARY KEY, WarrantyID int, WarrantyStartDate datetime, WarrantyEndDate datetime, ServiceType nvarchar(500), PurchaseCountry nvarchar(100), ShipDate datetime)
+GO
+-- AWS: machine images, dedicated hosts, an instance's product codes, CloudTrail events on an instance, and the inbound
+-- rules of security groups with the IP ranges they admit.
+CREATE TABLE tblAwsAmi (AwsAmiId int IDENTITY(1,1) PRIMARY KEY, ImageId nvarchar(100))
+GO
+CREATE TABLE tblAwsHost (AwsHostId int IDENTITY(1,1) PRIMARY KEY, HostId nvarchar(100))
+GO
+CREATE TABLE tblAwsProductCode (AwsProductCodeId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, ProductCodeId nvarchar(100), ProductCodeType nvarchar(50))
+GO
+CREATE TABLE tblAwsEvent (AwsEventId int IDENTITY(1,1) PRIMARY KEY, AwsInstanceId int, EventTime datetime, EventName nvarchar(250), EventSource nvarchar(250), Username nvarchar(250))
+GO
+CREATE TABLE tblAwsSecurityGroupPermission (AwsSecurityGroupPermissionId int IDENTITY(1,1) PRIMARY KEY, AwsSecurityGroupId int, FromPort int, ToPort int, IpProtocol nvarchar(20), LastChanged datetime)
+GO
+CREATE TABLE tblAwsSecurityGroupPermissionIpRange (AwsSecurityGroupPermissionIpRangeId int IDENTITY(1,1) PRIMARY KEY, AwsSecurityGroupPermissionId int, CidrIp nvarchar(50), Description nvarchar(500), LastChanged datetime)
+GO
+-- A printer's page counts and status (one row a printer asset), and its toners: remaining and maximum level
+-- (negative: unknown, -3: OK), colour number (1 black, 2 cyan, 3 magenta, 4 yellow).
+CREATE TABLE tblPrinters (AssetID int PRIMARY KEY, Printerstatus nvarchar(250), TotalPrinted int, MonoPrinted int, ColorPrinted int)
+GO
+CREATE TABLE tblPrinterToners (TonerID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Tonername nvarchar(250), Tonerremaining int, Tonermaximum int, Tonercolornr int)
+GO
+-- The device that Microsoft Intune manages for an asset; storage sizes in bytes.
+CREATE TABLE tblIntuneDevices (AssetID int PRIMARY KEY, OsName nvarchar(100), OsVersion nvarchar(100), CodeName nvarchar(100), Imei nvarchar(50), Meid nvarchar(50), FreeStorageSpaceInBytes bigint, TotalStorageSpaceInBytes bigint, SubscriberCarrier nvarchar(150), AndroidSecurityPatchLevel nvarchar(50), EnrolledDateTime datetime, LastSyncDateTime datetime)
+GO
+-- OT components (one row an asset): kind (LS.Models.Assets.OtComponentType), route, part number and the sensor, target,
+-- protocol and port they were found through; their extended values; the scan server that scanned them last.
+CREATE TABLE tblOtComponents (AssetID int PRIMARY KEY, OtComponentType int, OTMainModuleRoute nvarchar(500), OtPartNumber nvarchar(150), OtSensorName nvarchar(150), OtScanTargetName nvarchar(250), OtProtocolName nvarchar(50), OtPort int)
+GO
+CREATE TABLE tblOtExtendedInfo (OtExtendedInfoID int IDENTITY(1,1) PRIMARY KEY, AssetID int, [Key] nvarchar(250), Value nvarchar(max))
+GO
+CREATE TABLE tblOtScannedBy (AssetID int PRIMARY KEY, SensorName nvarchar(150), ScanTargetName nvarchar(250), ProtocolName nvarchar(50), Port int)
+GO
+-- Network interfaces as a Linux scan found them (Ipv4, Ipv6, Subnetmask: ';'-separated lists), as a Mac scan found
+-- them, and the IP and MAC addresses of assets that only an IP scan found.
+CREATE TABLE tblLinuxNetwork (NetworkID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Name nvarchar(150), IPAddress nvarchar(50), Ipv4 nvarchar(500), Ipv6 nvarchar(1000), Subnetmask nvarchar(500), Mac nvarchar(50))
+GO
+CREATE TABLE tblMacNetwork (NetworkID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Name nvarchar(150), IPAddress nvarchar(50), Subnetmask nvarchar(50), Gateway nvarchar(50), Mac nvarchar(50))
+GO
+CREATE TABLE tblAssetMacAddresses (AssetMacAddressID int IDENTITY(1,1) PRIMARY KEY, AssetID int, IPAddress nvarchar(50), Mac nvarchar(50))
+GO
+-- The interfaces that SNMP read from a device (IfIpAddress, IfMask: ';'-separated; statuses 1 up, 2 down; Uplink: the
+-- port leads to another switch; Portname: the port's name on the device), the interface types by number, and the MAC
+-- addresses that a switch saw on each of its ports, when last.
+CREATE TABLE tblSNMPInterfaces (SNMPInterfaceID int IDENTITY(1,1) PRIMARY KEY, AssetID int, IfIndex int, IfDescription nvarchar(250), IfName nvarchar(150), IfAlias nvarchar(250), IfType int, IfAdminStatus int, IfOperStatus int, IfMtu int, IfSpeed bigint, IfIpAddress nvarchar(500), IfMask nvarchar(500), IfMacAddress nvarchar(50), Uplink bit DEFAULT 0, Vlan nvarchar(100), Portname nvarchar(150))
+GO
+CREATE TABLE tsysIfTypes (IfType int PRIMARY KEY, IfTypeName nvarchar(150))
+GO
+CREATE TABLE tblSNMPAssetMac (AssetID int, IfIndex int, AssetMacAddress nvarchar(50), LastSeen datetime)
+GO
+-- XenServer (Citrix) as scanned: a pool's hosts (each an asset, AssetId), networks, storage repositories with their
+-- physical block devices and virtual disk images, and settings (with the storage it uses by default, for crash dumps
+-- and for suspend images); a host's physical interfaces and a guest's virtual interfaces and block devices (AssetId:
+-- the host or guest). Sizes in bytes; a guest's Memory (tblCitrixGuest, also PoolAssetId, HostAssetId) in MB.
+CREATE TABLE tblCitrixHost (HostId int IDENTITY(1,1) PRIMARY KEY, PoolAssetId int, AssetId int, Name nvarchar(250), Hostname nvarchar(250), Address nvarchar(50), Description nvarchar(500), Edition nvarchar(100), Enabled bit, IsMaster bit)
+GO
+CREATE TABLE tblCitrixPhysicalInterface (PhysicalInterfaceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, DeviceName nvarchar(100), Mac nvarchar(50), Ip nvarchar(50), Netmask nvarchar(50), Gateway nvarchar(50), Dns nvarchar(250), Vendor nvarchar(250), Speed nvarchar(50), Mtu int, CurrentlyAttached bit, DisallowUnplug bit, LastUpdated datetime)
+GO
+CREATE TABLE tblCitrixVirtualInterface (VirtualInterfaceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Device nvarchar(100), Mac nvarchar(50), Gateway nvarchar(50), QosAlgorithmType nvarchar(100), QosAlgorithms nvarchar(250), StatusCode nvarchar(50), StatusDetails nvarchar(500), MacAutoGenerated bit, Mtu int, CurrentlyAttached bit)
+GO
+CREATE TABLE tblCitrixNetwork (NetworkId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Description nvarchar(500), Bridge nvarchar(100), Tags nvarchar(500), Mtu int)
+GO
+CREATE TABLE tblCitrixStorage (StorageId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Description nvarchar(500), Type nvarchar(50), ContentType nvarchar(50), Tags nvarchar(500), Clustered bit, IsToolsStorage bit, LocalCache bit, PhysicalSize bigint, PhysicalUtilization bigint, VirtualAllocation bigint)
+GO
+CREATE TABLE tblCitrixPhysicalBlockDevice (PhysicalBlockDeviceId int IDENTITY(1,1) PRIMARY KEY, StorageId int, Location nvarchar(500), Type nvarchar(50), Username nvarchar(150), Version nvarchar(50), CurrentlyAttached bit)
+GO
+CREATE TABLE tblCitrixVirtualDiskImage (VdiId int IDENTITY(1,1) PRIMARY KEY, StorageId int, Name nvarchar(250), Description nvarchar(500), Location nvarchar(500), Type nvarchar(50), Tags nvarchar(500), OnBoot nvarchar(50), VirtualSize bigint, PhysicalUtilisation bigint, AllowCaching bit, IsASnapshot bit, Managed bit, MetadataLatest bit, Missing bit, ReadOnly bit, Sharable bit, StorageLock bit)
+GO
+CREATE TABLE tblCitrixVirtualBlockDevice (VirtualBlockDeviceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, VdiId int, Device nvarchar(50), UserDevice nvarchar(50), Type nvarchar(50), Mode nvarchar(10), StatusCode nvarchar(50), StatusDetails nvarchar(500), QosAlgorithmType nvarchar(100), QosAlgorithmParameters nvarchar(250), QosSupportedAlgorithms nvarchar(250), RuntimeProperties nvarchar(500), Bootable bit, Empty bit, CurrentlyAttached bit, Unpluggable bit, StorageLock bit)
+GO
+CREATE TABLE tblCitrixPool (AssetId int PRIMARY KEY, Description nvarchar(500), CpuVendor nvarchar(100), Tags nvarchar(500), VSwitchController nvarchar(250), HighAvailabilityClusterStack nvarchar(100), WorkloadBalancingUrl nvarchar(500), WorkloadBalancingUsername nvarchar(150), CpuCount int, SocketCount int, HighAvailabilityHostFailuresToTolerate int, HighAvailabilityPlanExistsFor int, LivePatching bit, PolicyNoVendorDevice bit, RedoLog bit, HighAvailability bit, HighAvailabilityAllowOvercommit bit, HighAvailabilityOvercommitted bit, WorkloadBalancing bit, WorkloadBalancingVerifyCert bit, DefaultStorageId int, CrashDumpStorageId int, SuspendImageStorageId int)
+GO
+GO
+-- Issue 10, the scanning service (part 082). Firewall rules of a computer: one row a rule (KeyName, its key in the
+-- computer's firewall policy), as the firewall scan keeps them; the first column is the row's id.
+CREATE TABLE tblFirewallRule (FirewallRuleID int IDENTITY(1,1) PRIMARY KEY, AssetID int, KeyName nvarchar(450), Name nvarchar(450), Description nvarchar(max), ApplicationName nvarchar(max), Direction int, Action int, Enabled bit, Protocol int, LocalPorts nvarchar(max), RemotePorts nvarchar(max), Profiles int)
+GO
+-- The computer system of an asset (the warranty scan reads its model).
+CREATE TABLE tblComputersystem (AssetID int PRIMARY KEY, Model nvarchar(150))
+GO
+-- When a table that the scanning servers cache last changed, one row: proxy (tsysasservers' proxy settings), asservers.
+CREATE TABLE tsysUpdate (proxy datetime, asservers datetime)
+GO
+INSERT INTO tsysUpdate (proxy, asservers) VALUES (GETDATE(), GETDATE())
+GO
+-- Warranty scanning: an asset's last try, last success, error, ship date and purchase country; its warranties
+-- (tblWarrantyDetails); the assets waiting for a scan (TsysWarrantyQueue).
+-- The scan items of the scanning service, scanned (Mode 1): warranty every 30 days, a failed one retried after 7,
+-- firewall rules and printers every day. A section's CFGname is its name in the service.
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (91, 'Warranty', 30, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (92, 'WarrantyRetry', 7, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (93, 'Firewall', 1, 1)
+GO
+INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (94, 'Printer', 1, 1)
+GO
+-- Issue 13, the helpdesk setup actions (HelpdeskSetupActions.aspx): the tickets that an SLA targets. targettype 1 a ticket
+-- type, 2 a priority, 3 a source (targetid its id, 0 all of them), 4 a user (targetid the userid), 5 a company, 6 a
+-- department (name).
+CREATE TABLE htblslatargets (slaid int, targettype int, targetid int, name nvarchar(250))
+GO
+-- VMware as scanned. ESXi hosts (each an asset, AssetId; VCenterAssetId: the vCenter server that reports it) with their
+-- datacenter and cluster, guests (each an asset) on a host, datacenters (of a vCenter), host clusters and datastore
+-- clusters of a datacenter, datastores and the hosts that mount them, the product that a vCenter server or host runs,
+-- a guest's network adapters and snapshots, and a host's networks (NetworkType: LS.Enums.VCenterNetworkType).
+-- Sizes in bytes, a guest's Memory in MB.
+CREATE TABLE tblVmwareHost (AssetId int PRIMARY KEY, VCenterAssetId int, DatacenterId int, EsxiClusterId int, ConnectionState nvarchar(50), PowerState nvarchar(50), Version nvarchar(100), BiosVersion nvarchar(100), BiosDate datetime, Lastchanged datetime, Lastseen datetime, Lasttried datetime, MemorySize bigint, NumCpuCores int)
+GO
+CREATE TABLE tblVmwareGuest (AssetId int PRIMARY KEY, HostAssetId int, IsRunning nvarchar(50), Show int DEFAULT 1, Memory int, CpuCount int, GuestFullName nvarchar(250), ToolsRunningStatus nvarchar(100), ToolsVersionStatus nvarchar(100), LastChanged datetime, LastSeen datetime, LastTried datetime)
+GO
+CREATE TABLE tblVmwareDatacenter (DatacenterID int IDENTITY(1,1) PRIMARY KEY, VCenterAssetId int, Name nvarchar(250))
+GO
+CREATE TABLE tblVmwareCluster (EsxiClusterID int IDENTITY(1,1) PRIMARY KEY, DatacenterID int, Name nvarchar(250), DefaultVmBehavior nvarchar(100), OverallStatus nvarchar(50), ParentFolder nvarchar(250), DrsEnabled bit, HaEnabled bit, EffectiveCpu int, EffectiveMemory bigint, NumCpuCores int, NumCpuThreads int, NumEffectiveHosts int, NumHosts int, NumVmotions int, TotalCpu int, TotalMemory bigint)
+GO
+CREATE TABLE tblVmwareDatastoreCluster (DatastoreClusterID int IDENTITY(1,1) PRIMARY KEY, DatacenterID int, Name nvarchar(250), Capacity bigint, FreeSpace bigint)
+GO
+CREATE TABLE tblVmwareDatastore (DatastoreID int IDENTITY(1,1) PRIMARY KEY, DatacenterId int, DatastoreClusterId int, Name nvarchar(250), Type nvarchar(50), Url nvarchar(500), MaintenanceMode nvarchar(50), Accessible bit, FreeSpace bigint, TotalSpace bigint, MaxFileSize bigint, MaxMemoryFileSize bigint, MaxPhysicalRdmFileSize bigint, MaxVirtualRdmFileSize bigint, MaxVirtualDiskCapacity bigint, Uncommitted bigint, MultipleHostAccess bit, Timestamp datetime)
+GO
+CREATE TABLE tblVmwareHostDatastore (AssetId int, DatastoreID int)
+GO
+CREATE TABLE tblVmwareProductInfo (AssetId int PRIMARY KEY, ApiType nvarchar(50), ApiVersion nvarchar(50), Build nvarchar(50), FullName nvarchar(250), LicenseProductName nvarchar(250), LicenseProductVersion nvarchar(50), LocaleBuild nvarchar(50), LocaleVersion nvarchar(50), OsType nvarchar(100), ProductLineId nvarchar(50), Vendor nvarchar(150), Version nvarchar(50))
+GO
+CREATE TABLE tblVmwareGuestNetwork (GuestNetworkId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Mac nvarchar(50), IpAddress nvarchar(500), SubnetMask nvarchar(500), Ipv6Addresses nvarchar(1000), DnsAddresses nvarchar(500), DomainName nvarchar(250), IsConnected bit, Ipv4DhcpEnabled bit, Ipv6DhcpEnabled bit)
+GO
+CREATE TABLE tblVmwareGuestSnapshot (SnapshotId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), CreateTime datetime)
+GO
+CREATE TABLE tblVmwareNetwork (VmwareNetworkId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Mac nvarchar(50), IPAddress nvarchar(50), Subnet nvarchar(50), IPv6Addresses nvarchar(1000), Mtu int, Speed nvarchar(50), NetworkType int, Lastchanged datetime)
 GO

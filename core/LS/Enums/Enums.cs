@@ -8,6 +8,7 @@ namespace LS.Enums
         ViewAssets = 1,
         VIEW_ASSETS = ViewAssets,
         ChangeSettings = 2,
+        ManageSettings = ChangeSettings,
         EditServerConfiguration = 3,
         EditTablesPages = 4,
         EditComments = 5,
@@ -66,6 +67,10 @@ namespace LS.Enums
         TicketUsermanage = 622,
         role_EditAssignedTickets = 623,
         AssetMgmt_EditAssets = 624,
+        ModifyAsset = 36,
+        Scan = 33,
+        ManageConsole = 34,
+        DeployPackage = 35,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
@@ -152,6 +157,11 @@ namespace LS.Enums
     {
         All = -1,
         User = 1,
+        OU = 2,
+        AdGroup = 4,
+        AdUser = 8,
+        AzureUser = 16,
+        Ticket = 32,
     }
 
     /// <summary>The console's languages; the value is the key of CacheItem.Languages (tsyslanguages.languageid). English, 1,
