@@ -196,15 +196,26 @@ public class configuration_Emailalerts_Emailactions : NoViewStatePage
         return Answer(false, "", new List<object[]> { new object[] { value } });
     }
 
-    // The report row's settings, each posted under the title of its select or check box.
+    // The report row's settings, each posted under the title of its select or check box (the option's value), or as
+    // the value of the edited cell; a cell edit posts the row's other axis cells too, as text, which no setting takes.
     string EditReport(string server, string reportquery)
     {
+        var posted = new Dictionary<string, string>();
+        foreach (string column in new[] { "AlertType", "Mailgroup", "ExportType", "Overwrite", "DateFormat" })
+            if (Request.Form[column] != null) posted[column] = Request.Form[column];
+        if (Request.Form["value"] != null)
+            foreach (string column in new[] { "AlertType", "ExportType" })
+                if (Request.Form[column] == null) posted[column] = Request.Form["value"];
+
         var values = new Dictionary<string, object>();
-        if (Request.Form["AlertType"] != null) values["AlertType"] = Request.Form["AlertType"] == "true";
-        if (Request.Form["Mailgroup"] != null) values["Mailgroup"] = Request.Form["Mailgroup"] == "" ? null : Request.Form["Mailgroup"];
-        if (Request.Form["ExportType"] != null) values["ExportType"] = int.Parse(Request.Form["ExportType"]);
-        if (Request.Form["Overwrite"] != null) values["Overwrite"] = Request.Form["Overwrite"] == "true" || Request.Form["Overwrite"] == "on";
-        if (Request.Form["DateFormat"] != null) values["DateFormat"] = LS.User.Current().AcceptedDateFormats[int.Parse(Request.Form["DateFormat"])];
+        int number;
+        string text;
+        if (posted.TryGetValue("AlertType", out text) && (text == "true" || text == "false")) values["AlertType"] = text == "true";
+        if (posted.TryGetValue("Mailgroup", out text)) values["Mailgroup"] = text == "" ? null : text;
+        if (posted.TryGetValue("ExportType", out text) && int.TryParse(text, out number) && number >= 1 && number <= 3) values["ExportType"] = number;
+        if (posted.TryGetValue("Overwrite", out text) && (text == "true" || text == "false" || text == "on")) values["Overwrite"] = text != "false";
+        if (posted.TryGetValue("DateFormat", out text) && int.TryParse(text, out number) && LS.User.Current().AcceptedDateFormats.ContainsKey(number))
+            values["DateFormat"] = LS.User.Current().AcceptedDateFormats[number];
         foreach (var value in values)
             DB.ExecuteSQL("UPDATE tsysreports SET " + value.Key + " = @value WHERE Reportquery = @report AND " + OnServer,
                 DB.NewDBParameter("@value", value.Value), DB.NewDBParameter("@report", reportquery), DB.NewDBParameter("@server", server));

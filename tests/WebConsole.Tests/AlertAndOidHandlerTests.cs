@@ -90,7 +90,12 @@ namespace WebConsole.Tests
                 new Dictionary<string, string>(), page);
             Post(Alerts + "Emailactions.aspx?action=setsendnow&id=web50lowdisk", new Dictionary<string, string>(), page);
             Assert.True((bool)site.Sql("SELECT SendNow FROM tsysreports WHERE Reportquery = 'web50lowdisk' AND Servername = 'MAILSRV'"));
+            // A select's change posts its option's value; the row's other cells come as text, which sets nothing.
+            Post(Alerts + "Emailactions.aspx?action=edittsysreports", new Dictionary<string, string>
+                { { "Reportquery", "web50lowdisk" }, { "AlertType", "false" }, { "DateFormat", "5" }, { "ExportType", "Excel CSV" } }, page);
+            Assert.Equal("dd/MM/yyyy|1", site.Sql("SELECT DateFormat || '|' || ExportType FROM tsysreports WHERE Reportquery = 'web50lowdisk'"));
             string shown = site.Get(Admin, page);
+            Assert.Contains("Export now", shown);
             Assert.Contains("Low disk space", shown);
             Assert.Contains("Every monday", shown);
             Assert.Contains("timeschedule_" + schedule + "\"><td><input type=\"checkbox\" class=\"timeschedulechk\" checked",
