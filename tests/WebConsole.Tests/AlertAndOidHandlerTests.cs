@@ -88,12 +88,15 @@ namespace WebConsole.Tests
             string page = Alerts + "default.aspx?server=MAILSRV";
             Post(Alerts + "Emailactions.aspx?action=addalerttimeschedules&selectedtimeschedules=" + schedule + "&reportquery=web50lowdisk",
                 new Dictionary<string, string>(), page);
+            // The call names no server: it is the one the calling page shows, so another server's mailing stays.
+            site.Sql("INSERT INTO tsysreports (Reportquery, Servername) VALUES ('web50lowdisk', 'OTHERSRV')");
             Post(Alerts + "Emailactions.aspx?action=setsendnow&id=web50lowdisk", new Dictionary<string, string>(), page);
             Assert.True((bool)site.Sql("SELECT SendNow FROM tsysreports WHERE Reportquery = 'web50lowdisk' AND Servername = 'MAILSRV'"));
+            Assert.False((bool)site.Sql("SELECT SendNow FROM tsysreports WHERE Reportquery = 'web50lowdisk' AND Servername = 'OTHERSRV'"));
             // A select's change posts its option's value; the row's other cells come as text, which sets nothing.
             Post(Alerts + "Emailactions.aspx?action=edittsysreports", new Dictionary<string, string>
                 { { "Reportquery", "web50lowdisk" }, { "AlertType", "false" }, { "DateFormat", "5" }, { "ExportType", "Excel CSV" } }, page);
-            Assert.Equal("dd/MM/yyyy|1", site.Sql("SELECT DateFormat || '|' || ExportType FROM tsysreports WHERE Reportquery = 'web50lowdisk'"));
+            Assert.Equal("dd/MM/yyyy|1", site.Sql("SELECT DateFormat || '|' || ExportType FROM tsysreports WHERE Reportquery = 'web50lowdisk' AND Servername = 'MAILSRV'"));
             string shown = site.Get(Admin, page);
             Assert.Contains("Export now", shown);
             Assert.Contains("Low disk space", shown);
