@@ -117,7 +117,7 @@
             </table>
         <% } %>
     <div>
-        <% if (LS.User.Current().IsInRole(Enums.Permission.Configuration))
+        <% if (LS.User.Current().IsInRole(LS.Enums.Permission.Configuration))
            {
                if (license.Status != LicenseStatus.Valid)
                { %>
