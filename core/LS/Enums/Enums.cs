@@ -39,6 +39,8 @@ namespace LS.Enums
         EditConfiguration = 30,
         ManageConfiguration = EditConfiguration,
         EditDeploymentSecurity = 31,
+        /// <summary>The helpdesk's calendar (the calendar events widget).</summary>
+        Calendar = Helpdesk,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
