@@ -782,3 +782,11 @@ CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int,
 GO
 CREATE TABLE TsysWarrantyQueue (AssetId int)
 GO
+-- Issue 11: the cache dumps' and viewers' data (~/Cache/<X>.aspx, ~/configuration/Cache/<X>.aspx): the helpdesk reports,
+-- the automatic ticket closing rules (their states and types above) and the scanning credentials' mappings to targets.
+CREATE TABLE htblreports (reportid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), description nvarchar(max))
+GO
+CREATE TABLE htblautomaticclose (autocloseid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250))
+GO
+CREATE TABLE tsysCredentialMappings (CredentialMappingID int IDENTITY(1,1) PRIMARY KEY, CredentialName nvarchar(250), Target nvarchar(250))
+GO

@@ -15,7 +15,7 @@ public partial class Cache_EventType : LS.NoViewStatePage
     protected void Page_Load(object sender, EventArgs e)
     {
         int id = int.Parse(Request["id"] ?? "0");
-        var collection = EventController.GetClonedEventTypes();
+        var collection = EventTypeController.GetClonedCachedEventTypes();
 
         if (id == 0)
         {

@@ -14,5 +14,14 @@ namespace LS.Controllers.Helpdesk
             if (row == null) return null;
             return new Client { ClientID = userid, Name = Convert.ToString(row["displayname"]) };
         }
+
+        /// <summary>Every helpdesk user, by id; read afresh, so the caller holds its own copies.</summary>
+        public static System.Collections.Generic.Dictionary<int, Client> GetClonedCachedClients()
+        {
+            var clients = new System.Collections.Generic.Dictionary<int, Client>();
+            foreach (DataRow row in DB.ExecuteDataset("SELECT userid, displayname FROM htblusers ORDER BY userid").Rows)
+                clients[Convert.ToInt32(row["userid"])] = new Client { ClientID = Convert.ToInt32(row["userid"]), Name = Convert.ToString(row["displayname"]) };
+            return clients;
+        }
     }
 }

@@ -21,6 +21,27 @@ namespace LS.Controllers.Helpdesk
             };
         }
 
+        /// <summary>Every event (htblschedule), deleted or not, by id, with its title and start; read afresh, so the
+        /// caller holds its own copies.</summary>
+        public static System.Collections.Generic.Dictionary<int, Event> GetClonedCachedEvents()
+        {
+            var events = new System.Collections.Generic.Dictionary<int, Event>();
+            foreach (DataRow row in DB.ExecuteDataset("SELECT scheduleid, createdby, deleted, title, [date], allday FROM htblschedule ORDER BY scheduleid").Rows)
+            {
+                int id = Convert.ToInt32(row["scheduleid"]);
+                events[id] = new Event
+                {
+                    EventID = id,
+                    Creator = row["createdby"] == DBNull.Value ? null : AgentController.GetCachedAgent(Convert.ToInt32(row["createdby"])),
+                    Deleted = Utils.FixDbNull<bool>(row["deleted"]),
+                    Title = Convert.ToString(row["title"]),
+                    Start = Utils.FixDbNull<DateTime>(row["date"]),
+                    IsAllDay = Utils.FixDbNull<bool>(row["allday"]),
+                };
+            }
+            return events;
+        }
+
         /// <summary>Whether the signed-in agent may change the event: its owner, or an agent that the event lists with
         /// edit rights (htblscheduleagents.editAllowed) or that is in a team it lists with edit rights (htblscheduleteams).</summary>
         public static bool IsEventEditable(Event ev)

@@ -36,5 +36,14 @@ namespace LS.Controllers.Helpdesk
             }
             return article;
         }
+
+        /// <summary>Every article with its translations, by id; read afresh, so the caller holds its own copies.</summary>
+        public static System.Collections.Generic.Dictionary<int, KBArticle> GetClonedCachedKbArticles()
+        {
+            var articles = new System.Collections.Generic.Dictionary<int, KBArticle>();
+            foreach (DataRow row in DB.ExecuteDataset("SELECT kbid FROM htblknowledgebase ORDER BY kbid").Rows)
+                articles[Convert.ToInt32(row["kbid"])] = GetCachedArticle(Convert.ToInt32(row["kbid"]));
+            return articles;
+        }
     }
 }

@@ -19,6 +19,12 @@ namespace LS.Models.Helpdesk
 
         public bool IsRepeating => RepeatType > 0;
 
+        /// <summary>Its fields, one "Name: value" a line (what the cache dumps print).</summary>
+        public override string ToString()
+        {
+            return CacheModelText.Describe(this);
+        }
+
         /// <summary>"every day", "every 2 weeks"...; empty where the event does not repeat.</summary>
         public string GetRepeatSummary()
         {

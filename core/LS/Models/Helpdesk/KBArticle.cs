@@ -20,6 +20,12 @@ namespace LS.Models.Helpdesk
         public Dictionary<Language, string> NameTranslations = new Dictionary<Language, string>();
         public Dictionary<Language, string> MessageTranslations = new Dictionary<Language, string>();
 
+        /// <summary>Its fields, one "Name: value" a line (what the cache dumps print).</summary>
+        public override string ToString()
+        {
+            return CacheModelText.Describe(this);
+        }
+
         /// <summary>The title in the language; empty where the article has no text in it.</summary>
         public string GetNameTranslation(Language language)
         {
