@@ -18,7 +18,7 @@ namespace ASP
             int id = int.Parse(Request["id"] ?? "0");
 
             // Cloned copy of the cached mappings; this page only reads it.
-            var items = CredentialMappingController.GetClonedCachedMappings();
+            var items = LS.Controllers.Helpdesk.CredentialMappingController.GetClonedCachedCredentialMappings();
 
             if (id == 0)
             {

@@ -5,6 +5,8 @@ using LS;
 using LS.Controllers;
 using LS.Enums;
 using LS.Models.Alerting;
+using LS.Controllers.Helpdesk;
+using LS.Models.Helpdesk;
 
 namespace ASP
 {

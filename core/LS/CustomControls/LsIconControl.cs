@@ -14,6 +14,7 @@ namespace LS.CustomControls
         /// <summary>Width and height in pixels.</summary>
         public int Size = 16;
         public string CustomStyle;
+        public string CustomClass;
         public string Tooltip;
         /// <summary>Leaves the icon on the text's baseline instead of aligning it to the bottom of the line.</summary>
         public bool NoBottomFix;
@@ -33,6 +34,7 @@ namespace LS.CustomControls
         {
             string style = (NoBottomFix ? "" : "vertical-align: bottom; ") + CustomStyle;
             writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(General.PathPrefix() + ImageLocation + Image) + "\" width=\"" + Size + "\" height=\"" + Size + "\"");
+            if (!string.IsNullOrEmpty(CustomClass)) writer.Write(" class=\"" + HttpUtility.HtmlAttributeEncode(CustomClass) + "\"");
             if (style.Trim() != "") writer.Write(" style=\"" + HttpUtility.HtmlAttributeEncode(style.Trim()) + "\"");
             if (!string.IsNullOrEmpty(Tooltip)) writer.Write(" title=\"" + HttpUtility.HtmlAttributeEncode(Tooltip) + "\"");
             writer.Write(" />");

@@ -14,6 +14,15 @@ namespace LS.Models.Helpdesk
         }
     }
 
+    public static class ClientCacheViewMembers
+    {
+        extension(Client item)
+        {
+            public static List<string> GetToStringPropertyNames() => CacheModelText.Names(typeof(Client));
+            public List<string> GetToStringPropertyValues() => CacheModelText.Values(item);
+        }
+    }
+
     public static class EventTypeCacheViewMembers
     {
         extension(EventType item)

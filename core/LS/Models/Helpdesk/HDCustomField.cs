@@ -7,5 +7,7 @@ namespace LS.Models.Helpdesk
         public string Name { get; set; }
         public string LabelText { get; set; }
         public int Type { get; set; }
+        /// <summary>The icon (images/&lt;ImageClass&gt;.png) that the cache viewer shows beside the field.</summary>
+        public string ImageClass { get; set; } = "customfield";
     }
 }
