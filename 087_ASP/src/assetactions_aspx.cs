@@ -220,10 +220,10 @@ namespace ASP {
         /// </remarks>
         private void @__Renderaddtogroupfrm(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
             @__w.Write("\r\n        ");
-            // In SQL, AND binds before OR, so this filter reads as (Builtin=0 AND Dynamic=0) OR
-            // Dynamic IS NULL. NOLOCK lets the read proceed past locks held by concurrent writers.
-            System.Data.DataTable groups = LS.DB.ExecuteDataset("SELECT AssetGroupID, AssetGroup FROM tblAssetGroups WITH (NOLOCK) WHERE Builtin=0 AND Dyn" +
-                    "amic = 0 OR Dynamic IS NULL ORDER BY AssetGroup");
+            // Only the groups that are neither built in nor dynamic are listed. NOLOCK lets the read
+            // proceed past locks held by concurrent writers.
+            System.Data.DataTable groups = LS.DB.ExecuteDataset("SELECT AssetGroupID, AssetGroup FROM tblAssetGroups WITH (NOLOCK) WHERE Builtin=0 AND (Dyn" +
+                    "amic = 0 OR Dynamic IS NULL) ORDER BY AssetGroup");
             @__w.Write("\r\n        <select class=\"required\" name=\"AddToGroupSelect\" id=\"AddToGroupSelect\" siz" +
                     "e=\"10\" multiple=\"multiple\" style=\"float: left; margin-right: 20px; max-height: 160" +
                     "px; margin-left: 10px;max-width: 550px;overflow: auto;width:auto;min-width:160px;\">" +

@@ -8,6 +8,7 @@ namespace LS.Enums
         ViewAssets = 1,
         VIEW_ASSETS = ViewAssets,
         ChangeSettings = 2,
+        ManageSettings = ChangeSettings,
         EditServerConfiguration = 3,
         EditTablesPages = 4,
         EditComments = 5,
@@ -17,6 +18,7 @@ namespace LS.Enums
         general_LsOnline = 10,
         report_builder = 11,
         edit_report = 12,
+        EDIT_REPORTS = edit_report,
         Helpdesk = 13,
         GroupView = 14,
         AssetCloakedDevicesRW = 15,
@@ -39,8 +41,38 @@ namespace LS.Enums
         EditConfiguration = 30,
         ManageConfiguration = EditConfiguration,
         EditDeploymentSecurity = 31,
-        /// <summary>The helpdesk's calendar (the calendar events widget).</summary>
-        Calendar = Helpdesk,
+        Inventory = 32,
+        // The helpdesk frame (part 037) and the ticket scripts (part 102).
+        Administrator = 601,
+        ViewSchedule = 602,
+        ManageSchedule = 603,
+        KBAddEdit = 604,
+        AddKBArticle = 605,
+        SelectTicket = 606,
+        CloseOwnTickets = 607,
+        SetTicketprio = 608,
+        EditTickettype = 609,
+        EditTicketState = 610,
+        ChangeTeam = 611,
+        ChangeSLA = 612,
+        ReAssignTickets = 613,
+        AddTicketWatch = 614,
+        AssignSelf = 615,
+        AddFollowUp = 616,
+        DeclareTicketSpam = 617,
+        SetPersonal = 618,
+        MergeTickets = 619,
+        DeleteOwnTicket = 620,
+        DuplicateTicket = 621,
+        TicketUsermanage = 622,
+        role_EditAssignedTickets = 623,
+        AssetMgmt_EditAssets = 624,
+        ModifyAsset = 36,
+        Scan = 33,
+        ManageConsole = 34,
+        DeployPackage = 35,
+        /// <summary>The helpdesk's calendar (the calendar events widget): seeing the schedule.</summary>
+        Calendar = ViewSchedule,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>
@@ -127,6 +159,11 @@ namespace LS.Enums
     {
         All = -1,
         User = 1,
+        OU = 2,
+        AdGroup = 4,
+        AdUser = 8,
+        AzureUser = 16,
+        Ticket = 32,
     }
 
     /// <summary>The console's languages; the value is the key of CacheItem.Languages (tsyslanguages.languageid). English, 1,
