@@ -885,6 +885,14 @@ CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int,
 GO
 CREATE TABLE TsysWarrantyQueue (AssetId int)
 GO
+-- Issue 11: the cache dumps' and viewers' data (~/Cache/<X>.aspx, ~/configuration/Cache/<X>.aspx): the helpdesk reports,
+-- the automatic ticket closing rules (their states and types above) and the scanning credentials' mappings to targets.
+CREATE TABLE htblreports (reportid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), description nvarchar(max))
+GO
+CREATE TABLE htblautomaticclose (autocloseid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250))
+GO
+CREATE TABLE tsysCredentialMappings (CredentialMappingID int IDENTITY(1,1) PRIMARY KEY, CredentialName nvarchar(250), Target nvarchar(250))
+GO
 -- Issue 7: the asset list (~/Assets.aspx), AssetActions.aspx and the QR label sheets (parts 081/089, 087, 097).
 -- The rights that the asset list's links and actions need, granted to the Administrator role like the others.
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (36, 'ModifyAsset')

@@ -71,6 +71,8 @@ namespace LS.Enums
         Scan = 33,
         ManageConsole = 34,
         DeployPackage = 35,
+        /// <summary>The helpdesk's calendar (the calendar events widget): seeing the schedule.</summary>
+        Calendar = ViewSchedule,
     }
 
     /// <summary>Items that CacheController keeps in the application cache.</summary>

@@ -9,6 +9,8 @@ namespace LS.Models.Helpdesk
         public string Name { get; set; }
         public Enums.CustomFieldType Type { get; set; }
         public Dictionary<int, CustomFieldValue> Values { get; set; } = new Dictionary<int, CustomFieldValue>();
+        /// <summary>The icon (images/&lt;ImageClass&gt;.png) that the cache viewer shows beside the field.</summary>
+        public string ImageClass { get; set; } = "customfield";
 
         /// <summary>The name as shown: a field's name stands as entered, in one language.</summary>
         public string GetNameTranslation(Enums.Language? language)

@@ -1,7 +1,7 @@
 namespace LS.Models.Helpdesk
 {
     /// <summary>A ticket source (htblsources): how tickets come in, with its icon under ~/helpdesk/icons/.</summary>
-    public class HDSource
+    public class HDSource : CacheModel<HDSource>
     {
         public int SourceID;
         public string Name;
