@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace WebConsole.Tests
+{
+    /// <summary>More server halves of the pages' forms and buttons: Asset Radar, agent assets, database options, the SQL
+    /// licence export, the hover popup and the user picture upload.</summary>
+    [Collection("site")]
+    public class MoreHandlerTests
+    {
+        private const string Admin = @"CONSOLE\admin";
+        private readonly SiteFixture site;
+
+        public MoreHandlerTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        private string Post(string user, string path, params string[] fields)
+        {
+            var form = new List<KeyValuePair<string, string>>();
+            for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+            using (var client = site.As(user))
+                return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void AssetRadarPollAnswersTheServersStateAndChangesWaitForTheLicence()
+        {
+            const string actions = "Scanning/AssetRadar/AssetRadarActions.aspx";
+            site.Sql("INSERT INTO tsysasservers (servername, Servicelastpolled, IsAssetRadarEnabled, IsAssetRadarCompatible, CheckAssetRadarCompatibilityNow) " +
+                "VALUES ('RADARSRV1', datetime('now', 'localtime'), 2, 1, 0)");
+            string state = Post(Admin, actions, "action", "getdataforservers", "servername", "RADARSRV1");
+            Assert.Contains("\"Columns\":[\"RADARSRV1\"]", state);
+            Assert.Contains("\"RADARSRV1\":{\"IsServiceRunning\":\"1\",\"IsAssetRadarEnabled\":2,\"IsAssetRadarCompatible\":\"1\",\"AssetRadarCompatibleLastScanned\":\"\"", state);
+            Assert.Contains("\"Error\":true", Post(Admin, actions, "action", "enableassetradar", "servername", "RADARSRV1", "mode", "0", "enableinterfaces", "0"));
+            Assert.Contains("\"Error\":true", Post(Admin, actions + "?action=checkcompatibility&servername=RADARSRV1"));
+            Assert.Equal("2", site.Sql("SELECT IsAssetRadarEnabled FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
+            Assert.Equal("0", site.Sql("SELECT CAST(CheckAssetRadarCompatibilityNow AS INTEGER) FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
+        }
+    }
+}
