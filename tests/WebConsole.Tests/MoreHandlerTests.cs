@@ -39,5 +39,17 @@ namespace WebConsole.Tests
             Assert.Equal("2", site.Sql("SELECT IsAssetRadarEnabled FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
             Assert.Equal("0", site.Sql("SELECT CAST(CheckAssetRadarCompatibilityNow AS INTEGER) FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
         }
+
+        [Fact]
+        public void AgentAssetChangesNeedThePermissionAndTheLicence()
+        {
+            site.Sql("INSERT INTO tblEchoAssets (AssetName, Enabled) VALUES ('AGENT-KEEP', 1)");
+            string id = site.Sql("SELECT EchoAssetID FROM tblEchoAssets WHERE AssetName = 'AGENT-KEEP'").ToString();
+            using (var client = site.As(@"CONSOLE\nobody"))
+                Assert.Equal(System.Net.HttpStatusCode.Found, client.PostAsync("Scanning/Echo/EchoActions.aspx?action=DeleteAssets",
+                    new FormUrlEncodedContent(new Dictionary<string, string> { ["echoAssetIds"] = id })).Result.StatusCode);
+            Assert.Contains("\"Error\":true", Post(Admin, "Scanning/Echo/EchoActions.aspx?action=EnableAssets", "echoAssetIds", id, "rel", "0"));
+            Assert.Equal("1", site.Sql("SELECT CAST(Enabled AS INTEGER) FROM tblEchoAssets WHERE AssetName = 'AGENT-KEEP'").ToString());
+        }
     }
 }
