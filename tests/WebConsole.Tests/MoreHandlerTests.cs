@@ -51,5 +51,27 @@ namespace WebConsole.Tests
             Assert.Contains("\"Error\":true", Post(Admin, "Scanning/Echo/EchoActions.aspx?action=EnableAssets", "echoAssetIds", id, "rel", "0"));
             Assert.Equal("1", site.Sql("SELECT CAST(Enabled AS INTEGER) FROM tblEchoAssets WHERE AssetName = 'AGENT-KEEP'").ToString());
         }
+
+        [Fact]
+        public void DatabaseOptionShrinksTheLogAndTheSizesListTheTables()
+        {
+            const string shrink = "configuration/DatabaseOptions/Options.aspx?description=Shrink%20database%20log&action=shrinkLog";
+            const string checkbox = "id=\"ShrinkLog\" checked";
+            try
+            {
+                Post(Admin, shrink, "shrink", "true");
+                Assert.Contains(checkbox, site.Get(Admin, "configuration/DatabaseServer/Default.aspx"));
+                Assert.Contains("<tr><td>tbl_Sites</td><td>1</td>", site.Get(Admin, "configuration/DatabaseServer/options.aspx?action=getsizes"));
+                using (var client = site.As(@"CONSOLE\nobody"))
+                    Assert.Equal(System.Net.HttpStatusCode.Found, client.PostAsync(shrink, new FormUrlEncodedContent(new Dictionary<string, string> { ["shrink"] = "false" })).Result.StatusCode);
+                Assert.Contains(checkbox, site.Get(Admin, "configuration/DatabaseServer/Default.aspx"));
+                Post(Admin, shrink, "shrink", "false");
+                Assert.DoesNotContain(checkbox, site.Get(Admin, "configuration/DatabaseServer/Default.aspx"));
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tbl_Sites");
+            }
+        }
     }
 }
