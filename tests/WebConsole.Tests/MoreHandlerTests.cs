@@ -73,5 +73,31 @@ namespace WebConsole.Tests
                 site.Sql("DELETE FROM tbl_Sites");
             }
         }
+
+        [Fact]
+        public void SqlLicenceExportHoldsTheShortfallAndTheUncoveredServers()
+        {
+            site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('XPCORES1'), ('XPNOLIC1')");
+            site.Sql("INSERT INTO tsysSqlServerEditions (Name) VALUES ('Export Enterprise'), ('Export Developer')");
+            site.Sql("INSERT INTO tblSqlServers (AssetID, EditionID, Cores) SELECT AssetID, (SELECT EditionID FROM tsysSqlServerEditions WHERE Name = 'Export Enterprise'), 8 FROM tblAssets WHERE AssetName = 'XPCORES1'");
+            site.Sql("INSERT INTO tblSqlServers (AssetID, EditionID) SELECT AssetID, (SELECT EditionID FROM tsysSqlServerEditions WHERE Name = 'Export Developer') FROM tblAssets WHERE AssetName = 'XPNOLIC1'");
+            site.Sql("INSERT INTO tblSqlLicenses (License, TypeID, PricePerServer, PricePerTerm, Purchased) VALUES ('Export cores', 3, 0, 250.5, 6)");
+            site.Sql("INSERT INTO tblSqlLicenseEditions (LicenseID, EditionID) SELECT MAX(LicenseID), (SELECT EditionID FROM tsysSqlServerEditions WHERE Name = 'Export Enterprise') FROM tblSqlLicenses");
+            try
+            {
+                string export = site.Get(Admin, "exportlicenses.aspx?type=sql");
+                Assert.Matches("Per core<.*?>Export cores<(?:/ss:Data></ss:Cell><ss:Cell /><ss:Cell /><ss:Cell /><ss:Cell /><ss:Cell>).*?>Core<.*?>250.5<.*?>8<.*?>6<.*?>2<.*?>501<", export);
+                Assert.Matches("Missing licenses.*>Export Developer<.*?>XPNOLIC1<", export);
+                using (var client = site.As(Admin))
+                    Assert.Equal(System.Net.HttpStatusCode.NotFound, client.GetAsync("exportlicenses.aspx?type=oracle").Result.StatusCode);
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblSqlLicenseEditions WHERE LicenseID IN (SELECT LicenseID FROM tblSqlLicenses WHERE License = 'Export cores')");
+                site.Sql("DELETE FROM tblSqlLicenses WHERE License = 'Export cores'");
+                site.Sql("DELETE FROM tblSqlServers WHERE AssetID IN (SELECT AssetID FROM tblAssets WHERE AssetName LIKE 'XP%1')");
+                site.Sql("DELETE FROM tblAssets WHERE AssetName LIKE 'XP%1'");
+            }
+        }
     }
 }
