@@ -75,6 +75,35 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void HoverPopupShowsTheAssetOrTheUserThatTheRelNames()
+        {
+            site.Sql("INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (9901, 'Hover type')");
+            site.Sql("INSERT INTO tblAssets (AssetName, Assettype, IPAddress) VALUES ('HOVERPC1', 9901, '10.9.9.1')");
+            string asset = site.Sql("SELECT AssetID FROM tblAssets WHERE AssetName = 'HOVERPC1'").ToString();
+            site.Sql("INSERT INTO tblADusers (Username, Userdomain, Displayname, Title) VALUES ('h user', 'HOVERDOM', 'Hover User', 'Tester')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, email) VALUES ('hduhover', 'HOVERDOM', 'Desk Hover', 'desk@hover.example')");
+            string helpdeskUser = site.Sql("SELECT userid FROM htblusers WHERE username = 'hduhover'").ToString();
+            try
+            {
+                string popup = site.Get(Admin, "hoverasset.aspx?comp=" + asset);
+                Assert.Contains("<b>HOVERPC1</b>", popup);
+                Assert.Contains("<td class=\"lg\">Type:</td><td>Hover type</td>", popup);
+                Assert.Contains("<td>10.9.9.1</td>", popup);
+                // The rel's parts come URL-encoded, and the script encodes the whole rel once more.
+                Assert.Contains("<td class=\"lg\">Title:</td><td>Tester</td>", site.Get(Admin, "hoverasset.aspx?comp=u%7C%7CHOVERDOM%7C%7Ch%2Buser"));
+                Assert.Contains("<td>desk@hover.example</td>", site.Get(Admin, "hoverasset.aspx?comp=hdu%7C%7C" + helpdeskUser));
+                Assert.Equal("", site.Get(@"CONSOLE\nobody", "hoverasset.aspx?comp=" + asset));
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblAssets WHERE AssetName = 'HOVERPC1'");
+                site.Sql("DELETE FROM tsysAssetTypes WHERE AssetType = 9901");
+                site.Sql("DELETE FROM tblADusers WHERE Userdomain = 'HOVERDOM'");
+                site.Sql("DELETE FROM htblusers WHERE username = 'hduhover'");
+            }
+        }
+
+        [Fact]
         public void SqlLicenceExportHoldsTheShortfallAndTheUncoveredServers()
         {
             site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('XPCORES1'), ('XPNOLIC1')");
