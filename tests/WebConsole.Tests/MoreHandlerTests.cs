@@ -104,6 +104,40 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void UploadedUserPictureBecomesTheUsersThumbnail()
+        {
+            const string upload = "UserActions.aspx?action=imgupload&username=pic+user&userdomain=UPLOADDOM";
+            string folder = System.IO.Path.Combine(SiteFixture.Root, "out", "site", "userpictures", "UPLOADDOM");
+            byte[] picture;
+            using (var red = new System.Drawing.Bitmap(8, 8))
+            using (var png = new System.IO.MemoryStream())
+            {
+                using (var g = System.Drawing.Graphics.FromImage(red)) g.Clear(System.Drawing.Color.Red);
+                red.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                picture = png.ToArray();
+            }
+            string Send(string fileName)
+            {
+                using (var client = site.As(Admin))
+                using (var form = new MultipartFormDataContent { { new ByteArrayContent(picture), "FileText", fileName } })
+                    return client.PostAsync(upload, form).Result.Content.ReadAsStringAsync().Result;
+            }
+            try
+            {
+                Assert.Contains("name=\"FileText\"", site.Get(Admin, upload));
+                Assert.Contains("\"Error\":true", Send("red.txt"));
+                Assert.Contains("\"Error\":false", Send("red.png"));
+                using (var client = site.As(Admin))
+                using (var thumbnail = new System.Drawing.Bitmap(client.GetStreamAsync("Thumbnail.aspx?user=pic+user&domain=UPLOADDOM&size=8").Result))
+                    Assert.True(thumbnail.GetPixel(4, 4).R > 200 && thumbnail.GetPixel(4, 4).G < 60);
+            }
+            finally
+            {
+                if (System.IO.Directory.Exists(folder)) System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void SqlLicenceExportHoldsTheShortfallAndTheUncoveredServers()
         {
             site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('XPCORES1'), ('XPNOLIC1')");
