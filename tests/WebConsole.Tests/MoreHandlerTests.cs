@@ -31,13 +31,20 @@ namespace WebConsole.Tests
             const string actions = "Scanning/AssetRadar/AssetRadarActions.aspx";
             site.Sql("INSERT INTO tsysasservers (servername, Servicelastpolled, IsAssetRadarEnabled, IsAssetRadarCompatible, CheckAssetRadarCompatibilityNow) " +
                 "VALUES ('RADARSRV1', datetime('now', 'localtime'), 2, 1, 0)");
-            string state = Post(Admin, actions, "action", "getdataforservers", "servername", "RADARSRV1");
-            Assert.Contains("\"Columns\":[\"RADARSRV1\"]", state);
-            Assert.Contains("\"RADARSRV1\":{\"IsServiceRunning\":\"1\",\"IsAssetRadarEnabled\":2,\"IsAssetRadarCompatible\":\"1\",\"AssetRadarCompatibleLastScanned\":\"\"", state);
-            Assert.Contains("\"Error\":true", Post(Admin, actions, "action", "enableassetradar", "servername", "RADARSRV1", "mode", "0", "enableinterfaces", "0"));
-            Assert.Contains("\"Error\":true", Post(Admin, actions + "?action=checkcompatibility&servername=RADARSRV1"));
-            Assert.Equal("2", site.Sql("SELECT IsAssetRadarEnabled FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
-            Assert.Equal("0", site.Sql("SELECT CAST(CheckAssetRadarCompatibilityNow AS INTEGER) FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
+            try
+            {
+                string state = Post(Admin, actions, "action", "getdataforservers", "servername", "RADARSRV1");
+                Assert.Contains("\"Columns\":[\"RADARSRV1\"]", state);
+                Assert.Contains("\"RADARSRV1\":{\"IsServiceRunning\":\"1\",\"IsAssetRadarEnabled\":2,\"IsAssetRadarCompatible\":\"1\",\"AssetRadarCompatibleLastScanned\":\"\"", state);
+                Assert.Contains("\"Error\":true", Post(Admin, actions, "action", "enableassetradar", "servername", "RADARSRV1", "mode", "0", "enableinterfaces", "0"));
+                Assert.Contains("\"Error\":true", Post(Admin, actions + "?action=checkcompatibility&servername=RADARSRV1"));
+                Assert.Equal("2", site.Sql("SELECT IsAssetRadarEnabled FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
+                Assert.Equal("0", site.Sql("SELECT CAST(CheckAssetRadarCompatibilityNow AS INTEGER) FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tsysasservers WHERE servername = 'RADARSRV1'");
+            }
         }
 
         [Fact]
@@ -50,6 +57,7 @@ namespace WebConsole.Tests
                     new FormUrlEncodedContent(new Dictionary<string, string> { ["echoAssetIds"] = id })).Result.StatusCode);
             Assert.Contains("\"Error\":true", Post(Admin, "Scanning/Echo/EchoActions.aspx?action=EnableAssets", "echoAssetIds", id, "rel", "0"));
             Assert.Equal("1", site.Sql("SELECT CAST(Enabled AS INTEGER) FROM tblEchoAssets WHERE AssetName = 'AGENT-KEEP'").ToString());
+            site.Sql("DELETE FROM tblEchoAssets WHERE AssetName = 'AGENT-KEEP'");
         }
 
         [Fact]
