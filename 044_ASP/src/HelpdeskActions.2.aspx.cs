@@ -18,7 +18,7 @@ public partial class helpdesk_HelpdeskActions
     /// list (dt), each row showing avatar, online dot, name and open-ticket count, followed by the
     /// three subscription types.
     /// </summary>
-    private void __RenderfrmSelectSubscriber(HtmlTextWriter __w, Control parameterContainer)
+    protected void __RenderfrmSelectSubscriber(HtmlTextWriter __w, Control parameterContainer)
     {
         __w.Write("\n");
         // UnAssignedAgent holders get no team restriction. Everyone else sees only agents who
@@ -204,7 +204,7 @@ public partial class helpdesk_HelpdeskActions
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlsubmitemailfrm()
+    protected global::System.Web.UI.HtmlControls.HtmlForm __BuildControlsubmitemailfrm()
     {
         global::System.Web.UI.HtmlControls.HtmlForm __ctrl;
 #line 1 "HelpdeskActions.aspx"
@@ -246,7 +246,7 @@ public partial class helpdesk_HelpdeskActions
     /// This is the first-visit form: the email field is marked with "email required" classes, and
     /// the language select preselects the default language.
     /// </summary>
-    private void __Rendersubmitemailfrm(global::System.Web.UI.HtmlTextWriter __w, global::System.Web.UI.Control parameterContainer)
+    protected void __Rendersubmitemailfrm(global::System.Web.UI.HtmlTextWriter __w, global::System.Web.UI.Control parameterContainer)
     {
         __w.Write("\n<table>\n    <tr>\n        <td colspan=\"3\">\n            <span>\n                ");
         __w.Write(Tr.Do("Welcome"));
@@ -285,7 +285,7 @@ public partial class helpdesk_HelpdeskActions
     /// its client id.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    private global::System.Web.UI.HtmlControls.HtmlForm __BuildControl__control2()
+    protected global::System.Web.UI.HtmlControls.HtmlForm __BuildControl__control2()
     {
         global::System.Web.UI.HtmlControls.HtmlForm __ctrl;
 #line 1 "HelpdeskActions.aspx"
@@ -309,7 +309,7 @@ public partial class helpdesk_HelpdeskActions
             return __ctrl;
     }
 
-    private void __Render__control2(global::System.Web.UI.HtmlTextWriter __w, global::System.Web.UI.Control parameterContainer)
+    protected void __Render__control2(global::System.Web.UI.HtmlTextWriter __w, global::System.Web.UI.Control parameterContainer)
     {
         // The ticket number input carries the required class and is the only field posted by this
         // form.
@@ -319,7 +319,7 @@ public partial class helpdesk_HelpdeskActions
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlselecttemplatefrm()
+    protected global::System.Web.UI.HtmlControls.HtmlForm __BuildControlselecttemplatefrm()
     {
         global::System.Web.UI.HtmlControls.HtmlForm __ctrl;
 #line 1 "HelpdeskActions.aspx"
@@ -352,7 +352,7 @@ public partial class helpdesk_HelpdeskActions
             return __ctrl;
     }
 
-    private void __Renderselecttemplatefrm(global::System.Web.UI.HtmlTextWriter __w, global::System.Web.UI.Control parameterContainer)
+    protected void __Renderselecttemplatefrm(global::System.Web.UI.HtmlTextWriter __w, global::System.Web.UI.Control parameterContainer)
     {
         __w.Write("\n<div>\n    ");
         // Categories are sorted by Name before the dropdown options are written.

@@ -9,13 +9,13 @@ using LS;
 using LS.CustomControls;
 using LS.Enums;
 
-public partial class helpdesk_HelpdeskActions : Page
+public partial class helpdesk_HelpdeskActions : System.Web.UI.Page
 {
 	/// <summary>
 	/// Renders the body of the asset picker for a new ticket. cid is the ticket user's id, and uc
 	/// is an optional URL-encoded Domain\AssetName of the current asset.
 	/// </summary>
-	private void __Renderaddassetnewticketfrm(HtmlTextWriter __w, Control parameterContainer)
+	protected void __Renderaddassetnewticketfrm(HtmlTextWriter __w, Control parameterContainer)
 	{
 		__w.Write("\n");
 		// When selectunrelated is false, the extra join keeps only the relation types listed in
@@ -26,20 +26,20 @@ public partial class helpdesk_HelpdeskActions : Page
 		// still counts as zero rows below. When uc is given, the asset whose Domain\AssetName
 		// equals the decoded uc is left out so it can be put first later. For example, "DOM%5CPC1"
 		// decodes to "DOM\PC1".
-		var loggedOnAssets = User.Current().IsAgent() ? DB.ExecuteDataset("SELECT DISTINCT TOP 200 tblAssets.AssetID, tblAssets.Domain, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon10 AS icon FROM\n                                                                            (SELECT DISTINCT tblCPlogoninfo.AssetID FROM tblCPlogoninfo\n                                                                            INNER JOIN htblusers ON htblusers.userdomain = tblCPlogoninfo.Domain AND htblusers.username = tblCPlogoninfo.Username\n                                                                            WHERE htblusers.userid = @userId) aaa\n                                                                            INNER JOIN tblAssets ON tblAssets.AssetID = aaa.AssetID\n                                                                            LEFT OUTER JOIN tsysOS ON tblAssets.OScode = tsysOS.OScode  \n                                                                            INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.AssetType " + (Request["uc"] == "" ? "" : "WHERE tblAssets.Domain + '\\' + tblAssets.AssetName <> @p2 ") + "GROUP BY tblAssets.AssetID, tblAssets.Domain, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon10\n                                                                            ORDER BY tblAssets.AssetName ASC", DB.NewDBParameter("@userId", Request["cid"]), DB.NewDBParameter("@p2", HttpUtility.UrlDecode(Request["uc"]))) : new DataTable();
+		var loggedOnAssets = LS.User.Current().IsAgent() ? DB.ExecuteDataset("SELECT DISTINCT TOP 200 tblAssets.AssetID, tblAssets.Domain, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon10 AS icon FROM\n                                                                            (SELECT DISTINCT tblCPlogoninfo.AssetID FROM tblCPlogoninfo\n                                                                            INNER JOIN htblusers ON htblusers.userdomain = tblCPlogoninfo.Domain AND htblusers.username = tblCPlogoninfo.Username\n                                                                            WHERE htblusers.userid = @userId) aaa\n                                                                            INNER JOIN tblAssets ON tblAssets.AssetID = aaa.AssetID\n                                                                            LEFT OUTER JOIN tsysOS ON tblAssets.OScode = tsysOS.OScode  \n                                                                            INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.AssetType " + (Request["uc"] == "" ? "" : "WHERE tblAssets.Domain + '\\' + tblAssets.AssetName <> @p2 ") + "GROUP BY tblAssets.AssetID, tblAssets.Domain, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon10\n                                                                            ORDER BY tblAssets.AssetName ASC", DB.NewDBParameter("@userId", Request["cid"]), DB.NewDBParameter("@p2", HttpUtility.UrlDecode(Request["uc"]))) : new DataTable();
 		// A missing uc reads as null, which does not equal an empty string. Only an explicitly
 		// empty uc skips this branch, and the same test adds the WHERE clause above.
 		if (Request["uc"] != "")
 		{
 			// The current asset is added only when the ticket is for the signed-in user.
-			if (User.Current().UserId.ToString() == Request["cid"])
+			if (LS.User.Current().UserId.ToString() == Request["cid"])
 			{
 				var currentAsset = DB.ExecuteDataset("SELECT tblAssets.AssetID, tblAssets.Domain, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon10 AS icon FROM tblAssets \n                                                INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.AssetType\n                                                WHERE tblAssets.Domain + '\\' + tblAssets.AssetName = @p1", DB.NewDBParameter("@p1", HttpUtility.UrlDecode(Request["uc"])));
 				if (currentAsset.Rows.Count > 0)
 				{
 					// A non-agent holds a column-less empty table, so for them the current asset
 					// replaces the list instead of being inserted into it.
-					if (User.Current().IsAgent())
+					if (LS.User.Current().IsAgent())
 					{
 						var newrow = loggedOnAssets.NewRow();
 						// The copy goes by column position, so this query must keep the column
@@ -95,7 +95,7 @@ public partial class helpdesk_HelpdeskActions : Page
 				__w.Write("\n                <dd ");
 				// Only users with ManageTickets get the popup class and rel; data-aid is written
 				// for everyone.
-				if (User.Current().IsInRole(Permission.ManageTickets))
+				if (LS.User.Current().IsInRole(Permission.ManageTickets))
 				{
 					__w.Write("class=\"popup\" rel=\"");
 					__w.Write(dr["AssetID"]);
@@ -120,7 +120,7 @@ public partial class helpdesk_HelpdeskActions : Page
 			foreach (DataRow dr in userRelatedAssets.Rows)
 			{
 				__w.Write("\n                <dd ");
-				if (User.Current().IsInRole(Permission.ManageTickets))
+				if (LS.User.Current().IsInRole(Permission.ManageTickets))
 				{
 					__w.Write("class=\"popup\" rel=\"");
 					__w.Write(dr["AssetID"]);
@@ -164,7 +164,7 @@ public partial class helpdesk_HelpdeskActions : Page
 
 	protected System.Web.UI.HtmlControls.HtmlForm selectclientfrm;
 	[System.Diagnostics.DebuggerNonUserCode()]
-	private System.Web.UI.HtmlControls.HtmlForm __BuildControlselectclientfrm()
+	protected System.Web.UI.HtmlControls.HtmlForm __BuildControlselectclientfrm()
 	{
 		var __ctrl = selectclientfrm;
 		// When an object activator is registered, the form is resolved through it; otherwise it is
@@ -185,7 +185,7 @@ public partial class helpdesk_HelpdeskActions : Page
 	/// Renders the user picker for adding, merging or transferring. The action value decides the
 	/// warning, the add link and the suggestions, and tid is the ticket id.
 	/// </summary>
-	private void __Renderselectclientfrm(HtmlTextWriter __w, Control parameterContainer)
+	protected void __Renderselectclientfrm(HtmlTextWriter __w, Control parameterContainer)
 	{
 		__w.Write("\n    ");
 		if (Request ["action"] == "mergewithaduser")
@@ -211,7 +211,7 @@ public partial class helpdesk_HelpdeskActions : Page
 		__w.Write("css\\images\\forward_enabled.png\"/></a>\n    </div>\n    <dl id=\"selectthclient\" style=\"height: 365px; margin: 0; overflow-x: hidden;overflow-y: auto; border-top: 1px solid #E7E7E7;\">\n    </dl>\n    ");
 		// Merge and transfer pick an existing user, so the add link is offered only for other
 		// actions, and only to users with ModifyUsers.
-		if (Request ["action"] != "mergewithaduser" && Request ["action"] != "transferfromuser" && User.Current().IsInRole(Permission.ModifyUsers))
+		if (Request ["action"] != "mergewithaduser" && Request ["action"] != "transferfromuser" && LS.User.Current().IsInRole(Permission.ModifyUsers))
 		{
 			__w.Write("\n    <div style=\"margin-top: 5px; width: 485px;\">\n        <a id=\"addclient\" href=\"");
 			__w.Write(General.PathPrefix());
@@ -279,7 +279,7 @@ public partial class helpdesk_HelpdeskActions : Page
 
 	protected System.Web.UI.HtmlControls.HtmlForm removeccclientfrm;
 	[System.Diagnostics.DebuggerNonUserCode()]
-	private System.Web.UI.HtmlControls.HtmlForm __BuildControlremoveccclientfrm()
+	protected System.Web.UI.HtmlControls.HtmlForm __BuildControlremoveccclientfrm()
 	{
 		var __ctrl = removeccclientfrm;
 		if (System.Web.HttpRuntime.WebObjectActivator != null) {
@@ -296,7 +296,7 @@ public partial class helpdesk_HelpdeskActions : Page
 	/// <summary>
 	/// Lists the users copied on ticket tid; with no rows the list is empty.
 	/// </summary>
-	private void __Renderremoveccclientfrm(HtmlTextWriter __w, Control parameterContainer)
+	protected void __Renderremoveccclientfrm(HtmlTextWriter __w, Control parameterContainer)
 	{
 		__w.Write("\n");
 		var ccClients = DB.ExecuteDataset("SELECT htblusers.userid, htblusers.email, htblusers.name, htblusers.userdomain FROM htblticketuserrelation INNER JOIN \n                                                htblusers ON htblticketuserrelation.userid = htblusers.userid WHERE htblticketuserrelation.ticketid = @p1", DB.NewDBParameter("@p1", Request ["tid"]));
@@ -322,7 +322,7 @@ public partial class helpdesk_HelpdeskActions : Page
 
 	protected System.Web.UI.HtmlControls.HtmlForm frmSelectSubscriber;
 	[System.Diagnostics.DebuggerNonUserCode()]
-	private System.Web.UI.HtmlControls.HtmlForm __BuildControlfrmSelectSubscriber()
+	protected System.Web.UI.HtmlControls.HtmlForm __BuildControlfrmSelectSubscriber()
 	{
 		var __ctrl = frmSelectSubscriber;
 		if (System.Web.HttpRuntime.WebObjectActivator != null) {

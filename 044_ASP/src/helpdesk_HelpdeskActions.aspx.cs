@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Data;
 using LS;
-using Lansweeper;
 using System.Security.Cryptography;
 using System.Web.Hosting;
 using System.Web.UI;
@@ -16,27 +15,14 @@ using LS.Controllers.Helpdesk;
 using LS.Models.Helpdesk;
 using LS.Models.Helpdesk.Ticket;
 using LS.Controllers;
-using EntityFrameworkModels.Lansweeper;
 using LS.Objects;
-using LS.Controllers.Core;
-using Lansweeper.FeatureToggles;
+using Ralvorix.FeatureToggles;
 using LS.Extensions;
-using LS.Controllers.BigData;
-using static LS.Helpdesk.Email.EmailController;
-using Action = LS.Controllers.Helpdesk.Action;
-using Email = LS.Helpdesk.Email.EmailController;
-using LS.Helpdesk;
-using LS.MessageQueue;
 using LS.Models;
-using LS.Models.BigData.Workstation;
-using LS.Controllers.Common;
-using LS.Models.Helpdesk.Framework;
-using static LS.Models.LS.Helpdesk.AI.HDSuggestionModel;
 using System.Net.Mime;
-using LS.Logging.Abstractions;
 
 
-public partial class helpdesk_HelpdeskActions : Page
+public partial class helpdesk_HelpdeskActions : System.Web.UI.Page
 {
     /// <summary>
     /// Every dialog is written by hand in the same way: a style and script block for the action,

@@ -14,6 +14,8 @@ namespace LS
             html = Html,
             Encoded = Html,
             HtmlEncoded = Html,
+            Everything = Html,
+            fixLanguageTags = Html,
             JavaScript = 2,
             JS = JavaScript,
             JSStringEncode = JavaScript,

@@ -13,11 +13,7 @@ namespace ASP {
     using LS;
     using LS.Controllers.Helpdesk;
     using LS.Models.Helpdesk;
-    using LS.Rule;
     using LS.WS;
-    using LS.Licensing;
-    using LS.Utils;
-    using LS.Assets;
     
     
     public partial class helpdesk_helpdeskactions_aspx : helpdesk_HelpdeskActions, System.Web.IHttpHandler {

@@ -131,7 +131,7 @@ namespace ASP {
             @__w.Write("\n            </select>\n        </td>\n    </tr>\n    ");
             // The state picker is shown only to users with the CHANGESTATE permission. Without it,
             // no mergestatus field is posted at all.
-            if (LS.User.Current().IsInRole(Enums.Permission.CHANGESTATE))
+            if (LS.User.Current().IsInRole(LS.Enums.Permission.CHANGESTATE))
             {
                 @__w.Write("\n        <tr>\n            <td>\n                ");
                 @__w.Write(Tr.Do("New state"));
@@ -231,7 +231,7 @@ namespace ASP {
                 // script adds selected tickets as further options using their real ids.
                 @__w.Write(HttpUtility.HtmlEncode(parentName.Length > 45 ? parentName.Substring(0, 45) + "..." : parentName));
                 @__w.Write("</option>\n                </select>\n            </td>\n        </tr>\n        ");
-                if (LS.User.Current().IsInRole(Enums.Permission.CHANGESTATE))
+                if (LS.User.Current().IsInRole(LS.Enums.Permission.CHANGESTATE))
                 {
                     @__w.Write("\n            <tr>\n                <td style=\"padding-left: 7px\">\n                    ");
                     @__w.Write(Tr.Do("New state"));

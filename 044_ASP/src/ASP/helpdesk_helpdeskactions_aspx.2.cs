@@ -98,7 +98,7 @@ namespace ASP {
             // When a WebObjectActivator is registered, it supplies the form instead of a plain new
             // instance.
             if (global::System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(@global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -168,7 +168,7 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlfrmrenamefilter() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if (global::System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(@global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -204,7 +204,7 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControladdassetfrm() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if (global::System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(@global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -370,7 +370,7 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControledittickfrm() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if (global::System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(@global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();

@@ -2,7 +2,6 @@ using LS;
 using LS.Controllers;
 using LS.Controllers.Helpdesk;
 using LS.Enums;
-using LS.Logic.Helpdesk;
 using System;
 using System.Collections.Concurrent;
 using System.Data;

@@ -6,7 +6,8 @@ namespace LS.Enums
     public enum LSFolder
     {
         Template,
-        TemplateAttachments
+        TemplateAttachments,
+        HelpdeskTempFolder
     }
 
     public static class FolderMethods

@@ -15,6 +15,8 @@ namespace LS.Models
         public string UserDomain;
         public string Displayname;
         public string IP;
+        /// <summary>The user's helpdesk agent id (htblagents); 0 for a user who is no agent.</summary>
+        public int AgentId;
         public List<string> WindowsGroups = new List<string>();
         public List<Permission> WebRoles = new List<Permission>();
 
@@ -26,6 +28,7 @@ namespace LS.Models
                 UserName = user.UserName,
                 UserDomain = user.UserDomain,
                 Displayname = user.Displayname,
+                AgentId = user.AgentId,
                 IP = context.Request.UserHostAddress,
             };
             foreach (DataRow permission in DB.ExecuteDataset(@"SELECT tsysrolepermissions.permissionid FROM tsysrolepermissions

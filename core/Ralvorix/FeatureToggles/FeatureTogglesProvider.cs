@@ -14,5 +14,9 @@ namespace Ralvorix.FeatureToggles
         public static bool IsAdGroupsCleanupEnabled { get; } = true;
         /// <summary>LAPS credentials: the server options page offers the retention of expired ones.</summary>
         public static bool IsLapsEnabled { get; } = true;
+        /// <summary>Viewing LAPS passwords: the helpdesk's user-config dialog lists the permission for it while this is on.</summary>
+        public static bool IsViewLapsEnabled { get; } = true;
+        /// <summary>The risk insights dashboard: the user-config dialog lists its permission while this is on.</summary>
+        public static bool IsRiskInsightsDashboardEnabled { get; } = true;
     }
 }

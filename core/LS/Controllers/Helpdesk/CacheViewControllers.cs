@@ -13,10 +13,10 @@ namespace LS.Controllers.Helpdesk
             return Cache.GetCloned("CacheItem.Priorities", () =>
             {
                 var items = new Dictionary<int, Priority>();
-                foreach (DataRow row in DB.ExecuteDataset("SELECT priorityid, name FROM htblpriorities ORDER BY priorityid").Rows)
+                foreach (DataRow row in DB.ExecuteDataset("SELECT priorityid, name, color FROM htblpriorities ORDER BY priorityid").Rows)
                 {
                     int id = Convert.ToInt32(row["priorityid"]);
-                    items[id] = new Priority { PriorityID = id, Name = Convert.ToString(row["name"]) };
+                    items[id] = new Priority { PriorityID = id, Name = Convert.ToString(row["name"]), Color = Convert.ToString(row["color"]) };
                 }
                 return items;
             });
@@ -31,13 +31,26 @@ namespace LS.Controllers.Helpdesk
             return Cache.GetCloned("CacheItem.States", () =>
             {
                 var items = new Dictionary<int, State>();
-                foreach (DataRow row in DB.ExecuteDataset("SELECT ticketstateid, statename FROM htblticketstates ORDER BY ticketstateid").Rows)
+                foreach (DataRow row in DB.ExecuteDataset("SELECT ticketstateid, statename, color FROM htblticketstates ORDER BY ticketstateid").Rows)
                 {
                     int id = Convert.ToInt32(row["ticketstateid"]);
-                    items[id] = new State { TicketStateID = id, Name = Convert.ToString(row["statename"]) };
+                    items[id] = new State { TicketStateID = id, Name = Convert.ToString(row["statename"]), Color = Convert.ToString(row["color"]) };
                 }
                 return items;
             });
+        }
+
+        /// <summary>The states, by id (copies: nothing here changes them).</summary>
+        public static Dictionary<int, State> GetCachedStates()
+        {
+            return GetClonedCachedStates();
+        }
+
+        /// <summary>The state with this id; null when there is none.</summary>
+        public static State GetCachedState(int stateId)
+        {
+            State state;
+            return GetClonedCachedStates().TryGetValue(stateId, out state) ? state : null;
         }
     }
 

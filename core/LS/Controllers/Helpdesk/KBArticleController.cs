@@ -6,7 +6,7 @@ using LS.Models.Helpdesk;
 namespace LS.Controllers.Helpdesk
 {
     /// <summary>Knowledge-base articles (htblknowledgebase, htblknowledgebaseLang).</summary>
-    public static class KBArticleController
+    public static partial class KBArticleController
     {
         /// <summary>The article with its translations, read from the database; null where there is none.</summary>
         public static KBArticle GetCachedArticle(int kbid)

@@ -3,7 +3,7 @@ using System.Data;
 namespace LS.Controllers.Helpdesk
 {
     /// <summary>The helpdesk tickets (htblticket), read from the database.</summary>
-    public static class TicketController
+    public static partial class TicketController
     {
         /// <summary>The ticket with this id; null when there is none.</summary>
         public static Models.Helpdesk.Ticket.Ticket GetTicket(int ticketId)

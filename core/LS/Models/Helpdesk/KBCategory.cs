@@ -5,6 +5,8 @@ namespace LS.Models.Helpdesk
     {
         public int KBCatergoryID;
         public string Name;
+        /// <summary>The category's colour (CSS); categories have none here, so the default text colour.</summary>
+        public string Color = "";
         /// <summary>Whether users who are no agents may read the category's articles (htblknowledgebasecategories.useraccess).</summary>
         public bool UserAccess;
         /// <summary>The number of articles in the category.</summary>

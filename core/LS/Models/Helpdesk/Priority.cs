@@ -5,5 +5,13 @@ namespace LS.Models.Helpdesk
     {
         public int PriorityID { get; set; }
         public string Name { get; set; }
+        /// <summary>The priority's colour (CSS).</summary>
+        public string Color { get; set; }
+
+        /// <summary>The name as shown: priority names are kept in one language.</summary>
+        public string GetNameTranslation(Enums.Language language = Enums.Language.English)
+        {
+            return Name;
+        }
     }
 }

@@ -5,5 +5,14 @@ namespace LS.Models.Helpdesk
     {
         public int TicketStateID { get; set; }
         public string Name { get; set; }
+        /// <summary>The state's colour (CSS).</summary>
+        public string Color { get; set; }
+        public int StateID => TicketStateID;
+
+        /// <summary>The name as shown: state names are kept in one language.</summary>
+        public string GetNameTranslation(Enums.Language language = Enums.Language.English)
+        {
+            return Name;
+        }
     }
 }
