@@ -49,7 +49,7 @@ public class configuration_HelpdeskUsers_CurrentUsers : System.Web.UI.Page
         }
 
         DataTable users = DB.ExecuteDataset(@"SELECT htblusers.userid, COALESCE(htblusers.displayname, htblusers.name, htblusers.username) AS displayname,
-            htblusers.email, htblusers.username, htblusers.userdomain, htblusers.roleid, tsysroles.rolename, htblagents.agentid, htblagents.active
+            htblusers.email, htblusers.username, htblusers.userdomain, htblusers.roleid, tsysroles.name AS rolename, htblagents.agentid, htblagents.active
             FROM htblusers LEFT JOIN htblagents ON htblagents.userid = htblusers.userid
             LEFT JOIN tsysroles ON tsysroles.roleid = htblusers.roleid" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : ""),
             parameters.ToArray());

@@ -16,7 +16,7 @@ public class configuration_WebsiteAccessGroups : System.Web.UI.Page
 
     protected override void Render(HtmlTextWriter writer)
     {
-        DataTable users = DB.ExecuteDataset(@"SELECT htblusers.userid, htblusers.username, htblusers.userdomain, htblusers.displayname, tsysroles.rolename
+        DataTable users = DB.ExecuteDataset(@"SELECT htblusers.userid, htblusers.username, htblusers.userdomain, htblusers.displayname, tsysroles.name AS rolename
             FROM htblusers LEFT JOIN tsysroles ON tsysroles.roleid = htblusers.roleid ORDER BY htblusers.userdomain, htblusers.username");
         writer.Write("<div class=\"websiteAccessGroupsContainer\">\n<table class=\"websiteAccessGroupsTable configtable\" cellspacing=\"0\" cellpadding=\"0\">\n" +
             "<thead><tr><th></th><th></th><th>User</th><th>Displayname</th><th>Role</th><th></th></tr></thead>\n<tbody>\n");

@@ -38,7 +38,7 @@ public partial class helpdesk_HelpdeskActions
     protected HtmlForm frmchangetemplatetext;
 
     /// <summary>The text that the editor opens with: the note (?action=editnote&amp;id=noteid) or the ticket's
-    /// description (?action=editdescription&amp;id=ticketid).</summary>
+    /// description, its note of type 3 (?action=editdescription&amp;id=ticketid).</summary>
     protected string strdata = "";
 
     protected override void OnLoad(EventArgs e)
@@ -47,6 +47,6 @@ public partial class helpdesk_HelpdeskActions
         if (Request["action"] == "editnote")
             strdata = Convert.ToString(DB.ExecuteScalar("SELECT note FROM htblnotes WHERE noteid = @id", DB.NewDBParameter("@id", Request["id"])));
         else if (Request["action"] == "editdescription")
-            strdata = Convert.ToString(DB.ExecuteScalar("SELECT description FROM htblticket WHERE ticketid = @id", DB.NewDBParameter("@id", Request["id"])));
+            strdata = Convert.ToString(DB.ExecuteScalar("SELECT note FROM htblnotes WHERE ticketid = @id AND notetype = 3", DB.NewDBParameter("@id", Request["id"])));
     }
 }

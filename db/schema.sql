@@ -1,12 +1,12 @@
 -- The web console's database: the tables, views and procedures that its jobs use, in a form that
 -- SQL Server and the SQLite stand-in both take. Batches are separated by GO.
-CREATE TABLE tsyspermissions (permissionid int PRIMARY KEY, permission nvarchar(100))
+CREATE TABLE tsyspermissions (permissionid int PRIMARY KEY, permission nvarchar(100), name nvarchar(100), icon nvarchar(100))
 GO
-CREATE TABLE tsysroles (roleid int IDENTITY(1,1) PRIMARY KEY, rolename nvarchar(100))
+CREATE TABLE tsysroles (roleid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(100))
 GO
 CREATE TABLE tsysrolepermissions (roleid int, permissionid int)
 GO
-CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), name nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0, email nvarchar(250), department nvarchar(250), address nvarchar(max), phone nvarchar(100), mobile nvarchar(100), fax nvarchar(100), title nvarchar(250), description nvarchar(max), rate nvarchar(50), company nvarchar(250), info nvarchar(max), profileurl nvarchar(500), boss int, bosscomment nvarchar(max), teamlead bit, password nvarchar(250), salt nvarchar(250), version int, active bit DEFAULT 1)
+CREATE TABLE htblusers (userid int IDENTITY(1,1) PRIMARY KEY, username nvarchar(150), userdomain nvarchar(150), displayname nvarchar(250), name nvarchar(250), roleid int, darkmode bit DEFAULT 0, dateformat nvarchar(50) DEFAULT '{YEAR}-{MONTH}-{DAY}', [language] int DEFAULT 1, firstdayofweek int DEFAULT 1, sortascending bit DEFAULT 0, nomail bit DEFAULT 0, email nvarchar(250), department nvarchar(250), address nvarchar(max), phone nvarchar(100), telephone nvarchar(100), mobile nvarchar(100), fax nvarchar(100), title nvarchar(250), description nvarchar(max), rate nvarchar(50), company nvarchar(250), info nvarchar(max), profileurl nvarchar(500), boss int, bosscomment nvarchar(max), teamlead bit, password nvarchar(250), salt nvarchar(250), version int, active bit DEFAULT 1, img nvarchar(500), metrocolor nvarchar(20), upn nvarchar(250))
 GO
 -- Firstseen: when the asset was first found (hist.aspx's "firstseen" row); OScode: its operating system (tsysOS).
 CREATE TABLE tblAssets (AssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Assettype int, Firstseen datetime, OScode nvarchar(50), Domain nvarchar(150), IPAddress nvarchar(50), AssetUnique nvarchar(300), SP nvarchar(100), Description nvarchar(500))
@@ -32,7 +32,7 @@ CREATE TABLE tblagentlicenses (licenseid int IDENTITY(1,1) PRIMARY KEY, licensek
 GO
 CREATE TABLE tblapikeys (keyid int IDENTITY(1,1) PRIMARY KEY, description nvarchar(250), [key] nvarchar(100))
 GO
-CREATE TABLE htblagents (agentid int IDENTITY(1,1) PRIMARY KEY, userid int, active bit, ticketssort nvarchar(10), roleid int, defaultrole bit, dateformat nvarchar(50))
+CREATE TABLE htblagents (agentid int IDENTITY(1,1) PRIMARY KEY, userid int, active bit, ticketssort nvarchar(10), roleid int, defaultrole bit, dateformat nvarchar(50), footer nvarchar(max))
 GO
 -- Part 097 (scannedpc.aspx, UpgradeInProgress.aspx, RemoveTab.aspx).
 -- Scan items and their wait times; the scanning service (082) and Extradata.aspx (066) read them too (066 also reads Mode).
@@ -261,7 +261,7 @@ CREATE TABLE home (homeid int IDENTITY(1,1) PRIMARY KEY, hreq nvarchar(250), hti
 GO
 -- Unresolved.aspx: helpdesk tickets (ticketstateid 1 is closed) with their SLA deadlines; resolvecalc 0 waits for the
 -- initial response (slainitial), 1 for the resolution (slaresolved).
-CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit, slaname nvarchar(250), slainitial datetime, slaresolved datetime)
+CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit, slaname nvarchar(250), slainitial datetime, slaresolved datetime, tickettypeid int, priority int, agentid int, fromuserid int, sourceid int, [date] datetime)
 GO
 -- OSOverview.aspx: the operating systems (tblAssets.OScode) and how many assets run each.
 CREATE TABLE tsysOS (OScode nvarchar(50), OSname nvarchar(250), Image nvarchar(150))
@@ -408,7 +408,7 @@ GO
 -- What the exclusions name (only the columns that the settings page reads).
 CREATE TABLE htblteams (teamid int IDENTITY(1,1) PRIMARY KEY, teamname nvarchar(250), color nvarchar(20))
 GO
-CREATE TABLE htbltickettypes (tickettypeid int IDENTITY(1,1) PRIMARY KEY, typename nvarchar(250), icon nvarchar(250))
+CREATE TABLE htbltickettypes (tickettypeid int IDENTITY(1,1) PRIMARY KEY, typename nvarchar(250), icon nvarchar(250), initialdescription nvarchar(10) DEFAULT '1', agentid int)
 GO
 CREATE TABLE htblticketstates (ticketstateid int IDENTITY(1,1) PRIMARY KEY, statename nvarchar(100), color nvarchar(20))
 GO
@@ -660,9 +660,9 @@ CREATE TABLE htblfiles (fileid int IDENTITY(1,1) PRIMARY KEY, uid nvarchar(100),
 GO
 CREATE TABLE htblknowledgebaseattachments (kbattachmentid int IDENTITY(1,1) PRIMARY KEY, kbid int, fileid int, filename nvarchar(500), contentid nvarchar(500))
 GO
-CREATE TABLE htblnotes (noteid int IDENTITY(1,1) PRIMARY KEY, ticketid int, note nvarchar(max), date datetime)
+CREATE TABLE htblnotes (noteid int IDENTITY(1,1) PRIMARY KEY, ticketid int, note nvarchar(max), date datetime, userid int, notetype int DEFAULT 1, timeworked int DEFAULT 0)
 GO
-CREATE TABLE htblattachements (attachementid int IDENTITY(1,1) PRIMARY KEY, noteid int, fileid int, filename nvarchar(500), contentid nvarchar(500))
+CREATE TABLE htblattachements (attachmentid int IDENTITY(1,1) PRIMARY KEY, noteid int, fileid int, filename nvarchar(500), contentid nvarchar(500))
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (28, 'KnowledgebaseConfiguration')
 GO
@@ -755,10 +755,88 @@ GO
 CREATE TABLE htblsources (sourceid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), icon nvarchar(250))
 GO
 -- Seeding, last: the Administrator role gets every permission above.
-INSERT INTO tsysroles (rolename) VALUES ('Administrator')
+INSERT INTO tsysroles (name) VALUES ('Administrator')
 GO
 INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FROM tsyspermissions
 GO
 -- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
 INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
+GO
+-- Issue 5, the helpdesk ticket dialogs (~/helpdesk/HelpdeskActions.aspx, HelpdeskActions2.aspx): the ticket's team,
+-- assets, users, subscribers, custom field values and history, the agents' saved ticket filters and footer attachments,
+-- and the ticket permissions, which the Administrator role gets.
+CREATE TABLE htblticketteam (ticketid int, teamid int)
+GO
+CREATE TABLE htblticketasset (ticketid int, assetid int)
+GO
+CREATE TABLE htblticketuserrelation (ticketid int, userid int)
+GO
+CREATE TABLE htblticketsubscribers (ticketid int, agentid int, type int)
+GO
+CREATE TABLE htblticketcustomfield (ticketid int, fieldid int, data nvarchar(max))
+GO
+CREATE TABLE htbloldticketdata (ticketid int, userid int, subject nvarchar(max), description nvarchar(max), changed datetime)
+GO
+CREATE TABLE htbloldticketsubjects (ticketid int, userid int, subject nvarchar(max), changed datetime)
+GO
+CREATE TABLE htblnotehistory (noteid int, userid int, note nvarchar(max), date datetime)
+GO
+CREATE TABLE htblcustomticketfilters (filterid int IDENTITY(1,1) PRIMARY KEY, userid int, title nvarchar(250), filter nvarchar(max))
+GO
+CREATE TABLE htblfooterattachements (userid int, fileid int, contentid nvarchar(500))
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (120, 'Administrator')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (121, 'ManageTemplates')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (122, 'ManageTickets')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (123, 'ViewAllAgents')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (124, 'EditTicketSubscriptions')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (125, 'AllowTicketTypeChange')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (126, 'SLATypeOverride')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (127, 'TicketSetType')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (128, 'TicketSetState')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (129, 'TicketChangeTicketsOfOtherAgents')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (130, 'TicketSetPriority')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (131, 'TicketRedirectOtherTeams')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (132, 'TicketAdministrator')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (133, 'TicketAssign')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (134, 'TicketReassign')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (135, 'TicketSetSla')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (136, 'TicketListSubscribers')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (137, 'CanUseDirectory')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (138, 'HDFollowUp')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (139, 'SetSelfAsSubscriber')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (140, 'ModifyUsers')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (141, 'AssetDetails')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (142, 'DuplicateTicket')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (143, 'AddUser')
+GO
+INSERT INTO tsyspermissions (permissionid, permission) VALUES (144, 'UnAssignedAgent')
+GO
+INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT 1, permissionid FROM tsyspermissions WHERE permissionid BETWEEN 120 AND 144
+GO
+-- The helpdesk's user-config dialog shows each permission by its name.
+UPDATE tsyspermissions SET name = permission
 GO

@@ -17,7 +17,7 @@ namespace WebConsole.Tests
         [Fact]
         public void WebsiteAccessListsTheConsoleUsersWithTheirRole()
         {
-            site.Sql("INSERT INTO tsysroles (rolename) VALUES ('Access auditors')");
+            site.Sql("INSERT INTO tsysroles (name) VALUES ('Access auditors')");
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) SELECT 'auditor7', 'CONSOLE', 'Audit Seven', MAX(roleid) FROM tsysroles");
             string page = site.Get(Admin, "configuration/WebUsers/Default.aspx");
             Assert.Contains("auditor7", page);
@@ -79,6 +79,7 @@ namespace WebConsole.Tests
         [Fact]
         public void CacheViewersListTheCachedTicketTypesAndClearingTheCacheShowsNewOnes()
         {
+            site.Get(Admin, "configuration/Cache/CacheActions.aspx?action=cleartickettypecache");
             site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('Cached hardware type', 'hw.png')");
             Assert.Contains("Cached hardware type", site.Get(Admin, "configuration/Cache/TicketType.aspx"));
             site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('Added after caching', 'new.png')");

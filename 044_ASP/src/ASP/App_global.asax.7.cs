@@ -280,10 +280,9 @@ DataRow dr = DB.ExecuteDataset("SELECT htblticket.*, GETDATE() AS datenow, CASE 
 
             __w.Write(", var(--global-white-80));\"\r\n                                        ");
             
-                                           // The cast throws if teamid is DBNull. That happens for
-                                           // a ticket with no team when this block is reached
-                                           // through TicketAdministrator.
-                                           if (t.TeamID == (int)dr["teamid"]) { 
+                                           // A ticket with no team has a DBNull teamid, which
+                                           // matches no team.
+                                           if (t.TeamID.ToString() == dr["teamid"].ToString()) { 
             
             __w.Write(" selected=\"selected\"\r\n                                        ");
             

@@ -98,7 +98,7 @@ if (dtticket.Rows[0]["agentid"].ToString() == "")
 DataTable agents =
     DB.ExecuteDataset(
         @"SELECT * FROM (SELECT htblagents.agentid, htblusers.name FROM htblagents
-                                                    INNER JOIN htblusers ON htblusers.userid = htblagents.userid WHERE htblusers.userid > 0 AND active = 1 ) as results ORDER BY results.name");
+                                                    INNER JOIN htblusers ON htblusers.userid = htblagents.userid WHERE htblusers.userid > 0 AND htblagents.active = 1 ) as results ORDER BY results.name");
 
 DataTable users =
     DB.ExecuteDataset(
@@ -413,9 +413,8 @@ __w.Write(@""" style=""color: ");
 __w.Write(System.Web.HttpUtility.HtmlEncode(item.Color));
 __w.Write(@";""
                     ");
-// A ticket without a team row has a DBNull teamid, and this cast throws, unlike the agent check,
-// which compares strings.
-if (item.TeamID == (int)dtticket.Rows[0]["teamid"])
+// A ticket without a team row has a DBNull teamid, which matches no team.
+if (item.TeamID.ToString() == dtticket.Rows[0]["teamid"].ToString())
 {
 __w.Write(@"selected=""selected""
                     ");

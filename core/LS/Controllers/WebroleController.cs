@@ -14,7 +14,7 @@ namespace LS.Controllers
             var roles = (Dictionary<int, WebRole>)System.Web.HttpRuntime.Cache["WebRoles"];
             if (roles != null) return roles;
             roles = new Dictionary<int, WebRole>();
-            foreach (DataRow row in DB.ExecuteDataset("SELECT roleid, rolename FROM tsysroles ORDER BY rolename").Rows)
+            foreach (DataRow row in DB.ExecuteDataset("SELECT roleid, name AS rolename FROM tsysroles ORDER BY name").Rows)
             {
                 int id = Convert.ToInt32(row["roleid"]);
                 roles[id] = new WebRole { RoleID = id, Name = row["rolename"].ToString() };

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace WebConsole.Tests
+{
+    /// <summary>The helpdesk ticket dialogs (~/helpdesk/HelpdeskActions.aspx and HelpdeskActions2.aspx, parts 044/057):
+    /// each popup form filled from the database, and what the forms post back.</summary>
+    [Collection("site")]
+    public class HelpdeskActionsTests
+    {
+        private const string Admin = @"CONSOLE\admin";
+        private static readonly object seedLock = new object();
+        private static bool seeded;
+        private readonly SiteFixture site;
+
+        public HelpdeskActionsTests(SiteFixture site)
+        {
+            this.site = site;
+            lock (seedLock)
+            {
+                if (seeded) return;
+                seeded = true;
+                site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = 'admin' AND NOT EXISTS (SELECT 1 FROM htblagents WHERE userid = htblusers.userid)");
+                site.Sql("UPDATE htblusers SET name = 'Ada Admin' WHERE username = 'admin'");
+                site.Sql("UPDATE htblagents SET footer = 'Kind regards, the service desk' WHERE userid = (SELECT userid FROM htblusers WHERE username = 'admin')");
+                site.Sql("INSERT INTO htblusers (username, userdomain, name, displayname, email) VALUES ('jreq', 'CORP', 'Jane Requester', 'Jane Requester', 'jane@corp.example'), ('ccuser', 'CORP', 'Carl Copy', 'Carl Copy', 'carl@corp.example'), ('bbackup', 'CORP', 'Bob Backup', 'Bob Backup', 'bob@corp.example')");
+                site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = 'bbackup'");
+                site.Sql("INSERT INTO htblteams (teamname, color) VALUES ('Printing team', '#336699'), ('Network team', '#993333')");
+                site.Sql("INSERT INTO htblagentteam (agentid, teamid, webroleid) SELECT htblagents.agentid, htblteams.teamid, 2 FROM htblagents, htblteams JOIN htblusers ON 1 = 1 WHERE htblusers.username IN ('admin', 'bbackup') AND htblagents.userid = htblusers.userid AND htblteams.teamname = 'Printing team'");
+                site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('Hardware fault', 'bug.png'), ('Question', 'help.png')");
+                site.Sql("INSERT INTO htblticketstates (statename, color) VALUES ('Closed', '#000000'), ('Open', '#00aa00')");
+                site.Sql("INSERT INTO htblpriorities (name, color) VALUES ('Urgent', '#ff0000'), ('Normal', '#0000ff')");
+                site.Sql("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, priority, agentid, fromuserid, [date]) SELECT 'Printer on floor 2 jams', (SELECT MAX(ticketstateid) FROM htblticketstates), (SELECT MIN(tickettypeid) FROM htbltickettypes WHERE typename = 'Hardware fault'), (SELECT MIN(priorityid) FROM htblpriorities WHERE name = 'Urgent'), (SELECT MIN(agentid) FROM htblagents), (SELECT userid FROM htblusers WHERE username = 'jreq'), '2026-12-01 09:00:00'");
+                site.Sql("INSERT INTO htblticketteam (ticketid, teamid) SELECT MAX(ticketid), (SELECT teamid FROM htblteams WHERE teamname = 'Printing team') FROM htblticket");
+                site.Sql("INSERT INTO htblnotes (ticketid, note, date, userid, notetype) SELECT MAX(ticketid), 'Paper jams in tray 3 every morning', '2026-12-01 09:00:00', (SELECT userid FROM htblusers WHERE username = 'jreq'), 3 FROM htblticket");
+                site.Sql("INSERT INTO htblnotes (ticketid, note, date, userid, notetype) SELECT MAX(ticketid), 'Replaced the pickup roller', '2026-12-01 10:00:00', (SELECT userid FROM htblusers WHERE username = 'admin'), 1 FROM htblticket");
+                site.Sql("INSERT INTO htblnotehistory (noteid, userid, note, date) SELECT MAX(noteid), (SELECT userid FROM htblusers WHERE username = 'admin'), 'Cleaned the pickup roller', '2026-12-01 09:30:00' FROM htblnotes");
+                site.Sql("INSERT INTO htbloldticketdata (ticketid, userid, subject, description, changed) SELECT MAX(ticketid), (SELECT userid FROM htblusers WHERE username = 'jreq'), 'Printer broken', 'Printer makes a grinding noise', '2026-12-01 08:00:00' FROM htblticket");
+                site.Sql("INSERT INTO htbloldticketsubjects (ticketid, userid, subject, changed) SELECT MAX(ticketid), (SELECT userid FROM htblusers WHERE username = 'jreq'), 'Printer broken', '2026-12-01 08:00:00' FROM htblticket");
+                site.Sql("INSERT INTO htblticketuserrelation (ticketid, userid) SELECT MAX(ticketid), (SELECT userid FROM htblusers WHERE username = 'ccuser') FROM htblticket");
+                site.Sql("INSERT INTO htblcustomfields (name, labeltext, type) VALUES ('Room number', 'Room number', 0), ('Asset tag', 'Asset tag', 0)");
+                site.Sql("INSERT INTO htbltickettypecustomfield (tickettypeid, fieldid) SELECT (SELECT MIN(tickettypeid) FROM htbltickettypes WHERE typename = 'Hardware fault'), fieldid FROM htblcustomfields WHERE name = 'Room number'");
+                site.Sql("INSERT INTO htblticketcustomfield (ticketid, fieldid, data) SELECT MAX(ticketid), (SELECT fieldid FROM htblcustomfields WHERE name = 'Room number'), 'B-204' FROM htblticket");
+                site.Sql("INSERT INTO htbltemplatecategories (name) VALUES ('Printing replies')");
+                site.Sql("INSERT INTO htbltemplates (categoryid, name, text) SELECT MAX(categoryid), 'Printer reset steps', 'Switch the printer off and on' FROM htbltemplatecategories");
+                site.Sql("INSERT INTO htblcustomticketfilters (userid, title) SELECT userid, 'My urgent printers' FROM htblusers WHERE username = 'admin'");
+            }
+        }
+
+        private string Id(string sql)
+        {
+            return site.Sql(sql).ToString();
+        }
+
+        private string Ticket => Id("SELECT MIN(ticketid) FROM htblticket WHERE subject = 'Printer on floor 2 jams'");
+
+        public static IEnumerable<object[]> Dialogs()
+        {
+            // action and query ({t} ticket, {n} note, {u} requester, {p} template, {f} filter), the form, a text from the database
+            return new[]
+            {
+                new object[] { "assigntickets&id={t}", "frmAssignTicket", "Ada Admin" },
+                new object[] { "assignnewticket", "frmAssignTicket", "Ada Admin" },
+                new object[] { "addasset&tid={t}", "addassetfrm", "" },
+                new object[] { "addassetnewticket&cid={u}", "addassetnewticketfrm", "" },
+                new object[] { "addccclient&tid={t}", "selectclientfrm", "" },
+                new object[] { "addclient", "addclientfrm", "" },
+                new object[] { "addcustom&tid={t}", "customfieldselect", "Asset tag" },
+                new object[] { "addcustomfollowup&id={t}", "frmAddCustomFollowup", "" },
+                new object[] { "addfromoutside&id={t}", "addfromoutsidefrm", "Jane Requester" },
+                new object[] { "addmulticustomfollowup", "frmAddCustomFollowup", "" },
+                new object[] { "addmultiplesubscription&id=0&type=1", "frmAddSubscription", "Ada Admin" },
+                new object[] { "addnewtemplate", "addtemplatefrm", "Printing replies" },
+                new object[] { "addsubscription&type=1&id={t}", "frmAddSubscription", "Bob Backup" },
+                new object[] { "changefooter", "changefooterfrm", "Kind regards, the service desk" },
+                new object[] { "changepriorities&tid={t}", "frmchangepriorities", "Urgent" },
+                new object[] { "changesla&id={t}", "changeslafrm", "" },
+                new object[] { "changeteams&tid={t}", "frmChangeteams", "Network team" },
+                new object[] { "changetypes&tid={t}", "frmchangetypes", "Question" },
+                new object[] { "customsla&id={t}", "customslafrm", "" },
+                new object[] { "duplicateticket&id={t}", "duplicateticketfrm", "Paper jams in tray 3" },
+                new object[] { "editdescription&id={t}", "frmEditDescription", "Paper jams in tray 3" },
+                new object[] { "editdescriptionhistory&id={t}", "editnotehistoryfrm", "grinding noise" },
+                new object[] { "editnote&id={n}", "editnotefrm", "Replaced the pickup roller" },
+                new object[] { "editnotehistory&id={n}", "editnotehistoryfrm", "Cleaned the pickup roller" },
+                new object[] { "editsubjecthistory&id={t}", "editsubjecthistoryfrm", "Printer broken" },
+                new object[] { "edittemplate&id={p}", "frmchangetemplatetext", "Switch the printer off and on" },
+                new object[] { "edittickclient&tid={t}", "frmedittickclient", "Jane Requester" },
+                new object[] { "getcustfields&ticketid={t}", "cf_", "B-204" },
+                new object[] { "jumptoticket", "<form", "" },
+                new object[] { "mergewithaduser&single=1&id={u}", "selectclientfrm", "" },
+                new object[] { "removeccclient&tid={t}", "removeccclientfrm", "Carl Copy" },
+                new object[] { "renamefiler&fid={f}", "frmrenamefilter", "My urgent printers" },
+                new object[] { "savefrmticket&id={t}", "edittickfrm", "Printing team" },
+                new object[] { "selectclient&single=1", "selectclientfrm", "" },
+                new object[] { "selectcustomfields&current=", "selectcustomfieldsfrm", "Room number" },
+                new object[] { "selectknowledge", "selectknowledgefrm", "" },
+                new object[] { "selectsubscriber&id={t}", "frmSelectSubscriber", "Ada Admin" },
+                new object[] { "selectsubscribers&id={t}", "frmAddSubscription", "Ada Admin" },
+                new object[] { "selecttemplate", "selecttemplatefrm", "Printer reset steps" },
+                new object[] { "settimeworked&nid={n}", "settimeworkedfrm", "" },
+                new object[] { "submitemail", "submitemailfrm", "" },
+                new object[] { "transferfromuser&single=1&id={u}", "selectclientfrm", "" },
+                new object[] { "userconfig", "userconfigtbl", "Printing team" },
+            };
+        }
+
+        private string Fill(string query)
+        {
+            return query.Replace("{t}", Ticket)
+                .Replace("{n}", Id("SELECT MAX(noteid) FROM htblnotes WHERE note = 'Replaced the pickup roller'"))
+                .Replace("{u}", Id("SELECT userid FROM htblusers WHERE username = 'jreq'"))
+                .Replace("{p}", Id("SELECT MAX(templateid) FROM htbltemplates WHERE name = 'Printer reset steps'"))
+                .Replace("{f}", Id("SELECT MAX(filterid) FROM htblcustomticketfilters WHERE title = 'My urgent printers'"));
+        }
+
+        [Theory]
+        [MemberData(nameof(Dialogs))]
+        public void DialogShowsItsFormWithTheDatabasesData(string query, string form, string text)
+        {
+            string dialog = site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=" + Fill(query));
+            Assert.Contains(form, dialog);
+            Assert.Contains(text, dialog);
+        }
+
+        [Theory]
+        [InlineData("addcustomfilter&fid=0", "customticketsfilterfrm", "My urgent printers")]
+        [InlineData("mergetickets&ids={t}", "frmmergetickets", "Printer on floor 2 jams")]
+        [InlineData("merge&id={t}", "mergefrm", "Printer on floor 2 jams")]
+        [InlineData("selectticketforevent", "mergefrm", "selectmergeable")]
+        public void SecondDialogPageShowsItsFormWithTheDatabasesData(string query, string form, string text)
+        {
+            string dialog = site.Get(Admin, "helpdesk/HelpdeskActions2.aspx?action=" + Fill(query));
+            Assert.Contains(form, dialog);
+            Assert.Contains(text, dialog);
+        }
+    }
+}
