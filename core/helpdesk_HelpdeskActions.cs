@@ -44,6 +44,11 @@ public partial class helpdesk_HelpdeskActions
     protected override void OnLoad(EventArgs e)
     {
         base.OnLoad(e);
+        if (HandleAction())
+        {
+            Response.End();
+            return;
+        }
         if (Request["action"] == "editnote")
             strdata = Convert.ToString(DB.ExecuteScalar("SELECT note FROM htblnotes WHERE noteid = @id", DB.NewDBParameter("@id", Request["id"])));
         else if (Request["action"] == "editdescription")

@@ -135,5 +135,132 @@ namespace WebConsole.Tests
             Assert.Contains(form, dialog);
             Assert.Contains(text, dialog);
         }
+
+        private string Post(string user, string path, params string[] fields)
+        {
+            var form = new List<KeyValuePair<string, string>>();
+            for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+            using (var client = site.As(user))
+                return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        private string NewTicket(string subject)
+        {
+            site.Sql("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, priority, fromuserid) SELECT '" + subject + "', MAX(ticketstateid), MIN(tickettypeid), MIN(priorityid), (SELECT userid FROM htblusers WHERE username = 'jreq') FROM htblticketstates, htbltickettypes, htblpriorities");
+            string id = Id("SELECT MAX(ticketid) FROM htblticket WHERE subject = '" + subject + "'");
+            site.Sql("INSERT INTO htblnotes (ticketid, note, date, userid, notetype) VALUES (" + id + ", 'Description of " + subject + "', '2026-12-03 09:00:00', 1, 3)");
+            return id;
+        }
+
+        [Fact]
+        public void AssigningAnAgentSetsTheTicketsAgent()
+        {
+            string ticket = NewTicket("Assign me");
+            string bob = Id("SELECT agentid FROM htblagents WHERE userid = (SELECT userid FROM htblusers WHERE username = 'bbackup')");
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=assigntickets&id=" + ticket, "agentid", bob, "subscr", "4");
+            Assert.Contains("Bob Backup", reply);
+            Assert.Equal(bob, Id("SELECT agentid FROM htblticket WHERE ticketid = " + ticket));
+        }
+
+        [Fact]
+        public void ChangingTheTypeOfListedTicketsSetsTheirType()
+        {
+            string first = NewTicket("Type one"), second = NewTicket("Type two");
+            string question = Id("SELECT MIN(tickettypeid) FROM htbltickettypes WHERE typename = 'Question'");
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=changetypes", "typeid", question, "Alter", "{\"" + first + "\":\"\",\"" + second + "\":\"\"}");
+            Assert.Contains("\"TypeName\":\"Question\"", reply);
+            Assert.Equal("2", Id("SELECT COUNT(*) FROM htblticket WHERE tickettypeid = " + question + " AND ticketid IN (" + first + ", " + second + ")"));
+        }
+
+        [Fact]
+        public void EditingANoteKeepsItsOldTextInTheHistory()
+        {
+            string ticket = NewTicket("Note edit");
+            site.Sql("INSERT INTO htblnotes (ticketid, note, date, userid, notetype) VALUES (" + ticket + ", 'Toner is low', '2026-12-03 10:00:00', 1, 1)");
+            string note = Id("SELECT MAX(noteid) FROM htblnotes WHERE note = 'Toner is low'");
+            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=editnote&id=" + note, "id", note, "textEncoded", "Toner replaced &lt;b&gt;today&lt;/b&gt;");
+            Assert.Equal("Toner replaced <b>today</b>", Id("SELECT note FROM htblnotes WHERE noteid = " + note));
+            Assert.Equal("Toner is low", Id("SELECT note FROM htblnotehistory WHERE noteid = " + note));
+            Assert.Contains("Toner is low", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=editnotehistory&id=" + note));
+        }
+
+        [Fact]
+        public void EditingTheDescriptionKeepsTheOldSubjectAndDescription()
+        {
+            string ticket = NewTicket("Old subject");
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=editdescription&id=" + ticket, "id", ticket, "subject", "New subject", "textEncoded", "New description");
+            Assert.Contains("\"Error\":false", reply);
+            Assert.Equal("New subject", Id("SELECT subject FROM htblticket WHERE ticketid = " + ticket));
+            Assert.Equal("New description", Id("SELECT note FROM htblnotes WHERE notetype = 3 AND ticketid = " + ticket));
+            Assert.Equal("Description of Old subject", Id("SELECT description FROM htbloldticketdata WHERE ticketid = " + ticket));
+            Assert.Equal("Old subject", Id("SELECT subject FROM htbloldticketsubjects WHERE ticketid = " + ticket));
+        }
+
+        [Fact]
+        public void TemplatesAreAddedAndDeleted()
+        {
+            string category = Id("SELECT MAX(categoryid) FROM htbltemplatecategories");
+            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=addnewtemplate", "name", "Toner order", "category", category, "textEncoded", "We ordered new toner");
+            string template = Id("SELECT MAX(templateid) FROM htbltemplates WHERE name = 'Toner order'");
+            Assert.Contains("Toner order", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=selecttemplate"));
+            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=deltemplate&tempid=" + template);
+            Assert.Equal("0", Id("SELECT COUNT(*) FROM htbltemplates WHERE name = 'Toner order'"));
+        }
+
+        [Fact]
+        public void SavingATicketFilterStoresItUnderItsTitle()
+        {
+            string reply = Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=addcustomfilter&fid=0", "overwritefilter", "0", "title", "Floor 2 printers", "Save", "{\"search\":\"floor 2\"}");
+            string filter = Id("SELECT MAX(filterid) FROM htblcustomticketfilters WHERE title = 'Floor 2 printers'");
+            Assert.Contains("[[" + filter + ",\"Floor 2 printers\"]]", reply);
+            Assert.Contains("floor 2", Id("SELECT filter FROM htblcustomticketfilters WHERE filterid = " + filter));
+        }
+
+        [Fact]
+        public void MergingTicketsMovesTheirNotesIntoTheParent()
+        {
+            string parent = NewTicket("Merge parent"), child = NewTicket("Merge child");
+            string reply = Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=mergetickets&ids=" + parent + "-" + child, "parentid", parent);
+            Assert.Contains("\"parentid\":" + parent, reply);
+            Assert.Equal("0", Id("SELECT COUNT(*) FROM htblticket WHERE ticketid = " + child));
+            Assert.Equal("1", Id("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + parent + " AND note = 'Description of Merge child'"));
+        }
+
+        [Fact]
+        public void ImportedCsvRowsBecomeTicketsWithTheirNotes()
+        {
+            string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,DATE,TYPE,ROOM NUMBER\n7,Imported scanner fault,Scanner shows E5,CORP\\jreq,2026-11-02 08:15,Question,C-101\n7,,Cleaned the glass,jane@corp.example,2026-11-02 09:00,,\n8,Unknown user ticket,x,CORP\\nobody,2026-11-02 08:15,,";
+            using (var client = site.As(Admin))
+            {
+                var form = new MultipartFormDataContent();
+                form.Add(new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(csv)), "importFile", "tickets.csv");
+                string reply = client.PostAsync("helpdesk/HelpdeskActions.aspx?action=importtickets", form).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"success\":2", reply);
+                Assert.Contains("\"rowNumber\":4", reply);
+            }
+            string ticket = Id("SELECT MAX(ticketid) FROM htblticket WHERE subject = 'Imported scanner fault'");
+            Assert.Equal("2", Id("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + ticket));
+            Assert.Equal("C-101", Id("SELECT data FROM htblticketcustomfield WHERE ticketid = " + ticket));
+        }
+
+        [Fact]
+        public void UserListOfTheClientPickerFindsUsersByName()
+        {
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx", "action", "getclients", "length", "100", "page", "1", "hdusersonly", "0", "s", "Jane");
+            Assert.Contains("Jane Requester", reply);
+            Assert.DoesNotContain("Carl Copy", reply);
+        }
+
+        [Fact]
+        public void UserWhoIsNoAgentIsRefusedTheTicketsDialogsAndSaves()
+        {
+            site.Sql("INSERT INTO htblusers (username, userdomain, name, roleid) SELECT 'visitor', 'CORP', 'Vera Visitor', 1 WHERE NOT EXISTS (SELECT 1 FROM htblusers WHERE username = 'visitor')");
+            string ticket = NewTicket("Not for visitors");
+            string priority = Id("SELECT priority FROM htblticket WHERE ticketid = " + ticket);
+            string reply = Post(@"CORP\visitor", "helpdesk/HelpdeskActions.aspx?action=changepriorities&tid=" + ticket, "priority", Id("SELECT MAX(priorityid) FROM htblpriorities"));
+            Assert.Contains("\"Error\":true", reply);
+            Assert.Equal(priority, Id("SELECT priority FROM htblticket WHERE ticketid = " + ticket));
+            Assert.DoesNotContain("duplicateticketfrm", site.Get(@"CORP\visitor", "helpdesk/HelpdeskActions.aspx?action=duplicateticket&id=" + ticket));
+        }
     }
 }
