@@ -840,3 +840,9 @@ GO
 -- The helpdesk's user-config dialog shows each permission by its name.
 UPDATE tsyspermissions SET name = permission
 GO
+-- Issue 5: the reply templates' and custom fields' names (and templates' texts) in the other languages
+-- (~/configuration/HdConfigActions.aspx?action=altertextlanguages).
+CREATE TABLE htbltemplatesLang (templatelangid int IDENTITY(1,1) PRIMARY KEY, templateid int, [language] int, name nvarchar(250), text nvarchar(max))
+GO
+CREATE TABLE htblcustomfieldsLang (fieldlangid int IDENTITY(1,1) PRIMARY KEY, fieldid int, [language] int, name nvarchar(250))
+GO

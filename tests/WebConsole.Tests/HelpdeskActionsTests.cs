@@ -252,6 +252,19 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void TemplateNameIsSavedInAnotherLanguage()
+        {
+            site.Sql("INSERT INTO tsyslanguages (languageid, name, englishname, enabled) SELECT 2, 'Nederlands', 'Dutch', 1 WHERE NOT EXISTS (SELECT 1 FROM tsyslanguages WHERE languageid = 2)");
+            site.Get(Admin, "configuration/Cache/CacheActions.aspx?action=clearallcaches");
+            string template = Fill("{p}");
+            string path = "configuration/HdConfigActions.aspx?action=altertextlanguages&type=template&id=" + template;
+            string reply = Post(Admin, path, "lang1", "Printer reset steps", "lang1x", "Switch the printer off and on", "lang2", "Printer herstarten", "lang2x", "Zet de printer uit en aan");
+            Assert.Contains("[[\"Printer reset steps\"]]", reply);
+            Assert.Equal("Printer herstarten", Id("SELECT name FROM htbltemplatesLang WHERE [language] = 2 AND templateid = " + template));
+            Assert.Contains("Zet de printer uit en aan", site.Get(Admin, path));
+        }
+
+        [Fact]
         public void UserWhoIsNoAgentIsRefusedTheTicketsDialogsAndSaves()
         {
             site.Sql("INSERT INTO htblusers (username, userdomain, name, roleid) SELECT 'visitor', 'CORP', 'Vera Visitor', 1 WHERE NOT EXISTS (SELECT 1 FROM htblusers WHERE username = 'visitor')");

@@ -31,6 +31,12 @@ namespace LS.Controllers.Helpdesk
                 if (fields.TryGetValue(Convert.ToInt32(row["fieldid"]), out field))
                     field.Values[Convert.ToInt32(row["fieldvalueid"])] = Convert.ToString(row["value"]);
             }
+            foreach (DataRow row in DB.ExecuteDataset("SELECT fieldid, [language], name FROM htblcustomfieldsLang").Rows)
+            {
+                HDCustomField field;
+                if (fields.TryGetValue(Convert.ToInt32(row["fieldid"]), out field))
+                    field.NameTranslations[(Language)Convert.ToInt32(row["language"])] = Convert.ToString(row["name"]);
+            }
             return fields;
         }
     }

@@ -5,7 +5,8 @@ using LS.Models.Helpdesk;
 
 namespace LS.Controllers.Helpdesk
 {
-    /// <summary>The reply templates (htbltemplates) with their categories, read from the database.</summary>
+    /// <summary>The reply templates (htbltemplates) with their categories and their names in other languages
+    /// (htbltemplatesLang), read from the database.</summary>
     public static class TemplateController
     {
         public static Dictionary<int, Template> GetCachedTemplates()
@@ -23,6 +24,12 @@ namespace LS.Controllers.Helpdesk
                     Text = Convert.ToString(row["text"]),
                     Category = categories.ContainsKey(categoryId) ? categories[categoryId] : new TemplateCategory { TemplateCatergoryID = categoryId, Name = "" },
                 };
+            }
+            foreach (DataRow row in DB.ExecuteDataset("SELECT templateid, [language], name FROM htbltemplatesLang").Rows)
+            {
+                Template template;
+                if (templates.TryGetValue(Convert.ToInt32(row["templateid"]), out template))
+                    template.NameTranslations[(LS.Enums.Language)Convert.ToInt32(row["language"])] = Convert.ToString(row["name"]);
             }
             return templates;
         }
