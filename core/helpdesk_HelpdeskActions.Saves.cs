@@ -47,6 +47,11 @@ public partial class helpdesk_HelpdeskActions
             case "addcustom": SaveCustomField(); return true;
             case "addnewtemplate":
             case "edittemplate": SaveTemplate(); return true;
+            case "savefrmticket": SaveTicket(); return true;
+            case "duplicateticket": DuplicateTicket(); return true;
+            case "selectknowledge": SelectKnowledge(); return true;
+            case "addasset": SaveAssets(); return true;
+            case "edittickclient": SaveTicketClient(); return true;
         }
         return false;
     }
@@ -487,5 +492,102 @@ public partial class helpdesk_HelpdeskActions
         }
         fields.Add(field.ToString());
         return fields;
+    }
+
+    /// <summary>The ticket edit form (edittickfrm): type (ttype), state, priority, team, agent (-2 unchanged, -1 none),
+    /// the custom fields' values (cf_&lt;fieldid&gt;; deletedCustomFields drops fields) and the subscribers
+    /// (editfrmsubscribers "agentid|type,...", editfrmsubscribersremove "agentid,...").</summary>
+    private void SaveTicket()
+    {
+        int ticket = int.Parse(Request.Form["tid"] ?? Request["id"]);
+        if (!TicketController.HasTicketAccess(ticket)) { Refuse(); return; }
+        Func<System.Data.IDbDataParameter> id = () => DB.NewDBParameter("@ticketId", ticket);
+        foreach (var column in new[] { new[] { "ttype", "tickettypeid" }, new[] { "state", "ticketstateid" }, new[] { "priority", "priority" } })
+            if (int.TryParse(Request.Form[column[0]], out int value))
+                DB.ExecuteSQL("UPDATE htblticket SET " + column[1] + " = @value WHERE ticketid = @ticketId", DB.NewDBParameter("@value", value), id());
+        if (int.TryParse(Request.Form["team"], out int team) && team > 0) SetTeam(ticket, team);
+        if (int.TryParse(Request.Form["agent"], out int agent) && agent != -2)
+            DB.ExecuteSQL("UPDATE htblticket SET agentid = @agentId WHERE ticketid = @ticketId", DB.NewDBParameter("@agentId", agent == -1 ? (object)DBNull.Value : agent), id());
+        foreach (string key in Request.Form.AllKeys.Where(k => k != null && k.StartsWith("cf_")))
+        {
+            if (!int.TryParse(key.Substring(3), out int field)) continue;
+            DB.ExecuteSQL("DELETE FROM htblticketcustomfield WHERE ticketid = @ticketId AND fieldid = @fieldId", id(), DB.NewDBParameter("@fieldId", field));
+            DB.ExecuteSQL("INSERT INTO htblticketcustomfield (ticketid, fieldid, data) VALUES (@ticketId, @fieldId, @data)", id(), DB.NewDBParameter("@fieldId", field), DB.NewDBParameter("@data", Request.Form[key]));
+        }
+        foreach (string field in (Request.Form["deletedCustomFields"] ?? "").Split(new[] { ',', '|' }, StringSplitOptions.RemoveEmptyEntries))
+            DB.ExecuteSQL("DELETE FROM htblticketcustomfield WHERE ticketid = @ticketId AND fieldid = @fieldId", id(), DB.NewDBParameter("@fieldId", int.Parse(field)));
+        foreach (string agentId in (Request.Form["editfrmsubscribersremove"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            DB.ExecuteSQL("DELETE FROM htblticketsubscribers WHERE ticketid = @ticketId AND agentid = @agentId", id(), DB.NewDBParameter("@agentId", int.Parse(agentId)));
+        foreach (string subscriber in (Request.Form["editfrmsubscribers"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] pair = subscriber.Split('|');
+            DB.ExecuteSQL("DELETE FROM htblticketsubscribers WHERE ticketid = @ticketId AND agentid = @agentId", id(), DB.NewDBParameter("@agentId", int.Parse(pair[0])));
+            DB.ExecuteSQL("INSERT INTO htblticketsubscribers (ticketid, agentid, type) VALUES (@ticketId, @agentId, @type)", id(), DB.NewDBParameter("@agentId", int.Parse(pair[0])), DB.NewDBParameter("@type", pair.Length > 1 && int.TryParse(pair[1], out int t) ? t : 1));
+        }
+        Reply(null, new { DeleteNotification = true });
+    }
+
+    /// <summary>A copy of the ticket as the duplicate form sets it (subject, duplicatedescription, type, state, priority,
+    /// team, agentforcopy); Emsg is the new ticket's id.</summary>
+    private void DuplicateTicket()
+    {
+        int ticket = int.Parse(Request["id"]);
+        if (!LS.User.Current().IsInRole(LS.Enums.Permission.DuplicateTicket) || !TicketController.HasTicketAccess(ticket)) { Refuse(); return; }
+        string subject = (Request.Form["subject"] ?? "").Trim();
+        if (subject == "") { Reply(null, null, Tr.Do("The subject is required"), true); return; }
+        Func<string, object> number = field => int.TryParse(Request.Form[field], out int n) && n > 0 ? (object)n : DBNull.Value;
+        int copy = Convert.ToInt32(DB.ExecuteScalar(@"INSERT INTO htblticket (subject, ticketstateid, tickettypeid, priority, agentid, fromuserid, sourceid, [date])
+            SELECT @subject, @state, @type, @priority, @agentId, fromuserid, sourceid, GETDATE() FROM htblticket WHERE ticketid = @ticketId; SELECT CAST(scope_identity() AS int)",
+            DB.NewDBParameter("@subject", subject), DB.NewDBParameter("@state", number("state")), DB.NewDBParameter("@type", number("type")), DB.NewDBParameter("@priority", number("priority")),
+            DB.NewDBParameter("@agentId", number("agentforcopy")), DB.NewDBParameter("@ticketId", ticket)));
+        DB.ExecuteSQL("INSERT INTO htblnotes (ticketid, note, date, userid, notetype) VALUES (@ticketId, @note, GETDATE(), @userId, 3)",
+            DB.NewDBParameter("@ticketId", copy), DB.NewDBParameter("@note", PostedHtml("duplicatedescription")), DB.NewDBParameter("@userId", LS.User.Current().UserId));
+        if (int.TryParse(Request.Form["team"], out int team) && team > 0) SetTeam(copy, team);
+        Reply(null, null, copy.ToString());
+    }
+
+    /// <summary>The knowledge-base article picked (kbid): AddedRows [[kbid, its title, the console's address]], which
+    /// the reply editor makes a link of.</summary>
+    private void SelectKnowledge()
+    {
+        var article = KBArticleController.GetCachedArticle(int.TryParse(Request.Form["kbid"], out int kbid) ? kbid : 0);
+        if (article == null) { Reply(null, null, Tr.Do("Select an article"), true); return; }
+        string site = Request.Url.GetLeftPart(UriPartial.Authority) + General.PathPrefix();
+        Reply(new[] { new object[] { article.KBID, HttpUtility.HtmlEncode(article.GetNameTranslation()), site } });
+    }
+
+    /// <summary>Links the chosen assets (agentid: a JSON array of asset ids) to the ticket: AddedRows [[assetid, name,
+    /// type icon]] for each one added.</summary>
+    private void SaveAssets()
+    {
+        var tickets = TicketIds();
+        if (!MayChange(tickets)) { Refuse(); return; }
+        var added = new List<object[]>();
+        foreach (var asset in JArray.Parse(string.IsNullOrEmpty(Request.Form["agentid"]) ? "[]" : Request.Form["agentid"]))
+        {
+            DataRow row = DB.GetFirstDataRow("SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon10 FROM tblAssets LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssets.AssetID = @assetId",
+                DB.NewDBParameter("@assetId", (int)asset));
+            if (row == null) continue;
+            foreach (int ticket in tickets)
+                if (Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM htblticketasset WHERE ticketid = @ticketId AND assetid = @assetId", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@assetId", row["AssetID"]))) == 0)
+                    DB.ExecuteSQL("INSERT INTO htblticketasset (ticketid, assetid) VALUES (@ticketId, @assetId)", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@assetId", row["AssetID"]));
+            added.Add(row.ItemArray);
+        }
+        Reply(added);
+    }
+
+    /// <summary>The requester's details that the form shows (id: the helpdesk user who opened the ticket).</summary>
+    private void SaveTicketClient()
+    {
+        int ticket = int.Parse(Request["tid"]);
+        if (!TicketController.HasTicketAccess(ticket)) { Refuse(); return; }
+        int user = int.Parse(Request.Form["id"]);
+        DB.ExecuteSQL(@"UPDATE htblusers SET name = @name, email = @email, department = @department, address = @address, telephone = @telephone, mobile = @mobile, fax = @fax,
+            company = @company, description = @description, info = @info WHERE userid = @userId AND userid IN (SELECT fromuserid FROM htblticket WHERE ticketid = @ticketId)",
+            DB.NewDBParameter("@name", Request.Form["displayname"] ?? ""), DB.NewDBParameter("@email", Request.Form["email"] ?? ""), DB.NewDBParameter("@department", Request.Form["department"] ?? ""),
+            DB.NewDBParameter("@address", Request.Form["address"] ?? ""), DB.NewDBParameter("@telephone", Request.Form["telephone"] ?? ""), DB.NewDBParameter("@mobile", Request.Form["mobile"] ?? ""),
+            DB.NewDBParameter("@fax", Request.Form["fax"] ?? ""), DB.NewDBParameter("@company", Request.Form["company"] ?? ""), DB.NewDBParameter("@description", Request.Form["description"] ?? ""),
+            DB.NewDBParameter("@info", Request.Form["info"] ?? ""), DB.NewDBParameter("@userId", user), DB.NewDBParameter("@ticketId", ticket));
+        Reply();
     }
 }

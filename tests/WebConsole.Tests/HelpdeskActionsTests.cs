@@ -252,6 +252,41 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void TicketEditFormSavesStateAgentAndCustomFieldValues()
+        {
+            string ticket = NewTicket("Edit form");
+            string closed = Id("SELECT MIN(ticketstateid) FROM htblticketstates WHERE statename = 'Closed'");
+            string field = Id("SELECT fieldid FROM htblcustomfields WHERE name = 'Room number'");
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=" + ticket + "&closing=1", "tid", ticket, "state", closed, "agent", "-1", "cf_" + field, "D-310");
+            Assert.Contains("\"DeleteNotification\":true", reply);
+            Assert.Equal(closed, Id("SELECT ticketstateid FROM htblticket WHERE ticketid = " + ticket));
+            Assert.Equal("", Id("SELECT COALESCE(agentid, '') FROM htblticket WHERE ticketid = " + ticket));
+            Assert.Equal("D-310", Id("SELECT data FROM htblticketcustomfield WHERE ticketid = " + ticket));
+        }
+
+        [Fact]
+        public void DuplicatingATicketMakesANewTicketWithTheFormsSubjectAndDescription()
+        {
+            string ticket = NewTicket("Original ticket");
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=duplicateticket&id=" + ticket, "subject", "Copied ticket", "duplicatedescriptionEncoded", "Copied description");
+            string copy = Id("SELECT MAX(ticketid) FROM htblticket WHERE subject = 'Copied ticket'");
+            Assert.Contains("\"Emsg\":\"" + copy + "\"", reply);
+            Assert.Equal("Copied description", Id("SELECT note FROM htblnotes WHERE notetype = 3 AND ticketid = " + copy));
+        }
+
+        [Fact]
+        public void LinkingAssetsAddsThemToTheTicket()
+        {
+            string ticket = NewTicket("Asset link");
+            site.Sql("INSERT INTO tblAssets (AssetName, Assettype, Domain) VALUES ('PRN-FLOOR2', -1, 'CORP')");
+            string asset = Id("SELECT MAX(AssetID) FROM tblAssets WHERE AssetName = 'PRN-FLOOR2'");
+            Assert.Contains("PRN-FLOOR2", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=getassets&tid=" + ticket + "&length=100&page=1&s=PRN"));
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=addasset&tid=" + ticket, "agentid", "[" + asset + "]");
+            Assert.Contains("PRN-FLOOR2", reply);
+            Assert.Equal(asset, Id("SELECT assetid FROM htblticketasset WHERE ticketid = " + ticket));
+        }
+
+        [Fact]
         public void TemplateNameIsSavedInAnotherLanguage()
         {
             site.Sql("INSERT INTO tsyslanguages (languageid, name, englishname, enabled) SELECT 2, 'Nederlands', 'Dutch', 1 WHERE NOT EXISTS (SELECT 1 FROM tsyslanguages WHERE languageid = 2)");
