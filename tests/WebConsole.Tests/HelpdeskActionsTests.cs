@@ -279,11 +279,19 @@ namespace WebConsole.Tests
         {
             string ticket = NewTicket("Asset link");
             site.Sql("INSERT INTO tblAssets (AssetName, Assettype, Domain) VALUES ('PRN-FLOOR2', -1, 'CORP')");
-            string asset = Id("SELECT MAX(AssetID) FROM tblAssets WHERE AssetName = 'PRN-FLOOR2'");
-            Assert.Contains("PRN-FLOOR2", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=getassets&tid=" + ticket + "&length=100&page=1&s=PRN"));
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=addasset&tid=" + ticket, "agentid", "[" + asset + "]");
-            Assert.Contains("PRN-FLOOR2", reply);
-            Assert.Equal(asset, Id("SELECT assetid FROM htblticketasset WHERE ticketid = " + ticket));
+            try
+            {
+                string asset = Id("SELECT MAX(AssetID) FROM tblAssets WHERE AssetName = 'PRN-FLOOR2'");
+                Assert.Contains("PRN-FLOOR2", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=getassets&tid=" + ticket + "&length=100&page=1&s=PRN"));
+                string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=addasset&tid=" + ticket, "agentid", "[" + asset + "]");
+                Assert.Contains("PRN-FLOOR2", reply);
+                Assert.Equal(asset, Id("SELECT assetid FROM htblticketasset WHERE ticketid = " + ticket));
+            }
+            finally
+            {
+                // The asset-limit notice counts every asset.
+                site.Sql("DELETE FROM tblAssets WHERE AssetName = 'PRN-FLOOR2'");
+            }
         }
 
         [Fact]
