@@ -43,7 +43,18 @@ public partial class helpdesk_HelpdeskActions
             case "settimeworked": SaveTimeWorked(); return true;
             case "addccclient": SaveCcUser(); return true;
             case "removeccclient": RemoveCcUsers(); return true;
-            case "addsubscription": SaveSubscriptions(); return true;
+            case "addsubscription":
+            case "addmultiplesubscription": SaveSubscriptions(); return true;
+            case "selectsubscriber": SaveSubscriber(); return true;
+            case "selectsubscribers": Reply(AgentRows((Request.Form["agentid"] ?? "").Split(new[] { ',', '|' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse))); return true;
+            case "selectclient": Reply(ClientRows(Request.Form["clientid"])); return true;
+            case "transferfromuser":
+            case "mergewithaduser": TransferUser(); return true;
+            case "changesla":
+            case "customsla": SaveSla(); return true;
+            case "addfromoutside": SaveOutsideCcUsers(); return true;
+            case "submitemail": SaveEmail(); return true;
+            case "jumptoticket": JumpToTicket(); return true;
             case "addcustom": SaveCustomField(); return true;
             case "addnewtemplate":
             case "edittemplate": SaveTemplate(); return true;
@@ -589,5 +600,98 @@ public partial class helpdesk_HelpdeskActions
             DB.NewDBParameter("@fax", Request.Form["fax"] ?? ""), DB.NewDBParameter("@company", Request.Form["company"] ?? ""), DB.NewDBParameter("@description", Request.Form["description"] ?? ""),
             DB.NewDBParameter("@info", Request.Form["info"] ?? ""), DB.NewDBParameter("@userId", user), DB.NewDBParameter("@ticketId", ticket));
         Reply();
+    }
+
+    private List<object[]> AgentRows(IEnumerable<int> agents)
+    {
+        return agents.Select(agentId => new object[] { agentId, HttpUtility.HtmlEncode(Convert.ToString(DB.ExecuteScalar("SELECT htblusers.name FROM htblagents JOIN htblusers ON htblusers.userid = htblagents.userid WHERE htblagents.agentid = @agentId", DB.NewDBParameter("@agentId", agentId)))) }).ToList();
+    }
+
+    /// <summary>The chosen helpdesk users (clientid, a list): [userid, name, e-mail, user name, domain].</summary>
+    private List<object[]> ClientRows(string clients)
+    {
+        var rows = new List<object[]>();
+        foreach (string client in (clients ?? "").Split(new[] { ',', '|' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            DataRow user = DB.GetFirstDataRow("SELECT userid, name, email, username, userdomain FROM htblusers WHERE userid = @userId", DB.NewDBParameter("@userId", int.Parse(client)));
+            if (user != null) rows.Add(user.ItemArray);
+        }
+        return rows;
+    }
+
+    /// <summary>The signed-in agent's own subscription (subscr: its type) to the ticket ?id=, for the agent chosen.</summary>
+    private void SaveSubscriber()
+    {
+        int ticket = int.Parse(Request["id"]);
+        if (!TicketController.HasTicketAccess(ticket) || !int.TryParse(Request.Form["agentid"], out int agentId)) { Refuse(); return; }
+        int type = int.TryParse(Request.Form["subscr"], out int t) ? t : 1;
+        DB.ExecuteSQL("DELETE FROM htblticketsubscribers WHERE ticketid = @ticketId AND agentid = @agentId", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@agentId", agentId));
+        if (type > 0 && type < 4)
+            DB.ExecuteSQL("INSERT INTO htblticketsubscribers (ticketid, agentid, type) VALUES (@ticketId, @agentId, @type)", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@agentId", agentId), DB.NewDBParameter("@type", type));
+        Reply(AgentRows(new[] { agentId }));
+    }
+
+    /// <summary>The helpdesk users page's transfer (transferfromuser) and merge (mergewithaduser) of the user ?id= into
+    /// the user chosen (clientid): that user takes over the tickets, notes and CC places; a merged user is deleted.</summary>
+    private void TransferUser()
+    {
+        if (!LS.User.Current().IsInRole(LS.Enums.Permission.ModifyUsers)) { Reply(null, null, Tr.Do("You are not allowed to change users"), true); return; }
+        int from = int.Parse(Request["id"]);
+        if (!int.TryParse((Request.Form["clientid"] ?? "").Split(',', '|')[0], out int to) || to == from) { Reply(null, null, Tr.Do("Select another user"), true); return; }
+        Func<System.Data.IDbDataParameter[]> p = () => new[] { DB.NewDBParameter("@from", from), DB.NewDBParameter("@to", to) };
+        DB.ExecuteSQL("UPDATE htblticket SET fromuserid = @to WHERE fromuserid = @from", p());
+        DB.ExecuteSQL("UPDATE htblnotes SET userid = @to WHERE userid = @from", p());
+        DB.ExecuteSQL("UPDATE htblticketuserrelation SET userid = @to WHERE userid = @from AND ticketid NOT IN (SELECT ticketid FROM htblticketuserrelation WHERE userid = @to)", p());
+        DB.ExecuteSQL("DELETE FROM htblticketuserrelation WHERE userid = @from", p());
+        if (Request["action"] == "mergewithaduser") DB.ExecuteSQL("DELETE FROM htblusers WHERE userid = @from", p());
+        Reply(ClientRows(to.ToString()));
+    }
+
+    /// <summary>The ticket's SLA: changesla sets the time left on the running target (sladay, slahour, slaminute from
+    /// now; the first response, or the resolution once the response is met, htblticket.resolvecalc); customsla gives
+    /// the ticket its own SLA (slaname, response in sladay1/slahour1/slaminute1, resolution in sladay2/...).</summary>
+    private void SaveSla()
+    {
+        var tickets = TicketIds();
+        if (!MayChange(tickets) || !LS.User.Current().IsInRole(LS.Enums.Permission.TicketSetSla)) { Refuse(); return; }
+        Func<string, DateTime> deadline = n => DateTime.Now.AddDays(Number("sladay" + n)).AddHours(Number("slahour" + n)).AddMinutes(Number("slaminute" + n));
+        foreach (int ticket in tickets)
+        {
+            if (Request["action"] == "changesla")
+                DB.ExecuteSQL("UPDATE htblticket SET slainitial = CASE WHEN resolvecalc = 1 THEN slainitial ELSE @deadline END, slaresolved = CASE WHEN resolvecalc = 1 THEN @deadline ELSE slaresolved END WHERE ticketid = @ticketId",
+                    DB.NewDBParameter("@deadline", deadline("")), DB.NewDBParameter("@ticketId", ticket));
+            else
+                DB.ExecuteSQL("UPDATE htblticket SET slaname = @name, slainitial = @initial, slaresolved = @resolved WHERE ticketid = @ticketId",
+                    DB.NewDBParameter("@name", (Request.Form["slaname"] ?? "").Trim()), DB.NewDBParameter("@initial", deadline("1")), DB.NewDBParameter("@resolved", deadline("2")), DB.NewDBParameter("@ticketId", ticket));
+        }
+        Reply();
+    }
+
+    /// <summary>The users outside the ticket that a reply is sent to (cctoadd, their ids) become its CC users.</summary>
+    private void SaveOutsideCcUsers()
+    {
+        int ticket = int.Parse(Request["id"]);
+        if (!TicketController.HasTicketAccess(ticket)) { Refuse(); return; }
+        foreach (string client in (Request.Form["cctoadd"] ?? "").Split(new[] { ',', '|' }, StringSplitOptions.RemoveEmptyEntries))
+            if (int.TryParse(client, out int userId) && Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM htblticketuserrelation WHERE ticketid = @ticketId AND userid = @userId", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@userId", userId))) == 0)
+                DB.ExecuteSQL("INSERT INTO htblticketuserrelation (ticketid, userid) VALUES (@ticketId, @userId)", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@userId", userId));
+        Reply();
+    }
+
+    /// <summary>The signed-in user's e-mail address and language, which the form asks before going on.</summary>
+    private void SaveEmail()
+    {
+        string email = (Request.Form["email"] ?? "").Trim();
+        if (!System.Text.RegularExpressions.Regex.IsMatch(email, @"^[^@\s]+@[^@\s]+$")) { Reply(null, null, Tr.Do("Fill in a valid e-mail address"), true); return; }
+        DB.ExecuteSQL("UPDATE htblusers SET email = @email, [language] = @language WHERE userid = @userId",
+            DB.NewDBParameter("@email", email), DB.NewDBParameter("@language", int.TryParse(Request.Form["language"], out int l) ? l : 1), DB.NewDBParameter("@userId", LS.User.Current().UserId));
+        Reply();
+    }
+
+    /// <summary>The ticket number typed (ticknr): Emsg its id when the user may open it.</summary>
+    private void JumpToTicket()
+    {
+        if (int.TryParse((Request.Form["ticknr"] ?? "").Trim().TrimStart('#'), out int ticket) && TicketController.HasTicketAccess(ticket)) Reply(null, null, ticket.ToString());
+        else Reply(null, null, Tr.Do("This ticket does not exist"), true);
     }
 }

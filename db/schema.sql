@@ -261,7 +261,7 @@ CREATE TABLE home (homeid int IDENTITY(1,1) PRIMARY KEY, hreq nvarchar(250), hti
 GO
 -- Unresolved.aspx: helpdesk tickets (ticketstateid 1 is closed) with their SLA deadlines; resolvecalc 0 waits for the
 -- initial response (slainitial), 1 for the resolution (slaresolved).
-CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit, slaname nvarchar(250), slainitial datetime, slaresolved datetime, tickettypeid int, priority int, agentid int, fromuserid int, sourceid int, [date] datetime)
+CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit DEFAULT 0, slaname nvarchar(250), slainitial datetime, slaresolved datetime, tickettypeid int, priority int, agentid int, fromuserid int, sourceid int, [date] datetime)
 GO
 -- OSOverview.aspx: the operating systems (tblAssets.OScode) and how many assets run each.
 CREATE TABLE tsysOS (OScode nvarchar(50), OSname nvarchar(250), Image nvarchar(150))

@@ -2,7 +2,9 @@
 // Mono.Data.Sqlite gives Int64 for INTEGER columns (the rewritten identity columns) and for expressions
 // (COUNT(*), CAST(... AS int)); SQL Server gives Int32 there, and the pages cast with (int). Only columns
 // declared bigint stay Int64. smalldatetime columns, which Mono.Data.Sqlite leaves as text (or untyped when NULL),
-// come back as DateTime.
+// come back as DateTime. An expression (no declared type) whose text is a date as the stand-in's functions write
+// it (GETDATE(), DATEADD, a - GETDATE()) is a datetime too, as SQL Server gives it: such columns are untyped, and
+// their dates come back as DateTime (the ticket edit dialog's SLA time left, part 044).
 using System;
 using System.Collections;
 using System.Data;
@@ -23,6 +25,7 @@ namespace SqlStandIn
             string declared = r.GetDataTypeName(i) ?? "";
             if (t == typeof(long) && !declared.Equals("bigint", StringComparison.OrdinalIgnoreCase)) return typeof(int);
             if ((t == typeof(string) || t == typeof(object)) && declared.IndexOf("date", StringComparison.OrdinalIgnoreCase) >= 0) return typeof(DateTime);
+            if (t == typeof(string) && declared == "") return typeof(object);
             return t;
         }
 
@@ -31,6 +34,8 @@ namespace SqlStandIn
             object v = r.GetValue(i);
             if (v is long l && GetFieldType(i) == typeof(int)) return checked((int)l);
             if (v is string s && GetFieldType(i) == typeof(DateTime)) return DateTime.Parse(s, CultureInfo.InvariantCulture);
+            if (v is string e && (r.GetDataTypeName(i) ?? "") == "" && e.Length == StandInFunctions.DateFormat.Length
+                && DateTime.TryParseExact(e, StandInFunctions.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date)) return date;
             return v;
         }
 

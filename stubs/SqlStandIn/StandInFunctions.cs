@@ -16,6 +16,7 @@ namespace SqlStandIn
             SqliteFunction.RegisterFunction(typeof(GetUtcDate));
             SqliteFunction.RegisterFunction(typeof(DateDiff));
             SqliteFunction.RegisterFunction(typeof(DateAdd));
+            SqliteFunction.RegisterFunction(typeof(DateMinus));
             SqliteFunction.RegisterFunction(typeof(ServerName));
             SqliteFunction.RegisterFunction(typeof(FileName));
         }
@@ -80,6 +81,18 @@ namespace SqlStandIn
                 long? unit = Unit(args[0]);
                 if (unit == null || IsNull(args[1]) || IsNull(args[2])) return DBNull.Value;
                 try { return Text(Date(args[2]).AddTicks((long)Convert.ToDouble(args[1], CultureInfo.InvariantCulture) * unit.Value)); }
+                catch (FormatException) { return DBNull.Value; }
+            }
+        }
+
+        // STANDIN_DATEMINUS(a, b) (a - b on datetimes): 1900-01-01 plus the time from b to a, as SQL Server gives it.
+        [SqliteFunction(Name = "STANDIN_DATEMINUS", Arguments = 2, FuncType = FunctionType.Scalar)]
+        sealed class DateMinus : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                if (IsNull(args[0]) || IsNull(args[1])) return DBNull.Value;
+                try { return Text(new DateTime(1900, 1, 1) + (Date(args[0]) - Date(args[1]))); }
                 catch (FormatException) { return DBNull.Value; }
             }
         }

@@ -27,6 +27,9 @@ namespace SqlStandIn
             (new Regex(@"\bLEN\s*\(", I), "LENGTH("),
             // N'...' unicode literals: page queries (N'ls_readwrite' ...).
             (new Regex("\\bN(?=\u0001)", I), ""),
+            // column - GETDATE(): SQL Server's datetime difference, a datetime counted from 1900-01-01 (the ticket edit
+            // dialog's SLA time left, part 044).
+            (new Regex(@"\b(\w+(?:\.\w+)?)\s*-\s*GETDATE\s*\(\s*\)", I), "STANDIN_DATEMINUS($1, GETDATE())"),
             // DATEDIFF(day, a, b) / DATEADD(day, n, d): the date part goes to the registered function as a string.
             (new Regex(@"\b(DATEDIFF|DATEADD)\s*\(\s*(\w+)\s*,", I), "$1('$2',"),
             // The database information page (part 074, configuration/DatabaseServer):

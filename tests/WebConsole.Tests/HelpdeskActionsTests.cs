@@ -295,6 +295,26 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void TransferringAUserHandsTheirTicketsToTheChosenUser()
+        {
+            site.Sql("INSERT INTO htblusers (username, userdomain, name) VALUES ('leaver', 'CORP', 'Leo Leaver'), ('successor', 'CORP', 'Sue Successor')");
+            string leaver = Id("SELECT userid FROM htblusers WHERE username = 'leaver'"), successor = Id("SELECT userid FROM htblusers WHERE username = 'successor'");
+            site.Sql("INSERT INTO htblticket (subject, fromuserid) VALUES ('Leavers laptop', " + leaver + ")");
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=transferfromuser&single=1&id=" + leaver, "clientid", successor);
+            Assert.Contains("Sue Successor", reply);
+            Assert.Equal(successor, Id("SELECT fromuserid FROM htblticket WHERE subject = 'Leavers laptop'"));
+        }
+
+        [Fact]
+        public void CustomSlaGivesTheTicketItsOwnTargets()
+        {
+            string ticket = NewTicket("Custom SLA");
+            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=customsla&id=" + ticket, "slaname", "VIP", "sladay1", "0", "slahour1", "2", "slaminute1", "0", "sladay2", "3", "slahour2", "0", "slaminute2", "0");
+            Assert.Equal("VIP", Id("SELECT slaname FROM htblticket WHERE ticketid = " + ticket));
+            Assert.Contains("VIP", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=" + ticket));
+        }
+
+        [Fact]
         public void TemplateNameIsSavedInAnotherLanguage()
         {
             site.Sql("INSERT INTO tsyslanguages (languageid, name, englishname, enabled) SELECT 2, 'Nederlands', 'Dutch', 1 WHERE NOT EXISTS (SELECT 1 FROM tsyslanguages WHERE languageid = 2)");
