@@ -331,13 +331,34 @@ public partial class helpdesk_HelpdeskActions
         {
             object id = DB.ExecuteScalar("INSERT INTO htbltemplates (categoryid, name, text) VALUES (@categoryId, @name, @text); SELECT CAST(scope_identity() AS int)",
                 DB.NewDBParameter("@categoryId", Request.Form["category"]), DB.NewDBParameter("@name", name), DB.NewDBParameter("@text", PostedHtml("text")));
+            SaveTemplateFiles(Convert.ToInt32(id));
             Reply(new[] { new object[] { id, name } });
         }
         else
         {
             DB.ExecuteSQL("UPDATE htbltemplates SET categoryid = @categoryId, name = @name, text = @text WHERE templateid = @id",
                 DB.NewDBParameter("@categoryId", Request.Form["templatecategory"]), DB.NewDBParameter("@name", name), DB.NewDBParameter("@text", PostedHtml("templatetext")), DB.NewDBParameter("@id", Request["id"]));
+            SaveTemplateFiles(int.Parse(Request["id"]));
             Reply(new[] { new object[] { Request["id"], name } });
+        }
+    }
+
+    /// <summary>The template's attached files, kept as "&lt;id&gt;_&lt;name&gt;" in the templates' folder (as the edit
+    /// dialog lists them): the uploaded ones are added, those named in filestodelete ("|||42_a.pdf|||42_b.png", stored names) removed.</summary>
+    private void SaveTemplateFiles(int id)
+    {
+        string folder = LS.Enums.FolderMethods.GetPath(LS.Enums.LSFolder.HelpdeskTempFolder);
+        foreach (string name in (Request.Form["filestodelete"] ?? "").Split(new[] { "|||" }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            string path = System.IO.Path.Combine(folder, System.IO.Path.GetFileName(name));
+            if (System.IO.Path.GetFileName(name).StartsWith(id + "_") && System.IO.File.Exists(path)) System.IO.File.Delete(path);
+        }
+        for (int i = 0; i < Request.Files.Count; i++)
+        {
+            HttpPostedFile file = Request.Files[i];
+            if (file.ContentLength == 0 || string.IsNullOrEmpty(file.FileName)) continue;
+            System.IO.Directory.CreateDirectory(folder);
+            file.SaveAs(System.IO.Path.Combine(folder, id + "_" + System.IO.Path.GetFileName(file.FileName)));
         }
     }
 

@@ -208,6 +208,25 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void TemplateFilesAreAttachedListedAndRemoved()
+        {
+            string template = Fill("{p}");
+            string category = Id("SELECT MAX(categoryid) FROM htbltemplatecategories");
+            using (var client = site.As(Admin))
+            {
+                var form = new MultipartFormDataContent();
+                form.Add(new StringContent("Printer reset steps"), "name");
+                form.Add(new StringContent(category), "templatecategory");
+                form.Add(new StringContent("Switch the printer off and on"), "templatetextEncoded");
+                form.Add(new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes("step 1")), "templatefiles", "reset-guide.txt");
+                client.PostAsync("helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template, form).Result.EnsureSuccessStatusCode();
+            }
+            Assert.Contains(template + "_reset-guide.txt", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template));
+            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template, "name", "Printer reset steps", "templatecategory", category, "templatetextEncoded", "Switch the printer off and on", "filestodelete", "|||" + template + "_reset-guide.txt");
+            Assert.DoesNotContain("reset-guide.txt", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template));
+        }
+
+        [Fact]
         public void SavingATicketFilterStoresItUnderItsTitle()
         {
             string reply = Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=addcustomfilter&fid=0", "overwritefilter", "0", "title", "Floor 2 printers", "Save", "{\"search\":\"floor 2\"}");

@@ -7,7 +7,8 @@ namespace LS.Enums
     {
         Template,
         TemplateAttachments,
-        HelpdeskTempFolder
+        /// <summary>The ticket dialogs' name for the folder of the reply templates' files (Template).</summary>
+        HelpdeskTempFolder = Template
     }
 
     public static class FolderMethods
