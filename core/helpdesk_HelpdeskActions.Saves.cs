@@ -55,6 +55,10 @@ public partial class helpdesk_HelpdeskActions
             case "addfromoutside": SaveOutsideCcUsers(); return true;
             case "submitemail": SaveEmail(); return true;
             case "jumptoticket": JumpToTicket(); return true;
+            // The columns picked for the ticket list ("15|212": 1 a ticket field, 2 a custom field, then its id), which
+            // the list keeps.
+            case "selecttemplate": SelectTemplate(); return true;
+            case "selectcustomfields": Reply(new[] { new object[] { Request.Form["selectedcustomfields"] ?? "" } }); return true;
             case "addcustom": SaveCustomField(); return true;
             case "addnewtemplate":
             case "edittemplate": SaveTemplate(); return true;
@@ -117,8 +121,8 @@ public partial class helpdesk_HelpdeskActions
     private void SaveAgent()
     {
         int agentId = int.Parse(Request.Form["agentid"]);
-        string name = Convert.ToString(DB.ExecuteScalar("SELECT htblusers.name FROM htblagents JOIN htblusers ON htblusers.userid = htblagents.userid WHERE htblagents.agentid = @agentId",
-            DB.NewDBParameter("@agentId", agentId)));
+        string name = HttpUtility.HtmlEncode(Convert.ToString(DB.ExecuteScalar("SELECT htblusers.name FROM htblagents JOIN htblusers ON htblusers.userid = htblagents.userid WHERE htblagents.agentid = @agentId",
+            DB.NewDBParameter("@agentId", agentId))));
         if (Request["action"] == "assignnewticket")
         {
             Reply(new[] { new object[] { agentId, name } });
@@ -714,5 +718,17 @@ public partial class helpdesk_HelpdeskActions
     {
         if (int.TryParse((Request.Form["ticknr"] ?? "").Trim().TrimStart('#'), out int ticket) && TicketController.HasTicketAccess(ticket)) Reply(null, null, ticket.ToString());
         else Reply(null, null, Tr.Do("This ticket does not exist"), true);
+    }
+
+    /// <summary>The reply template picked (templateid): AddedRows [[its text in the user's language]], which the reply
+    /// editor takes in.</summary>
+    private void SelectTemplate()
+    {
+        int template = int.TryParse(Request.Form["templateid"], out int t) ? t : 0;
+        DataRow row = DB.GetFirstDataRow("SELECT text FROM htbltemplates WHERE templateid = @id", DB.NewDBParameter("@id", template));
+        if (row == null) { Reply(null, null, Tr.Do("Select a template"), true); return; }
+        string text = Convert.ToString(DB.ExecuteScalar("SELECT text FROM htbltemplatesLang WHERE templateid = @id AND [language] = @language",
+            DB.NewDBParameter("@id", template), DB.NewDBParameter("@language", (int)LS.User.Current().Lang)));
+        Reply(new[] { new object[] { string.IsNullOrEmpty(text) ? Convert.ToString(row["text"]) : text } });
     }
 }

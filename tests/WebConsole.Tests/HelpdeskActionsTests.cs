@@ -227,6 +227,13 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void PickingATemplateGivesItsTextToTheReply()
+        {
+            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=selecttemplate&new=1", "templateid", Fill("{p}"));
+            Assert.Contains("[[\"Switch the printer off and on\"]]", reply);
+        }
+
+        [Fact]
         public void SavingATicketFilterStoresItUnderItsTitle()
         {
             string reply = Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=addcustomfilter&fid=0", "overwritefilter", "0", "title", "Floor 2 printers", "Save", "{\"search\":\"floor 2\"}");
