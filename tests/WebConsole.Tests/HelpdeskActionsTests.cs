@@ -253,6 +253,13 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void TicketPickedForACalendarEventIsAnswered()
+        {
+            string reply = Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=selectticketforevent", "ids", Ticket);
+            Assert.Contains("[[" + Ticket + ",\"Printer on floor 2 jams\"]]", reply);
+        }
+
+        [Fact]
         public void ImportedCsvRowsBecomeTicketsWithTheirNotes()
         {
             string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,DATE,TYPE,ROOM NUMBER\n7,Imported scanner fault,Scanner shows E5,CORP\\jreq,2026-11-02 08:15,Question,C-101\n7,,Cleaned the glass,jane@corp.example,2026-11-02 09:00,,\n8,Unknown user ticket,x,CORP\\nobody,2026-11-02 08:15,,";
