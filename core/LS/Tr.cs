@@ -15,6 +15,8 @@ namespace LS
             Encoded = Html,
             HtmlEncoded = Html,
             question = Html,
+            Everything = Html,
+            fixLanguageTags = Html,
             JavaScript = 2,
             JS = JavaScript,
             JSStringEncode = JavaScript,

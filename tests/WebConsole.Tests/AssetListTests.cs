@@ -229,7 +229,7 @@ namespace WebConsole.Tests
         [Fact]
         public void PagesRefuseUsersWithoutThePermission()
         {
-            site.Sql("INSERT INTO tsysroles (rolename) VALUES ('Asset viewer')");
+            site.Sql("INSERT INTO tsysroles (name) VALUES ('Asset viewer')");
             string role = Count("SELECT MAX(roleid) FROM tsysroles");
             site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (" + role + ", 1)");
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('assetviewer', 'CONSOLE', 'Viewer', " + role + ")");
@@ -297,7 +297,7 @@ namespace WebConsole.Tests
                 client.PostAsync("AssetActions.aspx?action=masseditinfo", new FormUrlEncodedContent(new Dictionary<string, string> { { "seenit", "on" } })).Wait();
                 Assert.DoesNotContain("action=masseditinfo", client.GetStringAsync("Assets.aspx?edit=1").Result);
             }
-            site.Sql("INSERT INTO tsysroles (rolename) VALUES ('Edit mode viewer')");
+            site.Sql("INSERT INTO tsysroles (name) VALUES ('Edit mode viewer')");
             string role = Count("SELECT MAX(roleid) FROM tsysroles");
             site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (" + role + ", 1)");
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('editviewer', 'CONSOLE', 'Viewer', " + role + ")");

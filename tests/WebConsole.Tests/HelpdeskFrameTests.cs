@@ -23,7 +23,7 @@ namespace WebConsole.Tests
         /// <summary>An agent DOMAIN\name whose role grants the permissions given (ids of tsyspermissions); its agent id.</summary>
         private object Agent(string name, params int[] permissions)
         {
-            site.Sql("INSERT INTO tsysroles (rolename) VALUES ('role " + name + "')");
+            site.Sql("INSERT INTO tsysroles (name) VALUES ('role " + name + "')");
             object role = site.Sql("SELECT MAX(roleid) FROM tsysroles");
             foreach (int permission in permissions)
                 site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (" + role + ", " + permission + ")");

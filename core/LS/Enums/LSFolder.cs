@@ -6,7 +6,9 @@ namespace LS.Enums
     public enum LSFolder
     {
         Template,
-        TemplateAttachments
+        TemplateAttachments,
+        /// <summary>The ticket dialogs' name for the folder of the reply templates' files (Template).</summary>
+        HelpdeskTempFolder = Template
     }
 
     public static class FolderMethods

@@ -19,5 +19,9 @@ namespace Ralvorix.FeatureToggles
         /// <summary>The move of scanning to Network Discovery: while this is on, the scanning service's workgroup job
         /// stands aside once tsysconfig says the migration is on.</summary>
         public static bool IsMigrateToCloudEnabled { get; } = true;
+        /// <summary>Viewing LAPS passwords: the helpdesk's user-config dialog lists the permission for it while this is on.</summary>
+        public static bool IsViewLapsEnabled { get; } = true;
+        /// <summary>The risk insights dashboard: the user-config dialog lists its permission while this is on.</summary>
+        public static bool IsRiskInsightsDashboardEnabled { get; } = true;
     }
 }
