@@ -261,7 +261,7 @@ CREATE TABLE home (homeid int IDENTITY(1,1) PRIMARY KEY, hreq nvarchar(250), hti
 GO
 -- Unresolved.aspx: helpdesk tickets (ticketstateid 1 is closed) with their SLA deadlines; resolvecalc 0 waits for the
 -- initial response (slainitial), 1 for the resolution (slaresolved).
-CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit, slaname nvarchar(250), slainitial datetime, slaresolved datetime, tickettypeid int, userid int, agentid int, spam bit DEFAULT 0, priority int, fromuserid int, sourceid int, [date] datetime)
+CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit DEFAULT 0, slaname nvarchar(250), slainitial datetime, slaresolved datetime, tickettypeid int, userid int, agentid int, spam bit DEFAULT 0, priority int, fromuserid int, sourceid int, [date] datetime)
 GO
 -- OSOverview.aspx: the operating systems (tblAssets.OScode) and how many assets run each.
 CREATE TABLE tsysOS (OScode nvarchar(50), OSname nvarchar(250), Image nvarchar(150))
@@ -883,7 +883,7 @@ GO
 -- Issue 11: the warranty scanner's results and queue as part 082 reads them (the server options page's rescan buttons).
 CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int, LastWarrantyTry datetime, LastWarrantySuccess datetime, Error nvarchar(max), ForceUpdate bit DEFAULT 0, ShipDate datetime, PurchaseCountry nvarchar(100))
 GO
-CREATE TABLE TsysWarrantyQueue (AssetId int)
+CREATE TABLE TsysWarrantyQueue (AssetId int PRIMARY KEY)
 GO
 -- Issue 11: the cache dumps' and viewers' data (~/Cache/<X>.aspx, ~/configuration/Cache/<X>.aspx): the helpdesk reports,
 -- the automatic ticket closing rules (their states and types above) and the scanning credentials' mappings to targets.
@@ -956,7 +956,7 @@ GO
 CREATE TABLE tblAssetIndirectScans (AssetID int, ScannedById int, LastChanged datetime)
 GO
 -- What the manufacturer's warranty service gave for an asset, and its warranty services.
-CREATE TABLE tblWarrantyDetails (WarrantyDetailID int IDENTITY(1,1) PRIMARY KEY, WarrantyID int, WarrantyStartDate datetime, WarrantyEndDate datetime, ServiceType nvarchar(500), PurchaseCountry nvarchar(100), ShipDate datetime)
+CREATE TABLE tblWarrantyDetails (WarrantyDetailID int IDENTITY(1,1) PRIMARY KEY, WarrantyID int, WarrantyStartDate datetime, WarrantyEndDate datetime, ServiceType nvarchar(1024), PurchaseCountry nvarchar(100), ShipDate datetime)
 GO
 -- AWS: machine images, dedicated hosts, an instance's product codes, CloudTrail events on an instance, and the inbound
 -- rules of security groups with the IP ranges they admit.
