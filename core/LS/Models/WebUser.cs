@@ -56,11 +56,21 @@ namespace LS.Models
             if (sessions != null) lock (sessions) sessions.Remove(sessionId);
         }
 
-        /// <summary>The permission's name as tsyspermissions holds it.</summary>
+        /// <summary>The permission's name as tsyspermissions holds it. The names are read once into the application
+        /// cache (five minutes, as the other cached items): the website access page asks for every role of every
+        /// running session.</summary>
         public static string GetPermissionDescription(Permission permission)
         {
-            return Convert.ToString(DB.ExecuteScalar("SELECT permission FROM tsyspermissions WHERE permissionid = @id",
-                DB.NewDBParameter("@id", (int)permission)));
+            var names = HttpRuntime.Cache["PermissionDescriptions"] as Dictionary<int, string>;
+            if (names == null)
+            {
+                names = new Dictionary<int, string>();
+                foreach (DataRow row in DB.ExecuteDataset("SELECT permissionid, permission FROM tsyspermissions").Rows)
+                    names[Convert.ToInt32(row["permissionid"])] = Convert.ToString(row["permission"]);
+                HttpRuntime.Cache.Insert("PermissionDescriptions", names, null, DateTime.Now.AddMinutes(5), System.Web.Caching.Cache.NoSlidingExpiration);
+            }
+            string name;
+            return names.TryGetValue((int)permission, out name) ? name : "";
         }
     }
 }
