@@ -41,7 +41,9 @@ namespace ASP
             var form = new HtmlForm { ID = "form1" };
             form.Controls.Add(Placeholder(this, "MainContent", ContentTemplates));
             Controls.Add(form);
-            Controls.Add(new LiteralControl("\n</body>\n</html>\n"));
+            // The client library's hover popup (every .popup element) loads hoverasset.aspx into #ac inside #load, which
+            // the stylesheet places.
+            Controls.Add(new LiteralControl("\n<div id=\"load\"><div id=\"ac\"></div></div>\n</body>\n</html>\n"));
         }
 
         /// <summary>Puts a section master into ~/main.master: its head placeholder into HeadContent, and into MainContent its

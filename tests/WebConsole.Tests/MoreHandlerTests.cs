@@ -93,6 +93,8 @@ namespace WebConsole.Tests
             string helpdeskUser = site.Sql("SELECT userid FROM htblusers WHERE username = 'hduhover'").ToString();
             try
             {
+                // The popup goes into the container that the master holds for it.
+                Assert.Contains("<div id=\"load\"><div id=\"ac\"></div></div>", site.Get(Admin, "Default.aspx"));
                 string popup = site.Get(Admin, "hoverasset.aspx?comp=" + asset);
                 Assert.Contains("<b>HOVERPC1</b>", popup);
                 Assert.Contains("<td class=\"lg\">Type:</td><td>Hover type</td>", popup);
