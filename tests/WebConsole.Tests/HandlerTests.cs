@@ -16,14 +16,6 @@ namespace WebConsole.Tests
             this.site = site;
         }
 
-        private string Post(string user, string path, params string[] fields)
-        {
-            var form = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            using (var client = site.As(user))
-                return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
-
         [Fact]
         public void DashboardTabGetsTheAddedWidgetAndGoesWithItsWidgets()
         {
@@ -31,15 +23,15 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('tabowner', 'CONSOLE', 'Tab Owner')");
             site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Asset summary', 'images/summary.png', 'Widgets/OSOverview.aspx')");
             object controlId = site.Sql("SELECT MAX(controlid) FROM tsyswebwidgets");
-            Assert.Contains("\"Error\":true", Post(user, "AddTabs.aspx", "tabname", ""));
-            string tabId = Post(user, "AddTabs.aspx", "tabname", "Servers").Split('"')[5];
-            string added = Post(user, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "2", "tabID", tabId);
+            Assert.Contains("\"Error\":true", site.Post(user, "AddTabs.aspx", "tabname", ""));
+            string tabId = site.Post(user, "AddTabs.aspx", "tabname", "Servers").Split('"')[5];
+            string added = site.Post(user, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "2", "tabID", tabId);
             string[] parts = added.Split('|');
             Assert.Equal("Asset summary", parts[1]);
             Assert.EndsWith("Widgets/OSOverview.aspx", parts[4]);
             Assert.Contains("id=\"DragControl" + parts[0] + "\"", site.Get(user, "Default.aspx?tabID=" + tabId));
-            Post(user, "AddTabs.aspx", "tabname", "Desktops");
-            Assert.NotEqual("0", Post(user, "WidgetHandler.ashx", "MethodName", "DeleteTabs", "ID", tabId));
+            site.Post(user, "AddTabs.aspx", "tabname", "Desktops");
+            Assert.NotEqual("0", site.Post(user, "WidgetHandler.ashx", "MethodName", "DeleteTabs", "ID", tabId));
             Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tsyswebtabwidgets WHERE tabid = " + tabId));
         }
 
@@ -51,8 +43,8 @@ namespace WebConsole.Tests
             object tabId = site.Sql("SELECT MAX(tabid) FROM tsyswebtabs");
             site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Unresolved', 'images/u.png', 'Widgets/Unresolved.aspx')");
             object controlId = site.Sql("SELECT MAX(controlid) FROM tsyswebwidgets");
-            Assert.Equal("nopermissions", Post(@"CONSOLE\plainuser", "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
-            Assert.Contains("|Unresolved|", Post(Admin, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
+            Assert.Equal("nopermissions", site.Post(@"CONSOLE\plainuser", "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
+            Assert.Contains("|Unresolved|", site.Post(Admin, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
         }
 
         [Fact]
@@ -60,13 +52,13 @@ namespace WebConsole.Tests
         {
             try
             {
-                Assert.Contains("\"Error\":true", Post(Admin, "configuration/licenseSaveKey.aspx", "license", ""));
-                string saved = Post(Admin, "configuration/licenseSaveKey.aspx", "license", "KEY-0001-TEST");
+                Assert.Contains("\"Error\":true", site.Post(Admin, "configuration/licenseSaveKey.aspx", "license", ""));
+                string saved = site.Post(Admin, "configuration/licenseSaveKey.aspx", "license", "KEY-0001-TEST");
                 Assert.Contains("\"Error\":false", saved);
                 Assert.Contains("not valid", saved);
                 Assert.Equal("KEY-0001-TEST", site.Sql("SELECT licensekey FROM tsyslicensekeys"));
                 Assert.Contains("This key is unauthorized.", site.Get(Admin, "configuration/Default.aspx"));
-                Assert.Contains("\"Error\":true", Post(Admin, "licenseActions.aspx", "action", "isvalidlicense", "license", "KEY-0001-TEST"));
+                Assert.Contains("\"Error\":true", site.Post(Admin, "licenseActions.aspx", "action", "isvalidlicense", "license", "KEY-0001-TEST"));
             }
             finally
             {
@@ -79,22 +71,22 @@ namespace WebConsole.Tests
         public void AgentLicenceKeysAreAddedEditedAndDeleted()
         {
             const string actions = "configuration/HelpdeskLicensesActions.aspx?action=";
-            Assert.Contains("\"Error\":false", Post(Admin, actions + "addagentlicense", "license", "AGENT-KEY-1"));
+            Assert.Contains("\"Error\":false", site.Post(Admin, actions + "addagentlicense", "license", "AGENT-KEY-1"));
             object id = site.Sql("SELECT licenseid FROM tblagentlicenses WHERE licensekey = 'AGENT-KEY-1'");
             Assert.Contains("AGENT-KEY-1", site.Get(Admin, actions + "editagentlicense&id=" + id));
-            Post(Admin, actions + "editagentlicense&id=" + id, "license", "AGENT-KEY-2");
+            site.Post(Admin, actions + "editagentlicense&id=" + id, "license", "AGENT-KEY-2");
             Assert.Equal("AGENT-KEY-2", site.Sql("SELECT licensekey FROM tblagentlicenses WHERE licenseid = " + id));
-            Assert.Contains("\"Error\":true", Post(@"CONSOLE\plainuser2", actions + "deletekey&id=" + id));
-            Post(Admin, actions + "deletekey&id=" + id);
+            Assert.Contains("\"Error\":true", site.Post(@"CONSOLE\plainuser2", actions + "deletekey&id=" + id));
+            site.Post(Admin, actions + "deletekey&id=" + id);
             Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tblagentlicenses WHERE licenseid = " + id));
         }
 
         [Fact]
         public void AutomaticUpdateCheckIsStored()
         {
-            Post(Admin, "configuration/updateConfig.aspx?action=update&description=weekly&value=true");
+            site.Post(Admin, "configuration/updateConfig.aspx?action=update&description=weekly&value=true");
             Assert.Equal(true, site.Sql("SELECT Updates FROM tsysconfig WHERE Config = 'LSW'"));
-            Post(Admin, "configuration/updateConfig.aspx?action=update&description=weekly&value=false");
+            site.Post(Admin, "configuration/updateConfig.aspx?action=update&description=weekly&value=false");
             Assert.Equal(false, site.Sql("SELECT Updates FROM tsysconfig WHERE Config = 'LSW'"));
         }
 
@@ -119,7 +111,7 @@ namespace WebConsole.Tests
                 Assert.Equal(403, (int)refused.StatusCode);
                 Assert.Contains("RedirectUrl", refused.Content.ReadAsStringAsync().Result);
             }
-            Post(Admin, delete);
+            site.Post(Admin, delete);
             Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tblOffice365Organization WHERE TenantId = '7c1d-tenant'"));
             Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tblOffice365User WHERE UserPrincipalName = 'ann@contoso.example'"));
         }
@@ -128,12 +120,12 @@ namespace WebConsole.Tests
         public void WebsiteAccessSettingsAreStoredAndShownOnThePage()
         {
             const string actions = "configuration/WebUsers/WebUserActions.aspx?action=";
-            string layout = Post(Admin, actions + "loginlayout", "name", "loginfootertext", "value", "Property of the IT department");
+            string layout = site.Post(Admin, actions + "loginlayout", "name", "loginfootertext", "value", "Property of the IT department");
             Assert.Contains("\"Property of the IT department\"", layout);
-            Assert.Contains("\"Error\":true", Post(Admin, actions + "loginlayout", "name", "roleid", "value", "1"));
-            Post(Admin, actions + "setbanner", "showbanner", "1", "banner", "banner.aspx");
+            Assert.Contains("\"Error\":true", site.Post(Admin, actions + "loginlayout", "name", "roleid", "value", "1"));
+            site.Post(Admin, actions + "setbanner", "showbanner", "1", "banner", "banner.aspx");
             Assert.Contains("value=\"banner.aspx\" selected", site.Get(Admin, "configuration/WebUsers/Default.aspx"));
-            Assert.Contains("\"Error\":true", Post(@"CONSOLE\plainuser4", actions + "setbanner", "showbanner", "0", "banner", ""));
+            Assert.Contains("\"Error\":true", site.Post(@"CONSOLE\plainuser4", actions + "setbanner", "showbanner", "0", "banner", ""));
             Assert.Equal("banner.aspx", site.Sql("SELECT banner FROM tsyswebconfig"));
         }
 
@@ -142,13 +134,13 @@ namespace WebConsole.Tests
         {
             const string actions = "deployment/PackageShareActions.aspx?action=";
             Assert.Contains("id=\"txtshareusername\"", site.Get(Admin, actions + "editshare"));
-            Assert.Contains("\"AddedRows\":[[\"\\\\\\\\pkgsrv\\\\deploy\",\"svc-deploy\"", Post(Admin, actions + "editshare", "share", @"\\pkgsrv\deploy", "username", "svc-deploy", "password", ""));
-            Assert.Contains("\"Error\":true", Post(Admin, actions + "editshare", "share", @"\\pkgsrv\deploy", "username", "svc-deploy", "password", "secret"));
+            Assert.Contains("\"AddedRows\":[[\"\\\\\\\\pkgsrv\\\\deploy\",\"svc-deploy\"", site.Post(Admin, actions + "editshare", "share", @"\\pkgsrv\deploy", "username", "svc-deploy", "password", ""));
+            Assert.Contains("\"Error\":true", site.Post(Admin, actions + "editshare", "share", @"\\pkgsrv\deploy", "username", "svc-deploy", "password", "secret"));
             site.Sql("INSERT INTO tsysIPLocations (IPLocation, StartIP, EndIP) VALUES ('Branch office', '10.1.0.1', '10.1.0.254')");
             object locationId = site.Sql("SELECT MAX(LocationID) FROM tsysIPLocations");
-            Post(Admin, actions + "editShareLocation&locationId=" + locationId, "share", @"\\branchsrv\pkgs", "username", "branch-deploy", "password", "");
+            site.Post(Admin, actions + "editShareLocation&locationId=" + locationId, "share", @"\\branchsrv\pkgs", "username", "branch-deploy", "password", "");
             Assert.Equal(@"\\branchsrv\pkgs", site.Sql("SELECT Share FROM tsysIPLocations WHERE LocationID = " + locationId));
-            Post(Admin, "deployment/DeploymentActions.aspx", "action", "changeRunMode", "runMode", "2");
+            site.Post(Admin, "deployment/DeploymentActions.aspx", "action", "changeRunMode", "runMode", "2");
             string page = site.Get(Admin, "deployment/PackageShares.aspx");
             Assert.Contains(@"\\pkgsrv\deploy", page);
             Assert.Contains("value=\"2\" style=\"margin-left: 10px\" checked", page);

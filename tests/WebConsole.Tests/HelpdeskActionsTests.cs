@@ -136,14 +136,6 @@ namespace WebConsole.Tests
             Assert.Contains(text, dialog);
         }
 
-        private string Post(string user, string path, params string[] fields)
-        {
-            var form = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            using (var client = site.As(user))
-                return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
-
         private string NewTicket(string subject)
         {
             site.Sql("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, priority, fromuserid) SELECT '" + subject + "', MAX(ticketstateid), MIN(tickettypeid), MIN(priorityid), (SELECT userid FROM htblusers WHERE username = 'jreq') FROM htblticketstates, htbltickettypes, htblpriorities");
@@ -157,7 +149,7 @@ namespace WebConsole.Tests
         {
             string ticket = NewTicket("Assign me");
             string bob = Id("SELECT agentid FROM htblagents WHERE userid = (SELECT userid FROM htblusers WHERE username = 'bbackup')");
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=assigntickets&id=" + ticket, "agentid", bob, "subscr", "4");
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=assigntickets&id=" + ticket, "agentid", bob, "subscr", "4");
             Assert.Contains("Bob Backup", reply);
             Assert.Equal(bob, Id("SELECT agentid FROM htblticket WHERE ticketid = " + ticket));
         }
@@ -167,7 +159,7 @@ namespace WebConsole.Tests
         {
             string first = NewTicket("Type one"), second = NewTicket("Type two");
             string question = Id("SELECT MIN(tickettypeid) FROM htbltickettypes WHERE typename = 'Question'");
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=changetypes", "typeid", question, "Alter", "{\"" + first + "\":\"\",\"" + second + "\":\"\"}");
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=changetypes", "typeid", question, "Alter", "{\"" + first + "\":\"\",\"" + second + "\":\"\"}");
             Assert.Contains("\"TypeName\":\"Question\"", reply);
             Assert.Equal("2", Id("SELECT COUNT(*) FROM htblticket WHERE tickettypeid = " + question + " AND ticketid IN (" + first + ", " + second + ")"));
         }
@@ -178,7 +170,7 @@ namespace WebConsole.Tests
             string ticket = NewTicket("Note edit");
             site.Sql("INSERT INTO htblnotes (ticketid, note, date, userid, notetype) VALUES (" + ticket + ", 'Toner is low', '2026-12-03 10:00:00', 1, 1)");
             string note = Id("SELECT MAX(noteid) FROM htblnotes WHERE note = 'Toner is low'");
-            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=editnote&id=" + note, "id", note, "textEncoded", "Toner replaced &lt;b&gt;today&lt;/b&gt;");
+            site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=editnote&id=" + note, "id", note, "textEncoded", "Toner replaced &lt;b&gt;today&lt;/b&gt;");
             Assert.Equal("Toner replaced <b>today</b>", Id("SELECT note FROM htblnotes WHERE noteid = " + note));
             Assert.Equal("Toner is low", Id("SELECT note FROM htblnotehistory WHERE noteid = " + note));
             Assert.Contains("Toner is low", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=editnotehistory&id=" + note));
@@ -188,7 +180,7 @@ namespace WebConsole.Tests
         public void EditingTheDescriptionKeepsTheOldSubjectAndDescription()
         {
             string ticket = NewTicket("Old subject");
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=editdescription&id=" + ticket, "id", ticket, "subject", "New subject", "textEncoded", "New description");
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=editdescription&id=" + ticket, "id", ticket, "subject", "New subject", "textEncoded", "New description");
             Assert.Contains("\"Error\":false", reply);
             Assert.Equal("New subject", Id("SELECT subject FROM htblticket WHERE ticketid = " + ticket));
             Assert.Equal("New description", Id("SELECT note FROM htblnotes WHERE notetype = 3 AND ticketid = " + ticket));
@@ -200,10 +192,10 @@ namespace WebConsole.Tests
         public void TemplatesAreAddedAndDeleted()
         {
             string category = Id("SELECT MAX(categoryid) FROM htbltemplatecategories");
-            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=addnewtemplate", "name", "Toner order", "category", category, "textEncoded", "We ordered new toner");
+            site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=addnewtemplate", "name", "Toner order", "category", category, "textEncoded", "We ordered new toner");
             string template = Id("SELECT MAX(templateid) FROM htbltemplates WHERE name = 'Toner order'");
             Assert.Contains("Toner order", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=selecttemplate"));
-            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=deltemplate&tempid=" + template);
+            site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=deltemplate&tempid=" + template);
             Assert.Equal("0", Id("SELECT COUNT(*) FROM htbltemplates WHERE name = 'Toner order'"));
         }
 
@@ -222,21 +214,21 @@ namespace WebConsole.Tests
                 client.PostAsync("helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template, form).Result.EnsureSuccessStatusCode();
             }
             Assert.Contains(template + "_reset-guide.txt", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template));
-            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template, "name", "Printer reset steps", "templatecategory", category, "templatetextEncoded", "Switch the printer off and on", "filestodelete", "|||" + template + "_reset-guide.txt");
+            site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template, "name", "Printer reset steps", "templatecategory", category, "templatetextEncoded", "Switch the printer off and on", "filestodelete", "|||" + template + "_reset-guide.txt");
             Assert.DoesNotContain("reset-guide.txt", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=edittemplate&id=" + template));
         }
 
         [Fact]
         public void PickingATemplateGivesItsTextToTheReply()
         {
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=selecttemplate&new=1", "templateid", Fill("{p}"));
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=selecttemplate&new=1", "templateid", Fill("{p}"));
             Assert.Contains("[[\"Switch the printer off and on\"]]", reply);
         }
 
         [Fact]
         public void SavingATicketFilterStoresItUnderItsTitle()
         {
-            string reply = Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=addcustomfilter&fid=0", "overwritefilter", "0", "title", "Floor 2 printers", "Save", "{\"search\":\"floor 2\"}");
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=addcustomfilter&fid=0", "overwritefilter", "0", "title", "Floor 2 printers", "Save", "{\"search\":\"floor 2\"}");
             string filter = Id("SELECT MAX(filterid) FROM htblcustomticketfilters WHERE title = 'Floor 2 printers'");
             Assert.Contains("[[" + filter + ",\"Floor 2 printers\"]]", reply);
             Assert.Contains("floor 2", Id("SELECT filter FROM htblcustomticketfilters WHERE filterid = " + filter));
@@ -246,7 +238,7 @@ namespace WebConsole.Tests
         public void MergingTicketsMovesTheirNotesIntoTheParent()
         {
             string parent = NewTicket("Merge parent"), child = NewTicket("Merge child");
-            string reply = Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=mergetickets&ids=" + parent + "-" + child, "parentid", parent);
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=mergetickets&ids=" + parent + "-" + child, "parentid", parent);
             Assert.Contains("\"parentid\":" + parent, reply);
             Assert.Equal("0", Id("SELECT COUNT(*) FROM htblticket WHERE ticketid = " + child));
             Assert.Equal("1", Id("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + parent + " AND note = 'Description of Merge child'"));
@@ -255,7 +247,7 @@ namespace WebConsole.Tests
         [Fact]
         public void TicketPickedForACalendarEventIsAnswered()
         {
-            string reply = Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=selectticketforevent", "ids", Ticket);
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions2.aspx?action=selectticketforevent", "ids", Ticket);
             Assert.Contains("[[" + Ticket + ",\"Printer on floor 2 jams\"]]", reply);
         }
 
@@ -279,7 +271,7 @@ namespace WebConsole.Tests
         [Fact]
         public void UserListOfTheClientPickerFindsUsersByName()
         {
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx", "action", "getclients", "length", "100", "page", "1", "hdusersonly", "0", "s", "Jane");
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx", "action", "getclients", "length", "100", "page", "1", "hdusersonly", "0", "s", "Jane");
             Assert.Contains("Jane Requester", reply);
             Assert.DoesNotContain("Carl Copy", reply);
         }
@@ -290,7 +282,7 @@ namespace WebConsole.Tests
             string ticket = NewTicket("Edit form");
             string closed = Id("SELECT MIN(ticketstateid) FROM htblticketstates WHERE statename = 'Closed'");
             string field = Id("SELECT fieldid FROM htblcustomfields WHERE name = 'Room number'");
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=" + ticket + "&closing=1", "tid", ticket, "state", closed, "agent", "-1", "cf_" + field, "D-310");
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=" + ticket + "&closing=1", "tid", ticket, "state", closed, "agent", "-1", "cf_" + field, "D-310");
             Assert.Contains("\"DeleteNotification\":true", reply);
             Assert.Equal(closed, Id("SELECT ticketstateid FROM htblticket WHERE ticketid = " + ticket));
             Assert.Equal("", Id("SELECT COALESCE(agentid, '') FROM htblticket WHERE ticketid = " + ticket));
@@ -301,7 +293,7 @@ namespace WebConsole.Tests
         public void DuplicatingATicketMakesANewTicketWithTheFormsSubjectAndDescription()
         {
             string ticket = NewTicket("Original ticket");
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=duplicateticket&id=" + ticket, "subject", "Copied ticket", "duplicatedescriptionEncoded", "Copied description");
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=duplicateticket&id=" + ticket, "subject", "Copied ticket", "duplicatedescriptionEncoded", "Copied description");
             string copy = Id("SELECT MAX(ticketid) FROM htblticket WHERE subject = 'Copied ticket'");
             Assert.Contains("\"Emsg\":\"" + copy + "\"", reply);
             Assert.Equal("Copied description", Id("SELECT note FROM htblnotes WHERE notetype = 3 AND ticketid = " + copy));
@@ -316,7 +308,7 @@ namespace WebConsole.Tests
             {
                 string asset = Id("SELECT MAX(AssetID) FROM tblAssets WHERE AssetName = 'PRN-FLOOR2'");
                 Assert.Contains("PRN-FLOOR2", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=getassets&tid=" + ticket + "&length=100&page=1&s=PRN"));
-                string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=addasset&tid=" + ticket, "agentid", "[" + asset + "]");
+                string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=addasset&tid=" + ticket, "agentid", "[" + asset + "]");
                 Assert.Contains("PRN-FLOOR2", reply);
                 Assert.Equal(asset, Id("SELECT assetid FROM htblticketasset WHERE ticketid = " + ticket));
             }
@@ -333,7 +325,7 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO htblusers (username, userdomain, name) VALUES ('leaver', 'CORP', 'Leo Leaver'), ('successor', 'CORP', 'Sue Successor')");
             string leaver = Id("SELECT userid FROM htblusers WHERE username = 'leaver'"), successor = Id("SELECT userid FROM htblusers WHERE username = 'successor'");
             site.Sql("INSERT INTO htblticket (subject, fromuserid) VALUES ('Leavers laptop', " + leaver + ")");
-            string reply = Post(Admin, "helpdesk/HelpdeskActions.aspx?action=transferfromuser&single=1&id=" + leaver, "clientid", successor);
+            string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=transferfromuser&single=1&id=" + leaver, "clientid", successor);
             Assert.Contains("Sue Successor", reply);
             Assert.Equal(successor, Id("SELECT fromuserid FROM htblticket WHERE subject = 'Leavers laptop'"));
         }
@@ -342,7 +334,7 @@ namespace WebConsole.Tests
         public void CustomSlaGivesTheTicketItsOwnTargets()
         {
             string ticket = NewTicket("Custom SLA");
-            Post(Admin, "helpdesk/HelpdeskActions.aspx?action=customsla&id=" + ticket, "slaname", "VIP", "sladay1", "0", "slahour1", "2", "slaminute1", "0", "sladay2", "3", "slahour2", "0", "slaminute2", "0");
+            site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=customsla&id=" + ticket, "slaname", "VIP", "sladay1", "0", "slahour1", "2", "slaminute1", "0", "sladay2", "3", "slahour2", "0", "slaminute2", "0");
             Assert.Equal("VIP", Id("SELECT slaname FROM htblticket WHERE ticketid = " + ticket));
             Assert.Contains("VIP", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=" + ticket));
         }
@@ -354,7 +346,7 @@ namespace WebConsole.Tests
             site.Get(Admin, "configuration/Cache/CacheActions.aspx?action=clearallcaches");
             string template = Fill("{p}");
             string path = "configuration/HdConfigActions.aspx?action=altertextlanguages&type=template&id=" + template;
-            string reply = Post(Admin, path, "lang1", "Printer reset steps", "lang1x", "Switch the printer off and on", "lang2", "Printer herstarten", "lang2x", "Zet de printer uit en aan");
+            string reply = site.Post(Admin, path, "lang1", "Printer reset steps", "lang1x", "Switch the printer off and on", "lang2", "Printer herstarten", "lang2x", "Zet de printer uit en aan");
             Assert.Contains("[[\"Printer reset steps\"]]", reply);
             Assert.Equal("Printer herstarten", Id("SELECT name FROM htbltemplatesLang WHERE [language] = 2 AND templateid = " + template));
             Assert.Contains("Zet de printer uit en aan", site.Get(Admin, path));
@@ -366,7 +358,7 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO htblusers (username, userdomain, name, roleid) SELECT 'visitor', 'CORP', 'Vera Visitor', 1 WHERE NOT EXISTS (SELECT 1 FROM htblusers WHERE username = 'visitor')");
             string ticket = NewTicket("Not for visitors");
             string priority = Id("SELECT priority FROM htblticket WHERE ticketid = " + ticket);
-            string reply = Post(@"CORP\visitor", "helpdesk/HelpdeskActions.aspx?action=changepriorities&tid=" + ticket, "priority", Id("SELECT MAX(priorityid) FROM htblpriorities"));
+            string reply = site.Post(@"CORP\visitor", "helpdesk/HelpdeskActions.aspx?action=changepriorities&tid=" + ticket, "priority", Id("SELECT MAX(priorityid) FROM htblpriorities"));
             Assert.Contains("\"Error\":true", reply);
             Assert.Equal(priority, Id("SELECT priority FROM htblticket WHERE ticketid = " + ticket));
             Assert.DoesNotContain("duplicateticketfrm", site.Get(@"CORP\visitor", "helpdesk/HelpdeskActions.aspx?action=duplicateticket&id=" + ticket));

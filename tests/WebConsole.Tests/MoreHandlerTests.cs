@@ -17,14 +17,6 @@ namespace WebConsole.Tests
             this.site = site;
         }
 
-        private string Post(string user, string path, params string[] fields)
-        {
-            var form = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            using (var client = site.As(user))
-                return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
-
         [Fact]
         public void AssetRadarPollAnswersTheServersStateAndChangesWaitForTheLicence()
         {
@@ -33,11 +25,11 @@ namespace WebConsole.Tests
                 "VALUES ('RADARSRV1', datetime('now', 'localtime'), 2, 1, 0)");
             try
             {
-                string state = Post(Admin, actions, "action", "getdataforservers", "servername", "RADARSRV1");
+                string state = site.Post(Admin, actions, "action", "getdataforservers", "servername", "RADARSRV1");
                 Assert.Contains("\"Columns\":[\"RADARSRV1\"]", state);
                 Assert.Contains("\"RADARSRV1\":{\"IsServiceRunning\":\"1\",\"IsAssetRadarEnabled\":2,\"IsAssetRadarCompatible\":\"1\",\"AssetRadarCompatibleLastScanned\":\"\"", state);
-                Assert.Contains("\"Error\":true", Post(Admin, actions, "action", "enableassetradar", "servername", "RADARSRV1", "mode", "0", "enableinterfaces", "0"));
-                Assert.Contains("\"Error\":true", Post(Admin, actions + "?action=checkcompatibility&servername=RADARSRV1"));
+                Assert.Contains("\"Error\":true", site.Post(Admin, actions, "action", "enableassetradar", "servername", "RADARSRV1", "mode", "0", "enableinterfaces", "0"));
+                Assert.Contains("\"Error\":true", site.Post(Admin, actions + "?action=checkcompatibility&servername=RADARSRV1"));
                 Assert.Equal("2", site.Sql("SELECT IsAssetRadarEnabled FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
                 Assert.Equal("0", site.Sql("SELECT CAST(CheckAssetRadarCompatibilityNow AS INTEGER) FROM tsysasservers WHERE servername = 'RADARSRV1'").ToString());
             }
@@ -55,7 +47,7 @@ namespace WebConsole.Tests
             using (var client = site.As(@"CONSOLE\nobody"))
                 Assert.Equal(System.Net.HttpStatusCode.Found, client.PostAsync("Scanning/Echo/EchoActions.aspx?action=DeleteAssets",
                     new FormUrlEncodedContent(new Dictionary<string, string> { ["echoAssetIds"] = id })).Result.StatusCode);
-            Assert.Contains("\"Error\":true", Post(Admin, "Scanning/Echo/EchoActions.aspx?action=EnableAssets", "echoAssetIds", id, "rel", "0"));
+            Assert.Contains("\"Error\":true", site.Post(Admin, "Scanning/Echo/EchoActions.aspx?action=EnableAssets", "echoAssetIds", id, "rel", "0"));
             Assert.Equal("1", site.Sql("SELECT CAST(Enabled AS INTEGER) FROM tblEchoAssets WHERE AssetName = 'AGENT-KEEP'").ToString());
             site.Sql("DELETE FROM tblEchoAssets WHERE AssetName = 'AGENT-KEEP'");
         }
@@ -67,13 +59,13 @@ namespace WebConsole.Tests
             const string checkbox = "id=\"ShrinkLog\" checked";
             try
             {
-                Post(Admin, shrink, "shrink", "true");
+                site.Post(Admin, shrink, "shrink", "true");
                 Assert.Contains(checkbox, site.Get(Admin, "configuration/DatabaseServer/Default.aspx"));
                 Assert.Contains("<tr><td>tbl_Sites</td><td>1</td>", site.Get(Admin, "configuration/DatabaseServer/options.aspx?action=getsizes"));
                 using (var client = site.As(@"CONSOLE\nobody"))
                     Assert.Equal(System.Net.HttpStatusCode.Found, client.PostAsync(shrink, new FormUrlEncodedContent(new Dictionary<string, string> { ["shrink"] = "false" })).Result.StatusCode);
                 Assert.Contains(checkbox, site.Get(Admin, "configuration/DatabaseServer/Default.aspx"));
-                Post(Admin, shrink, "shrink", "false");
+                site.Post(Admin, shrink, "shrink", "false");
                 Assert.DoesNotContain(checkbox, site.Get(Admin, "configuration/DatabaseServer/Default.aspx"));
             }
             finally

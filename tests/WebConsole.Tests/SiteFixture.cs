@@ -60,6 +60,15 @@ namespace WebConsole.Tests
             }
         }
 
+        /// <summary>Posts the form (name, value, name, value ...) as DOMAIN\name and returns the answer.</summary>
+        public string Post(string user, string path, params string[] fields)
+        {
+            var form = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>();
+            for (int i = 0; i < fields.Length; i += 2) form.Add(new System.Collections.Generic.KeyValuePair<string, string>(fields[i], fields[i + 1]));
+            using (var client = As(user))
+                return client.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+        }
+
         /// <summary>The site-relative path of the one compiled page under the folder whose name ends so
         /// (read from the build's bin/*.compiled mapping).</summary>
         public string MappedPath(string folder, string ending)
