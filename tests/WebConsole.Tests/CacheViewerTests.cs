@@ -22,6 +22,7 @@ namespace WebConsole.Tests
         [InlineData("CustomField", "INSERT INTO htblcustomfields (name, labeltext) VALUES ('viewer field 8', 'Desk:')", "<td>viewer field 8</td>")]
         [InlineData("HDReport", "INSERT INTO htblreports (name) VALUES ('viewer report 8')", "<td>viewer report 8</td>")]
         [InlineData("Event", "INSERT INTO htblschedule (title, [date], deleted) VALUES ('viewer event 8', '2026-12-21 10:00:00', 0)", "Title: viewer event 8")]
+        [InlineData("KBArticle", "INSERT INTO htblknowledgebase (name, message) VALUES ('viewer article 8', '<p>viewer <b>text</b> 8</p>')", "<td>viewer text 8</td>")]
         [InlineData("Source", "INSERT INTO htblsources (name, icon) VALUES ('viewer source 8', 'mail.png')", "viewer source 8")]
         public void ViewerShowsTheCachedItems(string kind, string insert, string expected)
         {
