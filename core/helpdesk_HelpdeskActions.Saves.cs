@@ -512,7 +512,7 @@ public partial class helpdesk_HelpdeskActions
     }
 
     /// <summary>The fields of a CSV line (comma or semicolon separated; quoted fields may hold either).</summary>
-    private static List<string> CsvFields(string line)
+    internal static List<string> CsvFields(string line)
     {
         var fields = new List<string>();
         var field = new System.Text.StringBuilder();
