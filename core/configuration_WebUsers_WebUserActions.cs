@@ -10,7 +10,9 @@ using Newtonsoft.Json;
 /// stores one field of the login page layout (tsysloginlayout) and answers JSON {Error, Emsg, AddedRows[0] = the layout,
 /// in the order the page's preview reads it}; toggleHttps, customlogin and setbanner store tsyswebconfig's ForceHttps,
 /// adminlogin, showbanner and banner. customlogin refuses to turn the built-in admin off for that admin itself (Emsg
-/// ex1) or while no user's role holds EditServerConfiguration (ex3), and says so when turning it on (ex2).</summary>
+/// ex1) or while no user's role holds EditServerConfiguration (ex3), and says so when turning it on (ex2). Website access
+/// (tsyswebsiteaccess): clearwebsiteaccess removes the groups posted (ids), or all of them; changewebsiteaccess (dialog)
+/// adds the directory groups checked; addcustomgroup (dialog) adds a user or group by its name.</summary>
 public class configuration_WebUsers_WebUserActions : NoViewStatePage
 {
     static readonly string[] LayoutFields =
@@ -66,6 +68,49 @@ public class configuration_WebUsers_WebUserActions : NoViewStatePage
                 }
                 DB.ExecuteSQL("UPDATE tsyswebconfig SET adminlogin = @value", DB.NewDBParameter("@value", on));
                 Answer(false, on && !configurators ? "ex2" : "");
+                break;
+            case "clearwebsiteaccess":
+                string groups = Request.Form["groups"] ?? "";
+                if (groups == "") DB.ExecuteSQL("DELETE FROM tsyswebsiteaccess");
+                foreach (string id in groups.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                    DB.ExecuteSQL("DELETE FROM tsyswebsiteaccess WHERE groupid = @id", DB.NewDBParameter("@id", int.Parse(id)));
+                Answer(false, "");
+                break;
+            case "changewebsiteaccess":
+                if (Request.HttpMethod != "POST")
+                {
+                    Response.Write("<form method=\"post\" action=\"#\">" + General.GetCsrfHtml());
+                    Server.Execute(General.PathPrefix() + "configuration/WebsiteAccessGroups.aspx?includewebsiteaccess=0");
+                    Response.Write("</form>");
+                    return;
+                }
+                string chosen = Request.Form["groups"] ?? "";
+                if (chosen == "")
+                {
+                    Answer(true, Tr.Do("No groups selected."));
+                    return;
+                }
+                foreach (string id in chosen.Split(','))
+                    DB.ExecuteSQL("INSERT INTO tsyswebsiteaccess (name) SELECT Name FROM tblADGroups WHERE ADObjectID = @id AND Name NOT IN (SELECT name FROM tsyswebsiteaccess)",
+                        DB.NewDBParameter("@id", int.Parse(id)));
+                Answer(false, "");
+                break;
+            case "addcustomgroup":
+                if (Request.HttpMethod != "POST")
+                {
+                    Response.Write("<form method=\"post\" action=\"#\">" + General.GetCsrfHtml() + "<table><tr><td>" + Tr.Do("User or group") +
+                        ":</td><td><input type=\"text\" id=\"groupname\" name=\"groupname\" class=\"required\" maxlength=\"250\" /></td></tr></table></form>");
+                    return;
+                }
+                string name = (Request.Form["groupname"] ?? "").Trim();
+                if (name == "")
+                {
+                    Answer(true, Tr.Do("Please enter a user or group."));
+                    return;
+                }
+                if (DB.ExecuteScalar("SELECT groupid FROM tsyswebsiteaccess WHERE name = @name", DB.NewDBParameter("@name", name)) == null)
+                    DB.ExecuteSQL("INSERT INTO tsyswebsiteaccess (name) VALUES (@name)", DB.NewDBParameter("@name", name));
+                Answer(false, "");
                 break;
             case "setbanner":
                 DB.ExecuteSQL("UPDATE tsyswebconfig SET showbanner = @show, banner = @banner",

@@ -1166,3 +1166,7 @@ CREATE TABLE htbltemplatesLang (templatelangid int IDENTITY(1,1) PRIMARY KEY, te
 GO
 CREATE TABLE htblcustomfieldsLang (fieldlangid int IDENTITY(1,1) PRIMARY KEY, fieldid int, [language] int, name nvarchar(250))
 GO
+-- Issue 13: the Windows groups and the custom users or groups that may open the website (the website access page);
+-- while it holds none, everyone has access.
+CREATE TABLE tsyswebsiteaccess (groupid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250))
+GO

@@ -80,10 +80,14 @@ namespace LS
                 HttpContext.Current.Response.Redirect(General.PathPrefix() + "Default.aspx", true);
         }
 
-        /// <summary>Ends the request with 403 for a visitor who is no user of the console.</summary>
+        /// <summary>Ends the request with 403 for a visitor who is no user of the console, or, while the website access
+        /// list (tsyswebsiteaccess) holds names, who is neither named in it (DOMAIN\name) nor in a directory group named in it.</summary>
         public void CheckUserWebsiteAccess()
         {
-            if (UserId != 0) return;
+            if (UserId != 0 && Convert.ToInt32(DB.ExecuteScalar(@"SELECT CASE WHEN NOT EXISTS (SELECT 1 FROM tsyswebsiteaccess) OR EXISTS (SELECT 1 FROM tsyswebsiteaccess
+                WHERE name = @identity OR name IN (SELECT tblADGroups.Name FROM tblADGroups JOIN tblADMembership ON tblADMembership.ADObjectID = tblADGroups.ADObjectID
+                JOIN tblADusers ON tblADusers.ADUserID = tblADMembership.ADUserID WHERE tblADusers.Username = @name AND tblADusers.Userdomain = @domain)) THEN 1 ELSE 0 END",
+                DB.NewDBParameter("@identity", UserDomain + "\\" + UserName), DB.NewDBParameter("@name", UserName), DB.NewDBParameter("@domain", UserDomain))) == 1) return;
             var response = HttpContext.Current.Response;
             response.Clear();
             response.StatusCode = 403;

@@ -15,13 +15,12 @@ namespace WebConsole.Tests
         }
 
         [Fact]
-        public void WebsiteAccessListsTheConsoleUsersWithTheirRole()
+        public void WebsiteAccessListsTheGroupsWithAccess()
         {
-            site.Sql("INSERT INTO tsysroles (name) VALUES ('Access auditors')");
-            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) SELECT 'auditor7', 'CONSOLE', 'Audit Seven', MAX(roleid) FROM tsysroles");
+            site.Sql("INSERT INTO tsyswebsiteaccess (name) VALUES ('CONSOLE\\admin')");
             string page = site.Get(Admin, "configuration/WebUsers/Default.aspx");
-            Assert.Contains("auditor7", page);
-            Assert.Contains("Access auditors", page);
+            site.Sql("DELETE FROM tsyswebsiteaccess");
+            Assert.Contains("<td>CONSOLE\\admin</td>", page);
         }
 
         [Fact]

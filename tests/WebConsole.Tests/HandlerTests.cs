@@ -130,6 +130,33 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void WebsiteAccessGroupsLetOnlyTheirMembersIn()
+        {
+            const string actions = "configuration/WebUsers/WebUserActions.aspx?action=";
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('member7', 'CONSOLE', 'Member'), ('outsider7', 'CONSOLE', 'Outsider')");
+            site.Sql("INSERT INTO tblADGroups (Name) VALUES ('Website group 7')");
+            site.Sql("INSERT INTO tblADusers (Username, Userdomain) VALUES ('member7', 'CONSOLE')");
+            site.Sql("INSERT INTO tblADMembership (ADObjectID, ADUserID) SELECT MAX(ADObjectID), (SELECT MAX(ADUserID) FROM tblADusers) FROM tblADGroups");
+            object groupId = site.Sql("SELECT MAX(ADObjectID) FROM tblADGroups");
+            Assert.Contains("Website group 7", site.Get(Admin, actions + "changewebsiteaccess&includewebsiteaccess=0"));
+            Assert.Contains("\"Error\":true", site.Post(Admin, actions + "changewebsiteaccess&includewebsiteaccess=0"));
+            try
+            {
+                site.Post(Admin, actions + "changewebsiteaccess&includewebsiteaccess=0", "groups", groupId.ToString());
+                site.Post(Admin, actions + "addcustomgroup", "groupname", Admin);
+                using (var member = site.As(@"CONSOLE\member7"))
+                    Assert.Equal(System.Net.HttpStatusCode.OK, member.GetAsync("AddTabs.aspx").Result.StatusCode);
+                using (var outsider = site.As(@"CONSOLE\outsider7"))
+                    Assert.Equal(System.Net.HttpStatusCode.Forbidden, outsider.GetAsync("AddTabs.aspx").Result.StatusCode);
+            }
+            finally
+            {
+                site.Post(Admin, actions + "clearwebsiteaccess");
+            }
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM tsyswebsiteaccess"));
+        }
+
+        [Fact]
         public void PackageShareAndRunModeAreStoredAndShown()
         {
             const string actions = "deployment/PackageShareActions.aspx?action=";
