@@ -9,8 +9,8 @@ using LS.Enums;
 /// <summary>~/hoverasset.aspx?comp=, the hover popup of the client library (part 028) over each ".popup" element, from
 /// its rel: an asset id (tblAssets with its type, OS and make; needs ViewAssets), "u||domain||name" (the directory user,
 /// tblADusers; both parts URL-encoded) or "hdu||id" (the helpdesk user, htblusers): an HTML fragment with the picture
-/// and the facts that are filled in. "hpt||N" asks for a help text, and no first-commit file holds help texts; that,
-/// an unknown item or a refused asset gives an empty answer.</summary>
+/// and the facts that are filled in. "hpt||N" asks for the help text of topic N (tsyshelptexts). An unknown item or a
+/// refused asset gives an empty answer.</summary>
 public class hoverasset : NoViewStatePage
 {
     public hoverasset()
@@ -56,6 +56,11 @@ public class hoverasset : NoViewStatePage
             writer.Write(Popup("user=" + HttpUtility.UrlEncode(user["username"].ToString()) + "&amp;domain=" + HttpUtility.UrlEncode(user["userdomain"].ToString()),
                 user["displayname"].ToString() == "" ? account : user["displayname"], "User", account, "Title", user["title"],
                 "Department", user["department"], "Company", user["company"], "E-mail", user["email"], "Phone", user["phone"], "Mobile", user["mobile"]));
+        }
+        else if (parts.Length == 2 && parts[0] == "hpt" && int.TryParse(parts[1], out id))
+        {
+            object text = DB.ExecuteScalar("SELECT text FROM tsyshelptexts WHERE helptopicid = @id", DB.NewDBParameter("@id", id));
+            if (text != null) writer.Write("<div class=\"hoverpopup\">" + HttpUtility.HtmlEncode(text) + "</div>\n");
         }
     }
 

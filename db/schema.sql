@@ -1170,3 +1170,6 @@ GO
 -- while it holds none, everyone has access.
 CREATE TABLE tsyswebsiteaccess (groupid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250))
 GO
+-- Issue 13: the help texts that the help icons' hover popups ask for (rel="hpt||N", LS.Enums.HelpTopic and the page's numbers).
+CREATE TABLE tsyshelptexts (helptopicid int PRIMARY KEY, text nvarchar(max))
+GO

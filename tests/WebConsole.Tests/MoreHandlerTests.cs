@@ -94,6 +94,8 @@ namespace WebConsole.Tests
                 // The rel's parts come URL-encoded, and the script encodes the whole rel once more.
                 Assert.Contains("<td class=\"lg\">Title:</td><td>Tester</td>", site.Get(Admin, "hoverasset.aspx?comp=u%7C%7CHOVERDOM%7C%7Ch%2Buser"));
                 Assert.Contains("<td>desk@hover.example</td>", site.Get(Admin, "hoverasset.aspx?comp=hdu%7C%7C" + helpdeskUser));
+                site.Sql("INSERT INTO tsyshelptexts (helptopicid, text) VALUES (1, 'Keys of the <warranty> sites')");
+                Assert.Contains("Keys of the &lt;warranty&gt; sites", site.Get(Admin, "hoverasset.aspx?comp=hpt%7C%7C1"));
                 Assert.Equal("", site.Get(@"CONSOLE\nobody", "hoverasset.aspx?comp=" + asset));
             }
             finally
