@@ -15,9 +15,8 @@ using Ralvorix.FeatureToggles;
 /// option is stored in the tsysasservers column named as its control; "Use key file on disk" is global (tsysconfig).</summary>
 public partial class Configuration_Serveroptions_Default
 {
-    /// <summary>Locks the tasks' buttons while the console migrates to network discovery; nothing in this build
-    /// migrates, so false.</summary>
-    public bool MigrateToNetworkDiscovery;
+    /// <summary>Locks the tasks' buttons while the console migrates to network discovery.</summary>
+    public bool MigrateToNetworkDiscovery => General.MigrateToNetworkDiscovery;
     public string ServerName = "";
     public List<ScanServer> Servers = new List<ScanServer>();
     /// <summary>The on-premises options that a linked cloud site takes over; nothing links one here, so none.</summary>

@@ -2,9 +2,8 @@
 /// their base page.</summary>
 public partial class PageBase
 {
-    /// <summary>Locks the targets' add, edit and delete controls while the console migrates to network discovery;
-    /// nothing in this build migrates, so false.</summary>
-    public bool MigrateToNetworkDiscovery;
+    /// <summary>Locks the targets' add, edit and delete controls while the console migrates to network discovery.</summary>
+    public bool MigrateToNetworkDiscovery => LS.General.MigrateToNetworkDiscovery;
 
     /// <summary>The console's licence, under the name that these pages use.</summary>
     public LS.License License

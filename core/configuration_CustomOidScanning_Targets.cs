@@ -12,6 +12,7 @@ public class configuration_CustomOidScanning_Targets : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        ViewModel.MigrateToNetworkDiscovery = LS.General.MigrateToNetworkDiscovery;
         OidTargetFilter filter = ViewModel.TargetFilter;
         filter.Selected = Request.Form["selected"] ?? "";
         filter.TargetType = Number("targettypefilter", filter.TargetType);

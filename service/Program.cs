@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Threading;
 using Mono.Unix;
 using Mono.Unix.Native;
@@ -66,7 +68,8 @@ public static class Program
             Loop("ScanQueue", 0, () => progress.ProcessScanQueue(out _)),
             Loop("Configuration", Seconds("ConfigReloadSeconds", 10), () => { if (ScanCacheControl.IsObserving) config.Reload(); }),
             Loop("ActiveScanning", Seconds("ScanIntervalSeconds", 60), active.ScanPass),
-            Loop("Warranty", Seconds("WarrantyIntervalSeconds", 60), warranty.StartScanning)
+            Loop("Warranty", Seconds("WarrantyIntervalSeconds", 60), warranty.StartScanning),
+            Loop("Poll", Seconds("ConfigReloadSeconds", 10), () => Poll(db, server))
         };
         using (var scheduler = new JobScheduler())
         {
@@ -81,6 +84,40 @@ public static class Program
         }
         Logger.Info("Scanning service stopped.");
         return 0;
+    }
+
+    /// <summary>Stamps the server's last poll (tsysasservers.Servicelastpolled), by which the console sees the service
+    /// running, and answers the server options page's warranty check (CheckWarrantyPrerequisitesNow): whether every
+    /// warranty site answers, in WarrantyPrerequisitesResult (0 they do, 1 not).</summary>
+    private static void Poll(DB db, string server)
+    {
+        db.ExecuteNonQuery("UPDATE tsysasservers SET Servicelastpolled = GETDATE() WHERE servername = @server", db.NewDBParameter("@server", server));
+        object check = db.ExecuteScalar("SELECT CheckWarrantyPrerequisitesNow FROM tsysasservers WHERE servername = @server", db.NewDBParameter("@server", server));
+        if (check == null || check is DBNull || !Convert.ToBoolean(check))
+        {
+            return;
+        }
+        int result = WarrantyHosts.All(Answers) ? 0 : 1;
+        Logger.Info($"Warranty prerequisites checked: {(result == 0 ? "the warranty sites answer" : "a warranty site does not answer")}.");
+        db.ExecuteNonQuery("UPDATE tsysasservers SET WarrantyPrerequisitesResult = @result, CheckWarrantyPrerequisitesNow = 0 WHERE servername = @server",
+            db.NewDBParameter("@result", result), db.NewDBParameter("@server", server));
+    }
+
+    /// <summary>Whether the site answers at all: an error page is an answer too.</summary>
+    private static bool Answers(string host)
+    {
+        try
+        {
+            WebRequest request = WebRequest.Create("https://" + host + "/");
+            request.Timeout = 10000;
+            request.GetResponse().Dispose();
+            return true;
+        }
+        catch (WebException ex)
+        {
+            ex.Response?.Dispose();
+            return ex.Response != null;
+        }
     }
 
     private static int Seconds(string setting, int defaultValue) =>

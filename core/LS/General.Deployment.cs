@@ -5,8 +5,9 @@ namespace LS
     public static partial class General
     {
         /// <summary>Locks the IP range locations' add, edit and delete controls while the console migrates to network
-        /// discovery; nothing in this build migrates, so false.</summary>
-        public static bool MigrateToNetworkDiscovery => false;
+        /// discovery (tsysconfig.MigrateToNetworkDiscovery, which the scanning service reads too).</summary>
+        public static bool MigrateToNetworkDiscovery =>
+            Utils.FixDbNull<bool>(DB.ExecuteScalar("SELECT MigrateToNetworkDiscovery FROM tsysconfig WHERE Config = 'LSW'"));
 
         public static partial class Database
         {

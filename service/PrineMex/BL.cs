@@ -158,7 +158,7 @@ namespace PrineMex.BL
                     ProxyDomain = Text(r, "ProxyDomain"),
                     ProxyLogin = Text(r, "ProxyLogin"),
                     ProxyPassword = Text(r, "ProxyPassword"),
-                    ProxyPasswordEncryptionKeyHash = Text(r, "ProxyPasswordEncryptionKeyHash"),
+                    ProxyPasswordEncryptionKeyHash = Text(r, "ProxyKeyHash"),
                     MaxDeploymentThreads = Int(r, "MaxDeploymentThreads")
                 };
             }

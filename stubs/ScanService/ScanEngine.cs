@@ -3,7 +3,8 @@
 // Each pass (appSetting ScanIntervalSeconds, default 60) scans the assets of tblAssets that have an IP address, as a
 // scan of the engine would: its progress in tsysCurrentScans, the firewall rules of a Windows computer (section
 // Firewall), a printer's SNMP data (section Printer: appSettings SnmpPort, default 161, and SnmpCommunity, default
-// public), and the asset's place in the warranty queue. Built into the scanning service (service/ScanService.csproj).
+// public; stored in tblPrinters and tblPrinterToners; a printer that does not answer stays due), and the asset's place
+// in the warranty queue. Built into the scanning service (service/ScanService.csproj).
 using System;
 using System.Collections.Concurrent;
 using System.Data;
@@ -12,6 +13,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using PrineMex;
 using PrineMex.BL;
+using PrineMex.Domain;
 using PrineMex.Domain.Enums;
 using PrineMex.Domain.Scanning;
 using PrineMex.Interfaces;
@@ -135,9 +137,17 @@ namespace ScanStandIns
                         DateTime start = DateTime.Now;
                         int port = int.Parse(ConfigurationReader.GetStringSetting("SnmpPort", "161"), CultureInfo.InvariantCulture);
                         var snmp = new SnmpProvider(asset.IPAddress, port, ConfigurationReader.GetStringSetting("SnmpCommunity", "public"));
-                        asset.ObjectID = snmp.Get("1.3.6.1.2.1.1.2.0")?.ToString() ?? string.Empty;
-                        PrinterScanner.ScanPrinter(snmp, asset);
-                        asset.UpdateLastScan("Printer", start, connection, db);
+                        asset.ObjectID = snmp.Get("1.3.6.1.2.1.1.2.0")?.ToString();
+                        if (asset.ObjectID == null)
+                        {
+                            Logger.LogSection(LogSection.SP_Printer, LogLevel.Low, asset, "The printer did not answer.");
+                        }
+                        else
+                        {
+                            PrinterScanner.ScanPrinter(snmp, asset);
+                            StorePrinter(asset, connection);
+                            asset.UpdateLastScan("Printer", start, connection, db);
+                        }
                     }
                     warranty.AddAssetIfNeeded(asset, connection);
                 }
@@ -148,6 +158,26 @@ namespace ScanStandIns
             }
             processTable.ProcessTable.TryRemove(key, out _);
             Progress.DeleteScan(reference, asset.AssetName);
+        }
+
+        /// <summary>The printer's status, page counts and toners as the printer section reads them (tblPrinters,
+        /// tblPrinterToners), in place of what an earlier scan stored.</summary>
+        private void StorePrinter(ScanningAsset asset, IDbConnection connection)
+        {
+            Printer printer = asset.MyPrinterInfo;
+            object Count(string value) => int.TryParse(value, out int count) ? (object)count : DBNull.Value;
+            IDbDataParameter id() => db.NewDBParameter("@AssetID", int.Parse(asset.AssetID));
+            db.ExecuteNonQuery(connection, "DELETE FROM tblPrinters WHERE AssetID = @AssetID", id());
+            db.ExecuteNonQuery(connection, "INSERT INTO tblPrinters (AssetID, Printerstatus, TotalPrinted, MonoPrinted, ColorPrinted) VALUES (@AssetID, @status, @total, @mono, @color)",
+                id(), db.NewDBParameter("@status", printer.PrinterStatus), db.NewDBParameter("@total", Count(printer.PrintedPages)),
+                db.NewDBParameter("@mono", Count(printer.PrintedMonoPages)), db.NewDBParameter("@color", Count(printer.PrintedColorPages)));
+            db.ExecuteNonQuery(connection, "DELETE FROM tblPrinterToners WHERE AssetID = @AssetID", id());
+            foreach (Printer.Toner toner in printer.Toners)
+            {
+                db.ExecuteNonQuery(connection, "INSERT INTO tblPrinterToners (AssetID, Tonername, Tonerremaining, Tonermaximum, Tonercolornr) VALUES (@AssetID, @name, @remaining, @maximum, @color)",
+                    id(), db.NewDBParameter("@name", toner.Name), db.NewDBParameter("@remaining", toner.RemainingTonerLevel),
+                    db.NewDBParameter("@maximum", toner.MaximumTonerLevel), db.NewDBParameter("@color", toner.ColorNr));
+            }
         }
 
         private ScanningAsset Load(string assetId)

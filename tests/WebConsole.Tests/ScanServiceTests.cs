@@ -90,6 +90,24 @@ namespace WebConsole.Tests
                 Assert.Contains("Found toner. Name: Black Cartridge, number: 1, toner: 4500/9000, color: black, color nr:1", run.Log);
                 Assert.Contains("toner: 100/5000, color: cyan, color nr:3", run.Log);
                 Assert.Equal(1L, run.Scalar("SELECT COUNT(*) FROM TsysLastscan WHERE AssetID = 2 AND CFGcode = 94"));
+                // What the printer section (~/Asset/Summary/Printer.aspx) reads.
+                Assert.Equal("Ready 12345 500", run.Scalar("SELECT Printerstatus || ' ' || TotalPrinted || ' ' || ColorPrinted FROM tblPrinters WHERE AssetID = 2"));
+                Assert.Equal("Black Cartridge 4500/9000 1,Cyan Cartridge 100/5000 3", run.Scalar("SELECT group_concat(t, ',') FROM (SELECT Tonername || ' ' || Tonerremaining || '/' || Tonermaximum || ' ' || Tonercolornr AS t FROM tblPrinterToners WHERE AssetID = 2 ORDER BY Tonername)"));
+            }
+        }
+
+        [Fact]
+        public void PrinterThatDoesNotAnswerStaysDue()
+        {
+            using (var run = new ServiceRun())
+            {
+                run.Setting("SnmpPort", FreePort().ToString());
+                run.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype, IPAddress, AssetUnique) VALUES (2, 'PRN1', 16, '127.0.0.1', 'PRN1')");
+                run.Start();
+                run.WaitFor(() => run.Log.Contains("The printer did not answer."));
+                run.Stop();
+                Assert.Equal(0L, run.Scalar("SELECT COUNT(*) FROM TsysLastscan WHERE AssetID = 2"));
+                Assert.Equal(0L, run.Scalar("SELECT COUNT(*) FROM tblPrinters"));
             }
         }
 
@@ -288,7 +306,7 @@ namespace WebConsole.Tests
             return file;
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -327,15 +345,19 @@ namespace WebConsole.Tests
         };
         private Process process;
 
-        public ServiceRun()
+        private readonly string data;
+
+        /// <summary>A fresh database, or the database in the folder data (the started site's).</summary>
+        public ServiceRun(string data = null)
         {
+            this.data = data ?? dir;
             string built = Path.Combine(SiteFixture.Root, "out", "service");
             Directory.CreateDirectory(Path.Combine(dir, "app"));
             foreach (string file in Directory.GetFiles(built))
                 System.IO.File.Copy(file, Path.Combine(dir, "app", Path.GetFileName(file)));
-            var tool = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(built, "Stubs.exe")}\" \"{Path.Combine(SiteFixture.Root, "db", "schema.sql")}\" \"{File("webconsole.db")}\"") { UseShellExecute = false });
-            tool.WaitForExit();
-            Db = new DB(SqlStandIn.StandInFactory.Instance, "Data Source=" + File("webconsole.db"));
+            if (data == null)
+                Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(built, "Stubs.exe")}\" \"{Path.Combine(SiteFixture.Root, "db", "schema.sql")}\" \"{File("webconsole.db")}\"") { UseShellExecute = false }).WaitForExit();
+            Db = new DB(SqlStandIn.StandInFactory.Instance, "Data Source=" + Path.Combine(this.data, "webconsole.db"));
             DB.Instance = Db;
         }
 
@@ -351,7 +373,7 @@ namespace WebConsole.Tests
 
         public object Scalar(string sql)
         {
-            using (var connection = new SqliteConnection("Data Source=" + File("webconsole.db")))
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(data, "webconsole.db")))
             {
                 connection.Open();
                 using (var command = new SqliteCommand(sql, connection))
@@ -365,7 +387,7 @@ namespace WebConsole.Tests
             string adds = string.Concat(settings.Select(s => $"<add key=\"{s.Key}\" value=\"{WebUtility.HtmlEncode(s.Value)}\" />"));
             System.IO.File.WriteAllText(config, System.IO.File.ReadAllText(config).Replace("<appSettings></appSettings>", "<appSettings>" + adds + "</appSettings>"));
             var start = new ProcessStartInfo("mono", $"\"{Path.Combine(dir, "app", "ScanService.exe")}\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
-            start.EnvironmentVariables["WEBCONSOLE_DATA"] = dir;
+            start.EnvironmentVariables["WEBCONSOLE_DATA"] = data;
             process = Process.Start(start);
             process.BeginOutputReadLine();
         }

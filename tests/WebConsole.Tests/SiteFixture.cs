@@ -16,7 +16,7 @@ namespace WebConsole.Tests
     {
         public static readonly string Root = FindRoot();
         private readonly Process site;
-        private readonly string data = Path.Combine(Path.GetTempPath(), "webconsole-tests-" + Guid.NewGuid().ToString("N"));
+        internal readonly string data = Path.Combine(Path.GetTempPath(), "webconsole-tests-" + Guid.NewGuid().ToString("N"));
         public readonly Uri BaseAddress;
 
         public SiteFixture()

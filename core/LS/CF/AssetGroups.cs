@@ -21,6 +21,7 @@ namespace LS.CF
             model.AssetGroupsDynamic = DB.ExecuteDataset(GroupsSql + "WHERE tblAssetGroups.Dynamic = 1 ORDER BY tblAssetGroups.AssetGroup");
             model.AssetTypes = AssetTypes();
             model.Servername = DB.GetFirstFieldValueString("SELECT servername FROM tsysasservers ORDER BY servername");
+            model.MigrateToNetworkDiscovery = General.MigrateToNetworkDiscovery;
             return model;
         }
 

@@ -6,7 +6,7 @@ namespace LS.Models.ViewModels.AssetGroups
     /// columns AssetGroupID, AssetGroup and NumberOfAssets; AssetTypes has AssetTypename.</summary>
     public class AssetGroupsViewModel
     {
-        /// <summary>Disables the IP range locations' buttons; nothing in this build migrates to network discovery.</summary>
+        /// <summary>Disables the IP range locations' buttons while the console migrates to network discovery.</summary>
         public bool MigrateToNetworkDiscovery;
         /// <summary>The scan server that the "Import from AD" dialog is asked for.</summary>
         public string Servername;
