@@ -56,7 +56,7 @@ namespace WebConsole.Tests
                 Assert.True(client.PostAsync("configuration/ServerOptions/Default.aspx?server=qsrv1", new FormUrlEncodedContent(form)).Result.IsSuccessStatusCode);
             }
             Assert.Equal(77, System.Convert.ToInt32(site.Sql("SELECT DELHISTDAYS FROM tsysasservers WHERE servername = 'QSRV1'")));
-            Assert.Matches("id=\"ctl00_ctl00_MainContent_MainContent_DELHISTDAYS\"[^>]*value=\"77\"|value=\"77\"[^>]*id=\"ctl00_ctl00_MainContent_MainContent_DELHISTDAYS\"",
+            Assert.Matches("id=\"MainContent_MainContent_DELHISTDAYS\"[^>]*value=\"77\"|value=\"77\"[^>]*id=\"MainContent_MainContent_DELHISTDAYS\"",
                 site.Get(Admin, "configuration/ServerOptions/Default.aspx?server=qsrv1"));
         }
     
