@@ -196,7 +196,7 @@ public class configuration_Emailalerts_Emailactions : NoViewStatePage
         return Answer(false, "", new List<object[]> { new object[] { value } });
     }
 
-    // The report row's settings, each posted under the title of its select or check box (the option's value), or as
+    // The report row's settings, each posted under the title of its select or check box (the option's value, 1/0), or as
     // the value of the edited cell; a cell edit posts the row's other axis cells too, as text, which no setting takes.
     string EditReport(string server, string reportquery)
     {
@@ -213,7 +213,7 @@ public class configuration_Emailalerts_Emailactions : NoViewStatePage
         if (posted.TryGetValue("AlertType", out text) && (text == "true" || text == "false")) values["AlertType"] = text == "true";
         if (posted.TryGetValue("Mailgroup", out text)) values["Mailgroup"] = text == "" ? null : text;
         if (posted.TryGetValue("ExportType", out text) && int.TryParse(text, out number) && number >= 1 && number <= 3) values["ExportType"] = number;
-        if (posted.TryGetValue("Overwrite", out text) && (text == "true" || text == "false" || text == "on")) values["Overwrite"] = text != "false";
+        if (posted.TryGetValue("Overwrite", out text) && (text == "1" || text == "0")) values["Overwrite"] = text == "1";
         if (posted.TryGetValue("DateFormat", out text) && int.TryParse(text, out number) && LS.User.Current().AcceptedDateFormats.ContainsKey(number))
             values["DateFormat"] = LS.User.Current().AcceptedDateFormats[number];
         foreach (var value in values)

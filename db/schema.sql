@@ -471,6 +471,9 @@ GO
 -- (Type, e.g. HP); KeyHash and SecretHash name the key that Key and Secret are encrypted with for the scanning service.
 CREATE TABLE tsysWarrantyApiKey (WarrantyApiKeyId int IDENTITY(1,1) PRIMARY KEY, Type nvarchar(50), [Key] nvarchar(max), KeyHash nvarchar(max), Secret nvarchar(max), SecretHash nvarchar(max))
 GO
+-- The manufacturers whose key the scanning service looks up (082's WarrantyScraper: HP), without a key until one is entered.
+INSERT INTO tsysWarrantyApiKey (Type) VALUES ('HP')
+GO
 -- ~/configuration/WebUsers/Default.aspx (part 047): the website access settings, one row: allow the built-in admin,
 -- force https (IIS Express), show the login popup message (banner: its file in ~/customdata).
 CREATE TABLE tsyswebconfig (adminlogin bit, ForceHttps bit, showbanner bit, banner nvarchar(250))
@@ -865,8 +868,11 @@ CREATE TABLE categories (categoryid int IDENTITY(1,1) PRIMARY KEY, loginid int D
 GO
 CREATE TABLE setting (loginid int, name nvarchar(100), value nvarchar(max))
 GO
--- Issue 11: this machine's scan server, as the installation registers it (the pages that read the first scan server).
-INSERT INTO tsysasservers (servername) VALUES (@@SERVERNAME)
+-- Issue 11: this machine's scan server, as the installation registers it (the pages that read the first scan server),
+-- with the settings that the server options page (033) requires: its listen port 9524, an uplink after 4 devices, the
+-- cleanups' days (30 to set non-active, else 90), scan logs 30 days, proxy port 8080 and timeout 100 s, 10 threads each.
+INSERT INTO tsysasservers (servername, NACOMPDAYS, DELCOMPDAYS, NonActiveAssetRadarCompDays, DelAssetRadarDays, NonActiveAssetRadarCompUnknownOnlyDays, DelAssetRadarCompUnknownOnlyDays, DELSCCMCOMPDAYS, DELHISTDAYS, DELEVENTDAYS, DELSYSLOGDAYS, DELLOGONINFO, DELUptimeDays, DELDEPLOYMENTLOGDAYS, delconfigurationlogdays, delloginlogdays, delPerformanceCounterDays, delWindowsClusterLogsDays, delHyperVLogsDays, DelAssetRadarLogDays, DelLapsDays, UniTableCleanupDays, KEEPSCANLOGSDAYS, ProxyPort, ProxyTimeout, Listenport, ConcurrentThreads, IPscanThreads, MaxDeploymentThreads, NumberOfDevicesToSetInterfaceAsUplink)
+VALUES (@@SERVERNAME, 30, 90, 30, 90, 30, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 30, 8080, 100, 9524, 10, 10, 10, 4)
 GO
 -- Issue 11: the deployment schedules that ~/deployment/DeploymentSchedules.aspx lists (ScheduleActions.aspx?action=loadSchedules).
 CREATE TABLE tsysdeployschedules (ScheduleID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), StartDate datetime, Repeat nvarchar(100), Description nvarchar(500))

@@ -5,7 +5,8 @@
    An edit goes to url (relative to the page) with action = the table's id, in the query and the form; the add form is
    the .AddForm link's href, shown in a StandardDialog, whose answer's rows go into the table that its rel names; a
    .table-action-deletelink posts its row's axis cells to its href (or to the table's url) with action = its rel, and
-   removes the row.
+   removes the row. A row's select or check box with a title posts the row on change as an edit does, with its value
+   (a check box: 1 or 0) under its title.
    The answers are JSON {Error, Emsg, AddedRows}; callback(data, action) runs after each change ("edit", "add", "delete").
    Each call carries the table's data-ctsecret as ctsecret. */
 
@@ -75,18 +76,41 @@ function MakeConfigtablesArray(selector, url, options, unused, callback) {
         var table = $(this);
         table.data("configtable", { url: url, callback: typeof callback === "function" ? callback : null });
         MakeConfigtableCellsEditable(table, table.find("tbody tr:not(.dummy) td"));
+        table.on("change.configtable", "tbody select[title], tbody input:checkbox[title]", function () {
+            PostConfigtableControl(table, this);
+        });
         tables[table.attr("id")] = table.dataTable($.extend({ paging: false, searching: false, info: false, ordering: false, autoWidth: false },
             typeof options === "object" ? options : {}));
     });
     return tables;
 }
 
-/* Adds the rows of an answer to a table: each a copy of its .dummy row with the values in its axis cells, in order. */
+/* The row of a select or check box (control) posted as a cell edit is, with the control's value under its title. */
+function PostConfigtableControl(table, control) {
+    var settings = table.data("configtable"), row = GetSubmitJSONrow(control, table.attr("id"));
+    row[$(control).attr("title")] = $(control).is(":checkbox") ? ($(control).prop("checked") ? "1" : "0") : $(control).val();
+    $.post(settings.url + (settings.url.indexOf("?") == -1 ? "?" : "&") + "action=" + encodeURIComponent(table.attr("id")), row, function (data) {
+        var d = ConfigtableAnswer(data);
+        if (d.Error) {
+            CustomAlert(d.Emsg, "Error", "error");
+            return;
+        }
+        HighlightObject($(control).closest("td"));
+        if (settings.callback) settings.callback(d, "edit");
+    });
+}
+
+/* Adds the rows of an answer to a table: each a copy of its .dummy row with the values in its axis cells, in order; a
+   row with a value for every cell fills each cell (as markup; an empty value keeps the copied cell). */
 function AddConfigtableRows(table, rows) {
     $.each(rows || [], function (i, values) {
         var row = table.find("tbody tr.dummy").first().clone().removeClass("dummy");
-        row.children("td[axis]").each(function (j) {
-            if (j < values.length) $(this).text(values[j] === null ? "" : values[j]);
+        var cells = row.children("td"), whole = values.length == cells.length;
+        (whole ? cells : cells.filter("[axis]")).each(function (j) {
+            if (whole) {
+                if (values[j] !== null && values[j] !== "") $(this).html(String(values[j]));
+            }
+            else if (j < values.length) $(this).text(values[j] === null ? "" : values[j]);
         });
         if ($.fn.dataTable.isDataTable(table[0])) table.DataTable().row.add(row[0]).draw(false);
         else table.children("tbody").append(row);

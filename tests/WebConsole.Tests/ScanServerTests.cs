@@ -53,9 +53,8 @@ namespace WebConsole.Tests
         [Fact]
         public void WarrantyKeysAreEditedAndClearedAndTheProxyHashIsChecked()
         {
-            site.Sql("INSERT INTO tsysWarrantyApiKey (Type, [Key], Secret) VALUES ('Dell', 'old-key', 'old-secret')");
-            object id = site.Sql("SELECT MAX(WarrantyApiKeyId) FROM tsysWarrantyApiKey");
-            Assert.Contains("Editing warranty API key for <b>Dell</b>", site.Get(Admin, "configuration/ServerOptions/ServerOptionsActions.aspx?action=editwarrantykeys&id=" + id));
+            object id = site.Sql("SELECT WarrantyApiKeyId FROM tsysWarrantyApiKey WHERE Type = 'HP'");
+            Assert.Contains("Editing warranty API key for <b>HP</b>", site.Get(Admin, "configuration/ServerOptions/ServerOptionsActions.aspx?action=editwarrantykeys&id=" + id));
             Post("editwarrantykeys&id=" + id, new Dictionary<string, string> { ["Key"] = "new-key", ["Secret"] = "new-secret" });
             Assert.Equal("new-key|new-secret", site.Sql("SELECT [Key] || '|' || Secret FROM tsysWarrantyApiKey WHERE WarrantyApiKeyId = " + id));
             Post("clearwarrantykeys&id=" + id, new Dictionary<string, string>());
