@@ -27,6 +27,9 @@ public partial class helpdesk_HelpdeskActions
             case "deltemplate": DeleteTemplate(); return true;
             case "importtickets": ImportTickets(); return true;
             case "geticon": GetIcon(); return true;
+            case "OpenRequiredFields": OpenRequiredFields(); return true;
+            case "gettickethistory": TicketHistory(); return true;
+            case "getdateinfo": DateInfo(); return true;
         }
         if (!post) return false;
         switch (action)
@@ -67,6 +70,10 @@ public partial class helpdesk_HelpdeskActions
             case "selectknowledge": SelectKnowledge(); return true;
             case "addasset": SaveAssets(); return true;
             case "edittickclient": SaveTicketClient(); return true;
+            case "maychangeteam": MayChangeTeams(); return true;
+            case "unassign": Unassign(); return true;
+            case "subscribeself": SubscribeSelf(); return true;
+            case "deletetickets": DeleteTickets(); return true;
         }
         return false;
     }
@@ -190,7 +197,7 @@ public partial class helpdesk_HelpdeskActions
     private void SaveTeam()
     {
         var tickets = TicketIds();
-        if (!MayChange(tickets)) { Refuse(); return; }
+        if (!MayChangeTeam() || !MayChange(tickets)) { Refuse(); return; }
         int teamId = int.Parse(Request.Form["teamid"]);
         foreach (int ticket in tickets) SetTeam(ticket, teamId);
         var team = TeamController.GetClonedCachedTeams()[teamId];

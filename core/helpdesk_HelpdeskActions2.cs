@@ -11,8 +11,8 @@ using Newtonsoft.Json;
 /// <summary>Code-behind of ~/helpdesk/HelpdeskActions2.aspx (the compiled page is in part 044): the forms that its
 /// builders set, and what its dialogs post back: a saved ticket filter (addcustomfilter), a merge of tickets into a
 /// parent (mergetickets from the ticket list, merge from a ticket), the ticket picked for a calendar event
-/// (selectticketforevent), and the template category that the template picker remembers. A save answers JSON
-/// {Error, Emsg, AddedRows, ReturnValues}.</summary>
+/// (selectticketforevent), the template category that the template picker remembers, and a ticket's new state
+/// (changestates, closeticket). A save answers JSON {Error, Emsg, AddedRows, ReturnValues}.</summary>
 public partial class helpdesk_HelpdeskActions2 : System.Web.UI.Page
 {
     protected HtmlForm customticketsfilterfrm;
@@ -35,6 +35,8 @@ public partial class helpdesk_HelpdeskActions2 : System.Web.UI.Page
             case "mergetickets": Merge(Request["ids"].Split('-'), Request.Form["parentid"]); break;
             case "merge": Merge((Request.Form["ids"] ?? "").Split('|').Concat(new[] { Request["id"] }), Request.Form["mergeparent"] == "-1" ? Request["id"] : Request.Form["mergeparent"]); break;
             case "selectticketforevent": SelectTicket(); break;
+            case "changestates": ChangeStates(Newtonsoft.Json.Linq.JObject.Parse(Request.Form["change"] ?? "{}").Properties().Select(p => int.Parse(p.Name)).ToList(), Request["state"]); break;
+            case "closeticket": ChangeStates(new List<int> { int.Parse(Request["id"]) }, "1"); break;
             default: return;
         }
         Response.End();
@@ -89,6 +91,22 @@ public partial class helpdesk_HelpdeskActions2 : System.Web.UI.Page
         if (int.TryParse(Request.Form["mergestatus"], out int state) && state != -1 && LS.User.Current().IsInRole(LS.Enums.Permission.CHANGESTATE))
             DB.ExecuteSQL("UPDATE htblticket SET ticketstateid = @state WHERE ticketid = @parentId", DB.NewDBParameter("@state", state), DB.NewDBParameter("@parentId", parentId));
         Reply(null, new { parentid = parentId }, parentId.ToString());
+    }
+
+    /// <summary>Gives the tickets the state: each one the user may change (TicketController.HasEditRights); closing
+    /// (state 1) also takes CloseOwnTickets, as the ticket menu offers it. AddedRows [[name, label style, state id]].</summary>
+    private void ChangeStates(List<int> tickets, string state)
+    {
+        var chosen = int.TryParse(state, out int stateId) ? StateController.GetCachedState(stateId) : null;
+        if (chosen == null) { Reply(null, null, Tr.Do("Select a state"), true); return; }
+        if (tickets.Count == 0 || !tickets.All(TicketController.HasEditRights) || (stateId == 1 && !LS.User.Current().IsInRole(LS.Enums.Permission.CloseOwnTickets)))
+        {
+            Reply(null, null, Tr.Do("You are not allowed to change the state of this ticket"), true);
+            return;
+        }
+        foreach (int ticket in tickets)
+            DB.ExecuteSQL("UPDATE htblticket SET ticketstateid = @state WHERE ticketid = @ticketId", DB.NewDBParameter("@state", stateId), DB.NewDBParameter("@ticketId", ticket));
+        Reply(new[] { new object[] { HttpUtility.HtmlEncode(chosen.GetNameTranslation(LS.User.Current().Lang)), LS.WS.HelpdeskActions.GetStateStyle(state, chosen.Color), stateId } });
     }
 
     /// <summary>The ticket picked for a calendar event: AddedRows [[ticketid, subject]].</summary>

@@ -119,7 +119,7 @@ public class helpdesk_helpdesk : System.Web.UI.MasterPage
     }
 
     /// <summary>The ticket list of filter tab ?fid, with the number of tickets of each tab that lists no saved filter
-    /// (an agent's: all tickets, a user's: the user's own).</summary>
+    /// (an agent's: all tickets, a user's: those the user asked for, htblticket.fromuserid).</summary>
     private void ShowList(LS.User user, Dictionary<string, object> session)
     {
         tabid = -2;
@@ -132,7 +132,7 @@ public class helpdesk_helpdesk : System.Web.UI.MasterPage
 
         object count = user.IsAgent()
             ? LS.DB.ExecuteScalar("SELECT COUNT(*) FROM htblticket WHERE spam = 0")
-            : LS.DB.ExecuteScalar("SELECT COUNT(*) FROM htblticket WHERE userid = @userId AND spam = 0", LS.DB.NewDBParameter("@userId", user.UserId));
+            : LS.DB.ExecuteScalar("SELECT COUNT(*) FROM htblticket WHERE fromuserid = @userId AND spam = 0", LS.DB.NewDBParameter("@userId", user.UserId));
         foreach (KeyValuePair<int, DataRow> tab in filtertabs)
             if (LS.Utils.FixDbNull<int>(tab.Value["filterid"]) <= 0) filtercache[tab.Key.ToString()] = Convert.ToInt32(count);
     }

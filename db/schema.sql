@@ -412,6 +412,10 @@ CREATE TABLE htbltickettypes (tickettypeid int IDENTITY(1,1) PRIMARY KEY, typena
 GO
 CREATE TABLE htblticketstates (ticketstateid int IDENTITY(1,1) PRIMARY KEY, statename nvarchar(100), color nvarchar(20))
 GO
+-- The helpdesk names state 1 Closed (open tickets are those whose state is not 1); the other states are made on the
+-- ticket-content page.
+INSERT INTO htblticketstates (statename, color) VALUES ('Closed', '#808080')
+GO
 CREATE TABLE htblpriorities (priorityid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(100), color nvarchar(20))
 GO
 -- SLAs in dispatching order (sortorder): hours 0 calendar, 1 business hours; initial and resolved are durations

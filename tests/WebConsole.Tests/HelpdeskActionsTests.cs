@@ -29,7 +29,7 @@ namespace WebConsole.Tests
                 site.Sql("INSERT INTO htblteams (teamname, color) VALUES ('Printing team', '#336699'), ('Network team', '#993333')");
                 site.Sql("INSERT INTO htblagentteam (agentid, teamid, webroleid) SELECT htblagents.agentid, htblteams.teamid, 2 FROM htblagents, htblteams JOIN htblusers ON 1 = 1 WHERE htblusers.username IN ('admin', 'bbackup') AND htblagents.userid = htblusers.userid AND htblteams.teamname = 'Printing team'");
                 site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('Hardware fault', 'bug.png'), ('Question', 'help.png')");
-                site.Sql("INSERT INTO htblticketstates (statename, color) VALUES ('Closed', '#000000'), ('Open', '#00aa00')");
+                site.Sql("INSERT INTO htblticketstates (statename, color) VALUES ('Open', '#00aa00')");
                 site.Sql("INSERT INTO htblpriorities (name, color) VALUES ('Urgent', '#ff0000'), ('Normal', '#0000ff')");
                 site.Sql("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, priority, agentid, fromuserid, [date]) SELECT 'Printer on floor 2 jams', (SELECT MAX(ticketstateid) FROM htblticketstates), (SELECT MIN(tickettypeid) FROM htbltickettypes WHERE typename = 'Hardware fault'), (SELECT MIN(priorityid) FROM htblpriorities WHERE name = 'Urgent'), (SELECT MIN(agentid) FROM htblagents), (SELECT userid FROM htblusers WHERE username = 'jreq'), '2026-12-01 09:00:00'");
                 site.Sql("INSERT INTO htblticketteam (ticketid, teamid) SELECT MAX(ticketid), (SELECT teamid FROM htblteams WHERE teamname = 'Printing team') FROM htblticket");
