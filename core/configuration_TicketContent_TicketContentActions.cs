@@ -38,6 +38,10 @@ public abstract class configuration_TicketContent_TicketContentActions : System.
             case "addticketsource": AddSource(); break;
             case "addtemplatecategory": AddTemplateCategory(); break;
             case "addcustomfield": AddCustomField(); break;
+            case "addvalues": AddValues(int.Parse(Request["id"]), int.TryParse(Request.Form["type"], out int type) ? type : 4); Reply(false, ""); break;
+            case "setcustomfieldcolor": SetValueColor(); break;
+            case "altertypecustomfields": AlterTypeCustomFields(); break;
+            case "alterteamstypes": AlterTeamTypes(); break;
             case "delticketstate": Replace("htblticketstates", "ticketstateid", "ticketstateid", Request.Form["newid"], "CacheItem.States", "CacheItem.HDStates"); break;
             case "delpriority": Replace("htblpriorities", "priorityid", "priority", Request.Form["newid"], "CacheItem.Priorities"); break;
             case "deltickettype": Replace("htbltickettypes", "tickettypeid", "tickettypeid", Request.Form["newid"], "CacheNames.TicketType"); break;
@@ -123,9 +127,8 @@ public abstract class configuration_TicketContent_TicketContentActions : System.
         Reply(false, "", new object[] { id, HttpUtility.HtmlEncode(name) });
     }
 
-    /// <summary>A custom field (name, labeltext, type) with, for the types that take a list (4, 5, 10, 12), its values:
-    /// the lines of delimitedfieldinput when given, else val1..val{nroffields} with their colours (color{n},
-    /// color2{n}). AddedRows: the custom field table's row (fieldid, name, labeltext).</summary>
+    /// <summary>A custom field (name, labeltext, type) with its values (AddValues). AddedRows: the custom field table's
+    /// row (fieldid, name, labeltext).</summary>
     private void AddCustomField()
     {
         string name = Name("name");
@@ -133,20 +136,68 @@ public abstract class configuration_TicketContent_TicketContentActions : System.
         int type = int.TryParse(Request.Form["type"], out int t) ? t : 0;
         string label = Request.Form["labeltext"] ?? "";
         int id = Insert("INSERT INTO htblcustomfields (name, labeltext, type) VALUES (@name, @label, @type)", DB.NewDBParameter("@name", name), DB.NewDBParameter("@label", label), DB.NewDBParameter("@type", type));
-        if (type == 4 || type == 5 || type == 10 || type == 12)
-        {
-            var values = new List<string[]>();
-            string delimited = (Request.Form["delimitedfieldinput"] ?? "").Trim();
-            if (delimited != "")
-                foreach (string value in delimited.Split(new[] { '\n', ',', ';' }, StringSplitOptions.RemoveEmptyEntries)) values.Add(new[] { value.Trim(), null, null });
-            else
-                for (int i = 1; i <= (int.TryParse(Request.Form["nroffields"], out int n) ? n : 5); i++)
-                    values.Add(new[] { (Request.Form["val" + i] ?? "").Trim(), Request.Form["color" + i], Request.Form["color2" + i] });
-            foreach (string[] value in values.Where(v => v[0] != ""))
-                DB.ExecuteSQL("INSERT INTO htblcustomfieldvalues (fieldid, value, color, color2) VALUES (@fieldId, @value, @color, @color2)", DB.NewDBParameter("@fieldId", id),
-                    DB.NewDBParameter("@value", value[0]), DB.NewDBParameter("@color", (object)value[1] ?? DBNull.Value), DB.NewDBParameter("@color2", (object)value[2] ?? DBNull.Value));
-        }
+        AddValues(id, type);
         Reply(false, "", new object[] { id, HttpUtility.HtmlEncode(name), HttpUtility.HtmlEncode(label) });
+    }
+
+    /// <summary>The values of custom field fieldId for the types that take a list (4, 5, 10, 12): the lines of
+    /// delimitedfieldinput when given, else val1..val{nroffields} with their colours (color{n}, color2{n}).</summary>
+    private void AddValues(int fieldId, int type)
+    {
+        if (type != 4 && type != 5 && type != 10 && type != 12) return;
+        var values = new List<string[]>();
+        string delimited = (Request.Form["delimitedfieldinput"] ?? "").Trim();
+        if (delimited != "")
+            foreach (string value in delimited.Split(new[] { '\n', ',', ';' }, StringSplitOptions.RemoveEmptyEntries)) values.Add(new[] { value.Trim(), null, null });
+        else
+            for (int i = 1; i <= (int.TryParse(Request.Form["nroffields"], out int n) ? n : 5); i++)
+                values.Add(new[] { (Request.Form["val" + i] ?? "").Trim(), Request.Form["color" + i], Request.Form["color2" + i] });
+        foreach (string[] value in values.Where(v => v[0] != ""))
+            DB.ExecuteSQL("INSERT INTO htblcustomfieldvalues (fieldid, value, color, color2) VALUES (@fieldId, @value, @color, @color2)", DB.NewDBParameter("@fieldId", fieldId),
+                DB.NewDBParameter("@value", value[0]), DB.NewDBParameter("@color", (object)value[1] ?? DBNull.Value), DB.NewDBParameter("@color2", (object)value[2] ?? DBNull.Value));
+    }
+
+    /// <summary>The colours (color, color2) of custom field value ?id=, picked in the values dialog.</summary>
+    private void SetValueColor()
+    {
+        DB.ExecuteSQL("UPDATE htblcustomfieldvalues SET color = @color, color2 = @color2 WHERE fieldvalueid = @id",
+            DB.NewDBParameter("@color", Request.Form["color"]), DB.NewDBParameter("@color2", Request.Form["color2"]), DB.NewDBParameter("@id", Request["id"]));
+        Reply(false, "");
+    }
+
+    /// <summary>The custom fields of ticket type ?id= as the dialog's script keeps them (fieldsJSON: by "custom_{fieldid}",
+    /// selected, order, the flags, and the field and value it is nested under, "custom_{fieldid}" and
+    /// "fieldvalue_{fieldvalueid}"): the type's fields and their nesting are written anew.</summary>
+    private void AlterTypeCustomFields()
+    {
+        int typeId = int.Parse(Request["id"]);
+        var fields = JsonConvert.DeserializeObject<Dictionary<string, Dictionary<string, object>>>(Request.Form["fieldsJSON"] ?? "{}").Values.Where(f => Convert.ToBoolean(f["selected"])).ToList();
+        DB.ExecuteSQL("DELETE FROM htblcustomfieldvaluelinks WHERE fieldid IN (SELECT tickettypecustomfieldid FROM htbltickettypecustomfield WHERE tickettypeid = @typeId)", DB.NewDBParameter("@typeId", typeId));
+        DB.ExecuteSQL("DELETE FROM htbltickettypecustomfield WHERE tickettypeid = @typeId", DB.NewDBParameter("@typeId", typeId));
+        Func<Dictionary<string, object>, string, bool> flag = (f, key) => f.TryGetValue(key, out object v) && v != null && Convert.ToBoolean(v);
+        foreach (var field in fields)
+        {
+            int typeFieldId = Insert(@"INSERT INTO htbltickettypecustomfield (tickettypeid, fieldid, orderindex, agentOnly, requiredOnCreation, requiredOnClosing, collapsed, linked)
+                VALUES (@typeId, @fieldId, @order, @agentOnly, @required, @requiredOnClosing, @collapsed, @linked)", DB.NewDBParameter("@typeId", typeId),
+                DB.NewDBParameter("@fieldId", Convert.ToInt32(field["id"])), DB.NewDBParameter("@order", Convert.ToInt32(field["order"])), DB.NewDBParameter("@agentOnly", flag(field, "agentsOnly")),
+                DB.NewDBParameter("@required", flag(field, "required")), DB.NewDBParameter("@requiredOnClosing", flag(field, "requiredOnClosing")),
+                DB.NewDBParameter("@collapsed", flag(field, "collapsed")), DB.NewDBParameter("@linked", flag(field, "linked")));
+            string parent = Convert.ToString(field["parentid"]), value = Convert.ToString(field["parentvalueid"]);
+            if (parent.StartsWith("custom_") && value.StartsWith("fieldvalue_"))
+                DB.ExecuteSQL("INSERT INTO htblcustomfieldvaluelinks (fieldid, parentfieldid, fieldvalueid) VALUES (@typeFieldId, @parent, @value)", DB.NewDBParameter("@typeFieldId", typeFieldId),
+                    DB.NewDBParameter("@parent", int.Parse(parent.Substring(7))), DB.NewDBParameter("@value", int.Parse(value.Substring(11))));
+        }
+        Reply(false, "");
+    }
+
+    /// <summary>The ticket types of team ?id=: those checked (typeids, "3,7").</summary>
+    private void AlterTeamTypes()
+    {
+        int teamId = int.Parse(Request["id"]);
+        DB.ExecuteSQL("DELETE FROM htbltickettypeteams WHERE teamid = @teamId", DB.NewDBParameter("@teamId", teamId));
+        foreach (string type in (Request.Form["typeids"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            DB.ExecuteSQL("INSERT INTO htbltickettypeteams (tickettypeid, teamid) VALUES (@typeId, @teamId)", DB.NewDBParameter("@typeId", int.Parse(type)), DB.NewDBParameter("@teamId", teamId));
+        Reply(false, "");
     }
 
     /// <summary>Deletes item ?id= of table (key column key) after the tickets that have it (htblticket.ticketColumn)
