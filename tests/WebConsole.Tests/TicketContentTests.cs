@@ -81,5 +81,27 @@ namespace WebConsole.Tests
             Assert.Contains("\"Error\":true", reply);
             Assert.Contains("not allowed to change the team", reply);
         }
+
+        [Fact]
+        public void DeletingAStateMovesItsTicketsToTheReplacementAndKeepsClosed()
+        {
+            site.Sql("INSERT INTO htblticketstates (statename, color) VALUES ('Parked', '#999999'), ('In progress', '#0000ff')");
+            string parked = Id("SELECT ticketstateid FROM htblticketstates WHERE statename = 'Parked'");
+            string progress = Id("SELECT ticketstateid FROM htblticketstates WHERE statename = 'In progress'");
+            string ticket = NewTicket("Parked ticket");
+            site.Sql("UPDATE htblticket SET ticketstateid = " + parked + " WHERE ticketid = " + ticket);
+            Assert.Contains("\"Error\":false", site.Post(Admin, Content + "delticketstate&id=" + parked, "id", parked, "newid", progress));
+            Assert.Equal(progress, Id("SELECT ticketstateid FROM htblticket WHERE ticketid = " + ticket));
+            Assert.Equal("0", Id("SELECT COUNT(*) FROM htblticketstates WHERE statename = 'Parked'"));
+            Assert.Contains("\"Error\":true", site.Post(Admin, Content + "delticketstate&id=1", "id", "1", "newid", progress));
+        }
+
+        [Fact]
+        public void MyTicketsOfAUserCountsTheTicketsTheUserAskedFor()
+        {
+            site.Sql("INSERT INTO htblusers (username, userdomain, name) VALUES ('asker', 'CORP', 'Andy Asker')");
+            site.Sql("INSERT INTO htblticket (subject, ticketstateid, spam, fromuserid) SELECT 'Asked for a monitor', 1, 0, userid FROM htblusers WHERE username = 'asker'");
+            Assert.Contains("My tickets <span class=\"otherfilteramount\"> (1)</span>", site.Get(@"CORP\asker", "helpdesk/HelpdeskFrame.aspx"));
+        }
     }
 }
