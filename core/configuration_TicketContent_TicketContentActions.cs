@@ -107,7 +107,7 @@ public abstract class configuration_TicketContent_TicketContentActions : System.
         if (int.TryParse(Request.Form["defteam"], out int team))
             DB.ExecuteSQL("INSERT INTO htbltickettypeteams (tickettypeid, teamid) VALUES (@typeId, @teamId)", DB.NewDBParameter("@typeId", id), DB.NewDBParameter("@teamId", team));
         ClearCache("CacheNames.TicketType");
-        Reply(false, "", new object[] { id, HttpUtility.HtmlEncode(name), Request.Form["icon"] });
+        Reply(false, "", new object[] { id, HttpUtility.HtmlEncode(name), Request.Form["icon"] ?? "" });
     }
 
     private void AddSource()
@@ -116,7 +116,7 @@ public abstract class configuration_TicketContent_TicketContentActions : System.
         if (name == null) return;
         int id = Insert("INSERT INTO htblsources (name, icon) VALUES (@name, @icon)", DB.NewDBParameter("@name", name), DB.NewDBParameter("@icon", Request.Form["icon"] ?? ""));
         ClearCache("CacheItem.HDSources");
-        Reply(false, "", new object[] { id, HttpUtility.HtmlEncode(name), Request.Form["icon"] });
+        Reply(false, "", new object[] { id, HttpUtility.HtmlEncode(name), Request.Form["icon"] ?? "" });
     }
 
     private void AddTemplateCategory()
