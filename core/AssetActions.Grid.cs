@@ -42,9 +42,10 @@ public partial class AssetActions
         return columns;
     }
 
-    /// <summary>The filters that are a list of chosen values (comma separated; -1 stands for "none"); the others match
-    /// the text anywhere in the value.</summary>
+    /// <summary>The filters that are a list of chosen values (comma separated); the others match the text anywhere in
+    /// the value. NoneFilters: the lists that offer "None" (-1, no value); elsewhere -1 is a value (asset type Windows).</summary>
     static readonly int[] ListFilters = { 2, 3, 5, 6, 7, 9, 12, 24, 25, 55 };
+    static readonly int[] NoneFilters = { 3, 5, 6, 7, 24, 25 };
 
     /// <summary>action=getallassets: one page of the asset list, filtered and sorted as the list's script asks
     /// (page, top, order, orderby, s1 ... s55): {Error, Emsg = the number of assets the filters leave, AddedRows, ReturnValues
@@ -120,11 +121,12 @@ public partial class AssetActions
                 string[] chosen = filter.Split(',');
                 for (int i = 0; i < chosen.Length; i++)
                 {
-                    if (chosen[i] == "-1" || (column.Key == 5 && chosen[i] == "Not scanned")) alternatives.Add(column.Value + " IS NULL");
+                    if ((chosen[i] == "-1" && NoneFilters.Contains(column.Key)) || (column.Key == 5 && chosen[i] == "Not scanned"))
+                        alternatives.Add(column.Value + " IS NULL");
                     else
                     {
                         alternatives.Add(column.Value + " = " + name + "_" + i);
-                        values.Add(DB.NewDBParameter(name + "_" + i, chosen[i]));
+                        values.Add(DB.NewDBParameter(name + "_" + i, column.Key == 12 ? State(chosen[i]) : chosen[i]));
                     }
                 }
                 where.Add("(" + string.Join(" OR ", alternatives) + ")");
@@ -136,6 +138,14 @@ public partial class AssetActions
             }
         }
         return AssetsFrom + (where.Count == 0 ? "" : " WHERE " + string.Join(" AND ", where));
+    }
+
+    /// <summary>A chosen state as the number it is compared with (COALESCE(State, 1) has no column type to convert
+    /// a text to).</summary>
+    static object State(string value)
+    {
+        int state;
+        return int.TryParse(value, out state) ? (object)state : value;
     }
 
     static bool IsChoiceField(DataTable customFields, string column)
@@ -172,7 +182,7 @@ public partial class AssetActions
             if (i == 2 || i == 3)
             {
                 where.Add((i == 2 ? PickerColumns[i] : "COALESCE(tblAssetCustom.State, 1)") + " = @s" + i);
-                values.Add(DB.NewDBParameter("@s" + i, filter));
+                values.Add(DB.NewDBParameter("@s" + i, i == 3 ? State(filter) : filter));
             }
             else
             {

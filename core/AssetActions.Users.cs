@@ -114,7 +114,9 @@ public partial class AssetActions
     }
 
     /// <summary>The relation dialog's save: a relation of the chosen type from each selected asset to the chosen asset
-    /// (assetOrUser 1: tblAssetRelations) or user (tblAssetUserRelations, as name and domain); answers "ok" or the error.</summary>
+    /// (assetOrUser 1: tblAssetRelations), to the chosen user (tblAssetUserRelations, as name and domain) or, for "Top
+    /// Console User" (assetOrUser -1), to each asset's own last user (tblAssets.Username, Userdomain); answers "ok" or
+    /// the error.</summary>
     object AddRelations()
     {
         List<int> assets = AssetIds(Request.Form["AddRelation(s)"]);
@@ -137,6 +139,11 @@ public partial class AssetActions
                     DB.NewDBParameter("@parent", asset), DB.NewDBParameter("@child", int.Parse(data)), DB.NewDBParameter("@type", type),
                     DB.NewDBParameter("@start", startDate), DB.NewDBParameter("@end", endDate), DB.NewDBParameter("@comments", comments));
             }
+            else if (Request.Form["assetOrUser"] == "-1")
+                DB.ExecuteSQL("INSERT INTO tblAssetUserRelations (AssetID, Username, Userdomain, Type, StartDate, EndDate, Comments) SELECT AssetID, Username, " +
+                    "Userdomain, @type, @start, @end, @comments FROM tblAssets WHERE AssetID = @asset AND Username IS NOT NULL AND Username <> ''",
+                    DB.NewDBParameter("@asset", asset), DB.NewDBParameter("@type", type), DB.NewDBParameter("@start", startDate),
+                    DB.NewDBParameter("@end", endDate), DB.NewDBParameter("@comments", comments));
             else
             {
                 string[] parts = data.Split(new[] { "|||" }, StringSplitOptions.None);

@@ -8,12 +8,12 @@ using LS;
 using LS.Enums;
 using Newtonsoft.Json;
 
-/// <summary>Code-behind of ~/AssetActions.aspx. A GET with ?action=X renders the dialog X (the page class writes it);
-/// the dialog's form is posted back to the same address, and the asset list, the asset comments and the dialogs' own
-/// scripts post or get the data actions (getallassets, getassets, the user lists, remove, rescans, wol ...). Those are
-/// answered here, before the page renders, in the form that each caller parses; the selected assets arrive as a JSON
-/// list of asset ids under the name of the dialog's submit button (AddToGroup, ChangeField(s), AddRelation(s), Ok) or
-/// as AssetIDS.</summary>
+/// <summary>Code-behind of ~/AssetActions.aspx. A request with ?action=X renders the dialog X (the page class writes it);
+/// the dialog's form is posted back to the same address (a save, told by its fields: SaveFields), and the asset list,
+/// the asset comments and the dialogs' own scripts post or get the data actions (getallassets, getassets, the user
+/// lists, remove, rescans, wol ...). Those are answered here, before the page renders, in the form that each caller
+/// parses; the selected assets arrive as a JSON list of asset ids under the name of the dialog's submit button
+/// (AddToGroup, ChangeField(s), AddRelation(s), Ok) or as AssetIDS.</summary>
 public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlForm frmAddComment;
@@ -53,7 +53,9 @@ public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.
     {
         base.OnLoad(e);
         string action = Request["action"];
-        if (Answer((Request.HttpMethod == "POST" ? PostAction(action) : null) ?? GetAction(action))) return;
+        string saveField;
+        bool save = Request.HttpMethod == "POST" && (!SaveFields.TryGetValue(action ?? "", out saveField) || Request.Form[saveField] != null);
+        if (Answer((save ? PostAction(action) : null) ?? GetAction(action))) return;
 
         switch (action)
         {
@@ -66,6 +68,16 @@ public partial class AssetActions : System.Web.UI.Page, System.Web.SessionState.
                 break;
         }
     }
+
+    /// <summary>The dialogs that the page both renders and saves, with the field that only their save posts: the client
+    /// library loads a picker dialog (StandardAppendDialog) by a POST too, which renders the dialog.</summary>
+    static readonly Dictionary<string, string> SaveFields = new Dictionary<string, string>
+    {
+        { "selectasset", "addingassets" }, { "selectuser", "selectedType" }, { "labeldocs", "LabelDocSelect" }, { "addtogroup", "AddToGroup" },
+        { "assetfieldschange", "ChangeField(s)" }, { "addrelation", "AddRelation(s)" }, { "qrcodes", "Ok" }, { "qrcodesingle", "Ok" },
+        { "addtolocation", "locationSelect" }, { "imgupload", "__RequestVerificationToken" }, { "addcomment", "txtcomment" },
+        { "editcomment", "txtcomment" }, { "masseditinfo", "seenit" },
+    };
 
     /// <summary>Writes the answer (a string as it is, anything else as JSON) and ends the request; false when the action
     /// has no answer here, so that the page renders its dialog.</summary>

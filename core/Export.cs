@@ -102,11 +102,12 @@ public class Export : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
         return csv.ToString();
     }
 
-    /// <summary>The rows as XML (an Assets element with an Asset element a row), or as an Excel XML spreadsheet.</summary>
+    /// <summary>The rows as XML (an Assets element with an Asset element a row), or as an Excel XML spreadsheet, declared
+    /// as UTF-8, as Download sends them.</summary>
     static string Xml(string[] names, List<string[]> rows, bool spreadsheet)
     {
-        var text = new System.IO.StringWriter();
-        using (var xml = XmlWriter.Create(text, new XmlWriterSettings { Indent = true }))
+        var text = new System.IO.MemoryStream();
+        using (var xml = XmlWriter.Create(text, new XmlWriterSettings { Indent = true, Encoding = new UTF8Encoding(false) }))
         {
             const string ss = "urn:schemas-microsoft-com:office:spreadsheet";
             if (spreadsheet)
@@ -144,6 +145,6 @@ public class Export : System.Web.UI.Page, System.Web.SessionState.IRequiresSessi
             }
             xml.WriteEndDocument();
         }
-        return text.ToString();
+        return Encoding.UTF8.GetString(text.ToArray());
     }
 }

@@ -81,6 +81,12 @@ GO
 -- Parts 044 and 086 read RelationTypeID, Name, ReverseName and RelationTypeIcon10 too.
 CREATE TABLE tsysAssetRelationTypes (RelationTypeID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(100), ReverseName nvarchar(100), RelationTypeIcon10 nvarchar(100), AppliesTo int)
 GO
+-- The shipped relation types: one between assets and one with users. The asset list's Add relation dialog offers the
+-- types for Ticket (32), the asset relation pages the user ones (User 1, OU 2, AdGroup 4, AdUser 8, AzureUser 16).
+INSERT INTO tsysAssetRelationTypes (Name, ReverseName, AppliesTo) VALUES ('Connected to', 'Connected from', 32)
+GO
+INSERT INTO tsysAssetRelationTypes (Name, ReverseName, AppliesTo) VALUES ('Used by', 'Uses', 63)
+GO
 -- Relations between assets: the parent, the child and the relation type.
 CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
 GO
@@ -365,6 +371,27 @@ CREATE TABLE tbl_Sites (options nvarchar(max))
 GO
 -- Asset types by number (tblAssets.Assettype) with their names.
 CREATE TABLE tsysAssetTypes (AssetType int PRIMARY KEY, AssetTypename nvarchar(100), AssetTypeIcon10 nvarchar(150))
+GO
+-- The asset types that the code names by number (Windows -1 is what the scanning service scans as a computer).
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (-1, 'Windows')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (16, 'Printer')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (66, 'Location')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (200, 'Android')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (202, 'Windows Phone')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (204, 'iPhone')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (205, 'Apple workstation')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (206, 'iPad')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (208, 'Monitor')
+GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (300, 'OT cluster')
 GO
 -- The assets with how they are identified: their asset type's name, 'Unknown' while it has none.
 CREATE VIEW assetsview AS SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Assettype, COALESCE(tsysAssetTypes.AssetTypename, 'Unknown') AS identification

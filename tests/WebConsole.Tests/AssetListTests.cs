@@ -73,8 +73,7 @@ namespace WebConsole.Tests
             "Dialog cost centre", null)]
         [InlineData("selectasset", "INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (9701, 'Dialog asset type')", "Dialog asset type", null)]
         [InlineData("selectuser&relations=1", "INSERT INTO tblADusers (Username, Userdomain) VALUES ('dialoguser', 'DIALOGDOM')", "<option value=\"DIALOGDOM\">", null)]
-        [InlineData("addrelation", "INSERT INTO tsysAssetRelationTypes (Name, AppliesTo) VALUES ('Dialog ticket relation', 32), ('Dialog user relation', 1)",
-            "Dialog ticket relation", "Dialog user relation")]
+        [InlineData("addrelation", "INSERT INTO tsysAssetRelationTypes (Name, AppliesTo) VALUES ('Dialog user relation', 1)", "Connected to</option>", "Dialog user relation")]
         [InlineData("imgupload", null, "Accepted file extensions", null)]
         [InlineData("addtolocation&assetid=0", "INSERT INTO tblAssets (AssetName, Assettype) VALUES ('Dialog location', 66)", "Dialog location</option>", null)]
         [InlineData("masseditinfo", null, "name=\"seenit\"", null)]
@@ -152,8 +151,11 @@ namespace WebConsole.Tests
         [Fact]
         public void PickersListAndReturnTheChosenAssetOrUserAndRelationsAreSaved()
         {
-            int parent = Asset("pickpc-parent"), child = Asset("pickpc-child");
-            string list = Post("AssetActions.aspx", new Dictionary<string, string> { { "action", "getassets" }, { "s0", "pickpc" }, { "page", "1" }, { "top", "10" }, { "orderby", "2" }, { "dir", "desc" } });
+            int parent = Asset("pickpc-parent", ", Username, Userdomain", ", 'lastuser', 'PICKDOM'"), child = Asset("pickpc-child");
+            // The picker dialogs load by a POST of the client library (data=), which renders them.
+            Assert.Contains("id=\"addingassets\"", Post("AssetActions.aspx?action=selectasset&append=1&type=relation", new Dictionary<string, string> { { "data", "" } }));
+            Assert.Contains("name=\"selectedType\"", Post("AssetActions.aspx?action=selectuser&append=1&relations=1", new Dictionary<string, string> { { "data", "" } }));
+            string list = Post("AssetActions.aspx", new Dictionary<string, string> { { "action", "getassets" }, { "s0", "pickpc" }, { "s3", "1" }, { "page", "1" }, { "top", "10" }, { "orderby", "2" }, { "dir", "desc" } });
             Assert.Equal(new[] { "pickpc-parent", "pickpc-child" }, Names(list));
             Assert.Contains("[\"" + child + "\",\"pickpc-child\"", Post("AssetActions.aspx?action=selectasset&append=1", new Dictionary<string, string> { { "addingassets", child.ToString() } }));
 
@@ -163,15 +165,41 @@ namespace WebConsole.Tests
             Assert.Equal("[\"1\",\"pickuser\",\"Pick User\",\"PICKDOM\"]",
                 Post("AssetActions.aspx?action=selectuser&append=1", new Dictionary<string, string> { { "selectedType", "1" }, { "userSelect", "pickuser|||PICKDOM|||||" } }));
 
-            site.Sql("INSERT INTO tsysAssetRelationTypes (Name, AppliesTo) VALUES ('Pick relation', 33)");
-            string type = Count("SELECT RelationTypeID FROM tsysAssetRelationTypes WHERE Name = 'Pick relation'");
+            string type = Count("SELECT RelationTypeID FROM tsysAssetRelationTypes WHERE Name = 'Used by'");
             var relation = new Dictionary<string, string> { { "AddRelation(s)", "[\"" + parent + "\"]" }, { "typeSelect", type }, { "assetOrUser", "1" }, { "assetOrUserData", child.ToString() }, { "comments", "picked" } };
             Assert.Equal("ok", Post("AssetActions.aspx?action=addrelation", relation));
             relation["assetOrUser"] = "2";
             relation["assetOrUserData"] = "pickuser|||PICKDOM";
             Assert.Equal("ok", Post("AssetActions.aspx?action=addrelation", relation));
+            relation["assetOrUser"] = "-1";
+            relation["assetOrUserData"] = "-1|||-1";
+            Assert.Equal("ok", Post("AssetActions.aspx?action=addrelation", relation));
             Assert.Equal("1", Count("SELECT COUNT(*) FROM tblAssetRelations WHERE ParentAssetID = " + parent + " AND ChildAssetID = " + child + " AND Type = " + type));
             Assert.Equal("1", Count("SELECT COUNT(*) FROM tblAssetUserRelations WHERE AssetID = " + parent + " AND Username = 'pickuser' AND Userdomain = 'PICKDOM'"));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM tblAssetUserRelations WHERE AssetID = " + parent + " AND Username = 'lastuser' AND Userdomain = 'PICKDOM'"));
+            Assert.Matches("Child</td><td><a [^>]*>pickpc-child</a></td><td>Used by</td>[\\s\\S]*PICKDOM\\\\pickuser[\\s\\S]*PICKDOM\\\\lastuser",
+                site.Get(Admin, "Asset/Relations/EditRelations.aspx?AssetID=" + parent));
+        }
+
+        [Fact]
+        public void TheListFiltersByStateAndTypeAndALabelFormatIsPicked()
+        {
+            int windows = Asset("filterpc-windows"), retired = Asset("filterpc-retired"), printer = Asset("filterpc-printer");
+            site.Sql("UPDATE tblAssets SET Assettype = -1 WHERE AssetID IN (" + windows + ", " + retired + ")");
+            site.Sql("UPDATE tblAssets SET Assettype = 16 WHERE AssetID = " + printer);
+            site.Sql("UPDATE tblAssetCustom SET State = 2 WHERE AssetID = " + retired);
+            Assert.Equal(new[] { "filterpc-printer", "filterpc-windows" }, Names(site.Get(Admin, "AssetActions.aspx?action=getallassets&s1=filterpc&s12=1")));
+            string list = site.Get(Admin, "AssetActions.aspx?action=getallassets&s1=filterpc&s2=-1&s12=1");
+            Assert.Equal(new[] { "filterpc-windows" }, Names(list));
+            Assert.Contains("\"Windows\"", list);
+
+            Assert.Contains("<option value=\"8x2\">", Post("AssetActions.aspx?action=labeldocs&current=5x3&orientation=2&col=000000", new Dictionary<string, string> { { "data", "" } }));
+            Assert.Equal("8x2", Post("AssetActions.aspx?action=labeldocs&current=5x3&orientation=2&col=000000", new Dictionary<string, string> { { "LabelDocSelect", "8x2" } }));
+            using (var client = site.As(Admin))
+            {
+                client.PostAsync("AssetActions.aspx?action=qrcodes", new FormUrlEncodedContent(new Dictionary<string, string> { { "Ok", "[\"" + windows + "\"]" }, { "ToAppend", "8x2" } })).Wait();
+                Assert.StartsWith("%PDF-1.4", client.GetStringAsync("QRCodes.aspx?type=2&orientation=2&document=8x2&color=000000&papertype=1&url=0&textalign=0&titleposition=0").Result);
+            }
         }
 
         [Fact]
@@ -220,9 +248,10 @@ namespace WebConsole.Tests
                 Assert.Contains("\"exportpc-1\"", all);
                 Assert.Contains("\"exportpc-2\"", all);
                 client.PostAsync("AssetActions.aspx?action=setassetsexport", new FormUrlEncodedContent(new Dictionary<string, string> { { "AssetIDS", "{\"" + first + "\":\"x\"}" } })).Wait();
-                string xml = client.GetAsync("export.aspx?export=xml&type=2&det=allassets&s1=exportpc").Result.Content.ReadAsStringAsync().Result;
-                Assert.Contains("<AssetName>exportpc-1</AssetName>", xml);
-                Assert.DoesNotContain("exportpc-2", xml);
+                byte[] xml = client.GetAsync("export.aspx?export=xml&type=2&det=allassets&s1=exportpc").Result.Content.ReadAsByteArrayAsync().Result;
+                var assets = System.Xml.Linq.XDocument.Load(new MemoryStream(xml)).Root.Elements("Asset").ToList();
+                Assert.Equal(new[] { "exportpc-1" }, assets.Select(a => (string)a.Element("AssetName")));
+                System.Xml.Linq.XDocument.Load(client.GetStreamAsync("export.aspx?export=xls&type=2&det=allassets&s1=exportpc").Result);
             }
         }
 

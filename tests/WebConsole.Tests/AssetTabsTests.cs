@@ -44,10 +44,9 @@ namespace WebConsole.Tests
         [Fact]
         public void EditRelationsLoadsTheRelationsForAUserWhoMayReadAndSendsOthersAway()
         {
-            site.Sql("INSERT INTO tsysAssetRelationTypes (Name, ReverseName, AppliesTo) VALUES ('Connected to', 'Connected from', 1)");
             site.Sql("INSERT INTO tblAssetRelations (ParentAssetID, ChildAssetID, Type) VALUES (71, 72, 1)");
             site.Sql("INSERT INTO tblAssetUserRelations (AssetID, Username, Userdomain, Type) VALUES (72, 'jdoe', 'CONSOLE', 1)");
-            Assert.Equal("", site.Get(Admin, "Asset/Relations/EditRelations.aspx?AssetID=72"));
+            Assert.Contains("<td>Parent</td><td><a href=\"/asset.aspx?AssetID=71\"></a></td><td>Connected to</td>", site.Get(Admin, "Asset/Relations/EditRelations.aspx?AssetID=72"));
             using (var client = site.As(@"CONSOLE\nobody"))
                 Assert.Equal(HttpStatusCode.Found, client.GetAsync("Asset/Relations/EditRelations.aspx?AssetID=72").Result.StatusCode);
         }
