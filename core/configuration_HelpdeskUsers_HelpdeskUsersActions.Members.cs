@@ -1,13 +1,23 @@
 using System.Data;
+using System.Linq;
 
 /// <summary>Members that the handler's markup (~/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx) and code read
 /// and its code-behind lacks: the Active Directory users to pick from (data) and their domains (userdoms) for the
-/// select-users form, the licence, and FixSelection, the form field name of a user.</summary>
+/// select-users form, the licence, and FixSelection, the form field name of a user. Also the saves that the users page
+/// sends and the code-behind lacks (addteam, selectteams, changeuserrole), and that only the form the action names is
+/// drawn (the markup holds five).</summary>
 public partial class configuration_HelpdeskUsers_HelpdeskUsersActions
 {
     protected DataTable data;
     protected DataTable userdoms;
     protected LS.License license;
+
+    /// <summary>The form that each dialog action shows.</summary>
+    private static readonly System.Collections.Generic.Dictionary<string, string> Forms = new System.Collections.Generic.Dictionary<string, string>
+    {
+        { "addteam", "frmaddteam" }, { "newteam", "frmaddteam" }, { "addclient", "addclientfrm" }, { "selectuser", "selectuserfrm" },
+        { "changeteams", "frmchangeteams" }, { "selectteams", "frmchangeteams" }, { "addpermission", "frmaddpermission" },
+    };
 
     protected override void OnLoad(System.EventArgs e)
     {
@@ -19,6 +29,83 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions
             LS.DB.NewDBParameter("@p1", domain));
         userdoms = LS.DB.ExecuteDataset("SELECT DISTINCT Userdomain FROM tblADusers ORDER BY Userdomain");
         base.OnLoad(e);
+
+        string action = Request.QueryString["action"] ?? "";
+        string form;
+        Forms.TryGetValue(action, out form);
+        if (Request.HttpMethod == "POST" && Request["isLoad"] == null)
+        {
+            switch (action)
+            {
+                case "addteam": AddTeam(); form = null; break;
+                case "selectteams": SelectTeams(); form = null; break;
+                case "changeuserrole": ChangeUserRole(); form = null; break;
+            }
+        }
+        foreach (System.Web.UI.Control control in Controls)
+            if (control is System.Web.UI.HtmlControls.HtmlForm) control.Visible = control.ID == form;
+    }
+
+    /// <summary>The Add Team dialog's save: the team, answered as the teams table's new row (name, id).</summary>
+    private void AddTeam()
+    {
+        string name = (Request.Form["teamname"] ?? "").Trim();
+        if (name == "")
+        {
+            Answer(true, "A team name is required.");
+            return;
+        }
+        int teamid = System.Convert.ToInt32(LS.DB.ExecuteScalar("INSERT INTO htblteams (teamname, color) VALUES (@p1, @p2); SELECT CAST(scope_identity() AS int)",
+            LS.DB.NewDBParameter("@p1", name), LS.DB.NewDBParameter("@p2", Request.Form["color"] ?? "#000000")));
+        foreach (string id in (Request.Form["typeids"] ?? "").Split(',').Where(id => id.Trim() != ""))
+            LS.DB.ExecuteSQL("INSERT INTO tblitemteams (itemteamid, itemid) VALUES (@p1, @p2)", LS.DB.NewDBParameter("@p1", teamid), LS.DB.NewDBParameter("@p2", id));
+        Answer(false, "", new[] { new object[] { name, teamid } });
+    }
+
+    /// <summary>The Make agent dialog's save: the user's role and e-mail as chosen; the teams and leaders go back to the
+    /// page, which sends them on with changeuserrole.</summary>
+    private void SelectTeams()
+    {
+        int role;
+        if (int.TryParse(Request.Form["agentrole"], out role) && role > 0)
+            LS.DB.ExecuteSQL("UPDATE htblusers SET roleid = @p1 WHERE userid = @p2", LS.DB.NewDBParameter("@p1", role), LS.DB.NewDBParameter("@p2", Request["uid"]));
+        if (!string.IsNullOrEmpty(Request.Form["email"]))
+            LS.DB.ExecuteSQL("UPDATE htblusers SET email = @p1 WHERE userid = @p2", LS.DB.NewDBParameter("@p1", Request.Form["email"]), LS.DB.NewDBParameter("@p2", Request["uid"]));
+        Answer(false, "", new[] { new object[] { Request.Form["teams"] ?? "", Request.Form["leaders"] ?? "" } });
+    }
+
+    /// <summary>Makes user id an agent (toagent=1) in the teams given, active while agent licences are left (Emsg "True"),
+    /// else inactive; toagent=0 makes the agent a normal user again.</summary>
+    private void ChangeUserRole()
+    {
+        var userid = LS.DB.NewDBParameter("@p1", Request["id"]);
+        LS.DB.ExecuteSQL("DELETE FROM htblagentteam WHERE agentid IN (SELECT agentid FROM htblagents WHERE userid = @p1)", userid);
+        if (Request["toagent"] != "1")
+        {
+            LS.DB.ExecuteSQL("DELETE FROM htblagents WHERE userid = @p1", LS.DB.NewDBParameter("@p1", Request["id"]));
+            LS.AppDataCacheController.ClearAllCache();
+            Answer(false, "");
+            return;
+        }
+        int agentCount = System.Convert.ToInt32(LS.DB.ExecuteScalar("SELECT COUNT(agentid) FROM htblagents WHERE active = 1 AND userid <> @p1", LS.DB.NewDBParameter("@p1", Request["id"])));
+        bool active = license.AgentTrial || agentCount < license.LicensedAgents;
+        object agentid = LS.DB.ExecuteScalar("SELECT agentid FROM htblagents WHERE userid = @p1", LS.DB.NewDBParameter("@p1", Request["id"]));
+        if (agentid == null)
+            agentid = LS.DB.ExecuteScalar("INSERT INTO htblagents (userid, active, dateformat) VALUES (@p1, @p2, '{YEAR}-{MONTH}-{DAY}'); SELECT CAST(scope_identity() AS int)",
+                LS.DB.NewDBParameter("@p1", Request["id"]), LS.DB.NewDBParameter("@p2", active));
+        else
+            LS.DB.ExecuteSQL("UPDATE htblagents SET active = @p1 WHERE agentid = @p2", LS.DB.NewDBParameter("@p1", active), LS.DB.NewDBParameter("@p2", agentid));
+        string[] leaders = (Request.Form["leaders"] ?? "").Split(',');
+        foreach (string team in (Request.Form["teams"] ?? "").Split(',').Where(t => t.Trim() != ""))
+            LS.DB.ExecuteSQL("INSERT INTO htblagentteam (agentid, teamid, webroleid) VALUES (@p1, @p2, @p3)", LS.DB.NewDBParameter("@p1", agentid),
+                LS.DB.NewDBParameter("@p2", team), LS.DB.NewDBParameter("@p3", (int)(leaders.Contains(team) ? LS.Models.Webrole.Teamleader : LS.Models.Webrole.Agent)));
+        LS.AppDataCacheController.ClearAllCache();
+        Answer(false, active ? "True" : "False");
+    }
+
+    private void Answer(bool error, string message, object[][] rows = null)
+    {
+        Response.Write(Newtonsoft.Json.JsonConvert.SerializeObject(new { Error = error, Emsg = message, AddedRows = rows ?? new object[0][] }));
     }
 
     /// <summary>A value as a form field name: the characters that a field name cannot hold become "_".</summary>
