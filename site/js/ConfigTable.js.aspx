@@ -1,7 +1,7 @@
 <%@ Page Language="C#" ContentType="text/javascript" EnableViewState="false" EnableSessionState="False" %>
 /* ~/js/ConfigTable.js.aspx: the configuration tables (table.configtable) of the console's pages.
    MakeConfigtablesArray(selector, url, options, unused, callback) makes each table that the selector finds a DataTable
-   (options: the caller's DataTables options) whose unlocked axis cells are edited in place, and returns the tables by id.
+   (options: the caller's DataTables options, an object or its JSON text) whose unlocked axis cells are edited in place, and returns the tables by id.
    An edit goes to url (relative to the page) with action = the table's id, in the query and the form; the add form is
    the .AddForm link's href, shown in a StandardDialog, whose answer's rows go into the table that its rel names; a
    .table-action-deletelink posts its row's axis cells to its href (or to the table's url) with action = its rel, and
@@ -76,7 +76,7 @@ function MakeConfigtablesArray(selector, url, options, unused, callback) {
         table.data("configtable", { url: url, callback: typeof callback === "function" ? callback : null });
         MakeConfigtableCellsEditable(table, table.find("tbody tr:not(.dummy) td"));
         tables[table.attr("id")] = table.dataTable($.extend({ paging: false, searching: false, info: false, ordering: false, autoWidth: false },
-            typeof options === "object" ? options : {}));
+            typeof options === "object" ? options : typeof options === "string" && options !== "" ? $.parseJSON(options) : {}));
     });
     return tables;
 }
