@@ -76,7 +76,7 @@ function MakeConfigtablesArray(selector, url, options, unused, callback) {
         var table = $(this);
         table.data("configtable", { url: url, callback: typeof callback === "function" ? callback : null });
         MakeConfigtableCellsEditable(table, table.find("tbody tr:not(.dummy) td"));
-        table.on("change.configtable", "tbody select[title], tbody input:checkbox[title]", function () {
+        table.off("change.configtable").on("change.configtable", "tbody select[title], tbody input:checkbox[title]", function () {
             PostConfigtableControl(table, this);
         });
         tables[table.attr("id")] = table.dataTable($.extend({ paging: false, searching: false, info: false, ordering: false, autoWidth: false },
