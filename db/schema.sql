@@ -259,6 +259,23 @@ CREATE TABLE alertReportPages (pageid int IDENTITY(1,1) PRIMARY KEY, pagename nv
 GO
 CREATE TABLE home (homeid int IDENTITY(1,1) PRIMARY KEY, hreq nvarchar(250), htitle nvarchar(250), hshowcolor nvarchar(10), homePagePriority int, homepagePage int)
 GO
+-- The shipped alert page (the widget's page 1 until one is chosen) and its reports, each counted on the widget.
+CREATE VIEW web50AssetsWithScanningIssues AS
+SELECT AssetID, AssetName, Domain, IPAddress, Lastseen, ScanningIssues FROM tblAssets WHERE ScanningIssues > 0
+GO
+CREATE VIEW web50AssetsNotSeenIn30Days AS
+SELECT AssetID, AssetName, Domain, IPAddress, Lastseen FROM tblAssets WHERE Lastseen < DATEADD(day, -30, GETDATE())
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets with scanning issues', 'web50AssetsWithScanningIssues')
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets not seen in the last 30 days', 'web50AssetsNotSeenIn30Days')
+GO
+INSERT INTO alertReportPages (pagename) VALUES ('Default')
+GO
+INSERT INTO home (hreq, htitle, hshowcolor, homePagePriority, homepagePage) VALUES ('web50AssetsWithScanningIssues', 'Assets with scanning issues', '1', 1, 1)
+GO
+INSERT INTO home (hreq, htitle, hshowcolor, homePagePriority, homepagePage) VALUES ('web50AssetsNotSeenIn30Days', 'Assets not seen in the last 30 days', '1', 2, 1)
+GO
 -- Unresolved.aspx: helpdesk tickets (ticketstateid 1 is closed) with their SLA deadlines; resolvecalc 0 waits for the
 -- initial response (slainitial), 1 for the resolution (slaresolved).
 CREATE TABLE htblticket (ticketid int IDENTITY(1,1) PRIMARY KEY, subject nvarchar(max), ticketstateid int, resolvecalc bit DEFAULT 0, slaname nvarchar(250), slainitial datetime, slaresolved datetime, tickettypeid int, userid int, agentid int, spam bit DEFAULT 0, priority int, fromuserid int, sourceid int, [date] datetime)
@@ -847,6 +864,218 @@ INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: users', 'web5
 GO
 INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: mailboxes', 'web50Office365TenantMailboxes')
 GO
+-- The reports that the pages link to (Report/report.aspx?det=<name>&@<field>=<value>), each a procedure run with the
+-- link's values on the tables that the linking page reads: the asset list (089), the asset sections (090, 108), the
+-- user tabs (061, 078), the widgets (032, 043, 055) and the SQL Server licence page (111).
+CREATE PROCEDURE dbo.Web50getdomain @domain nvarchar(150) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets WHERE tblAssets.Domain = @domain ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets in a domain', 'Web50getdomain')
+GO
+CREATE PROCEDURE dbo.web50findbymodel @model nvarchar(150) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblAssetCustom.Manufacturer, tblAssetCustom.Model FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.Model = @model ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets of a model', 'web50findbymodel')
+GO
+CREATE PROCEDURE dbo.Web50findallbyvendor @vendor nvarchar(150) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblAssetCustom.Manufacturer, tblAssetCustom.Model FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.Manufacturer = @vendor ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets of a manufacturer', 'Web50findallbyvendor')
+GO
+CREATE PROCEDURE dbo.web50get1IPlocation @iplocation nvarchar(250) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblAssets.IPAddress, tsysIPLocations.IPLocation FROM tblAssets INNER JOIN tsysIPLocations ON tsysIPLocations.LocationID = tblAssets.LocationID WHERE tsysIPLocations.IPLocation = @iplocation ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets in an IP location', 'web50get1IPlocation')
+GO
+CREATE PROCEDURE dbo.Web50getdevicebyos @os nvarchar(250) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tsysOS.OSname FROM tblAssets INNER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode WHERE tsysOS.OSname = @os ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets with an operating system', 'Web50getdevicebyos')
+GO
+CREATE PROCEDURE dbo.web50getOSbyDescription @OS nvarchar(250) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tsysOS.OSname FROM tblAssets INNER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode WHERE tsysOS.OSname = @OS ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Operating system', 'web50getOSbyDescription')
+GO
+CREATE PROCEDURE dbo.Web50getdevicebytype @devicetype int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tsysAssetTypes.AssetTypename FROM tblAssets LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssets.Assettype = @devicetype ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets of an asset type', 'Web50getdevicebytype')
+GO
+CREATE PROCEDURE dbo.Web50getdevicebystate @state int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblState.Statename FROM tblAssets LEFT JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT JOIN tblState ON tblState.State = COALESCE(tblAssetCustom.State, 1) WHERE COALESCE(tblAssetCustom.State, 1) = CAST(@state AS int) ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets in a state', 'Web50getdevicebystate')
+GO
+CREATE PROCEDURE dbo.web50serverassets @scanserver nvarchar(150) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblAssets.Scanserver FROM tblAssets WHERE tblAssets.Scanserver = @scanserver ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets linked to a scan server', 'web50serverassets')
+GO
+CREATE PROCEDURE dbo.web50getassetgroups @assetgroupid int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblAssetGroups.AssetGroup FROM tblAssets INNER JOIN tblAssetGroupLink ON tblAssetGroupLink.AssetID = tblAssets.AssetID INNER JOIN tblAssetGroups ON tblAssetGroups.AssetGroupID = tblAssetGroupLink.AssetGroupID WHERE tblAssetGroupLink.AssetGroupID = @assetgroupid ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets in an asset group', 'web50getassetgroups')
+GO
+CREATE PROCEDURE dbo.web50FindbyDomainandOU @ou nvarchar(500), @domain nvarchar(150) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblADComputers.OU FROM tblAssets INNER JOIN tblADComputers ON tblADComputers.AssetID = tblAssets.AssetID WHERE tblADComputers.OU = @ou AND tblAssets.Domain = @domain ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets in an OU', 'web50FindbyDomainandOU')
+GO
+CREATE PROCEDURE dbo.web50FindByDomainAndCompany @company nvarchar(250), @domain nvarchar(150) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblADComputers.Company FROM tblAssets INNER JOIN tblADComputers ON tblADComputers.AssetID = tblAssets.AssetID WHERE tblADComputers.Company = @company AND tblAssets.Domain = @domain ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets in an AD company', 'web50FindByDomainAndCompany')
+GO
+CREATE PROCEDURE dbo.web50FindByDomainAndLocation @location nvarchar(250), @domain nvarchar(150) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblADComputers.Location FROM tblAssets INNER JOIN tblADComputers ON tblADComputers.AssetID = tblAssets.AssetID WHERE tblADComputers.Location = @location AND tblAssets.Domain = @domain ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets in an AD location', 'web50FindByDomainAndLocation')
+GO
+CREATE PROCEDURE dbo.web50AssetsDisabledEnabledInAd @enabled bit AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblADComputers.OU FROM tblAssets INNER JOIN tblADComputers ON tblADComputers.AssetID = tblAssets.AssetID WHERE tblADComputers.IsEnabled = @enabled ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets enabled or disabled in AD', 'web50AssetsDisabledEnabledInAd')
+GO
+CREATE PROCEDURE dbo.web50findusersbydomain @domain nvarchar(150) AS
+SELECT Username, Userdomain, Displayname, Email, OU FROM tblADusers WHERE Userdomain = @domain ORDER BY Username
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Users in a domain', 'web50findusersbydomain')
+GO
+CREATE PROCEDURE dbo.web50findusersbyOU @OU nvarchar(max) AS
+SELECT Username, Userdomain, Displayname, Email, OU FROM tblADusers WHERE OU = @OU ORDER BY Username
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Users in an OU', 'web50findusersbyOU')
+GO
+CREATE PROCEDURE dbo.web50usersbyadgroup @id int AS
+SELECT tblADusers.Username, tblADusers.Userdomain, tblADusers.Displayname, tblADGroups.Name AS ADGroup FROM tblADusers INNER JOIN tblADMembership ON tblADMembership.ADUserID = tblADusers.ADUserID INNER JOIN tblADGroups ON tblADGroups.ADObjectID = tblADMembership.ADObjectID WHERE tblADMembership.ADObjectID = @id ORDER BY tblADusers.Username
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Users in an AD group', 'web50usersbyadgroup')
+GO
+CREATE PROCEDURE dbo.Web50FindAndroidOsName @osname nvarchar(250) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tsysOS.OSname, tblIntuneDevices.OsName AS IntuneOsName, tblIntuneDevices.OsVersion FROM tblAssets LEFT JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode LEFT JOIN tblIntuneDevices ON tblIntuneDevices.AssetID = tblAssets.AssetID WHERE tblAssets.Assettype = 200 AND (tsysOS.OSname = @osname OR tblIntuneDevices.OsName = @osname) ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Android devices with an OS name', 'Web50FindAndroidOsName')
+GO
+CREATE PROCEDURE dbo.Web50FindAndroidOsVersion @osname nvarchar(100), @osversion nvarchar(100) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblIntuneDevices.OsName, tblIntuneDevices.OsVersion FROM tblAssets INNER JOIN tblIntuneDevices ON tblIntuneDevices.AssetID = tblAssets.AssetID WHERE tblAssets.Assettype = 200 AND tblIntuneDevices.OsName = @osname AND tblIntuneDevices.OsVersion = @osversion ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Android devices with an OS version', 'Web50FindAndroidOsVersion')
+GO
+CREATE PROCEDURE dbo.Web50FindIosName @osname nvarchar(250) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tsysOS.OSname, tblIntuneDevices.OsName AS IntuneOsName, tblIntuneDevices.OsVersion FROM tblAssets LEFT JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode LEFT JOIN tblIntuneDevices ON tblIntuneDevices.AssetID = tblAssets.AssetID WHERE tblAssets.Assettype IN (68, 204, 205, 206) AND (tsysOS.OSname = @osname OR tblIntuneDevices.OsName = @osname) ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('iOS devices with an OS name', 'Web50FindIosName')
+GO
+CREATE PROCEDURE dbo.Web50FindIosVersion @osversion nvarchar(100) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblIntuneDevices.OsName, tblIntuneDevices.OsVersion FROM tblAssets INNER JOIN tblIntuneDevices ON tblIntuneDevices.AssetID = tblAssets.AssetID WHERE tblAssets.Assettype IN (68, 204, 205, 206) AND tblIntuneDevices.OsVersion = @osversion ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('iOS devices with an OS version', 'Web50FindIosVersion')
+GO
+CREATE PROCEDURE dbo.Web50FindWindowsPhoneOSVersion @osversion nvarchar(100) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblIntuneDevices.OsName, tblIntuneDevices.OsVersion FROM tblAssets INNER JOIN tblIntuneDevices ON tblIntuneDevices.AssetID = tblAssets.AssetID WHERE tblAssets.Assettype = 202 AND tblIntuneDevices.OsVersion = @osversion ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Windows Phones with an OS version', 'Web50FindWindowsPhoneOSVersion')
+GO
+CREATE PROCEDURE dbo.Web50FindCellPhoneOSVersion @osversion nvarchar(100) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblIntuneDevices.OsName, tblIntuneDevices.OsVersion FROM tblAssets INNER JOIN tblIntuneDevices ON tblIntuneDevices.AssetID = tblAssets.AssetID WHERE tblAssets.Assettype = 201 AND tblIntuneDevices.OsVersion = @osversion ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Cell phones with an OS version', 'Web50FindCellPhoneOSVersion')
+GO
+CREATE PROCEDURE dbo.web50getbychromeososversion @version nvarchar(100) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblChromeOs.Model, tblChromeOs.OsVersion, tblChromeOs.Status FROM tblAssets INNER JOIN tblChromeOs ON tblChromeOs.AssetID = tblAssets.AssetID WHERE tblChromeOs.OsVersion = @version ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Chrome OS devices with an OS version', 'web50getbychromeososversion')
+GO
+CREATE PROCEDURE dbo.web50getbychromeosstatus @status nvarchar(50) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblChromeOs.Model, tblChromeOs.OsVersion, tblChromeOs.Status FROM tblAssets INNER JOIN tblChromeOs ON tblChromeOs.AssetID = tblAssets.AssetID WHERE tblChromeOs.Status = @status ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Chrome OS devices with a status', 'web50getbychromeosstatus')
+GO
+CREATE PROCEDURE dbo.web50getbychromeosou @ou nvarchar(max) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblChromeOs.Model, tblChromeOs.OsVersion, tblChromeOs.OrgUnitPath FROM tblAssets INNER JOIN tblChromeOs ON tblChromeOs.AssetID = tblAssets.AssetID WHERE tblChromeOs.OrgUnitPath = @ou ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Chrome OS devices in an OU', 'web50getbychromeosou')
+GO
+CREATE PROCEDURE dbo.Web50citrixguestsinappliance @applianceid int AS
+SELECT tblCitrixGuest.AssetId, tblCitrixGuest.Name, tblCitrixGuest.Description, tblCitrixGuest.State FROM tblCitrixGuest WHERE tblCitrixGuest.ApplianceId = @applianceid ORDER BY tblCitrixGuest.Name
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Citrix guests in an appliance', 'Web50citrixguestsinappliance')
+GO
+CREATE PROCEDURE dbo.Web50citrixnetworkinterfaces @networkid int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblCitrixPhysicalInterface.DeviceName AS Device, tblCitrixPhysicalInterface.Mac FROM tblCitrixPhysicalInterface INNER JOIN tblAssets ON tblAssets.AssetID = tblCitrixPhysicalInterface.AssetId WHERE tblCitrixPhysicalInterface.NetworkId = @networkid
+UNION ALL SELECT tblAssets.AssetID, tblAssets.AssetName, tblCitrixVirtualInterface.Device, tblCitrixVirtualInterface.Mac FROM tblCitrixVirtualInterface INNER JOIN tblAssets ON tblAssets.AssetID = tblCitrixVirtualInterface.AssetId WHERE tblCitrixVirtualInterface.NetworkId = @networkid
+ORDER BY AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Network interfaces of a Citrix network', 'Web50citrixnetworkinterfaces')
+GO
+CREATE PROCEDURE dbo.web50datacenteresxis @datacenterid int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblVmwareHost.Version, tblVmwareHost.ConnectionState, tblVmwareHost.PowerState FROM tblAssets INNER JOIN tblVmwareHost ON tblVmwareHost.AssetId = tblAssets.AssetID WHERE tblVmwareHost.DatacenterId = @datacenterid ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('ESXi hosts in a datacenter', 'web50datacenteresxis')
+GO
+CREATE PROCEDURE dbo.web50clusteresxis @clusterid int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblVmwareHost.Version, tblVmwareHost.ConnectionState, tblVmwareHost.PowerState FROM tblAssets INNER JOIN tblVmwareHost ON tblVmwareHost.AssetId = tblAssets.AssetID WHERE tblVmwareHost.EsxiClusterId = @clusterid ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('ESXi hosts in a cluster', 'web50clusteresxis')
+GO
+CREATE PROCEDURE dbo.web50datastoreclusterdatastores @datastoreclusterid int AS
+SELECT Name, Type, TotalSpace, FreeSpace, Accessible FROM tblVmwareDatastore WHERE DatastoreClusterId = @datastoreclusterid ORDER BY Name
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Datastores in a datastore cluster', 'web50datastoreclusterdatastores')
+GO
+CREATE PROCEDURE dbo.web50getinstancesbyawsregion @AwsRegion nvarchar(100) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAwsInstance.InstanceId, tblAwsInstance.State, tblAwsRegion.Region FROM tblAssets INNER JOIN tblAwsInstance ON tblAwsInstance.AssetId = tblAssets.AssetID INNER JOIN tblAwsSubnet ON tblAwsSubnet.AwsSubnetId = tblAwsInstance.AwsSubnetId INNER JOIN tblAwsContainer ON tblAwsContainer.AwsContainerId = tblAwsSubnet.AwsContainerId INNER JOIN tblAwsRegion ON tblAwsRegion.Code = tblAwsContainer.RegionCode WHERE tblAwsRegion.Region = @AwsRegion ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('AWS instances in a region', 'web50getinstancesbyawsregion')
+GO
+CREATE PROCEDURE dbo.web50getassetsbyawsregion @AwsRegion nvarchar(100) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAwsContainer.VpcId AS AwsId, tblAwsRegion.Region FROM tblAssets INNER JOIN tblAwsContainer ON tblAwsContainer.AssetId = tblAssets.AssetID INNER JOIN tblAwsRegion ON tblAwsRegion.Code = tblAwsContainer.RegionCode WHERE tblAwsRegion.Region = @AwsRegion
+UNION ALL SELECT tblAssets.AssetID, tblAssets.AssetName, tblAwsInstance.InstanceId, tblAwsRegion.Region FROM tblAssets INNER JOIN tblAwsInstance ON tblAwsInstance.AssetId = tblAssets.AssetID INNER JOIN tblAwsSubnet ON tblAwsSubnet.AwsSubnetId = tblAwsInstance.AwsSubnetId INNER JOIN tblAwsContainer ON tblAwsContainer.AwsContainerId = tblAwsSubnet.AwsContainerId INNER JOIN tblAwsRegion ON tblAwsRegion.Code = tblAwsContainer.RegionCode WHERE tblAwsRegion.Region = @AwsRegion
+ORDER BY AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('AWS assets in a region', 'web50getassetsbyawsregion')
+GO
+CREATE PROCEDURE dbo.web50getassetsbyawsavailibilityzone @AwsAvailabilityZone nvarchar(100) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAwsInstance.InstanceId, tblAwsSubnet.AvailabilityZone FROM tblAssets INNER JOIN tblAwsInstance ON tblAwsInstance.AssetId = tblAssets.AssetID INNER JOIN tblAwsSubnet ON tblAwsSubnet.AwsSubnetId = tblAwsInstance.AwsSubnetId WHERE tblAwsSubnet.AvailabilityZone = @AwsAvailabilityZone ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('AWS assets in an availability zone', 'web50getassetsbyawsavailibilityzone')
+GO
+CREATE PROCEDURE dbo.web50getassetsbyawshostid @AwsHostId int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAwsInstance.InstanceId, tblAwsHost.HostId FROM tblAssets INNER JOIN tblAwsInstance ON tblAwsInstance.AssetId = tblAssets.AssetID INNER JOIN tblAwsHost ON tblAwsHost.AwsHostId = tblAwsInstance.AwsHostId WHERE tblAwsInstance.AwsHostId = @AwsHostId ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('AWS assets on a host', 'web50getassetsbyawshostid')
+GO
+CREATE PROCEDURE dbo.Web50getassetsbyamiid @AWSAmiId int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAwsInstance.InstanceId, tblAwsAmi.ImageId FROM tblAssets INNER JOIN tblAwsInstance ON tblAwsInstance.AssetId = tblAssets.AssetID INNER JOIN tblAwsAmi ON tblAwsAmi.AwsAmiId = tblAwsInstance.AwsAmiId WHERE tblAwsInstance.AwsAmiId = @AWSAmiId ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('AWS assets with an AMI image', 'Web50getassetsbyamiid')
+GO
+CREATE PROCEDURE dbo.web50getassetsbyawssecuritygroupid @AWSSecurityGroupId int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAwsInstance.InstanceId, tblAwsSecurityGroup.GroupId FROM tblAssets INNER JOIN tblAwsInstance ON tblAwsInstance.AssetId = tblAssets.AssetID INNER JOIN tblAwsInstanceSecurityGroup ON tblAwsInstanceSecurityGroup.AwsInstanceId = tblAwsInstance.AwsInstanceId INNER JOIN tblAwsSecurityGroup ON tblAwsSecurityGroup.AwsSecurityGroupId = tblAwsInstanceSecurityGroup.AwsSecurityGroupId WHERE tblAwsInstanceSecurityGroup.AwsSecurityGroupId = @AWSSecurityGroupId ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('AWS assets in a security group', 'web50getassetsbyawssecuritygroupid')
+GO
+CREATE PROCEDURE dbo.web50Office365Department @tenantid nvarchar(36), @department nvarchar(250) AS
+SELECT u.DisplayName, u.UserPrincipalName, u.Department, u.Mail FROM tblOffice365User u INNER JOIN tblOffice365Organization o ON o.OrganizationId = u.OrganizationId WHERE o.TenantId = @tenantid AND u.Department = @department ORDER BY u.DisplayName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: users in a department', 'web50Office365Department')
+GO
+CREATE PROCEDURE dbo.web50Office365Group @groupid int AS
+SELECT u.DisplayName, u.UserPrincipalName, u.Department, u.Mail FROM tblOffice365User u INNER JOIN tblOffice365GroupMember m ON m.UserId = u.UserId WHERE m.GroupId = @groupid ORDER BY u.DisplayName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: members of a group', 'web50Office365Group')
+GO
+CREATE PROCEDURE dbo.web50Office365LicenseUsers @id int AS
+SELECT u.DisplayName, u.UserPrincipalName, u.Department, u.Mail FROM tblOffice365User u INNER JOIN tblOffice365UserLicense l ON l.UserId = u.UserId WHERE l.LicenseId = @id ORDER BY u.DisplayName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Office 365: users with a license', 'web50Office365LicenseUsers')
+GO
+CREATE PROCEDURE dbo.Web50FindSQLServerFull @name nvarchar(250) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tsysSqlServerEditions.Name AS Edition, tblSqlServers.Processors, tblSqlServers.Cores, tblSqlServers.Clients FROM tblSqlServers INNER JOIN tsysSqlServerEditions ON tsysSqlServerEditions.EditionID = tblSqlServers.EditionID INNER JOIN tblAssets ON tblAssets.AssetID = tblSqlServers.AssetID WHERE tsysSqlServerEditions.Name = @name ORDER BY tblAssets.AssetName
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('SQL Server installations of an edition', 'Web50FindSQLServerFull')
+GO
 -- Issue 8, the chart widget (~/Widgets/Chart.aspx, parts 043/055): a user's charts on the tabs (chartid = TabControlID)
 -- with the report each shows by default; a report's widgets (Query: the subtotal, "@@<column>=..."), fields (fieldid:
 -- a column of the report's query, in orderid order) and grouped fields; the fields' categories (one colour a field);
@@ -1009,12 +1238,12 @@ GO
 -- XenServer (Citrix) as scanned: a pool's hosts (each an asset, AssetId), networks, storage repositories with their
 -- physical block devices and virtual disk images, and settings (with the storage it uses by default, for crash dumps
 -- and for suspend images); a host's physical interfaces and a guest's virtual interfaces and block devices (AssetId:
--- the host or guest). Sizes in bytes; a guest's Memory (tblCitrixGuest, also PoolAssetId, HostAssetId) in MB.
+-- the host or guest; NetworkId: the network an interface is on). Sizes in bytes; a guest's Memory (tblCitrixGuest, also PoolAssetId, HostAssetId) in MB.
 CREATE TABLE tblCitrixHost (HostId int IDENTITY(1,1) PRIMARY KEY, PoolAssetId int, AssetId int, Name nvarchar(250), Hostname nvarchar(250), Address nvarchar(50), Description nvarchar(500), Edition nvarchar(100), Enabled bit, IsMaster bit)
 GO
-CREATE TABLE tblCitrixPhysicalInterface (PhysicalInterfaceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, DeviceName nvarchar(100), Mac nvarchar(50), Ip nvarchar(50), Netmask nvarchar(50), Gateway nvarchar(50), Dns nvarchar(250), Vendor nvarchar(250), Speed nvarchar(50), Mtu int, CurrentlyAttached bit, DisallowUnplug bit, LastUpdated datetime)
+CREATE TABLE tblCitrixPhysicalInterface (PhysicalInterfaceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, NetworkId int, DeviceName nvarchar(100), Mac nvarchar(50), Ip nvarchar(50), Netmask nvarchar(50), Gateway nvarchar(50), Dns nvarchar(250), Vendor nvarchar(250), Speed nvarchar(50), Mtu int, CurrentlyAttached bit, DisallowUnplug bit, LastUpdated datetime)
 GO
-CREATE TABLE tblCitrixVirtualInterface (VirtualInterfaceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Device nvarchar(100), Mac nvarchar(50), Gateway nvarchar(50), QosAlgorithmType nvarchar(100), QosAlgorithms nvarchar(250), StatusCode nvarchar(50), StatusDetails nvarchar(500), MacAutoGenerated bit, Mtu int, CurrentlyAttached bit)
+CREATE TABLE tblCitrixVirtualInterface (VirtualInterfaceId int IDENTITY(1,1) PRIMARY KEY, AssetId int, NetworkId int, Device nvarchar(100), Mac nvarchar(50), Gateway nvarchar(50), QosAlgorithmType nvarchar(100), QosAlgorithms nvarchar(250), StatusCode nvarchar(50), StatusDetails nvarchar(500), MacAutoGenerated bit, Mtu int, CurrentlyAttached bit)
 GO
 CREATE TABLE tblCitrixNetwork (NetworkId int IDENTITY(1,1) PRIMARY KEY, AssetId int, Name nvarchar(250), Description nvarchar(500), Bridge nvarchar(100), Tags nvarchar(500), Mtu int)
 GO

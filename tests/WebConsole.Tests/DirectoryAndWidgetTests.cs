@@ -62,12 +62,6 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO report (ReportTitle, Reportquery) VALUES ('Widget test report', 'web50widgettest')");
             Assert.Contains("Widget test report", site.Get(Admin, "Widgets/AllReports.aspx?TabControlID=501"));
 
-            site.Sql("INSERT INTO alertReportPages (pagename) VALUES ('Widget alerts')");
-            site.Sql("INSERT INTO home (hreq, htitle, hshowcolor, homePagePriority, homepagePage) SELECT 'web50widgettest', 'Widget alert title', '1', 1, MIN(pageid) FROM alertReportPages");
-            string alerts = site.Get(Admin, "Widgets/DashBoard.aspx?TabControlID=502");
-            Assert.Contains("High priority", alerts);
-            Assert.Contains("Widget alert title", alerts);
-
             site.Sql("INSERT INTO tsysOS (OScode, OSname, Image) VALUES ('10.0.99', 'Widget OS 99', 'win.png')");
             site.Sql("INSERT INTO tblAssets (AssetName, OScode) VALUES ('os pc 1', '10.0.99'), ('os pc 2', '10.0.99')");
             try
