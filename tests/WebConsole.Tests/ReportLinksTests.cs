@@ -35,7 +35,18 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO tblADComputers (AssetID, OU) VALUES (" + id + ", 'OU=Link,DC=corp')");
             site.Sql("INSERT INTO tsysSqlServerEditions (Name) VALUES ('Link SQL Edition')");
             site.Sql("INSERT INTO tblSqlServers (AssetID, EditionID) SELECT " + id + ", MAX(EditionID) FROM tsysSqlServerEditions");
+            try
+            {
+                OpenLinks(id);
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblAssets WHERE AssetName LIKE 'linkpc-%'");
+            }
+        }
 
+        private void OpenLinks(string id)
+        {
             string os = Follow(site.Get(Admin, "Widgets/OSOverview.aspx?TabControlID=2201"), "web50getOSbyDescription[^\"]*Link\\+OS\\+22");
             Assert.Contains("<td>linkpc-1</td>", os);
             Assert.Contains("<td>linkpc-2</td>", os);
@@ -69,7 +80,14 @@ namespace WebConsole.Tests
 
             site.Sql("INSERT INTO tblAssets (AssetName, ScanningIssues) VALUES ('issuepc-1', 1), ('issuepc-2', 3)");
             string issues = site.Sql("SELECT COUNT(*) FROM tblAssets WHERE ScanningIssues > 0").ToString();
-            page = site.Get(Admin, "Widgets/DashBoard.aspx?TabControlID=2202");
+            try
+            {
+                page = site.Get(Admin, "Widgets/DashBoard.aspx?TabControlID=2202");
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblAssets WHERE AssetName LIKE 'issuepc-%'");
+            }
             Assert.Matches(@"Assets with scanning issues</a> <span class=""lg"">\(" + issues + @"\)</span>", page);
             Assert.Matches(@"Assets not seen in the last 30 days\s*</a>\s*<span class=""lg"">\(\d+\)</span>", page);
             Assert.DoesNotContain("##ERROR", page);

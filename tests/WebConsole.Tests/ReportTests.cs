@@ -46,7 +46,7 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO tblOffice365Organization (TenantId, Displayname) VALUES ('7f0c1a2b-0000-4000-8000-000000000008', 'Report Tenant')");
             site.Sql("INSERT INTO tblOffice365Organization (TenantId, Displayname) VALUES ('7f0c1a2b-0000-4000-8000-000000000009', 'Other Tenant')");
             site.Sql("INSERT INTO tblOffice365Group (OrganizationId, DisplayName, Mail) SELECT OrganizationId, 'Tenant group ' || Displayname, 'g@test' FROM tblOffice365Organization WHERE Displayname IN ('Report Tenant', 'Other Tenant')");
-            string groups = site.Get(Admin, "Software/ReportInsert.aspx?det=web50Office365TenantGroups&@tenantid=7f0c1a2b-0000-4000-8000-000000000008&title=Groups");
+            string groups = site.Get(Admin, "ReportInsert.aspx?det=web50Office365TenantGroups&@tenantid=7f0c1a2b-0000-4000-8000-000000000008&title=Groups");
             Assert.Contains("Office 365: groups", groups);
             Assert.Contains("Tenant group Report Tenant", groups);
             Assert.DoesNotContain("Tenant group Other Tenant", groups);
