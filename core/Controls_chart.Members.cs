@@ -42,10 +42,11 @@ public partial class Controls_chart
         set { tabControlReportID = value; }
     }
 
-    /// <summary>The data table under the chart shows the report's rows.</summary>
+    /// <summary>The settings form shows the chart's settings, and the data table under the chart the report's rows.</summary>
     protected override void OnPreRender(System.EventArgs e)
     {
         base.OnPreRender(e);
+        FillForm();
         if (ViewModel.Error == "" && ViewModel.Showdata)
         {
             tabledata.DataSource = ViewModel.Data;

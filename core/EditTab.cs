@@ -4,7 +4,8 @@ using LS;
 using LS.Enums;
 using Newtonsoft.Json;
 
-/// <summary>~/EditTab.aspx?tabID=N: the dashboard's "Edit Tab" dialog. A GET shows the tab's name; its post renames
+/// <summary>~/EditTab.aspx?tabID=N: the dashboard's "Edit Tab" dialog. A GET shows the tab's name and the link that
+/// deletes the tab (the dashboard's DeleteTab, which refuses the last tab); its post renames
 /// the tab and answers JSON {Error, Emsg}. A global tab is renamed only by a user with EditTablesPages, a user's own
 /// tab only by that user.</summary>
 public class EditTab : NoViewStatePage
@@ -31,7 +32,9 @@ public class EditTab : NoViewStatePage
         }
         if (Request.HttpMethod != "POST")
         {
-            Response.Write(TabForm.Html(Convert.ToString(tab.Rows[0]["tabname"])));
+            // The dashboard's DeleteTab(link) deletes the tab that the link's parent names in xml:lang.
+            Response.Write(TabForm.Html(Convert.ToString(tab.Rows[0]["tabname"])) + "<span xml:lang=\"" + tabId +
+                "\"><a href=\"#\" id=\"btnDeleteTab\" onclick=\"return DeleteTab(this);\">" + Tr.Do("Delete tab") + "</a></span>");
             return;
         }
         string name = (Request.Form["tabname"] ?? "").Trim();

@@ -39,9 +39,9 @@ public class configuration_HelpdeskLicensesActions : NoViewStatePage
         {
             string key = action == "editagentlicense" ? Convert.ToString(DB.ExecuteScalar("SELECT licensekey FROM tblagentlicenses WHERE licenseid = @id",
                 DB.NewDBParameter("@id", id))) : "";
-            Response.Write("<form method=\"post\" action=\"#\">" + General.GetCsrfHtml() + "<fieldset><legend>" + Tr.Do("Agent license key") +
-                "</legend><textarea id=\"license\" name=\"license\" class=\"keyArea required\" rows=\"8\" cols=\"60\">" + HttpUtility.HtmlEncode(key) +
-                "</textarea></fieldset></form>");
+            Response.Write("<form method=\"post\" action=\"#\">" + General.GetCsrfHtml() + "<label for=\"license\">" + Tr.Do("Agent license key") +
+                "</label><br /><textarea id=\"license\" name=\"license\" class=\"keyArea required\" rows=\"8\" cols=\"60\">" + HttpUtility.HtmlEncode(key) +
+                "</textarea></form>");
             return;
         }
         string license = (Request.Form["license"] ?? "").Trim();

@@ -24,8 +24,8 @@ public class configuration_licenseSaveKey : NoViewStatePage
         }
         if (Request.HttpMethod != "POST")
         {
-            Response.Write("<form method=\"post\" action=\"#\">" + General.GetCsrfHtml() + "<fieldset><legend>" + Tr.Do("License key") +
-                "</legend><textarea id=\"license\" name=\"license\" class=\"keyArea required\" rows=\"8\" cols=\"60\"></textarea></fieldset></form>");
+            Response.Write("<form method=\"post\" action=\"#\">" + General.GetCsrfHtml() + "<label for=\"license\">" + Tr.Do("License key") +
+                "</label><br /><textarea id=\"license\" name=\"license\" class=\"keyArea required\" rows=\"8\" cols=\"60\"></textarea></form>");
             return;
         }
         string key = (Request.Form["license"] ?? "").Trim();

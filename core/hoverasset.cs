@@ -9,7 +9,8 @@ using LS.Enums;
 /// <summary>~/hoverasset.aspx?comp=, the hover popup of the client library (part 028) over each ".popup" element, from
 /// its rel: an asset id (tblAssets with its type, OS and make; needs ViewAssets), "u||domain||name" (the directory user,
 /// tblADusers; both parts URL-encoded) or "hdu||id" (the helpdesk user, htblusers): an HTML fragment with the picture
-/// and the facts that are filled in. "hpt||N" asks for the help text of topic N (tsyshelptexts). An unknown item or a
+/// and the facts that are filled in; "hdi||N" is the helpdesk ticket (htblticket: its subject, state, type, priority,
+/// user, agent and date, with the user's picture). "hpt||N" asks for the help text of topic N (tsyshelptexts). An unknown item or a
 /// refused asset gives an empty answer.</summary>
 public class hoverasset : NoViewStatePage
 {
@@ -56,6 +57,18 @@ public class hoverasset : NoViewStatePage
             writer.Write(Popup("user=" + HttpUtility.UrlEncode(user["username"].ToString()) + "&amp;domain=" + HttpUtility.UrlEncode(user["userdomain"].ToString()),
                 user["displayname"].ToString() == "" ? account : user["displayname"], "User", account, "Title", user["title"],
                 "Department", user["department"], "Company", user["company"], "E-mail", user["email"], "Phone", user["phone"], "Mobile", user["mobile"]));
+        }
+        else if (parts.Length == 2 && parts[0] == "hdi" && int.TryParse(parts[1], out id))
+        {
+            DataRow ticket = DB.GetFirstDataRow(@"SELECT t.subject, s.statename, y.typename, p.name AS priority, u.displayname, u.username, u.userdomain,
+                a.displayname AS agent, t.[date] FROM htblticket t LEFT JOIN htblticketstates s ON s.ticketstateid = t.ticketstateid
+                LEFT JOIN htbltickettypes y ON y.tickettypeid = t.tickettypeid LEFT JOIN htblpriorities p ON p.priorityid = t.priority
+                LEFT JOIN htblusers u ON u.userid = t.fromuserid LEFT JOIN htblagents g ON g.agentid = t.agentid
+                LEFT JOIN htblusers a ON a.userid = g.userid WHERE t.ticketid = @id", DB.NewDBParameter("@id", id));
+            if (ticket == null) return;
+            writer.Write(Popup("user=" + HttpUtility.UrlEncode(ticket["username"].ToString()) + "&amp;domain=" + HttpUtility.UrlEncode(ticket["userdomain"].ToString()),
+                "#" + id + ": " + ticket["subject"], "State", ticket["statename"], "Type", ticket["typename"], "Priority", ticket["priority"],
+                "User", ticket["displayname"].ToString() == "" ? ticket["username"] : ticket["displayname"], "Agent", ticket["agent"], "Date", ticket["date"]));
         }
         else if (parts.Length == 2 && parts[0] == "hpt" && int.TryParse(parts[1], out id))
         {

@@ -102,6 +102,31 @@ GO
 -- The widget catalogue: each widget's name, icon and the page that renders its body (?TabControlID=).
 CREATE TABLE tsyswebwidgets (controlid int IDENTITY(1,1) PRIMARY KEY, controlname nvarchar(150), icon nvarchar(250), url nvarchar(250))
 GO
+-- The widgets that the site serves (~/Widgets/*.aspx).
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('All reports', 'images/widget.png', 'Widgets/AllReports.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('AWS overview', 'images/widget.png', 'Widgets/AwsOverview.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Chart', 'images/widget.png', 'Widgets/Chart.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Chrome OS OU overview', 'images/widget.png', 'Widgets/ChromeOsOUOverview.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Alert reports', 'images/widget.png', 'Widgets/DashBoard.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Helpdesk news', 'images/widget.png', 'Widgets/HelpdeskNews.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Connected hubs', 'images/widget.png', 'Widgets/NumberOfConnectedHubs.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('OS overview', 'images/widget.png', 'Widgets/OSOverview.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Scan status', 'images/widget.png', 'Widgets/ScanStatus.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Calendar events', 'images/widget.png', 'Widgets/Tasks.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Unresolved tickets', 'images/widget.png', 'Widgets/Unresolved.aspx')
+GO
+INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('vCenter overview', 'images/widget.png', 'Widgets/vCenterOverview.aspx')
+GO
 -- The widgets placed on a tab (tabcontrolid is the TabControlID), by column and row.
 CREATE TABLE tsyswebtabwidgets (tabcontrolid int IDENTITY(1,1) PRIMARY KEY, tabid int, controlid int, columnnr int DEFAULT 1, rownr int DEFAULT 1)
 GO
@@ -867,6 +892,21 @@ GO
 CREATE TABLE categories (categoryid int IDENTITY(1,1) PRIMARY KEY, loginid int DEFAULT 0, color nvarchar(20), description nvarchar(250))
 GO
 CREATE TABLE setting (loginid int, name nvarchar(100), value nvarchar(max))
+GO
+-- The chart that the widget's report list offers on a new installation: the assets by type (its view, report,
+-- widget, field and the field's colour).
+CREATE VIEW web50chartassetsbytype AS SELECT COALESCE(tsysAssetTypes.AssetTypename, 'Unknown') AS AssetType, COUNT(*) AS Assets
+FROM tblAssets LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype GROUP BY COALESCE(tsysAssetTypes.AssetTypename, 'Unknown')
+GO
+INSERT INTO report (ReportTitle, Reportquery) VALUES ('Assets by type', 'web50chartassetsbytype')
+GO
+INSERT INTO ReportWidget (reportid, Query) SELECT reportid, '' FROM report WHERE Reportquery = 'web50chartassetsbytype'
+GO
+INSERT INTO reportfield (reportid, fieldid, orderid) SELECT reportid, 'Assets', 1 FROM report WHERE Reportquery = 'web50chartassetsbytype'
+GO
+INSERT INTO categories (color, description) VALUES ('#0084b4', 'Assets')
+GO
+INSERT INTO field (fieldid, categoryid) SELECT 'Assets', MAX(categoryid) FROM categories
 GO
 -- Issue 11: this machine's scan server, as the installation registers it (the pages that read the first scan server),
 -- with the settings that the server options page (033) requires: its listen port 9524, an uplink after 4 devices, the

@@ -21,14 +21,12 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO tsyswebtabs (pageid, tabname, globaltabs, taborder, template) SELECT MAX(pageid), 'My <tab>', 0, 1, 2 FROM tsyswebpages");
             site.Sql("INSERT INTO tsyswebtabs (pageid, tabname, globaltabs, taborder) VALUES (NULL, 'Shared tab', 1, 2)");
             site.Sql("INSERT INTO tsyswebtabs (pageid, tabname, globaltabs, taborder) VALUES (999, 'Someone elses tab', 0, 3)");
-            site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Test widget', 'images/w.png', 'Widgets/Test.aspx')");
-            site.Sql("INSERT INTO tsyswebtabwidgets (tabid, controlid, columnnr) SELECT (SELECT tabid FROM tsyswebtabs WHERE tabname = 'My <tab>'), MAX(controlid), 2 FROM tsyswebwidgets");
+            site.Sql("INSERT INTO tsyswebtabwidgets (tabid, controlid, columnnr) SELECT (SELECT tabid FROM tsyswebtabs WHERE tabname = 'My <tab>'), controlid, 2 FROM tsyswebwidgets WHERE url = 'Widgets/HelpdeskNews.aspx'");
             string page = site.Get(@"CONSOLE\dashuser", "Default.aspx");
             Assert.Contains("My &lt;tab&gt;", page);
             Assert.Contains("Shared tab", page);
             Assert.DoesNotContain("Someone elses tab", page);
-            Assert.Contains("Test widget", page);
-            Assert.Contains("Widgets/Test.aspx", page);
+            Assert.Contains("Widgets/HelpdeskNews.aspx", page);
             Assert.Contains("id=\"column2\"", page);
         }
 

@@ -21,14 +21,13 @@ namespace WebConsole.Tests
         {
             const string user = @"CONSOLE\tabowner";
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('tabowner', 'CONSOLE', 'Tab Owner')");
-            site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Asset summary', 'images/summary.png', 'Widgets/OSOverview.aspx')");
-            object controlId = site.Sql("SELECT MAX(controlid) FROM tsyswebwidgets");
+            object controlId = site.Sql("SELECT controlid FROM tsyswebwidgets WHERE url = 'Widgets/OSOverview.aspx'");
             Assert.Contains("\"Error\":true", site.Post(user, "AddTabs.aspx", "tabname", ""));
             string tabId = site.Post(user, "AddTabs.aspx", "tabname", "Servers").Split('"')[5];
             string added = site.Post(user, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "2", "tabID", tabId);
             string[] parts = added.Split('|');
-            Assert.Equal("Asset summary", parts[1]);
-            Assert.EndsWith("Widgets/OSOverview.aspx", parts[4]);
+            Assert.Equal("OS overview", parts[1]);
+            Assert.Contains("dragbox-content", site.Get(user, parts[4] + "?TabControlID=" + parts[0]));
             Assert.Contains("id=\"DragControl" + parts[0] + "\"", site.Get(user, "Default.aspx?tabID=" + tabId));
             site.Post(user, "AddTabs.aspx", "tabname", "Desktops");
             Assert.NotEqual("0", site.Post(user, "WidgetHandler.ashx", "MethodName", "DeleteTabs", "ID", tabId));
@@ -41,10 +40,9 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('plainuser', 'CONSOLE', 'Plain User')");
             site.Sql("INSERT INTO tsyswebtabs (pageid, tabname, globaltabs, taborder) VALUES (0, 'Everyone', 1, 99)");
             object tabId = site.Sql("SELECT MAX(tabid) FROM tsyswebtabs");
-            site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Unresolved', 'images/u.png', 'Widgets/Unresolved.aspx')");
-            object controlId = site.Sql("SELECT MAX(controlid) FROM tsyswebwidgets");
+            object controlId = site.Sql("SELECT controlid FROM tsyswebwidgets WHERE url = 'Widgets/Unresolved.aspx'");
             Assert.Equal("nopermissions", site.Post(@"CONSOLE\plainuser", "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
-            Assert.Contains("|Unresolved|", site.Post(Admin, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
+            Assert.Contains("|Unresolved tickets|", site.Post(Admin, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "1", "tabID", tabId.ToString()));
         }
 
         [Fact]

@@ -75,8 +75,7 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO reportfield (reportid, fieldid, orderid) VALUES (" + reportId + ", 'Total', 1)");
             site.Sql("INSERT INTO categories (color, description) VALUES ('#336699', 'Chart test counts')");
             site.Sql("INSERT INTO field (fieldid, categoryid) SELECT 'Total', MAX(categoryid) FROM categories");
-            site.Sql("INSERT INTO tsyswebwidgets (controlname, icon, url) VALUES ('Chart', 'images/chart.png', 'Widgets/Chart.aspx')");
-            site.Sql("INSERT INTO tsyswebtabwidgets (tabid, controlid) SELECT 1, MAX(controlid) FROM tsyswebwidgets");
+            site.Sql("INSERT INTO tsyswebtabwidgets (tabid, controlid) SELECT 1, controlid FROM tsyswebwidgets WHERE url = 'Widgets/Chart.aspx'");
             string tabControlId = site.Sql("SELECT MAX(tabcontrolid) FROM tsyswebtabwidgets").ToString();
 
             string line = site.Get(Admin, "Widgets/Chart.aspx?TabControlID=" + tabControlId + "&ReportID=" + reportId);

@@ -4,5 +4,6 @@ namespace LS.Models
     public class ReportModel
     {
         public string ReportId;
+        public string Title;
     }
 }
