@@ -21,13 +21,13 @@ namespace WebConsole.Tests
         {
             const string user = @"CONSOLE\tabowner";
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('tabowner', 'CONSOLE', 'Tab Owner')");
-            object controlId = site.Sql("SELECT controlid FROM tsyswebwidgets WHERE url = 'Widgets/OSOverview.aspx'");
+            object controlId = site.Sql("SELECT controlid FROM tsyswebwidgets WHERE url = 'Widgets/Unresolved.aspx'");
             Assert.Contains("\"Error\":true", site.Post(user, "AddTabs.aspx", "tabname", ""));
             string tabId = site.Post(user, "AddTabs.aspx", "tabname", "Servers").Split('"')[5];
             string added = site.Post(user, "WidgetHandler.ashx", "MethodName", "GetWidgets", "ID", controlId.ToString(), "column", "2", "tabID", tabId);
             string[] parts = added.Split('|');
-            Assert.Equal("OS overview", parts[1]);
-            Assert.Contains("dragbox-content", site.Get(user, parts[4] + "?TabControlID=" + parts[0]));
+            Assert.Equal("Unresolved tickets", parts[1]);
+            Assert.Contains("id=\"unresolvedtbl" + parts[0] + "\"", site.Get(user, parts[4] + "?TabControlID=" + parts[0]));
             Assert.Contains("id=\"DragControl" + parts[0] + "\"", site.Get(user, "Default.aspx?tabID=" + tabId));
             site.Post(user, "AddTabs.aspx", "tabname", "Desktops");
             Assert.NotEqual("0", site.Post(user, "WidgetHandler.ashx", "MethodName", "DeleteTabs", "ID", tabId));
@@ -50,6 +50,8 @@ namespace WebConsole.Tests
         {
             try
             {
+                // The client library's saveDialog serialises the fields of a fieldset twice, which stored the key as "K,K".
+                Assert.DoesNotContain("<fieldset", site.Get(Admin, "configuration/licenseSaveKey.aspx") + site.Get(Admin, "configuration/HelpdeskLicensesActions.aspx?action=addagentlicense"));
                 Assert.Contains("\"Error\":true", site.Post(Admin, "configuration/licenseSaveKey.aspx", "license", ""));
                 string saved = site.Post(Admin, "configuration/licenseSaveKey.aspx", "license", "KEY-0001-TEST");
                 Assert.Contains("\"Error\":false", saved);
