@@ -4,10 +4,15 @@ using System.Web;
 using System.Web.UI;
 using LS;
 using LS.Enums;
+using Newtonsoft.Json;
 
-/// <summary>~/configuration/Assetgroups/AssetgroupsActions.aspx?action=loadiplocations: the list of IP address range
-/// locations that the asset groups page runs in-process and reloads with its filters, sorting and paging. The page's
-/// other actions (forms, saves, imports, dynamic group filters) belong to the larger program.</summary>
+/// <summary>~/configuration/Assetgroups/AssetgroupsActions.aspx: the list of IP address range locations
+/// (action=loadiplocations) that the asset groups page runs in-process and reloads with its filters, sorting and paging;
+/// the add dialogs of a static group (frmAddGroup, also opened from the asset page and the OID scanning pages), a dynamic
+/// group (addDynamicGroup) and an IP range location (frmaddiprangelocation, with Realstart and Realend: that location's
+/// edit), which give their form when opened and save when it is posted back, answering JSON {Error, Emsg, AddedRows};
+/// deliplocation (Realstart, Realend); a dynamic group's panel (loadFilters) and the "Import from AD" dialog
+/// (loadimportrangesADScreen).</summary>
 public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
 {
     public configuration_Assetgroups_AssetgroupsActions()
@@ -17,6 +22,126 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        bool posted = Request.HttpMethod == "POST";
+        switch (Request.QueryString["action"])
+        {
+            case "frmAddGroup":
+                if (posted) AddGroup(false);
+                else WriteForm("frmAddGroup", "Group name:", "groupname", "");
+                break;
+            case "addDynamicGroup":
+                if (posted) AddGroup(true);
+                else WriteForm("frmAddDynamicGroup", "Group name:", "groupname", "");
+                break;
+            case "frmaddiprangelocation":
+                if (posted) SaveLocation();
+                else WriteLocationForm();
+                break;
+            case "deliplocation":
+                DB.ExecuteSQL("DELETE FROM tsysIPLocations WHERE StartIP = @start AND EndIP = @end",
+                    DB.NewDBParameter("@start", Request.Form["Realstart"] ?? ""), DB.NewDBParameter("@end", Request.Form["Realend"] ?? ""));
+                WriteJson(false, "", new object[0]);
+                break;
+            case "loadFilters":
+                WriteFilters();
+                break;
+            case "loadimportrangesADScreen":
+                WriteImportScreen();
+                break;
+        }
+    }
+
+    /// <summary>A dialog's form of one required text field.</summary>
+    void WriteForm(string id, string label, string name, string value)
+    {
+        Response.Write("<form id=\"" + id + "\" method=\"post\">\n<table cellpadding=\"2\">\n<tr><td>" + label + "</td><td><input type=\"text\" id=\"" + name +
+            "\" name=\"" + name + "\" class=\"required\" style=\"width: 250px;\" value=\"" + HttpUtility.HtmlAttributeEncode(value) + "\" /></td></tr>\n</table>\n</form>\n");
+    }
+
+    /// <summary>A new static or dynamic group. Its row: the name, the number of assets and the id (the callers that add
+    /// the group to a list read [0] and [2]) for a static group; the name and the id for the dynamic groups' table.</summary>
+    void AddGroup(bool dynamic)
+    {
+        string name = (Request.Form["groupname"] ?? "").Trim();
+        if (name == "")
+        {
+            WriteJson(true, "A group name is required.", new object[0]);
+            return;
+        }
+        if (DB.GetFirstDataRow("SELECT AssetGroupID FROM tblAssetGroups WHERE AssetGroup = @name", DB.NewDBParameter("@name", name)) != null)
+        {
+            WriteJson(true, "A group with this name exists already.", new object[0]);
+            return;
+        }
+        int id = Convert.ToInt32(DB.ExecuteScalar("INSERT INTO tblAssetGroups (AssetGroup, Builtin, Dynamic) VALUES (@name, 0, @dynamic); SELECT scope_identity()",
+            DB.NewDBParameter("@name", name), DB.NewDBParameter("@dynamic", dynamic)));
+        WriteJson(false, "", new[] { dynamic ? new object[] { name, id } : new object[] { name, 0, id } });
+    }
+
+    /// <summary>The location that Realstart and Realend name (an edit), else none (an add).</summary>
+    DataRow StoredLocation()
+    {
+        if (string.IsNullOrEmpty(Request.QueryString["Realstart"])) return null;
+        return DB.GetFirstDataRow("SELECT LocationID, IPLocation, StartIP, EndIP, Share, ShareName FROM tsysIPLocations WHERE StartIP = @start AND EndIP = @end",
+            DB.NewDBParameter("@start", Request.QueryString["Realstart"]), DB.NewDBParameter("@end", Request.QueryString["Realend"] ?? ""));
+    }
+
+    void WriteLocationForm()
+    {
+        DataRow stored = StoredLocation();
+        Response.Write("<form id=\"frmaddiprangelocation\" method=\"post\">\n<table cellpadding=\"2\">\n");
+        foreach (string[] field in new[] { new[] { "Location name:", "IPLocation" }, new[] { "IP-range start:", "StartIP" }, new[] { "IP-range end:", "EndIP" } })
+            Response.Write("<tr><td>" + field[0] + "</td><td><input type=\"text\" id=\"" + field[1] + "\" name=\"" + field[1] + "\" class=\"required\" style=\"width: 250px;\" value=\"" +
+                (stored == null ? "" : HttpUtility.HtmlAttributeEncode(stored[field[1]].ToString())) + "\" /></td></tr>\n");
+        Response.Write("</table>\n</form>\n");
+    }
+
+    /// <summary>Adds the location, or saves the one that Realstart and Realend name. Its row, as the package shares page's
+    /// list has its cells: name, start, end, share, share name.</summary>
+    void SaveLocation()
+    {
+        string name = (Request.Form["IPLocation"] ?? "").Trim(), start = (Request.Form["StartIP"] ?? "").Trim(), end = (Request.Form["EndIP"] ?? "").Trim();
+        System.Net.IPAddress first, last;
+        if (name == "" || !System.Net.IPAddress.TryParse(start, out first) || !System.Net.IPAddress.TryParse(end, out last))
+        {
+            WriteJson(true, "A location name and a valid start and end IP address are required.", new object[0]);
+            return;
+        }
+        DataRow stored = StoredLocation();
+        if (stored == null)
+            DB.ExecuteSQL("INSERT INTO tsysIPLocations (IPLocation, StartIP, EndIP) VALUES (@name, @start, @end)",
+                DB.NewDBParameter("@name", name), DB.NewDBParameter("@start", start), DB.NewDBParameter("@end", end));
+        else
+            DB.ExecuteSQL("UPDATE tsysIPLocations SET IPLocation = @name, StartIP = @start, EndIP = @end WHERE LocationID = @id",
+                DB.NewDBParameter("@name", name), DB.NewDBParameter("@start", start), DB.NewDBParameter("@end", end), DB.NewDBParameter("@id", stored["LocationID"]));
+        WriteJson(false, "", new[] { new object[] { name, start, end, stored == null ? "" : stored["Share"], stored == null ? "" : stored["ShareName"] } });
+    }
+
+    /// <summary>The dynamic group's panel beside the dynamic groups' table, which starts hidden: the group's name. No
+    /// filter of a dynamic group is stored in this build (nothing that the first commit holds saves or reads one).</summary>
+    void WriteFilters()
+    {
+        int id;
+        DataRow group = int.TryParse((Request.QueryString["assetGroupID"] ?? "").Trim(), out id)
+            ? DB.GetFirstDataRow("SELECT AssetGroup FROM tblAssetGroups WHERE AssetGroupID = @id AND Dynamic = 1", DB.NewDBParameter("@id", id)) : null;
+        if (group == null) return;
+        Response.Write("<div style=\"padding: 5px;\"><b>" + HttpUtility.HtmlEncode(group["AssetGroup"]) + "</b><br /><br />No filters.</div>\n" +
+            "<script type=\"text/javascript\">$(\".rightBlock\").show();</script>\n");
+    }
+
+    /// <summary>The "Import from AD" dialog for the scanning server (servername): the IP ranges of the directory's sites
+    /// and subnets, which the server reads from the directory. No directory is reachable here, so it finds none, and its
+    /// OK closes the dialog.</summary>
+    void WriteImportScreen()
+    {
+        Response.Write("<form id=\"ImportRangesAD\" method=\"post\" onsubmit=\"$('#DialogLoader').dialog('destroy').remove(); return false;\">\n" +
+            "<input type=\"hidden\" name=\"servername\" value=\"" + HttpUtility.HtmlAttributeEncode(Request.QueryString["servername"] ?? "") + "\" />\n" +
+            "<p>Scanning server: " + HttpUtility.HtmlEncode(Request.QueryString["servername"] ?? "") + "</p>\n<p>No Active Directory sites with subnets were found.</p>\n</form>\n");
+    }
+
+    void WriteJson(bool error, string message, object rows)
+    {
+        Response.Write(JsonConvert.SerializeObject(new { Error = error, Emsg = message, AddedRows = rows }));
     }
 
     protected override void Render(HtmlTextWriter writer)

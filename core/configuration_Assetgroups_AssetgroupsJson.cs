@@ -6,7 +6,7 @@ using LS.Enums;
 using Newtonsoft.Json;
 
 /// <summary>~/configuration/Assetgroups/AssetgroupsJson.aspx: the assets of a group as JSON for the asset groups page
-/// (action=getassetsingroup&amp;id=, and deletefromgroup with the posted row ids), and the "add assets to group" dialog
+/// (action=getassetsingroup&amp;id=, none for a blank id, and deletefromgroup with the posted row ids), and the "add assets to group" dialog
 /// (action=addassets&amp;to=): its asset types, the assets not in the group that its script asks for (getassets), and
 /// its save (the posted addingassets).</summary>
 public class configuration_Assetgroups_AssetgroupsJson : LS.NoViewStatePage
@@ -27,6 +27,12 @@ public class configuration_Assetgroups_AssetgroupsJson : LS.NoViewStatePage
                 WriteRows(AssetGroups.Assets(int.Parse(Request["to"]), false, Request, out total), total);
                 break;
             case "getassetsingroup":
+                // The page asks with a blank id when no group row is chosen (its template row): no assets.
+                if ((Request["id"] ?? "").Trim() == "")
+                {
+                    WriteRows(new object[0], 0);
+                    break;
+                }
                 // The asset groups page writes these cells into its table as they come.
                 var rows = AssetGroups.Assets(int.Parse(Request["id"]), true, Request, out total);
                 foreach (object[] row in rows)

@@ -17,7 +17,13 @@ namespace ASP
         {
             base.FrameworkInitialize();
             main_master.Nest(this, AddContentTemplate, ContentTemplates, "HeadContent", "MainContent", "content", () =>
-                "<a id=\"license\" href=\"" + LS.General.PathPrefix() + "configuration/Default.aspx\">License</a>");
+                main_master.Links(new[,] { { "license", "configuration/Default.aspx", "License" }, { "serveroptions", "configuration/ServerOptions/Default.aspx", "Server Options" },
+                    { "emailalerts", "configuration/Emailalerts/Default.aspx", "E-mail Alerts" }, { "webaccess", "configuration/WebUsers/Default.aspx", "Website Access" },
+                    { "assetgroups", "configuration/Assetgroups/Default.aspx", "Asset Groups" }, { "assetpages", "configuration/AssetPages/Default.aspx", "Asset Pages" },
+                    { "autoUpdate", "configuration/AutoUpdate/Default.aspx", "Auto-update" }, { "hdsetup", "configuration/HelpdeskSetup/Default.aspx", "Helpdesk Settings" },
+                    { "hdusers", "configuration/HelpdeskUsers/Default.aspx", "User Access & Roles" }, { "hdapi", "configuration/Api/HelpdeskApi.aspx", "Helpdesk API" },
+                    { "tickettransfer", "configuration/TicketTransfer/TicketTransfer.aspx", "Import Tickets" }, { "serverlog", "configuration/ServerLog/Default.aspx", "System Log" },
+                    { "scripts", "configuration/DatabaseServer/Default.aspx", "Database Tables" } }));
         }
     }
 }

@@ -5,8 +5,10 @@ using System.Web.UI.WebControls;
 
 namespace ASP
 {
-    /// <summary>~/main.master: the console's page frame, with the stylesheets and scripts that every page uses and
-    /// the placeholders HeadContent and MainContent. The content pages bring their own title.</summary>
+    /// <summary>~/main.master: the console's page frame, with the stylesheets and scripts that every page uses, the
+    /// menu of the sections' start pages with the user's settings panel (~/usersettings.aspx, opened in #userdetailsdiv),
+    /// and the placeholders HeadContent and MainContent. The content pages bring their own title. Only users that may use
+    /// the website open a page in it.</summary>
     public class main_master : global::wsMainMaster
     {
         public main_master()
@@ -36,7 +38,14 @@ namespace ASP
                 Controls.Add(new LiteralControl("<script src=\"" + prefix + script + "?" + version + "\" type=\"text/javascript\"></script>\n"));
             Controls.Add(new PlaceHolder { ID = "metatags" });
             Controls.Add(Placeholder(this, "HeadContent", ContentTemplates));
-            Controls.Add(new LiteralControl("</head>\n<body>\n"));
+            Controls.Add(new LiteralControl("</head>\n<body>\n<div id=\"mainlsmenu\">\n" + Links(new[,] { { "menudashboard", "Default.aspx", "Dashboard" },
+                { "menuassets", "Assets.aspx", "Assets" }, { "menuechoassets", "Assets/Echo/EchoAssets.aspx", "Agent assets" },
+                { "menusoftware", "Software/licenses/licensecalcSQL.aspx", "Software" }, { "menuscanning", "Scanning/ScanningQueue/default.aspx", "Scanning" },
+                { "menudeployment", "deployment/PackageShares.aspx", "Deployment" }, { "menuknowledgebase", "Knowledgebase/Default.aspx", "Knowledgebase" },
+                { "menuconfiguration", "configuration/Default.aspx", "Configuration" }, { "usersettingslink", "usersettings.aspx", LS.User.Current().UserName } }) +
+                "\n</div>\n<div id=\"userdetailsdiv\" style=\"display: none; right: 10px;\"></div>\n<script type=\"text/javascript\">\n" +
+                "$(document).on('click', '#usersettingslink', function (e) {\n    e.preventDefault();\n    if ($('#userdetailsdiv').is(':visible')) $('#userdetailsdiv').hide();\n" +
+                "    else $('#userdetailsdiv').load(this.href, function () { $('#userdetailsdiv').show(); });\n});\n</script>\n"));
             // The pages' server controls (e.g. the dashboard's layout choice) render only inside a server form.
             var form = new HtmlForm { ID = "form1" };
             form.Controls.Add(Placeholder(this, "MainContent", ContentTemplates));
@@ -44,6 +53,22 @@ namespace ASP
             // The client library's hover popup (every .popup element) loads hoverasset.aspx into #ac inside #load, which
             // the stylesheet places.
             Controls.Add(new LiteralControl("\n<div id=\"load\"><div id=\"ac\"></div></div>\n</body>\n</html>\n"));
+        }
+
+        /// <summary>As 062's scanning master does on each of its pages: a user outside the website access list ends here.</summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            LS.User.Current().CheckUserWebsiteAccess();
+            base.OnLoad(e);
+        }
+
+        /// <summary>The links (id, site-relative path, text) of a navigation.</summary>
+        internal static string Links(string[,] links)
+        {
+            var html = new System.Text.StringBuilder();
+            for (int i = 0; i < links.GetLength(0); i++)
+                html.Append("<a id=\"" + links[i, 0] + "\" href=\"" + LS.General.PathPrefix() + links[i, 1] + "\">" + HttpUtility.HtmlEncode(links[i, 2]) + "</a>\n");
+            return html.ToString();
         }
 
         /// <summary>Puts a section master into ~/main.master: its head placeholder into HeadContent, and into MainContent its

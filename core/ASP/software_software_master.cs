@@ -17,7 +17,8 @@ namespace ASP
         {
             base.FrameworkInitialize();
             main_master.Nest(this, AddContentTemplate, ContentTemplates, "HeadContent", "MainContent", "contentSite", () =>
-                "<a id=\"licenseSQL\" href=\"" + LS.General.PathPrefix() + "Software/licenses/licensecalcSQL.aspx\">SQL Server licenses</a>");
+                main_master.Links(new[,] { { "licenseSQL", "Software/licenses/licensecalcSQL.aspx", "SQL Server licenses" },
+                    { "office365organization", "Software/OrganizationOffice365.aspx", "Microsoft 365" } }));
         }
     }
 }

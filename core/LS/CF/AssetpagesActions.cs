@@ -11,8 +11,8 @@ namespace LS.CF
     /// (statename; description, action, sortorder, enabled, Confirmation, advanced, ishyperlink; vendor, assetlink);
     /// delstates, deltsysactions and deltsysassetlinks (the delete links' rel) delete the row that the table's axis cells
     /// name (State; actionid; Vendor and Assetlink). Adds and deletes answer with JSON {Error, Emsg, AddedRows}, AddedRows
-    /// holding the new row as the table's axis cells list it. The add forms themselves (a GET) would be the page's markup,
-    /// which holds none, so a GET shows nothing.</summary>
+    /// holding the new row as the table's axis cells list it. Opened (not posted), an add gives its dialog's form with
+    /// those fields.</summary>
     public static class AssetpagesActions
     {
         // The inputs that the settings page saves one by one, with their tsysconfig columns.
@@ -69,10 +69,33 @@ namespace LS.CF
                     DB.ExecuteSQL("DELETE FROM tsysassetlinks WHERE Vendor = @vendor AND Assetlink = @assetlink",
                         DB.NewDBParameter("@vendor", request["Vendor"]), DB.NewDBParameter("@assetlink", request["Assetlink"] ?? ""));
                     break;
+                case "addassetstate":
+                    WriteForm("frmAddAssetState", Field("State name:", "text", "statename", "required"));
+                    return;
+                case "addassetaction":
+                    WriteForm("frmAddAssetAction", Field("Description:", "text", "description", "required") + Field("Action:", "text", "action", "") +
+                        Field("Sort order:", "text", "sortorder", "required digits") + Field("Enabled:", "checkbox", "enabled", "") +
+                        Field("Confirmation:", "checkbox", "Confirmation", "") + Field("Advanced:", "checkbox", "advanced", "") +
+                        Field("Hyperlink:", "checkbox", "ishyperlink", ""));
+                    return;
+                case "addtsysassetlinks":
+                    WriteForm("frmAddAssetLink", Field("Vendor:", "text", "vendor", "required") + Field("Link:", "text", "assetlink", ""));
+                    return;
                 default:
                     return;
             }
             HttpContext.Current.Response.Write(JsonConvert.SerializeObject(new { Error = false, Emsg = "", AddedRows = added }));
+        }
+
+        static string Field(string label, string type, string name, string cssClass)
+        {
+            return "<tr><td>" + label + "</td><td><input type=\"" + type + "\" id=\"" + name + "\" name=\"" + name + "\"" +
+                (cssClass == "" ? "" : " class=\"" + cssClass + "\"") + (type == "text" ? " style=\"width: 250px;\"" : "") + " /></td></tr>\n";
+        }
+
+        static void WriteForm(string id, string rows)
+        {
+            HttpContext.Current.Response.Write("<form id=\"" + id + "\" method=\"post\">\n<table cellpadding=\"2\">\n" + rows + "</table>\n</form>\n");
         }
     }
 }
