@@ -54,7 +54,8 @@ namespace WebConsole.Tests
             string page = site.Get(Admin, "configcitrixguest.aspx?AssetID=82&subdet=Citrixguest");
             Assert.Contains("Citrix Guest", page);
             Assert.Contains("missing out on additional information because of your license type", page);
-            using (var client = site.As(@"CONSOLE\nobody"))
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('norights52', 'CONSOLE', 'No rights')");
+            using (var client = site.As(@"CONSOLE\norights52"))
                 Assert.Equal(HttpStatusCode.Found, client.GetAsync("hist.aspx?AssetID=82").Result.StatusCode);
         }
     }

@@ -84,7 +84,9 @@ namespace WebConsole.Tests
             Assert.Contains("Volumes", chrome);
             Assert.Contains("missing out on additional information", chrome);
             Assert.DoesNotContain("vol-secret-1", chrome);
-            using (var client = site.As(@"CONSOLE\nobody"))
+            // A user of the console without the right (a visitor who is none is refused the website first).
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('norights80', 'CONSOLE', 'No rights')");
+            using (var client = site.As(@"CONSOLE\norights80"))
                 Assert.Equal(HttpStatusCode.Found, client.GetAsync("Asset/ChromeOs/ChromeOsConfig.aspx?AssetID=95&subdet=Volumes").Result.StatusCode);
 
             site.Sql("INSERT INTO tblAzureDisk (ResourceGroupAssetId, Name) VALUES (96, 'disk-secret-1')");
