@@ -59,7 +59,8 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
     }
 
     /// <summary>A new static or dynamic group. Its row: the name, the number of assets and the id (the callers that add
-    /// the group to a list read [0] and [2]) for a static group; the name and the id for the dynamic groups' table.</summary>
+    /// the group to a list read [0] and [2]) for a static group; for the dynamic groups' table a value for each of its
+    /// cells (markup; an empty one keeps the template row's cell): the name and the id.</summary>
     void AddGroup(bool dynamic)
     {
         string name = (Request.Form["groupname"] ?? "").Trim();
@@ -75,7 +76,7 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
         }
         int id = Convert.ToInt32(DB.ExecuteScalar("INSERT INTO tblAssetGroups (AssetGroup, Builtin, Dynamic) VALUES (@name, 0, @dynamic); SELECT scope_identity()",
             DB.NewDBParameter("@name", name), DB.NewDBParameter("@dynamic", dynamic)));
-        WriteJson(false, "", new[] { dynamic ? new object[] { name, id } : new object[] { name, 0, id } });
+        WriteJson(false, "", new[] { dynamic ? new object[] { "", HttpUtility.HtmlEncode(name), id, "", "" } : new object[] { name, 0, id } });
     }
 
     /// <summary>The location that Realstart and Realend name (an edit), else none (an add).</summary>
