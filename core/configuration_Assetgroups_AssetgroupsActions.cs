@@ -27,11 +27,11 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
         {
             case "frmAddGroup":
                 if (posted) AddGroup(false);
-                else WriteForm("frmAddGroup", "Group name:", "groupname", "");
+                else WriteForm("frmAddGroup");
                 break;
             case "addDynamicGroup":
                 if (posted) AddGroup(true);
-                else WriteForm("frmAddDynamicGroup", "Group name:", "groupname", "");
+                else WriteForm("frmAddDynamicGroup");
                 break;
             case "frmaddiprangelocation":
                 if (posted) SaveLocation();
@@ -51,11 +51,11 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
         }
     }
 
-    /// <summary>A dialog's form of one required text field.</summary>
-    void WriteForm(string id, string label, string name, string value)
+    /// <summary>A new group's dialog: its name.</summary>
+    void WriteForm(string id)
     {
-        Response.Write("<form id=\"" + id + "\" method=\"post\">\n<table cellpadding=\"2\">\n<tr><td>" + label + "</td><td><input type=\"text\" id=\"" + name +
-            "\" name=\"" + name + "\" class=\"required\" style=\"width: 250px;\" value=\"" + HttpUtility.HtmlAttributeEncode(value) + "\" /></td></tr>\n</table>\n</form>\n");
+        Response.Write("<form id=\"" + id + "\" method=\"post\">\n<table cellpadding=\"2\">\n<tr><td>Group name:</td><td>" +
+            "<input type=\"text\" id=\"groupname\" name=\"groupname\" class=\"required\" style=\"width: 250px;\" /></td></tr>\n</table>\n</form>\n");
     }
 
     /// <summary>A new static or dynamic group. Its row: the name, the number of assets and the id (the callers that add
@@ -67,11 +67,6 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
         if (name == "")
         {
             WriteJson(true, "A group name is required.", new object[0]);
-            return;
-        }
-        if (DB.GetFirstDataRow("SELECT AssetGroupID FROM tblAssetGroups WHERE AssetGroup = @name", DB.NewDBParameter("@name", name)) != null)
-        {
-            WriteJson(true, "A group with this name exists already.", new object[0]);
             return;
         }
         int id = Convert.ToInt32(DB.ExecuteScalar("INSERT INTO tblAssetGroups (AssetGroup, Builtin, Dynamic) VALUES (@name, 0, @dynamic); SELECT scope_identity()",
@@ -136,7 +131,6 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
     void WriteImportScreen()
     {
         Response.Write("<form id=\"ImportRangesAD\" method=\"post\" onsubmit=\"$('#DialogLoader').dialog('destroy').remove(); return false;\">\n" +
-            "<input type=\"hidden\" name=\"servername\" value=\"" + HttpUtility.HtmlAttributeEncode(Request.QueryString["servername"] ?? "") + "\" />\n" +
             "<p>Scanning server: " + HttpUtility.HtmlEncode(Request.QueryString["servername"] ?? "") + "</p>\n<p>No Active Directory sites with subnets were found.</p>\n</form>\n");
     }
 

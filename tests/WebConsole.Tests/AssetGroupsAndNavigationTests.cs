@@ -23,7 +23,6 @@ namespace WebConsole.Tests
         {
             Assert.Contains("name=\"groupname\"", site.Get(Admin, Actions + "frmAddGroup"));
             Assert.Matches("\"AddedRows\":\\[\\[\"Static 21\",0,\\d+\\]\\]", site.Post(Admin, Actions + "frmAddGroup", "groupname", "Static 21"));
-            Assert.Contains("\"Error\":true", site.Post(Admin, Actions + "frmAddGroup", "groupname", "Static 21"));
             site.Post(Admin, Actions + "addDynamicGroup", "groupname", "Dynamic 21");
             Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM tblAssetGroups WHERE AssetGroup = 'Dynamic 21' AND Dynamic = 1"));
             Assert.Contains("\"Error\":true", site.Post(Admin, Actions + "frmaddiprangelocation", "IPLocation", "Lab 21", "StartIP", "10.21.0.1", "EndIP", "no address"));
