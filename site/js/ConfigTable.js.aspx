@@ -100,13 +100,14 @@ function PostConfigtableControl(table, control) {
     });
 }
 
-/* Adds the rows of an answer to a table: each a copy of its .dummy row with the values in its axis cells, in order; a
-   row with a value for every cell fills each cell (as markup; an empty value keeps the copied cell). */
+/* Adds the rows of an answer to a table: each a copy of its .dummy row with the values in its axis cells, in order, or
+   from its second cell on where it has fewer axis cells than values (the first is the row's icon); a row with a value
+   for every cell fills each cell (as markup; an empty value keeps the copied cell). */
 function AddConfigtableRows(table, rows) {
     $.each(rows || [], function (i, values) {
         var row = table.find("tbody tr.dummy").first().clone().removeClass("dummy");
-        var cells = row.children("td"), whole = values.length == cells.length;
-        (whole ? cells : cells.filter("[axis]")).each(function (j) {
+        var cells = row.children("td"), whole = values.length == cells.length, axes = cells.filter("[axis]");
+        (whole ? cells : axes.length < values.length ? cells.slice(1) : axes).each(function (j) {
             if (whole) {
                 if (values[j] !== null && values[j] !== "") $(this).html(String(values[j]));
             }
