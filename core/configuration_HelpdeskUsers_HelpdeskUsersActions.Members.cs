@@ -103,6 +103,38 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions
         Answer(false, active ? "True" : "False");
     }
 
+    /// <summary>The teams dialog's check boxes carry no names: its hidden fields teams and leaders, which the saves read,
+    /// are kept to the teams and leaders ticked (a leader only of a ticked team), and its select-all links tick or clear
+    /// them all.</summary>
+    protected override void Render(System.Web.UI.HtmlTextWriter writer)
+    {
+        base.Render(writer);
+        if (!FindControl("frmchangeteams").Visible) return;
+        writer.Write(@"<script type=""text/javascript"">(function () {
+    var form = $('#frmchangeteams');
+    function sync() {
+        form.find('input.team').each(function () {
+            var leader = $(this).closest('tr').find('input.leader').prop('disabled', !this.checked);
+            if (!this.checked) leader.prop('checked', false);
+            leader.closest('label').css('color', this.checked ? '' : '#aaa');
+        });
+        $('#teams').val(form.find('input.team:checked').map(function () { return this.value; }).get().join(','));
+        $('#leaders').val(form.find('input.leader:checked').map(function () { return this.value; }).get().join(','));
+    }
+    form.on('change', 'input.team, input.leader', sync);
+    form.on('click', '#selectallteams, #selectallleader', function (e) {
+        e.preventDefault();
+        var all = $(this).attr('data-all') == '1';
+        $(this).attr('data-all', all ? '0' : '1');
+        if (this.id == 'selectallteams') form.find('input.team').prop('checked', !all);
+        sync();
+        if (this.id == 'selectallleader') form.find('input.leader:enabled').prop('checked', !all);
+        sync();
+    });
+    sync();
+})();</script>");
+    }
+
     private void Answer(bool error, string message, object[][] rows = null)
     {
         Response.Write(Newtonsoft.Json.JsonConvert.SerializeObject(new { Error = error, Emsg = message, AddedRows = rows ?? new object[0][] }));
