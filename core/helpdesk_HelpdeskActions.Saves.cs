@@ -194,12 +194,21 @@ public partial class helpdesk_HelpdeskActions
         DB.ExecuteSQL("INSERT INTO htblticketteam (ticketid, teamid) VALUES (@ticketId, @teamId)", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@teamId", teamId));
     }
 
+    /// <summary>The tickets' new team; with SetSelfAsSubscriber, the agent's own subscription of the type picked (subscr, 0 none).</summary>
     private void SaveTeam()
     {
         var tickets = TicketIds();
         if (!MayChangeTeam() || !MayChange(tickets)) { Refuse(); return; }
         int teamId = int.Parse(Request.Form["teamid"]);
-        foreach (int ticket in tickets) SetTeam(ticket, teamId);
+        int subscr = int.TryParse(Request.Form["subscr"], out int s) && LS.User.Current().IsInRole(LS.Enums.Permission.SetSelfAsSubscriber) ? s : 0;
+        int me = LS.User.Current().AgentId;
+        foreach (int ticket in tickets)
+        {
+            SetTeam(ticket, teamId);
+            if (subscr < 1 || subscr > 3) continue;
+            DB.ExecuteSQL("DELETE FROM htblticketsubscribers WHERE ticketid = @ticketId AND agentid = @agentId", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@agentId", me));
+            DB.ExecuteSQL("INSERT INTO htblticketsubscribers (ticketid, agentid, type) VALUES (@ticketId, @agentId, @type)", DB.NewDBParameter("@ticketId", ticket), DB.NewDBParameter("@agentId", me), DB.NewDBParameter("@type", subscr));
+        }
         var team = TeamController.GetClonedCachedTeams()[teamId];
         Reply(new[] { new object[] { team.GetNameTranslation(), team.Color } });
     }

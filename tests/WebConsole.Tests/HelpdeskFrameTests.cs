@@ -85,6 +85,7 @@ namespace WebConsole.Tests
             Assert.Contains("SLA of Scanner jams on page two", page);
             Assert.Contains("id=\"editticketdetails\"", page);
             Assert.Contains("href=\"/helpdesk/HelpdeskActions.aspx?action=unassign\"", page);
+            Assert.Contains("window.ticketid = '" + mine + "';\n        window.ticketstateid = '2';", page);
             string foreign = site.Get(@"HD\frameticket", "helpdesk/HelpdeskFrame.aspx?tid=" + theirs);
             Assert.Contains("#" + theirs + ": Projector in room 4", foreign);
             Assert.DoesNotContain("id=\"editticketdetails\"", foreign);

@@ -66,8 +66,9 @@ namespace WebConsole.Tests
             string team = Id("SELECT MAX(teamid) FROM htblteams WHERE teamname = 'Field service'");
             string ticket = NewTicket("Move to field service");
             Assert.Contains("\"Error\":false", site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=maychangeteam", "ids", ticket));
-            Assert.Contains("[[\"Field service\",\"#117733\"]]", site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=changeteams&tid=" + ticket, "teamid", team));
+            Assert.Contains("[[\"Field service\",\"#117733\"]]", site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=changeteams&tid=" + ticket, "teamid", team, "subscr", "2"));
             Assert.Equal(team, Id("SELECT teamid FROM htblticketteam WHERE ticketid = " + ticket));
+            Assert.Equal("2", Id("SELECT type FROM htblticketsubscribers WHERE ticketid = " + ticket));
         }
 
         [Fact]
