@@ -424,6 +424,8 @@ INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (66, 'Location')
 GO
 INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (200, 'Android')
 GO
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (201, 'Cell phone')
+GO
 INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (202, 'Windows Phone')
 GO
 INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (204, 'iPhone')
