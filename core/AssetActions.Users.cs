@@ -115,8 +115,8 @@ public partial class AssetActions
 
     /// <summary>The relation dialog's save: a relation of the chosen type from each selected asset to the chosen asset
     /// (assetOrUser 1: tblAssetRelations), to the chosen user (tblAssetUserRelations, as name and domain) or, for "Top
-    /// Console User" (assetOrUser -1), to each asset's own last user (tblAssets.Username, Userdomain); answers "ok" or
-    /// the error.</summary>
+    /// Console User" (assetOrUser -1), to each asset's own last user (tblAssets.Username, Userdomain), or to the chosen OU
+    /// or AD group (assetUserRelationType 2 or 4: tblAssetUserRelations.OU, ADObjectID); answers "ok" or the error.</summary>
     object AddRelations()
     {
         List<int> assets = AssetIds(Request.Form["AddRelation(s)"]);
@@ -146,6 +146,14 @@ public partial class AssetActions
                     DB.NewDBParameter("@end", endDate), DB.NewDBParameter("@comments", comments));
             else
             {
+                if (Request.Form["assetUserRelationType"] == ((int)RelationType.OU).ToString() || Request.Form["assetUserRelationType"] == ((int)RelationType.AdGroup).ToString())
+                {
+                    bool ou = Request.Form["assetUserRelationType"] == ((int)RelationType.OU).ToString();
+                    DB.ExecuteSQL("INSERT INTO tblAssetUserRelations (AssetID, OU, ADObjectID, Type, StartDate, EndDate, Comments) VALUES (@asset, @ou, @group, @type, @start, @end, @comments)",
+                        DB.NewDBParameter("@asset", asset), DB.NewDBParameter("@ou", ou ? (object)data : DBNull.Value), DB.NewDBParameter("@group", ou ? DBNull.Value : (object)int.Parse(data)),
+                        DB.NewDBParameter("@type", type), DB.NewDBParameter("@start", startDate), DB.NewDBParameter("@end", endDate), DB.NewDBParameter("@comments", comments));
+                    continue;
+                }
                 string[] parts = data.Split(new[] { "|||" }, StringSplitOptions.None);
                 string username = parts[0], domain = parts.Length > 1 ? parts[1] : "";
                 if (Request.Form["assetUserRelationType"] == ((int)RelationType.AdUser).ToString() && parts.Length > 1)

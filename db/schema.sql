@@ -91,8 +91,9 @@ GO
 -- Relations between assets: the parent, the child and the relation type.
 CREATE TABLE tblAssetRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, ParentAssetID int, ChildAssetID int, Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
 GO
--- Relations between an asset and a user (part 044 reads AssetID, Username, Userdomain and Type too).
-CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max))
+-- Relations between an asset and a user (part 044 reads AssetID, Username, Userdomain and Type too), or an OU (OU) or an
+-- AD group (ADObjectID, tblADGroups) picked in the Add relation dialog.
+CREATE TABLE tblAssetUserRelations (RelationID int IDENTITY(1,1) PRIMARY KEY, AssetID int, Username nvarchar(150), Userdomain nvarchar(150), Type int, StartDate datetime, EndDate datetime, Comments nvarchar(max), OU nvarchar(max), ADObjectID int)
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (6, 'Read')
 GO

@@ -4,7 +4,7 @@ using LS;
 
 /// <summary>~/Asset/Summary/ShowRelations.aspx?AssetID=N: the asset's relations in one list: to other assets (as
 /// parent: the type's name, as child: its reverse name) and to users (tblAssetUserRelations, with the directory user's
-/// display name), oldest start first; a relation whose end date has passed is greyed.</summary>
+/// display name, or the OU or AD group), oldest start first; a relation whose end date has passed is greyed.</summary>
 public partial class Asset_Summary_ShowRelations
 {
     public DataTable CombinedRelations;
@@ -33,11 +33,13 @@ public partial class Asset_Summary_ShowRelations
             WHERE tblAssetRelations.ChildAssetID = @assetId
             UNION ALL
             SELECT tblAssetUserRelations.StartDate, tblAssetUserRelations.EndDate, tsysAssetRelationTypes.RelationTypeIcon10,
-            tsysAssetRelationTypes.Name, 1, tblAssetUserRelations.Userdomain, tblAssetUserRelations.Username, NULL, NULL, NULL, 0, NULL,
+            tsysAssetRelationTypes.Name, 1, tblAssetUserRelations.Userdomain, tblAssetUserRelations.Username, tblAssetUserRelations.OU,
+            tblAssetUserRelations.ADObjectID, tblADGroups.Name, 0, NULL,
             NULL, COALESCE(tblADusers.Displayname, tblAssetUserRelations.Username), NULL, NULL, tblAssetUserRelations.Comments,
             CASE WHEN tblAssetUserRelations.EndDate < @now THEN 1 ELSE 0 END
             FROM tblAssetUserRelations
             LEFT JOIN tblADusers ON tblADusers.Username = tblAssetUserRelations.Username AND tblADusers.Userdomain = tblAssetUserRelations.Userdomain
+            LEFT JOIN tblADGroups ON tblADGroups.ADObjectID = tblAssetUserRelations.ADObjectID
             LEFT JOIN tsysAssetRelationTypes ON tsysAssetRelationTypes.RelationTypeID = tblAssetUserRelations.Type
             WHERE tblAssetUserRelations.AssetID = @assetId
             ORDER BY 1", DB.NewDBParameter("@assetId", assetId), DB.NewDBParameter("@now", DateTime.Now));

@@ -179,6 +179,19 @@ namespace WebConsole.Tests
             Assert.Equal("1", Count("SELECT COUNT(*) FROM tblAssetUserRelations WHERE AssetID = " + parent + " AND Username = 'lastuser' AND Userdomain = 'PICKDOM'"));
             Assert.Matches("Child</td><td><a [^>]*>pickpc-child</a></td><td>Used by</td>[\\s\\S]*PICKDOM\\\\pickuser[\\s\\S]*PICKDOM\\\\lastuser",
                 site.Get(Admin, "Asset/Relations/EditRelations.aspx?AssetID=" + parent));
+
+            // An OU and an AD group picked in the same dialog are kept as such, and the relations section links their reports.
+            site.Sql("INSERT INTO tblADGroups (Name) VALUES ('Pick group')");
+            relation["assetOrUser"] = "2";
+            relation["assetUserRelationType"] = "2";
+            relation["assetOrUserData"] = "OU=Pick,DC=corp";
+            Assert.Equal("ok", Post("AssetActions.aspx?action=addrelation", relation));
+            relation["assetUserRelationType"] = "4";
+            relation["assetOrUserData"] = Count("SELECT MAX(ADObjectID) FROM tblADGroups");
+            Assert.Equal("ok", Post("AssetActions.aspx?action=addrelation", relation));
+            string section = site.Get(Admin, "Asset/Summary/ShowRelations.aspx?AssetID=" + parent);
+            Assert.Contains("det=web50findusersbyOU&title=OU%3dPick%2cDC%3dcorp&@OU=OU%3dPick%2cDC%3dcorp", section);
+            Assert.Contains("det=web50usersbyadgroup&title=Pick+group&@id=" + relation["assetOrUserData"], section);
         }
 
         [Fact]

@@ -26,15 +26,16 @@ namespace LS.DAL
             return relations;
         }
 
-        /// <summary>The asset's user relations whose relation type is offered for one of the kinds in relationType.</summary>
+        /// <summary>The asset's user relations (not those to an OU or AD group) whose relation type is offered for one of the
+        /// kinds in relationType.</summary>
         public List<AssetUserRelation> GetAssetUserRelations(int assetId, RelationType relationType)
         {
             var relations = new List<AssetUserRelation>();
             foreach (DataRow row in DB.ExecuteDataset(@"SELECT tblAssetUserRelations.RelationID, tblAssetUserRelations.AssetID, tblAssetUserRelations.Username,
                 tblAssetUserRelations.Userdomain, tblAssetUserRelations.Type FROM tblAssetUserRelations
                 INNER JOIN tsysAssetRelationTypes ON tblAssetUserRelations.Type = tsysAssetRelationTypes.RelationTypeID
-                WHERE tblAssetUserRelations.AssetID = @assetId AND (tsysAssetRelationTypes.AppliesTo & @relationType) <> 0
-                ORDER BY tblAssetUserRelations.RelationID",
+                WHERE tblAssetUserRelations.AssetID = @assetId AND tblAssetUserRelations.Username IS NOT NULL
+                AND (tsysAssetRelationTypes.AppliesTo & @relationType) <> 0 ORDER BY tblAssetUserRelations.RelationID",
                 DB.NewDBParameter("@assetId", assetId), DB.NewDBParameter("@relationType", (int)relationType)).Rows)
                 relations.Add(new AssetUserRelation
                 {
