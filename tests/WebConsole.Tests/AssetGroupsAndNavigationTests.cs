@@ -43,6 +43,20 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void AssetPagesTablesAreEditedInPlace()
+        {
+            const string edit = "configuration/AssetPages/AssetpagesActions.aspx?action=";
+            site.Sql("INSERT INTO tsysactions (Description, Action, Sortorder, enabled) VALUES ('Ping 22', 'ping {ipaddress}', 3, 0)");
+            object id = site.Sql("SELECT ActionID FROM tsysactions WHERE Description = 'Ping 22'");
+            site.Post(Admin, edit + "edittsysactions", "value", "Ping it 22", "originalvalue", "Ping 22", "actionid", id.ToString(), "aAction", "ping {ipaddress}", "Sortorder", "3");
+            site.Post(Admin, edit + "edittsysactions", "actionid", id.ToString(), "Description", "Ping it 22", "aAction", "ping {ipaddress}", "Sortorder", "3", "enabled", "1");
+            Assert.Equal("Ping it 22|1", site.Sql("SELECT Description || '|' || enabled FROM tsysactions WHERE ActionID = " + id));
+            site.Sql("INSERT INTO tsysassetlinks (Vendor, Assetlink) VALUES ('Vendor 22', 'http://a.test/'), ('Vendor 22', 'http://b.test/')");
+            site.Post(Admin, edit + "tsysassetlinks", "value", "http://c.test/", "originalvalue", "http://b.test/", "Vendor", "Vendor 22");
+            Assert.Equal("http://a.test/,http://c.test/", site.Sql("SELECT group_concat(Assetlink) FROM (SELECT Assetlink FROM tsysassetlinks WHERE Vendor = 'Vendor 22' ORDER BY Assetlink)"));
+        }
+
+        [Fact]
         public void OnlyMembersOfTheWebsiteAccessListOpenTheDashboard()
         {
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('outsider21', 'CONSOLE', 'Outsider')");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using Newtonsoft.Json;
 
@@ -12,13 +13,38 @@ namespace LS.CF
     /// delstates, deltsysactions and deltsysassetlinks (the delete links' rel) delete the row that the table's axis cells
     /// name (State; actionid; Vendor and Assetlink). Adds and deletes answer with JSON {Error, Emsg, AddedRows}, AddedRows
     /// holding the new row as the table's axis cells list it. Opened (not posted), an add gives its dialog's form with
-    /// those fields.</summary>
+    /// those fields. A table's id as action (tblstates, edittsysactions, tsysCustomNames, tsysassetlinks) is an in-place
+    /// edit of one value of a row: a cell's (value, its axis the one that the row lacks, originalvalue its old value) or a
+    /// select's or check box's (under its title).</summary>
     public static class AssetpagesActions
     {
         // The inputs that the settings page saves one by one, with their tsysconfig columns.
         static readonly Dictionary<string, string> Settings = new Dictionary<string, string>
         {
             { "txtactionpath", "Actionpath" }, { "txtwolport", "wolport" }, { "Qrcodehostname", "Qrcodehostname" },
+        };
+
+        // The tables edited in place: their database table, their axes and their controls' titles with the columns they
+        // show; the first axis, or both for the links (which have no key of their own), names the row.
+        sealed class EditTable
+        {
+            public string Table;
+            public int Keys;
+            public Dictionary<string, string> Axes, Controls;
+        }
+
+        static readonly Dictionary<string, EditTable> EditTables = new Dictionary<string, EditTable>
+        {
+            ["tblstates"] = new EditTable { Table = "tblState", Keys = 1, Axes = new Dictionary<string, string> { { "State", "State" }, { "Statename", "Statename" } },
+                Controls = new Dictionary<string, string>() },
+            ["edittsysactions"] = new EditTable { Table = "tsysactions", Keys = 1,
+                Axes = new Dictionary<string, string> { { "actionid", "ActionID" }, { "Description", "Description" }, { "aAction", "Action" }, { "Sortorder", "Sortorder" } },
+                Controls = new Dictionary<string, string> { { "Icon", "Icon" }, { "enabled", "enabled" }, { "confirmation", "confirmation" }, { "advanced", "advanced" }, { "ishyperlink", "ishyperlink" } } },
+            ["tsysCustomNames"] = new EditTable { Table = "tsysCustomNames", Keys = 1,
+                Axes = new Dictionary<string, string> { { "Customname", "Customname" }, { "Displayname", "Displayname" }, { "Info", "Info" }, { "Values", "[Values]" } },
+                Controls = new Dictionary<string, string> { { "Type", "Type" } } },
+            ["tsysassetlinks"] = new EditTable { Table = "tsysassetlinks", Keys = 2, Axes = new Dictionary<string, string> { { "Vendor", "Vendor" }, { "Assetlink", "Assetlink" } },
+                Controls = new Dictionary<string, string>() },
         };
 
         public static void Load(object sender, EventArgs e)
@@ -69,6 +95,9 @@ namespace LS.CF
                     DB.ExecuteSQL("DELETE FROM tsysassetlinks WHERE Vendor = @vendor AND Assetlink = @assetlink",
                         DB.NewDBParameter("@vendor", request["Vendor"]), DB.NewDBParameter("@assetlink", request["Assetlink"] ?? ""));
                     break;
+                case string table when posted && EditTables.ContainsKey(table):
+                    Edit(request, EditTables[table]);
+                    break;
                 case "addassetstate":
                     WriteForm("frmAddAssetState", Field("State name:", "text", "statename", "required"));
                     return;
@@ -85,6 +114,17 @@ namespace LS.CF
                     return;
             }
             HttpContext.Current.Response.Write(JsonConvert.SerializeObject(new { Error = false, Emsg = "", AddedRows = added }));
+        }
+
+        static void Edit(HttpRequest request, EditTable edit)
+        {
+            bool cell = request.Form["value"] != null;
+            string changed = cell ? edit.Axes.Keys.First(axis => request.Form[axis] == null) : edit.Controls.Keys.First(title => request.Form[title] != null);
+            var keys = edit.Axes.Keys.Take(edit.Keys).ToList();
+            var parameters = keys.Select((axis, i) => DB.NewDBParameter("@key" + i, axis == changed ? request.Form["originalvalue"] : request.Form[axis])).ToList();
+            parameters.Add(DB.NewDBParameter("@value", cell ? request.Form["value"].Trim() : request.Form[changed]));
+            DB.ExecuteSQL("UPDATE " + edit.Table + " SET " + (cell ? edit.Axes : edit.Controls)[changed] + " = @value WHERE " +
+                string.Join(" AND ", keys.Select((axis, i) => edit.Axes[axis] + " = @key" + i)), parameters.ToArray());
         }
 
         static string Field(string label, string type, string name, string cssClass)
