@@ -7,7 +7,8 @@
    .table-action-deletelink posts its row's axis cells to its href (or to the table's url) with action = its rel, and
    removes the row. A row's select or check box with a title posts the row on change as an edit does, with its value
    (a check box: 1 or 0) under its title.
-   The answers are JSON {Error, Emsg, AddedRows}; callback(data, action) runs after each change ("edit", "add", "delete").
+   The answers are JSON {Error, Emsg, AddedRows}; callback(data, action) runs after each change ("edit", "add", "delete"),
+   for a cell's edit with data "tableid||old value||new value" (the e-mail alerts page renames its groups so).
    Each call carries the table's data-ctsecret as ctsecret. */
 
 /* A call's answer as {Error, Emsg, AddedRows}: an answer that is no JSON is an error with its text as message. */
@@ -60,9 +61,9 @@ function MakeConfigtableCellsEditable(table, cells) {
             }
             return d.AddedRows && d.AddedRows.length > 0 && d.AddedRows[0].length > 0 ? d.AddedRows[0][0] : this.submittedValue;
         },
-        callback: function () {
+        callback: function (value) {
             HighlightObject(this);
-            if (!this.configtableAnswer.Error && table.data("configtable").callback) table.data("configtable").callback(this.configtableAnswer, "edit");
+            if (!this.configtableAnswer.Error && table.data("configtable").callback) table.data("configtable").callback(table.attr("id") + "||" + $.trim(this.revert) + "||" + value, "edit");
         },
         onerror: function (settings, original, xhr) {
             CustomAlert(xhr.responseText, "Error", "error");
