@@ -74,6 +74,15 @@ public partial class helpdesk_HelpdeskActions
             case "unassign": Unassign(); return true;
             case "subscribeself": SubscribeSelf(); return true;
             case "deletetickets": DeleteTickets(); return true;
+            case "changeuser": ChangeUser(); return true;
+            case "deleteccuser": DeleteCcUser(); return true;
+            case "addassettoticket": AddAssetToTicket(); return true;
+            case "delasset": DeleteAsset(); return true;
+            case "removetask": RemoveTask(); return true;
+            case "checkticketagent": CheckTicketAgent(); return true;
+            case "assignself":
+            case "assignone": AssignToSelf(); return true;
+            case "altersubscription": AlterSubscription(); return true;
         }
         return false;
     }

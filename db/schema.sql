@@ -1407,7 +1407,7 @@ CREATE TABLE htblticketasset (ticketid int, assetid int)
 GO
 CREATE TABLE htblticketuserrelation (ticketid int, userid int)
 GO
-CREATE TABLE htblticketsubscribers (ticketid int, agentid int, type int)
+CREATE TABLE htblticketsubscribers (subscriptionid int IDENTITY(1,1) PRIMARY KEY, ticketid int, agentid int, type int)
 GO
 CREATE TABLE htblticketcustomfield (ticketid int, fieldid int, data nvarchar(max))
 GO
