@@ -13,7 +13,7 @@ using Newtonsoft.Json;
 /// parent (mergetickets from the ticket list, merge from a ticket), the ticket picked for a calendar event
 /// (selectticketforevent), the template category that the template picker remembers, and a ticket's new state
 /// (changestates, closeticket). A save answers JSON {Error, Emsg, AddedRows, ReturnValues}.</summary>
-public partial class helpdesk_HelpdeskActions2 : System.Web.UI.Page
+public partial class helpdesk_HelpdeskActions2 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected HtmlForm customticketsfilterfrm;
     protected HtmlForm frmmergetickets;
