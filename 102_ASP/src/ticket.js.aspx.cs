@@ -346,7 +346,7 @@ public class js_ticket_js_aspx : System.Web.UI.Page, IReadOnlySessionState
             onClose: function() {
                 focusoutOrChanged($(this));
             },
-            firstDay: window.firstdayofweek
+            firstDay: window.firstDayOfWeek
         });
 
         $(document).on('click', '.datepicker', function() {

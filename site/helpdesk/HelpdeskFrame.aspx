@@ -5,7 +5,10 @@
      this page has none), removeTicketNotification (drops a ticket's notification; this page shows none),
      Visibility (the page visibility library), the form token field and, for a ticket, the ticket's id,
      state, whether the user is an agent and sendstatus (the flag shown by the last-updated time; '1' none), which the ticket
-     menus read, and the note box txtmail, whose editor the ticket script reads when it polls for new notes. --%>
+     menus read, and the note box txtmail, whose editor the ticket script reads when it polls for new notes. For a ticket
+     it also sets the rights that the ticket script reads (from the user's permissions and the ticket: subtype is the
+     user's subscription type on it, 2 internal notes only, 3 view only), the checks of the ticket form's required fields,
+     and the asset list that an added asset joins. --%>
 <asp:Content ContentPlaceHolderID="helpdeskcontent" runat="server"><table id="ticketstable"></table><%= LS.General.GetCsrfHtml() %>
     <script type="text/javascript">
         var Isetpersonal = false;
@@ -16,12 +19,67 @@
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/jquery.TabWindowVisibilityManager.js"></script>
     <% LS.User user = LS.User.Current();
        if (Request["tid"] != null) { %>
+    <% int tid = int.Parse(Request["tid"]);
+       System.Data.DataRow ticket = LS.DB.GetFirstDataRow("SELECT agentid, fromuserid, (SELECT type FROM htblticketsubscribers WHERE ticketid = @id AND agentid = @agentId) AS subtype, (SELECT COUNT(*) FROM htbltickettypecustomfield WHERE tickettypeid = htblticket.tickettypeid AND requiredOnClosing = 1) AS required FROM htblticket WHERE ticketid = @id",
+           LS.DB.NewDBParameter("@id", tid), LS.DB.NewDBParameter("@agentId", user.AgentId));
+       int agentId = ticket == null ? 0 : LS.Utils.FixDbNull<int>(ticket["agentid"]);
+       bool edit = LS.Controllers.Helpdesk.TicketController.HasEditRights(tid);
+       bool close = user.IsAgent() ? edit && user.IsInRole(LS.Enums.Permission.CloseOwnTickets) : LS.Utils.FixDbNull<bool>(((System.Data.DataTable)Application["hdsetup"]).Rows[0]["clientclose"]);
+       Func<bool, string> js = b => b ? "true" : "false";
+       Func<LS.Enums.Permission, string> may = p => js(user.IsInRole(p)); %>
     <script type="text/javascript">
         window.ticketid = '<%= int.Parse(Request["tid"]) %>';
         window.ticketstateid = '<%= LS.DB.ExecuteScalar("SELECT ticketstateid FROM htblticket WHERE ticketid = @id", LS.DB.NewDBParameter("@id", int.Parse(Request["tid"]))) %>';
         window.isagent = <%= user.IsAgent() ? "true" : "false" %>;
         var sendstatus = '1';
+        window.mayChangeState = '<%= close ? 1 : 0 %>';
+        window.canclose = <%= js(close) %>;
+        window.editrights = <%= js(edit) %>;
+        window.requiredfields = <%= js(ticket != null && Convert.ToInt32(ticket["required"]) > 0) %>;
+        window.otheragentstates = <%= may(LS.Enums.Permission.TicketChangeTicketsOfOtherAgents) %>;
+        window.agentofticket = <%= js(agentId != 0 && agentId == user.AgentId) %>;
+        window.hasagent = <%= js(agentId != 0) %>;
+        window.addccusers = <%= js(LS.Utils.FixDbNull<bool>(((System.Data.DataTable)Application["hdsetup"]).Rows[0]["clientcc"])) %>;
+        window.alterclient = <%= js(user.IsAgent() && edit && user.IsInRole(LS.Enums.Permission.TicketUsermanage)) %>;
+        window.altersla = <%= may(LS.Enums.Permission.ChangeSLA) %>;
+        window.isleader = <%= js(LS.Utils.FixDbNull<bool>(LS.DB.ExecuteScalar("SELECT teamlead FROM htblusers WHERE userid = @userId", LS.DB.NewDBParameter("@userId", user.UserId)))) %>;
+        window.altersubscribers = <%= may(LS.Enums.Permission.EditTicketSubscriptions) %>;
+        window.alterfollowup = <%= js(edit && user.IsInRole(LS.Enums.Permission.AddFollowUp)) %>;
+        window.assignself = <%= may(LS.Enums.Permission.AssignSelf) %>;
+        window.assetmanagement = <%= may(LS.Enums.Permission.ViewAssets) %>;
+        window.sortascending = <%= js(user.SortAscending) %>;
+        window.userid = '<%= user.UserId %>';
+        window.displayname = '<%= HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(user.Displayname)) %>';
+        window.fromuserid = '<%= ticket == null ? "" : Convert.ToString(ticket["fromuserid"]) %>';
+        window.subtype = '<%= ticket == null ? "" : Convert.ToString(ticket["subtype"]) %>';
+        window.prevtab = '<%= user.SessionObjects.ContainsKey("prevtabs") ? ((int[])user.SessionObjects["prevtabs"])[1] : 0 %>';
+        window.editingUsers = '';
+        window.assetid = '';
+        function removeEventNotification(id) { }
+        function removeUnassigned(ids) { }
+        function declareCustomFields() { if (window.alteredCustomfields === undefined) window.alteredCustomfields = {}; }
+        // The ticket form's custom fields for the type chosen (the dialog's rows after #whiterow).
+        function setCustomFields(tid, container, typeid) {
+            $.get('<%= LS.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx', { action: 'getcustfields', ticketid: tid, typeid: typeid }, function (html) {
+                $('#DialogLoader tr[data-fieldid], #DialogLoader tr.fieldSeparator').remove();
+                $('#DialogLoader #whiterow').after(html);
+            });
+        }
+        // Whether the open dialog's fields of the class have a value; the empty ones are marked.
+        function requiredFilled(cls) {
+            var filled = true;
+            $('#DialogLoader .' + cls + ':not(:disabled)').each(function () {
+                var empty = $(this).val() == null || $(this).val() == '';
+                $(this).add($(this).next('.ss-main')).css('border', empty ? '1px solid tomato' : '');
+                if (empty) filled = false;
+            });
+            return filled;
+        }
+        function checkRequiredFields() { return requiredFilled('required'); }
+        function checkRequiredOnClosingFields() { return requiredFilled('requiredOnClosing'); }
+        function checkValidity() { return $('#DialogLoader form').toArray().every(function (f) { return f.checkValidity(); }); }
     </script>
+    <div id="assetdetails"><table><tbody></tbody></table></div>
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/ticket.js.aspx?access=1&amp;tid=<%= int.Parse(Request["tid"]) %>"></script>
     <% } else { %>
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/Tickets.js.aspx?aa=<%= user.IsInRole(LS.Enums.Permission.Administrator) ? 1 : 0 %>&amp;agent=<%= user.IsAgent() ? 1 : 0 %>&amp;otheragentstates=<%= user.IsInRole(LS.Enums.Permission.TicketChangeTicketsOfOtherAgents) ? 0 : 1 %>"></script>

@@ -62,14 +62,15 @@ namespace LS.Controllers.Helpdesk
         }
 
         /// <summary>Writes the field as a row of the ticket form: its label and an input named cf_&lt;fieldid&gt; holding
-        /// its value (a select for the fields with values to choose from). j counts the rows written; an independent
-        /// field (one not of the ticket's type) is shown read-only.</summary>
+        /// its value (a select for the fields with values to choose from), marked required and requiredOnClosing as its type
+        /// asks. j counts the rows written; an independent field (one not of the ticket's type) is shown read-only.</summary>
         public static void RenderCustomField(HDCustomField cf, int parentValueId, int typeid, bool independant, ref int j, Dictionary<int, HDCustomField> fields, object parent)
         {
             var response = HttpContext.Current.Response;
             string name = "cf_" + cf.HDCustomFieldID;
             string value = cf.Data ?? "";
-            string required = cf.RequiredOnCreation ? " class=\"required\"" : "";
+            string classes = ((cf.RequiredOnCreation ? "required " : "") + (cf.RequiredOnClosing ? "requiredOnClosing" : "")).Trim();
+            string required = classes == "" ? "" : " class=\"" + classes + "\"";
             string disabled = independant ? " disabled=\"disabled\"" : "";
             response.Write("<tr data-fieldid=\"" + cf.HDCustomFieldID + "\"><td><label for=\"" + name + "\">" + HttpUtility.HtmlEncode(string.IsNullOrEmpty(cf.LabelText) ? cf.GetNameTranslation(User.Current().Lang) : cf.LabelText) + ":</label></td><td colspan=\"4\">");
             switch (cf.Type)
