@@ -30,6 +30,9 @@ public partial class helpdesk_HelpdeskActions
             case "OpenRequiredFields": OpenRequiredFields(); return true;
             case "gettickethistory": TicketHistory(); return true;
             case "getdateinfo": DateInfo(); return true;
+            case "getcustomfilter": GetCustomFilter(); return true;
+            case "getdescription": GetDescription(); return true;
+            case "exporttickets": ExportTickets(); return true;
         }
         if (!post) return false;
         switch (action)
@@ -74,6 +77,13 @@ public partial class helpdesk_HelpdeskActions
             case "unassign": Unassign(); return true;
             case "subscribeself": SubscribeSelf(); return true;
             case "deletetickets": DeleteTickets(); return true;
+            case "alltickets":
+            case "fullsearch": ListTickets(); return true;
+            case "lastupdatedtickets": LastUpdatedTickets(); return true;
+            case "clientslist": ClientsList(); return true;
+            case "unassignall": UnassignAll(); return true;
+            case "removesubscriptions": RemoveSubscriptions(); return true;
+            case "removesla": RemoveSla(); return true;
         }
         return false;
     }

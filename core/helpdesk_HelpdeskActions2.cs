@@ -37,6 +37,9 @@ public partial class helpdesk_HelpdeskActions2 : System.Web.UI.Page
             case "selectticketforevent": SelectTicket(); break;
             case "changestates": ChangeStates(Newtonsoft.Json.Linq.JObject.Parse(Request.Form["change"] ?? "{}").Properties().Select(p => int.Parse(p.Name)).ToList(), Request["state"]); break;
             case "closeticket": ChangeStates(new List<int> { int.Parse(Request["id"]) }, "1"); break;
+            case "refreshsessionfilter": RefreshSessionFilter(); break;
+            case "checkfilteropen": CheckFilterOpen(); break;
+            case "delcustomticketfilter": DeleteCustomFilter(); break;
             default: return;
         }
         Response.End();
