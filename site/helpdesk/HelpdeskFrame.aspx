@@ -8,7 +8,13 @@
      menus read, and the note box txtmail, whose editor the ticket script reads when it polls for new notes. For a ticket
      it also sets the rights that the ticket script reads (from the user's permissions and the ticket: subtype is the
      user's subscription type on it, 2 internal notes only, 3 view only), the checks of the ticket form's required fields,
-     and the asset list that an added asset joins. --%>
+     and the asset list that an added asset joins. For the list: the columns picked (customfieldsshown, none: the default ones), the tab shown (filtertabid), search highlighting (HIGHLIGHT,
+     off: no highlight plugin is served), the page (window.currentpage), the search table's paging (performSearch; this page has
+     no search table), removeUnassigned (drops a ticket from the unassigned notifications; this page shows none), and the start:
+     the tab's filter is loaded into the panel (setFilter), which lists the tickets and lets the list update every minute. The
+     screen's icon (shortcut icon), which the list sets to the kind of filter shown, and the place of the list's header copy
+     (#fakeheader), which the list keeps in view. --%>
+<asp:Content ContentPlaceHolderID="helpdeskhead" runat="server"><link rel="shortcut icon" href="<%= LS.General.PathPrefix() %>images/book-open-bookmark.png"/></asp:Content>
 <asp:Content ContentPlaceHolderID="helpdeskcontent" runat="server"><table id="ticketstable"></table><%= LS.General.GetCsrfHtml() %>
     <script type="text/javascript">
         var Isetpersonal = false;
@@ -82,6 +88,16 @@
     <div id="assetdetails"><table><tbody></tbody></table></div>
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/ticket.js.aspx?access=1&amp;tid=<%= int.Parse(Request["tid"]) %>"></script>
     <% } else { %>
+    <style type="text/css">#fakeheader { position: fixed; }</style>
+    <script type="text/javascript">
+        var customfieldsshown = '';
+        var filtertabid = $('.selectedtab').parent().attr('data-fid');
+        var HIGHLIGHT = '0';
+        window.currentpage = 1;
+        function performSearch() { getTickets(true); }
+        function removeUnassigned(id) { }
+        $(function () { pageloaded = true; window.isActive = true; setFilter(false, null); });
+    </script>
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/Tickets.js.aspx?aa=<%= user.IsInRole(LS.Enums.Permission.Administrator) ? 1 : 0 %>&amp;agent=<%= user.IsAgent() ? 1 : 0 %>&amp;otheragentstates=<%= user.IsInRole(LS.Enums.Permission.TicketChangeTicketsOfOtherAgents) ? 0 : 1 %>"></script>
     <% } %>
 </asp:Content>
