@@ -4,7 +4,8 @@ using System.Web.UI.WebControls;
 using LS;
 
 /// <summary>The chart widget's controls, which its page ASP.widgets_chart_aspx (part 043) builds, and the placed
-/// widget that it draws (?TabControlID=, box_chart.chartid) with the report that the user's chart shows by default.</summary>
+/// widget that it draws (?TabControlID=, box_chart.chartid) with the report that the user's chart shows by default; a
+/// placed chart's first load gives it its box_chart row.</summary>
 public partial class Controls_chart
 {
     protected RadioButtonList charttype;
@@ -34,10 +35,19 @@ public partial class Controls_chart
     {
         get
         {
-            if (tabControlReportID == null)
-                tabControlReportID = System.Convert.ToString(DB.ExecuteScalar("SELECT defaultreportid FROM box_chart WHERE loginid = @loginid AND chartid = @chartid",
-                    DB.NewDBParameter("@loginid", LS.User.Current().LoginId), DB.NewDBParameter("@chartid", TabControlID)));
-            return tabControlReportID;
+            if (tabControlReportID != null) return tabControlReportID;
+            object stored = DB.ExecuteScalar("SELECT defaultreportid FROM box_chart WHERE loginid = @loginid AND chartid = @chartid",
+                DB.NewDBParameter("@loginid", LS.User.Current().LoginId), DB.NewDBParameter("@chartid", TabControlID));
+            // A placed chart without its row yet gets one with the login's report, as a Save keeps it for all its charts
+            // (else LoadData would clear the report of the login's other charts).
+            if (stored == null && TabControlID != 0)
+            {
+                stored = System.Convert.ToString(DB.ExecuteScalar("SELECT TOP 1 defaultreportid FROM box_chart WHERE loginid = @loginid AND defaultreportid <> '' ORDER BY chartid DESC",
+                    DB.NewDBParameter("@loginid", LS.User.Current().LoginId)));
+                DB.ExecuteSQL("INSERT INTO box_chart (chartid, loginid, defaultreportid) VALUES (@chartid, @loginid, @report)",
+                    DB.NewDBParameter("@chartid", TabControlID), DB.NewDBParameter("@loginid", LS.User.Current().LoginId), DB.NewDBParameter("@report", stored));
+            }
+            return tabControlReportID = System.Convert.ToString(stored);
         }
         set { tabControlReportID = value; }
     }

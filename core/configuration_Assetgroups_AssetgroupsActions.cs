@@ -10,9 +10,11 @@ using Newtonsoft.Json;
 /// (action=loadiplocations) that the asset groups page runs in-process and reloads with its filters, sorting and paging;
 /// the add dialogs of a static group (frmAddGroup, also opened from the asset page and the OID scanning pages), a dynamic
 /// group (addDynamicGroup) and an IP range location (frmaddiprangelocation, with Realstart and Realend: that location's
-/// edit), which give their form when opened and save when it is posted back, answering JSON {Error, Emsg, AddedRows};
-/// deliplocation (Realstart, Realend); a dynamic group's panel (loadFilters) and the "Import from AD" dialog
-/// (loadimportrangesADScreen).</summary>
+/// edit; the package shares page's edit dialog, editIPLocation, names the location by startIP and endIP), which give
+/// their form when opened and save when it is posted back, answering JSON {Error, Emsg, AddedRows}; deliplocation
+/// (Realstart, Realend); delassetgroup and deldynassetgroup (groupID: the group with its members); the in-place
+/// renames of a dynamic group (dynAssetGroupTbl: groupID) and of a location (iprangelocations: Realstart, Realend);
+/// a dynamic group's panel (loadFilters) and the "Import from AD" dialog (loadimportrangesADScreen).</summary>
 public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
 {
     public configuration_Assetgroups_AssetgroupsActions()
@@ -34,8 +36,24 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
                 else WriteForm("frmAddDynamicGroup");
                 break;
             case "frmaddiprangelocation":
-                if (posted) SaveLocation();
-                else WriteLocationForm();
+                if (posted) SaveLocation("Realstart", "Realend");
+                else WriteLocationForm("Realstart", "Realend");
+                break;
+            case "editIPLocation":
+                if (posted) SaveLocation("startIP", "endIP");
+                else WriteLocationForm("startIP", "endIP");
+                break;
+            case "delassetgroup":
+            case "deldynassetgroup":
+                DeleteGroup(Request.QueryString["action"] == "deldynassetgroup");
+                break;
+            case "dynAssetGroupTbl":
+                Rename("UPDATE tblAssetGroups SET AssetGroup = @name WHERE AssetGroupID = @id AND Dynamic = 1", "A group name is required.",
+                    DB.NewDBParameter("@id", int.Parse((Request.Form["groupID"] ?? "").Trim())));
+                break;
+            case "iprangelocations":
+                Rename("UPDATE tsysIPLocations SET IPLocation = @name WHERE StartIP = @start AND EndIP = @end", "A location name is required.",
+                    DB.NewDBParameter("@start", Request.Form["Realstart"] ?? ""), DB.NewDBParameter("@end", Request.Form["Realend"] ?? ""));
                 break;
             case "deliplocation":
                 DB.ExecuteSQL("DELETE FROM tsysIPLocations WHERE StartIP = @start AND EndIP = @end",
@@ -74,17 +92,41 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
         WriteJson(false, "", new[] { dynamic ? new object[] { "", HttpUtility.HtmlEncode(name), id, "", "" } : new object[] { name, 0, id } });
     }
 
-    /// <summary>The location that Realstart and Realend name (an edit), else none (an add).</summary>
-    DataRow StoredLocation()
+    /// <summary>A static or dynamic group and its members.</summary>
+    void DeleteGroup(bool dynamic)
     {
-        if (string.IsNullOrEmpty(Request.QueryString["Realstart"])) return null;
-        return DB.GetFirstDataRow("SELECT LocationID, IPLocation, StartIP, EndIP, Share, ShareName FROM tsysIPLocations WHERE StartIP = @start AND EndIP = @end",
-            DB.NewDBParameter("@start", Request.QueryString["Realstart"]), DB.NewDBParameter("@end", Request.QueryString["Realend"] ?? ""));
+        var id = DB.NewDBParameter("@id", int.Parse((Request.Form["groupID"] ?? "").Trim()));
+        DB.ExecuteSQL("DELETE FROM tblAssetGroupLink WHERE AssetGroupID = @id AND AssetGroupID IN (SELECT AssetGroupID FROM tblAssetGroups WHERE Dynamic = @dynamic)",
+            id, DB.NewDBParameter("@dynamic", dynamic));
+        DB.ExecuteSQL("DELETE FROM tblAssetGroups WHERE AssetGroupID = @id AND Dynamic = @dynamic", id, DB.NewDBParameter("@dynamic", dynamic));
+        WriteJson(false, "", new object[0]);
     }
 
-    void WriteLocationForm()
+    /// <summary>A cell's in-place edit: the name typed (value) is stored by sql, and shown as the answer's value.</summary>
+    void Rename(string sql, string required, params IDbDataParameter[] row)
     {
-        DataRow stored = StoredLocation();
+        string name = (Request.Form["value"] ?? "").Trim();
+        if (name == "")
+        {
+            WriteJson(true, required, new object[0]);
+            return;
+        }
+        var parameters = new System.Collections.Generic.List<IDbDataParameter>(row) { DB.NewDBParameter("@name", name) };
+        DB.ExecuteSQL(sql, parameters.ToArray());
+        WriteJson(false, "", new[] { new object[] { HttpUtility.HtmlEncode(name) } });
+    }
+
+    /// <summary>The location that the query's start and end (an edit) name, else none (an add).</summary>
+    DataRow StoredLocation(string start, string end)
+    {
+        if (string.IsNullOrEmpty(Request.QueryString[start])) return null;
+        return DB.GetFirstDataRow("SELECT LocationID, IPLocation, StartIP, EndIP, Share, ShareName, SharePassword FROM tsysIPLocations WHERE StartIP = @start AND EndIP = @end",
+            DB.NewDBParameter("@start", Request.QueryString[start]), DB.NewDBParameter("@end", Request.QueryString[end] ?? ""));
+    }
+
+    void WriteLocationForm(string start, string end)
+    {
+        DataRow stored = StoredLocation(start, end);
         Response.Write("<form id=\"frmaddiprangelocation\" method=\"post\">\n<table cellpadding=\"2\">\n");
         foreach (string[] field in new[] { new[] { "Location name:", "IPLocation" }, new[] { "IP-range start:", "StartIP" }, new[] { "IP-range end:", "EndIP" } })
             Response.Write("<tr><td>" + field[0] + "</td><td><input type=\"text\" id=\"" + field[1] + "\" name=\"" + field[1] + "\" class=\"required\" style=\"width: 250px;\" value=\"" +
@@ -92,9 +134,10 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
         Response.Write("</table>\n</form>\n");
     }
 
-    /// <summary>Adds the location, or saves the one that Realstart and Realend name. Its row, as the package shares page's
-    /// list has its cells: name, start, end, share, share name.</summary>
-    void SaveLocation()
+    /// <summary>Adds the location, or saves the one that the query's start and end name. Its row, as the package shares
+    /// page's list has its cells: name, start, end, share, share name; for an edit then the old start and end, which find
+    /// the row, and "1" where no share password is kept (the list shows the hash as matching).</summary>
+    void SaveLocation(string startKey, string endKey)
     {
         string name = (Request.Form["IPLocation"] ?? "").Trim(), start = (Request.Form["StartIP"] ?? "").Trim(), end = (Request.Form["EndIP"] ?? "").Trim();
         System.Net.IPAddress first, last;
@@ -103,14 +146,15 @@ public class configuration_Assetgroups_AssetgroupsActions : NoViewStatePage
             WriteJson(true, "A location name and a valid start and end IP address are required.", new object[0]);
             return;
         }
-        DataRow stored = StoredLocation();
+        DataRow stored = StoredLocation(startKey, endKey);
         if (stored == null)
             DB.ExecuteSQL("INSERT INTO tsysIPLocations (IPLocation, StartIP, EndIP) VALUES (@name, @start, @end)",
                 DB.NewDBParameter("@name", name), DB.NewDBParameter("@start", start), DB.NewDBParameter("@end", end));
         else
             DB.ExecuteSQL("UPDATE tsysIPLocations SET IPLocation = @name, StartIP = @start, EndIP = @end WHERE LocationID = @id",
                 DB.NewDBParameter("@name", name), DB.NewDBParameter("@start", start), DB.NewDBParameter("@end", end), DB.NewDBParameter("@id", stored["LocationID"]));
-        WriteJson(false, "", new[] { new object[] { name, start, end, stored == null ? "" : stored["Share"], stored == null ? "" : stored["ShareName"] } });
+        WriteJson(false, "", new[] { stored == null ? new object[] { name, start, end, "", "" } : new object[] { name, start, end, stored["Share"], stored["ShareName"],
+            stored["StartIP"], stored["EndIP"], stored["SharePassword"].ToString() == "" ? "1" : "0" } });
     }
 
     /// <summary>The dynamic group's panel beside the dynamic groups' table, which starts hidden: the group's name. No

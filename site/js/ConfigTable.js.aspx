@@ -3,7 +3,8 @@
    MakeConfigtablesArray(selector, url, options, unused, callback) makes each table that the selector finds a DataTable
    (options: the caller's DataTables options, an object or its JSON text) whose unlocked axis cells are edited in place, and returns the tables by id.
    An edit goes to url (relative to the page) with action = the table's id, in the query and the form; the add form is
-   the .AddForm link's href, shown in a StandardDialog, whose answer's rows go into the table that its rel names; a
+   the .AddForm link's href (unless the page's own click handler takes the link: it prevents the default first), shown
+   in a StandardDialog, whose answer's rows go into the table that its rel names, as the page draws them; a
    .table-action-deletelink posts its row's axis cells to its href (or to the table's url) with action = its rel, and
    removes the row. A row's select or check box with a title posts the row on change as an edit does, with its value
    (a check box: 1 or 0) under its title.
@@ -103,8 +104,10 @@ function PostConfigtableControl(table, control) {
 
 /* Adds the rows of an answer to a table: each a copy of its .dummy row with the values in its axis cells, in order, or
    from its second cell on where it has fewer axis cells than values (the first is the row's icon); a row with a value
-   for every cell fills each cell (as markup; an empty value keeps the copied cell). */
-function AddConfigtableRows(table, rows) {
+   for every cell fills each cell (as markup; an empty value keeps the copied cell). Where page (the page fetched again)
+   draws a row whose axis cells hold those of the copy that have a value, that row (its selects and boxes set to the
+   stored values) is added instead. */
+function AddConfigtableRows(table, rows, page) {
     $.each(rows || [], function (i, values) {
         var row = table.find("tbody tr.dummy").first().clone().removeClass("dummy");
         var cells = row.children("td"), whole = values.length == cells.length, axes = cells.filter("[axis]");
@@ -114,6 +117,12 @@ function AddConfigtableRows(table, rows) {
             }
             else if (j < values.length) $(this).text(values[j] === null ? "" : values[j]);
         });
+        var filled = row.children("td[axis]").filter(function () { return $.trim($(this).text()) !== ""; });
+        var drawn = filled.length == 0 ? $() : $(page).find("#" + table.attr("id") + " > tbody > tr:not(.dummy)").filter(function () {
+            var candidate = $(this);
+            return filled.filter(function () { return $.trim(candidate.children("td[axis='" + $(this).attr("axis") + "']").text()) !== $.trim($(this).text()); }).length == 0;
+        }).first();
+        if (drawn.length) row = $(document.adoptNode(drawn[0]));
         if ($.fn.dataTable.isDataTable(table[0])) table.DataTable().row.add(row[0]).draw(false);
         else table.children("tbody").append(row);
         if (table.data("configtable")) MakeConfigtableCellsEditable(table, row.children("td"));
@@ -121,18 +130,23 @@ function AddConfigtableRows(table, rows) {
     });
 }
 
-$(document).off("click.configtable").on("click.configtable", ".AddForm", function (e) {
+// Bound on the document itself, so it runs after the pages' own (delegated) click handlers.
+$(document).off("click.configtable").on("click.configtable", function (e) {
+    var link = $(e.target).closest(".AddForm");
+    if (link.length == 0 || e.isDefaultPrevented()) return;
     e.preventDefault();
-    var table = $("#" + $(this).attr("rel"));
-    StandardDialog($(this).attr("href"), $(this).attr("title"), function (data) {
+    var table = $("#" + link.attr("rel"));
+    StandardDialog(link.attr("href"), link.attr("title"), function (data) {
         var d = ConfigtableAnswer(data);
         if (d.Error) {
             $(".ui-dialog-buttonpane div.verror").remove();
             $(".ui-dialog-buttonpane").prepend($("<div class='verror' style='float:left;'><span class='rred'></span></div>").find("span").text(d.Emsg).end());
             return false;
         }
-        AddConfigtableRows(table, d.AddedRows);
-        if (table.data("configtable") && table.data("configtable").callback) table.data("configtable").callback(d, "add");
+        $.get(location.href).always(function (page) {
+            AddConfigtableRows(table, d.AddedRows, typeof page === "string" ? new DOMParser().parseFromString(page, "text/html") : null);
+            if (table.data("configtable") && table.data("configtable").callback) table.data("configtable").callback(d, "add");
+        });
         return true;
     });
 });

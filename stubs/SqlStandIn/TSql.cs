@@ -50,6 +50,10 @@ namespace SqlStandIn
                 "(SELECT 0 AS principal_id, '' AS name, 0 AS is_fixed_role WHERE 0)"),
             (new Regex(@"(?:""sys""|\bsys)\s*\.\s*(?:""database_role_members""|database_role_members\b)", I),
                 "(SELECT 0 AS role_principal_id, 0 AS member_principal_id WHERE 0)"),
+            // INFORMATION_SCHEMA.ROUTINES (the report page tells a report that is a stored procedure from a view): the
+            // procedures that standin_procedures holds.
+            (new Regex(@"\bINFORMATION_SCHEMA\s*\.\s*ROUTINES\b", I),
+                "(SELECT name AS ROUTINE_NAME, 'PROCEDURE' AS ROUTINE_TYPE FROM standin_procedures)"),
         };
 
         // The database information page's table sizes (part 074): DECLARE @t AS TABLE(columns) INSERT @t EXEC

@@ -85,7 +85,8 @@ namespace WebConsole.Tests
             Assert.Equal("line", site.Sql("SELECT value FROM setting WHERE name = 'chart.charttype' AND loginid = (SELECT userid FROM htblusers WHERE username = 'admin')"));
 
             site.Sql("UPDATE setting SET value = 'pie' WHERE name = 'chart.charttype'");
-            site.Sql("INSERT INTO box_chart (chartid, loginid, defaultreportid) SELECT " + tabControlId + ", userid, '" + reportId + "' FROM htblusers WHERE username = 'admin'");
+            // The chart's row, which its first load made, keeps the report as a Save does.
+            site.Sql("UPDATE box_chart SET defaultreportid = '" + reportId + "' WHERE chartid = " + tabControlId);
             string pie = site.Get(Admin, "Widgets/Chart.aspx?TabControlID=" + tabControlId);
             Assert.Contains("type: 'pie'", pie);
             Assert.Contains("labels.push('chart os b - Total');", pie);

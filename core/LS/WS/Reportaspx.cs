@@ -8,7 +8,7 @@ namespace LS.WS
 {
     /// <summary>Loads the report that a report page's ?det= names: the row of the report table whose Reportquery it is.
     /// A report is its query (a view); one that takes values (?@name=value, e.g. @tenantid) is a stored procedure run
-    /// with them.</summary>
+    /// with them, and opened without values (the all-reports widget links it so) it has no rows.</summary>
     public static class Reportaspx
     {
         public static ReportLoadViewModel Report_Load(object sender, EventArgs e)
@@ -27,9 +27,11 @@ namespace LS.WS
             var parameters = new List<IDbDataParameter>();
             foreach (string key in request.QueryString.AllKeys)
                 if (key != null && key.StartsWith("@")) parameters.Add(DB.NewDBParameter(key, request.QueryString[key]));
-            model.Data = parameters.Count > 0
-                ? DB.ExecuteObject(Convert.ToString(row["Reportquery"]), true, parameters.ToArray())
-                : DB.ExecuteDataset(Report.GetReportSQL(false, Convert.ToString(row["reportid"]), "", true));
+            if (parameters.Count > 0)
+                model.Data = DB.ExecuteObject(Convert.ToString(row["Reportquery"]), true, parameters.ToArray());
+            else if (Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM INFORMATION_SCHEMA.ROUTINES WHERE ROUTINE_TYPE = 'PROCEDURE' AND ROUTINE_NAME = @name",
+                DB.NewDBParameter("@name", row["Reportquery"]))) == 0)
+                model.Data = DB.ExecuteDataset(Report.GetReportSQL(false, Convert.ToString(row["reportid"]), "", true));
             return model;
         }
     }
