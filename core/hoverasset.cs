@@ -10,7 +10,8 @@ using LS.Enums;
 /// its rel: an asset id (tblAssets with its type, OS and make; needs ViewAssets), "u||domain||name" (the directory user,
 /// tblADusers; both parts URL-encoded) or "hdu||id" (the helpdesk user, htblusers): an HTML fragment with the picture
 /// and the facts that are filled in; "hdi||N" is the helpdesk ticket (htblticket: its subject, state, type, priority,
-/// user, agent and date, with the user's picture). "hpt||N" asks for the help text of topic N (tsyshelptexts). An unknown item or a
+/// user, agent and date, with the user's picture); "cal||N" is the calendar event (htblschedule, not deleted: its title,
+/// type, start, end, ticket, owner and description, with the owner's picture; needs Calendar). "hpt||N" asks for the help text of topic N (tsyshelptexts). An unknown item or a
 /// refused asset gives an empty answer.</summary>
 public class hoverasset : NoViewStatePage
 {
@@ -69,6 +70,18 @@ public class hoverasset : NoViewStatePage
             writer.Write(Popup("user=" + HttpUtility.UrlEncode(ticket["username"].ToString()) + "&amp;domain=" + HttpUtility.UrlEncode(ticket["userdomain"].ToString()),
                 "#" + id + ": " + ticket["subject"], "State", ticket["statename"], "Type", ticket["typename"], "Priority", ticket["priority"],
                 "User", ticket["displayname"].ToString() == "" ? ticket["username"] : ticket["displayname"], "Agent", ticket["agent"], "Date", ticket["date"]));
+        }
+        else if (parts.Length == 2 && parts[0] == "cal" && int.TryParse(parts[1], out id))
+        {
+            if (!LS.User.Current().IsInRole(Permission.Calendar)) return;
+            DataRow ev = DB.GetFirstDataRow(@"SELECT s.title, y.name AS typename, s.[date], s.[enddate], s.ticketid, t.subject, s.description,
+                u.displayname, u.username, u.userdomain FROM htblschedule s LEFT JOIN htblscheduletypes y ON y.typeid = s.typeid
+                LEFT JOIN htblticket t ON t.ticketid = s.ticketid LEFT JOIN htblagents g ON g.agentid = s.createdby
+                LEFT JOIN htblusers u ON u.userid = g.userid WHERE s.scheduleid = @id AND s.deleted = 0", DB.NewDBParameter("@id", id));
+            if (ev == null) return;
+            writer.Write(Popup("user=" + HttpUtility.UrlEncode(ev["username"].ToString()) + "&amp;domain=" + HttpUtility.UrlEncode(ev["userdomain"].ToString()),
+                ev["title"], "Type", ev["typename"], "Start", ev["date"], "End", ev["enddate"],
+                "Ticket", ev["ticketid"] == DBNull.Value ? "" : "#" + ev["ticketid"] + ": " + ev["subject"], "Owner", ev["displayname"], "Description", ev["description"]));
         }
         else if (parts.Length == 2 && parts[0] == "hpt" && int.TryParse(parts[1], out id))
         {

@@ -100,7 +100,7 @@ namespace ASP {
                     "row\');\n                $(\'#reptable2 tbody tr\').removeClass(\'selectedrow\');\n          " +
                     "      $(\"#reptable tbody tr:visible input.chkrem\").prop(\"checked\", false);\n            }\n" +
                     "        });\n\n        $(document).on(\'change, click\', \'.chkrem\', function() {\n           " +
-                    " if($(this).prop(\'checked\')) {\n                $(\'#reptable2 tbody tr:nth-child(\' + (para" +
+                    " if($(this).prop(\'checked\')) {\n                $(\'#reptable2 tbody tr:nth-child(\' + (par" +
                     "seInt($(this).parent().parent().index())  + 1) + \')\').addClass(\'selectedrow\');\n         " +
                     "       $(this).parent().parent().addClass(\'selectedrow\');\n            }\n            else" +
                     " {\n                $(\'#reptable2 tbody tr:nth-child(\' + (parseInt($(this).parent().parent" +

@@ -13,6 +13,7 @@
         function removeTicketNotification(ids) { }
     </script>
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/visibility.core.js"></script>
+    <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/moment.min.js"></script>
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/jquery.TabWindowVisibilityManager.js"></script>
     <% LS.User user = LS.User.Current();
        if (Request["tid"] != null) { %>

@@ -49,16 +49,17 @@ namespace LS.WS
             return html.Append("</td></tr>").ToString();
         }
 
-        /// <summary>The bar image of a printer's toner by its colour number (prtMarkerColorantValue order: 1 black,
-        /// 2 cyan, 3 magenta, 4 yellow); other numbers get the grey bar (the name without ".png").</summary>
+        /// <summary>The bar image of a printer's toner by its colour number as the scanning service stores it (part 082's
+        /// PrinterScanner.GetColorNumber: 1 black, 3 cyan, 4 yellow, 5 magenta); other numbers get the grey bar (the name
+        /// without ".png").</summary>
         public static string GetTonerImg(object tonerColorNr)
         {
             switch (System.Convert.ToString(tonerColorNr))
             {
                 case "1": return "tonerblack";
-                case "2": return "tonercyan";
-                case "3": return "tonermagenta";
+                case "3": return "tonercyan";
                 case "4": return "toneryellow";
+                case "5": return "tonermagenta";
                 default: return "tonergrey";
             }
         }

@@ -2,7 +2,8 @@ using System;
 
 namespace LS.Models.vCenter
 {
-    /// <summary>A VMware guest (tblVmwareGuest; the guest is an asset, AssetId) on a host, shown when Show is 1; Memory in MB.</summary>
+    /// <summary>A VMware guest (tblVmwareGuest; the guest is an asset, AssetId) on a host, shown when Show is 1; Memory in MB.
+    /// The tools states are empty where vCenter reported none (the host section writes them with ToString()).</summary>
     public class VmwareGuest
     {
         public int AssetId { get; set; }
@@ -11,8 +12,8 @@ namespace LS.Models.vCenter
         public string IsRunning { get; set; }
         public string Domain { get; set; }
         public string GuestFullName { get; set; }
-        public string ToolsRunningStatus { get; set; }
-        public string ToolsVersionStatus { get; set; }
+        public string ToolsRunningStatus { get; set; } = "";
+        public string ToolsVersionStatus { get; set; } = "";
         public int Show { get; set; }
         public int Memory { get; set; }
         public int CpuCount { get; set; }
