@@ -88,7 +88,8 @@ public partial class Configuration_Serveroptions_Default
     /// <summary>Stores the posted options. A box that the browser did not send (disabled, or not on the page) keeps its
     /// stored value, and so does a checkbox that the page does not show; an empty number is stored as no value. The proxy
     /// password is not stored: the scanning service reads it only encrypted (with its key hash), by an encryption that
-    /// stands nowhere in the first commit.</summary>
+    /// stands nowhere in the first commit. Each save stamps tsysUpdate.proxy: a running scanning service takes the proxy
+    /// settings up again only when that stamp changes.</summary>
     private void Save()
     {
         var sets = new List<string>();
@@ -105,6 +106,7 @@ public partial class Configuration_Serveroptions_Default
             values.Add(DB.NewDBParameter("@" + box.ID, !NumberBoxes.Contains(box) ? text : text == "" ? (object)DBNull.Value : int.Parse(text)));
         }
         DB.ExecuteSQL("UPDATE tsysasservers SET " + string.Join(", ", sets) + " WHERE servername = @server", values.ToArray());
+        DB.ExecuteSQL("UPDATE tsysUpdate SET proxy = GETDATE()");
         if (Servers.Count > 1)
             DB.ExecuteSQL("UPDATE tsysconfig SET UseFileEncryption = @use WHERE Config = @config",
                 DB.NewDBParameter("@use", UseFileEncryption.Checked), DB.NewDBParameter("@config", "LSW"));

@@ -68,7 +68,8 @@ public static class Program
             Loop("ScanQueue", 0, () => progress.ProcessScanQueue(out _)),
             Loop("Configuration", Seconds("ConfigReloadSeconds", 10), () => { if (ScanCacheControl.IsObserving) config.Reload(); }),
             Loop("ActiveScanning", Seconds("ScanIntervalSeconds", 60), active.ScanPass),
-            Loop("Warranty", Seconds("WarrantyIntervalSeconds", 60), warranty.StartScanning),
+            // A pass takes up changed proxy settings (tsysUpdate.proxy stamped) from the configuration: read it afresh first.
+            Loop("Warranty", Seconds("WarrantyIntervalSeconds", 60), () => { if (ScanCacheControl.IsObserving) config.Reload(); warranty.StartScanning(); }),
             Loop("Poll", Seconds("ConfigReloadSeconds", 10), () => Poll(db, server))
         };
         using (var scheduler = new JobScheduler())

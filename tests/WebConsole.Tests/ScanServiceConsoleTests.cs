@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace WebConsole.Tests
@@ -50,6 +53,51 @@ namespace WebConsole.Tests
                     run.Stop();
                 }
             }
+        }
+
+        [Fact]
+        public void ProxySwitchedOnInTheServerOptionsIsUsedByTheRunningServiceAtItsNextWarrantyRequest()
+        {
+            const string server = "PROXYSRV9";
+            using (var run = new ServiceRun(site.data))
+            {
+                File.WriteAllText(run.File("sites.txt"), "== POST support.dynabook.com/support/warrantyResults sno=PXSER1\n" +
+                    "{\"countryPurchased\":\"NL\",\"warranty\":\"Standard Warranty\",\"shipDate\":\"2020-05-01 00:00:00\",\"warrantyExpiryDate\":\"2023-05-01 00:00:00\"}");
+                using (var sites = new WebStandIn.WebServer(ScanServiceTests.FreePort(), run.File("sites.txt")))
+                {
+                    run.Setting("ServerName", server);
+                    run.Setting("WarrantySitesUrl", "http://127.0.0.1:" + sites.Port + "/");
+                    site.Sql("INSERT INTO tsysasservers (servername, enableWarrantyScanning) VALUES ('" + server + "', 1)");
+                    site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype, AssetUnique) VALUES (9391, 'PX9391', -1, 'PX9391'), (9392, 'PX9392', -1, 'PX9392')");
+                    site.Sql("INSERT INTO tblAssetCustom (AssetID, Manufacturer, Model, Serialnumber) VALUES (9391, 'Toshiba', 'Tecra', 'PXSER1'), (9392, 'Toshiba', 'Tecra', 'PXSER2')");
+                    site.Sql("INSERT INTO TsysWarrantyQueue (AssetId) VALUES (9391)");
+                    run.Start();
+                    run.WaitFor(() => (long)run.Scalar("SELECT COUNT(*) FROM tblWarranty WHERE AssetId = 9391") == 1);
+                    Assert.DoesNotContain("Using proxy", run.Log);
+                    SaveServerOptions(server, "enableProxy", "on", "proxyName", "127.0.0.1", "proxyPort", sites.Port.ToString(), "ProxyTimeout", "30");
+                    site.Sql("INSERT INTO TsysWarrantyQueue (AssetId) VALUES (9392)");
+                    run.WaitFor(() => run.Log.Contains("Using proxy to scan warranty."));
+                    run.Stop();
+                }
+            }
+        }
+
+        /// <summary>Posts the server options page as the browser does after the changes (control id, value ...).</summary>
+        private void SaveServerOptions(string server, params string[] changes)
+        {
+            string path = "configuration/ServerOptions/Default.aspx?server=" + server;
+            var names = new List<string>();
+            var form = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(site.Get(Admin, path), "<input [^>]*>"))
+            {
+                string Attribute(string name) => WebUtility.HtmlDecode(Regex.Match(input.Value, "\\s" + name + "=\"([^\"]*)\"").Groups[1].Value);
+                names.Add(Attribute("name"));
+                if (Attribute("type") != "checkbox" || input.Value.Contains("checked")) form[Attribute("name")] = Attribute("value");
+            }
+            for (int i = 0; i < changes.Length; i += 2)
+                form[names.Single(x => x.EndsWith("$" + changes[i]))] = changes[i + 1];
+            using (var client = site.As(Admin))
+                Assert.Equal(HttpStatusCode.OK, client.PostAsync(path, new FormUrlEncodedContent(form)).Result.StatusCode);
         }
 
         [Fact]
