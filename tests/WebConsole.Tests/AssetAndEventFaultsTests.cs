@@ -7,7 +7,7 @@ namespace WebConsole.Tests
     /// check boxes, and an event added to a ticket (~/Calendar/CalendarActions.aspx) as the events widget and its hover
     /// show it.</summary>
     [Collection("site")]
-    public class AssetAndEventFaultsTests
+    public class AssetAndEventFaultsTests : System.IDisposable
     {
         private const string Admin = @"CONSOLE\admin";
         private readonly SiteFixture site;
@@ -15,6 +15,13 @@ namespace WebConsole.Tests
         public AssetAndEventFaultsTests(SiteFixture site)
         {
             this.site = site;
+        }
+
+        /// <summary>Removes the assets and scan rows that the tests add, which other tests count.</summary>
+        public void Dispose()
+        {
+            foreach (string table in new[] { "tblAssets", "tblPrinters", "tblPrinterToners", "tblVmwareHost", "tblVmwareGuest" })
+                site.Sql("DELETE FROM " + table + " WHERE AssetID IN (9301, 9302, 9311, 9312)");
         }
 
         [Fact]

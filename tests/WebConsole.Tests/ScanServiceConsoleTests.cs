@@ -59,26 +59,35 @@ namespace WebConsole.Tests
         public void ProxySwitchedOnInTheServerOptionsIsUsedByTheRunningServiceAtItsNextWarrantyRequest()
         {
             const string server = "PROXYSRV9";
-            using (var run = new ServiceRun(site.data))
+            site.Sql("INSERT INTO tsysasservers (servername, enableWarrantyScanning) VALUES ('" + server + "', 1)");
+            site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype, AssetUnique) VALUES (9391, 'PX9391', -1, 'PX9391'), (9392, 'PX9392', -1, 'PX9392')");
+            site.Sql("INSERT INTO tblAssetCustom (AssetID, Manufacturer, Model, Serialnumber) VALUES (9391, 'Toshiba', 'Tecra', 'PXSER1'), (9392, 'Toshiba', 'Tecra', 'PXSER2')");
+            site.Sql("INSERT INTO TsysWarrantyQueue (AssetId) VALUES (9391)");
+            try
             {
-                File.WriteAllText(run.File("sites.txt"), "== POST support.dynabook.com/support/warrantyResults sno=PXSER1\n" +
-                    "{\"countryPurchased\":\"NL\",\"warranty\":\"Standard Warranty\",\"shipDate\":\"2020-05-01 00:00:00\",\"warrantyExpiryDate\":\"2023-05-01 00:00:00\"}");
-                using (var sites = new WebStandIn.WebServer(ScanServiceTests.FreePort(), run.File("sites.txt")))
+                using (var run = new ServiceRun(site.data))
                 {
-                    run.Setting("ServerName", server);
-                    run.Setting("WarrantySitesUrl", "http://127.0.0.1:" + sites.Port + "/");
-                    site.Sql("INSERT INTO tsysasservers (servername, enableWarrantyScanning) VALUES ('" + server + "', 1)");
-                    site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype, AssetUnique) VALUES (9391, 'PX9391', -1, 'PX9391'), (9392, 'PX9392', -1, 'PX9392')");
-                    site.Sql("INSERT INTO tblAssetCustom (AssetID, Manufacturer, Model, Serialnumber) VALUES (9391, 'Toshiba', 'Tecra', 'PXSER1'), (9392, 'Toshiba', 'Tecra', 'PXSER2')");
-                    site.Sql("INSERT INTO TsysWarrantyQueue (AssetId) VALUES (9391)");
-                    run.Start();
-                    run.WaitFor(() => (long)run.Scalar("SELECT COUNT(*) FROM tblWarranty WHERE AssetId = 9391") == 1);
-                    Assert.DoesNotContain("Using proxy", run.Log);
-                    SaveServerOptions(server, "enableProxy", "on", "proxyName", "127.0.0.1", "proxyPort", sites.Port.ToString(), "ProxyTimeout", "30");
-                    site.Sql("INSERT INTO TsysWarrantyQueue (AssetId) VALUES (9392)");
-                    run.WaitFor(() => run.Log.Contains("Using proxy to scan warranty."));
-                    run.Stop();
+                    File.WriteAllText(run.File("sites.txt"), "== POST support.dynabook.com/support/warrantyResults sno=PXSER1\n{\"warranty\":\"Standard Warranty\"}");
+                    using (var sites = new WebStandIn.WebServer(ScanServiceTests.FreePort(), run.File("sites.txt")))
+                    {
+                        run.Setting("ServerName", server);
+                        run.Setting("WarrantySitesUrl", "http://127.0.0.1:" + sites.Port + "/");
+                        run.Start();
+                        run.WaitFor(() => (long)run.Scalar("SELECT COUNT(*) FROM tblWarranty WHERE AssetId = 9391") == 1);
+                        Assert.DoesNotContain("Using proxy", run.Log);
+                        SaveServerOptions(server, "enableProxy", "on", "proxyName", "127.0.0.1", "proxyPort", sites.Port.ToString(), "ProxyTimeout", "30");
+                        site.Sql("INSERT INTO TsysWarrantyQueue (AssetId) VALUES (9392)");
+                        run.WaitFor(() => run.Log.Contains("Using proxy to scan warranty."));
+                        run.Stop();
+                    }
                 }
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblWarrantyDetails WHERE WarrantyId IN (SELECT WarrantyId FROM tblWarranty WHERE AssetId IN (9391, 9392))");
+                foreach (string table in new[] { "tblWarranty", "TsysWarrantyQueue", "tblAssetCustom", "tblAssets" })
+                    site.Sql("DELETE FROM " + table + " WHERE AssetId IN (9391, 9392)");
+                site.Sql("DELETE FROM tsysasservers WHERE servername = '" + server + "'");
             }
         }
 
