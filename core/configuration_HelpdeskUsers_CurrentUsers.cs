@@ -116,10 +116,7 @@ public class configuration_HelpdeskUsers_CurrentUsers : System.Web.UI.Page
             sb.Append("</select></td><td class=\"lock\">");
             if (agent)
             {
-                sb.Append("<a href=\"#\" class=\"changeteams\"><ul>");
-                foreach (DataRow team in teams.Select("agentid = " + Convert.ToInt32(row["agentid"])))
-                    sb.Append("<li><span style=\"color: ").Append(H(team["color"])).Append(";\">").Append(H(team["teamname"])).Append("</span></li>");
-                sb.Append("</ul></a>");
+                sb.Append("<a href=\"#\" class=\"changeteams\">").Append(TeamList(teams.Select("agentid = " + Convert.ToInt32(row["agentid"])))).Append("</a>");
             }
             sb.Append("</td><td class=\"lock\">");
             if (agent) sb.Append("<input type=\"checkbox\" class=\"agentactivity\" data-id=\"").Append(H(row["agentid"])).Append("\"").Append(active ? " checked" : "").Append("/>");
@@ -131,5 +128,12 @@ public class configuration_HelpdeskUsers_CurrentUsers : System.Web.UI.Page
         sb.Append("<tr class=\"dummy\"><td></td><td class=\"lock\" axis=\"userid\"></td><td class=\"lock uname\"></td><td class=\"lock\"></td><td class=\"lock\"></td>")
           .Append("<td class=\"lock\"></td><td class=\"lock\"></td><td class=\"lock\"></td><td class=\"lock\"></td></tr></tbody></table>");
         writer.Write(sb.ToString());
+    }
+
+    /// <summary>An agent's teams (teamname, color) as the Teams cell lists them, each name in its colour.</summary>
+    public static string TeamList(IEnumerable<DataRow> teams)
+    {
+        return "<ul>" + string.Concat(teams.Select(team => "<li><span style=\"color: " + HttpUtility.HtmlEncode(team["color"].ToString()) + ";\">" +
+            HttpUtility.HtmlEncode(team["teamname"].ToString()) + "</span></li>")) + "</ul>";
     }
 }

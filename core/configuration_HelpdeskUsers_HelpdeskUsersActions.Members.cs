@@ -4,8 +4,8 @@ using System.Linq;
 /// <summary>Members that the handler's markup (~/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx) and code read
 /// and its code-behind lacks: the Active Directory users to pick from (data) and their domains (userdoms) for the
 /// select-users form, the licence, and FixSelection, the form field name of a user. Also the saves that the users page
-/// sends and the code-behind lacks (addteam, selectteams, changeuserrole), and that only the form the action names is
-/// drawn (the markup holds five).</summary>
+/// sends and the code-behind lacks (addteam, selectteams, changeuserrole and those in the .Saves file), and that only the
+/// form the action names is drawn (the markup holds five).</summary>
 public partial class configuration_HelpdeskUsers_HelpdeskUsersActions
 {
     protected DataTable data;
@@ -17,6 +17,7 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions
     {
         { "addteam", "frmaddteam" }, { "newteam", "frmaddteam" }, { "addclient", "addclientfrm" }, { "selectuser", "selectuserfrm" },
         { "changeteams", "frmchangeteams" }, { "selectteams", "frmchangeteams" }, { "addpermission", "frmaddpermission" },
+        { "addadclients", "selectuserfrm" }, { "addlocalclients", "addclientfrm" },
     };
 
     protected override void OnLoad(System.EventArgs e)
@@ -28,18 +29,32 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions
             : "SELECT Username, Userdomain, Displayname FROM tblADusers WHERE Userdomain = @p1 ORDER BY Displayname",
             LS.DB.NewDBParameter("@p1", domain));
         userdoms = LS.DB.ExecuteDataset("SELECT DISTINCT Userdomain FROM tblADusers ORDER BY Userdomain");
-        base.OnLoad(e);
-
         string action = Request.QueryString["action"] ?? "";
         string form;
         Forms.TryGetValue(action, out form);
-        if (Request.HttpMethod == "POST" && Request["isLoad"] == null)
+        bool save = Request.HttpMethod == "POST" && Request["isLoad"] == null;
+        string firstCommitSave = save ? StartFirstCommitSave(action) : null;
+        if (action == "uploadhduserimage") System.IO.Directory.CreateDirectory(Server.MapPath("../images/"));
+        base.OnLoad(e);
+
+        if (firstCommitSave != null)
+        {
+            if (firstCommitSave != "") AnswerFirstCommitSave(firstCommitSave);
+            form = null;
+        }
+        else if (save)
         {
             switch (action)
             {
                 case "addteam": AddTeam(); form = null; break;
                 case "selectteams": SelectTeams(); form = null; break;
                 case "changeuserrole": ChangeUserRole(); form = null; break;
+                case "agentactivity": AgentActivity(); break;
+                case "teamcolor": TeamColor(); break;
+                case "tblteams": Rename("UPDATE htblteams SET teamname = @p1 WHERE teamid = @p2", "teamid", "A team name is required."); break;
+                case "tblpermissions": Rename("UPDATE tsysroles SET name = @p1 WHERE roleid = @p2", "permissionid", "A role name is required."); break;
+                case "delpermission": DeleteRole(); break;
+                case "addcsvusers": ImportUsers(); break;
             }
         }
         foreach (System.Web.UI.Control control in Controls)
@@ -109,6 +124,7 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions
     protected override void Render(System.Web.UI.HtmlTextWriter writer)
     {
         base.Render(writer);
+        if (Request.QueryString["action"] == "uploadhduserimage" && Request.HttpMethod == "GET") WriteUploadForm(writer);
         if (!FindControl("frmchangeteams").Visible) return;
         writer.Write(@"<script type=""text/javascript"">(function () {
     var form = $('#frmchangeteams');

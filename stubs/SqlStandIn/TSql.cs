@@ -50,6 +50,10 @@ namespace SqlStandIn
                 "(SELECT 0 AS principal_id, '' AS name, 0 AS is_fixed_role WHERE 0)"),
             (new Regex(@"(?:""sys""|\bsys)\s*\.\s*(?:""database_role_members""|database_role_members\b)", I),
                 "(SELECT 0 AS role_principal_id, 0 AS member_principal_id WHERE 0)"),
+            // 023's teams dialog counts the active agents (HelpdeskUsersActions.aspx) with "active" unqualified beside
+            // htblusers.Active, which 023's user saves write: a name that both joined tables hold is refused, so the count
+            // takes the agents' column it means.
+            (new Regex(@"(\bFROM\s+htblagents\s+INNER\s+JOIN\s+htblusers\b[^;]*?\bAND\s*\(\s*)active(\s*=)", I), "$1htblagents.active$2"),
         };
 
         // The database information page's table sizes (part 074): DECLARE @t AS TABLE(columns) INSERT @t EXEC

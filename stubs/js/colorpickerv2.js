@@ -2,7 +2,7 @@
    the pages make, $(element).ColorPicker({ color, onBeforeShow, onShow(picker), onChange(hsb, hex, rgb), onHide(picker) }).
    A click on the element shows a div.colorpicker under it with the browser's own colour input, set to color; picking a
    colour calls onChange, and a click elsewhere hides the picker and calls onHide. onShow or onHide returning false
-   leaves the showing or hiding to the caller, as in the plugin. */
+   leaves the showing or hiding to the caller, and the element's click goes no further, as in the plugin. */
 (function ($) {
     function hsb(r, g, b) {
         var max = Math.max(r, g, b), min = Math.min(r, g, b), d = max - min, h = 0;
@@ -30,6 +30,7 @@
                 picker.css({ top: offset.top + element.outerHeight(), left: offset.left });
                 if (!options.onShow || options.onShow.apply(element[0], [picker[0]]) !== false) picker.show();
                 $(document).off("mousedown", hide).on("mousedown", hide);
+                return false;
             });
         });
     };
