@@ -54,6 +54,10 @@ namespace SqlStandIn
             // procedures that standin_procedures holds.
             (new Regex(@"\bINFORMATION_SCHEMA\s*\.\s*ROUTINES\b", I),
                 "(SELECT name AS ROUTINE_NAME, 'PROCEDURE' AS ROUTINE_TYPE FROM standin_procedures)"),
+            // 023's teams dialog counts the active agents (HelpdeskUsersActions.aspx) with "active" unqualified beside
+            // htblusers.Active, which 023's user saves write: a name that both joined tables hold is refused, so the count
+            // takes the agents' column it means.
+            (new Regex(@"(\bFROM\s+htblagents\s+INNER\s+JOIN\s+htblusers\b[^;]*?\bAND\s*\(\s*)active(\s*=)", I), "$1htblagents.active$2"),
         };
 
         // The database information page's table sizes (part 074): DECLARE @t AS TABLE(columns) INSERT @t EXEC
