@@ -17,7 +17,7 @@ namespace WebConsole.Tests
 
         [Theory]
         [InlineData("AutoClosingRule", "INSERT INTO htblautomaticclose (name) VALUES ('viewer rule 8')", "<td>viewer rule 8</td>")]
-        [InlineData("Client", "INSERT INTO htblusers (username, userdomain, displayname) VALUES ('viewerclient8', 'CONSOLE', 'viewer client 8')", "<td>viewer client 8</td>")]
+        [InlineData("Client", "INSERT INTO htblusers (userid, username, userdomain, displayname) VALUES (-8, 'viewerclient8', 'CONSOLE', 'viewer client 8')", "<td>viewer client 8</td>")]
         [InlineData("CredentialMapping", "INSERT INTO tsysCredentialMappings (CredentialName, Target) VALUES ('viewer credential 8', '10.8.0.0/16')", "<td>viewer credential 8</td><td>10.8.0.0/16</td>")]
         [InlineData("CustomField", "INSERT INTO htblcustomfields (name, labeltext) VALUES ('viewer field 8', 'Desk:')", "<td>viewer field 8</td>")]
         [InlineData("HDReport", "INSERT INTO htblreports (name) VALUES ('viewer report 8')", "<td>viewer report 8</td>")]

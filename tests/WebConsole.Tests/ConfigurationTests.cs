@@ -37,7 +37,7 @@ namespace WebConsole.Tests
         {
             try
             {
-                AddAssets(96);
+                AddAssets(96 - System.Convert.ToInt32(site.Sql("SELECT COUNT(*) FROM tblAssets")));
                 Assert.Contains("You've reached <b>96", site.Get(@"CONSOLE\admin", "configuration/Default.aspx"));
                 AddAssets(9);
                 Assert.Contains("You've exceeded your asset limit of 100 assets.", site.Get(@"CONSOLE\admin", "configuration/Default.aspx"));
