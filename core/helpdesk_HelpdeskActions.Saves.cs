@@ -653,7 +653,7 @@ public partial class helpdesk_HelpdeskActions
         int ticket = int.Parse(Request["tid"]);
         if (!TicketController.HasTicketAccess(ticket)) { Refuse(); return; }
         int user = int.Parse(Request.Form["id"]);
-        DB.ExecuteSQL(@"UPDATE htblusers SET name = @name, email = @email, department = @department, address = @address, telephone = @telephone, mobile = @mobile, fax = @fax,
+        DB.ExecuteSQL(@"UPDATE htblusers SET displayname = @name, email = @email, department = @department, address = @address, telephone = @telephone, mobile = @mobile, fax = @fax,
             company = @company, description = @description, info = @info WHERE userid = @userId AND userid IN (SELECT fromuserid FROM htblticket WHERE ticketid = @ticketId)",
             DB.NewDBParameter("@name", Request.Form["displayname"] ?? ""), DB.NewDBParameter("@email", Request.Form["email"] ?? ""), DB.NewDBParameter("@department", Request.Form["department"] ?? ""),
             DB.NewDBParameter("@address", Request.Form["address"] ?? ""), DB.NewDBParameter("@telephone", Request.Form["telephone"] ?? ""), DB.NewDBParameter("@mobile", Request.Form["mobile"] ?? ""),

@@ -65,7 +65,7 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO tsysroles (name) VALUES ('role " + name + "')");
             foreach (int permission in permissions)
                 site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) SELECT MAX(roleid), " + permission + " FROM tsysroles");
-            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, name, roleid) SELECT '" + name + "', 'HD', 'Agent " + name + "', 'Agent " + name + "', MAX(roleid) FROM tsysroles");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) SELECT '" + name + "', 'HD', 'Agent " + name + "', MAX(roleid) FROM tsysroles");
             site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = '" + name + "' AND userdomain = 'HD'");
             return site.Sql("SELECT MAX(agentid) FROM htblagents");
         }

@@ -22,9 +22,9 @@ namespace WebConsole.Tests
                 if (seeded) return;
                 seeded = true;
                 site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = 'admin' AND NOT EXISTS (SELECT 1 FROM htblagents WHERE userid = htblusers.userid)");
-                site.Sql("UPDATE htblusers SET name = 'Ada Admin' WHERE username = 'admin'");
+                site.Sql("UPDATE htblusers SET displayname = 'Ada Admin' WHERE username = 'admin'");
                 site.Sql("UPDATE htblagents SET footer = 'Kind regards, the service desk' WHERE userid = (SELECT userid FROM htblusers WHERE username = 'admin')");
-                site.Sql("INSERT INTO htblusers (username, userdomain, name, displayname, email) VALUES ('jreq', 'CORP', 'Jane Requester', 'Jane Requester', 'jane@corp.example'), ('ccuser', 'CORP', 'Carl Copy', 'Carl Copy', 'carl@corp.example'), ('bbackup', 'CORP', 'Bob Backup', 'Bob Backup', 'bob@corp.example')");
+                site.Sql("INSERT INTO htblusers (username, userdomain, displayname, email) VALUES ('jreq', 'CORP', 'Jane Requester', 'jane@corp.example'), ('ccuser', 'CORP', 'Carl Copy', 'carl@corp.example'), ('bbackup', 'CORP', 'Bob Backup', 'bob@corp.example')");
                 site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = 'bbackup'");
                 site.Sql("INSERT INTO htblteams (teamname, color) VALUES ('Printing team', '#336699'), ('Network team', '#993333')");
                 site.Sql("INSERT INTO htblagentteam (agentid, teamid, webroleid) SELECT htblagents.agentid, htblteams.teamid, 2 FROM htblagents, htblteams JOIN htblusers ON 1 = 1 WHERE htblusers.username IN ('admin', 'bbackup') AND htblagents.userid = htblusers.userid AND htblteams.teamname = 'Printing team'");
@@ -322,7 +322,7 @@ namespace WebConsole.Tests
         [Fact]
         public void TransferringAUserHandsTheirTicketsToTheChosenUser()
         {
-            site.Sql("INSERT INTO htblusers (username, userdomain, name) VALUES ('leaver', 'CORP', 'Leo Leaver'), ('successor', 'CORP', 'Sue Successor')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('leaver', 'CORP', 'Leo Leaver'), ('successor', 'CORP', 'Sue Successor')");
             string leaver = Id("SELECT userid FROM htblusers WHERE username = 'leaver'"), successor = Id("SELECT userid FROM htblusers WHERE username = 'successor'");
             site.Sql("INSERT INTO htblticket (subject, fromuserid) VALUES ('Leavers laptop', " + leaver + ")");
             string reply = site.Post(Admin, "helpdesk/HelpdeskActions.aspx?action=transferfromuser&single=1&id=" + leaver, "clientid", successor);
@@ -355,7 +355,7 @@ namespace WebConsole.Tests
         [Fact]
         public void UserWhoIsNoAgentIsRefusedTheTicketsDialogsAndSaves()
         {
-            site.Sql("INSERT INTO htblusers (username, userdomain, name, roleid) SELECT 'visitor', 'CORP', 'Vera Visitor', 1 WHERE NOT EXISTS (SELECT 1 FROM htblusers WHERE username = 'visitor')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) SELECT 'visitor', 'CORP', 'Vera Visitor', 1 WHERE NOT EXISTS (SELECT 1 FROM htblusers WHERE username = 'visitor')");
             string ticket = NewTicket("Not for visitors");
             string priority = Id("SELECT priority FROM htblticket WHERE ticketid = " + ticket);
             string reply = site.Post(@"CORP\visitor", "helpdesk/HelpdeskActions.aspx?action=changepriorities&tid=" + ticket, "priority", Id("SELECT MAX(priorityid) FROM htblpriorities"));

@@ -84,7 +84,7 @@ namespace WebConsole.Tests
         public void HelpdeskUsersPageListsTeamsRolesAndUsers()
         {
             site.Sql("INSERT INTO htblteams (teamname, color) VALUES ('Second line team', '#00aa00')");
-            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, name, email) VALUES ('hduser9', 'CONSOLE', 'Helpdesk User Nine', 'Helpdesk User Nine', 'nine@console.test')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, email) VALUES ('hduser9', 'CONSOLE', 'Helpdesk User Nine', 'nine@console.test')");
             string page = site.Get(Admin, "configuration/HelpdeskUsers/Default.aspx");
             Assert.Contains("Second line team", page);
             Assert.Contains("Administrator", page);

@@ -27,7 +27,7 @@ namespace WebConsole.Tests
             [Fact]
         public void CalendarEventsWidgetShowsTheAgentsDueReminders()
         {
-            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, name, roleid) VALUES ('calagent', 'CONSOLE', 'Calendar Agent', 'Calendar Agent', 1)");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('calagent', 'CONSOLE', 'Calendar Agent', 1)");
             site.Sql("INSERT INTO htblagents (userid, active) SELECT MAX(userid), 1 FROM htblusers");
             object agent = site.Sql("SELECT MAX(agentid) FROM htblagents");
             site.Sql("INSERT INTO htblschedule (title, [date], [enddate], reminder, createdby, deleted) VALUES " +

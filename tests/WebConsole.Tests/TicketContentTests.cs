@@ -75,7 +75,7 @@ namespace WebConsole.Tests
         public void AgentWhoseRoleLacksChangeTeamMayNotChangeATicketsTeam()
         {
             site.Sql("INSERT INTO tsysroles (name) VALUES ('First line')");
-            site.Sql("INSERT INTO htblusers (username, userdomain, name, roleid) SELECT 'firstline', 'CORP', 'Fiona First', MAX(roleid) FROM tsysroles");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) SELECT 'firstline', 'CORP', 'Fiona First', MAX(roleid) FROM tsysroles");
             site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = 'firstline'");
             string ticket = NewTicket("Not my team to change");
             string reply = site.Post(@"CORP\firstline", "helpdesk/HelpdeskActions.aspx?action=maychangeteam", "ids", ticket);
@@ -100,7 +100,7 @@ namespace WebConsole.Tests
         [Fact]
         public void MyTicketsOfAUserCountsTheTicketsTheUserAskedFor()
         {
-            site.Sql("INSERT INTO htblusers (username, userdomain, name) VALUES ('asker', 'CORP', 'Andy Asker')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('asker', 'CORP', 'Andy Asker')");
             site.Sql("INSERT INTO htblticket (subject, ticketstateid, spam, fromuserid) SELECT 'Asked for a monitor', 1, 0, userid FROM htblusers WHERE username = 'asker'");
             Assert.Contains("My tickets <span class=\"otherfilteramount\"> (1)</span>", site.Get(@"CORP\asker", "helpdesk/HelpdeskFrame.aspx"));
         }

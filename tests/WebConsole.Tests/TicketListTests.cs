@@ -18,7 +18,7 @@ namespace WebConsole.Tests
         public TicketListTests(SiteFixture site)
         {
             this.site = site;
-            site.Sql("INSERT INTO htblusers (username, userdomain, name, displayname, email) SELECT 'tlreq', 'CORP', 'Tess Requester', 'Tess Requester', 'tess@corp.example' WHERE NOT EXISTS (SELECT 1 FROM htblusers WHERE username = 'tlreq')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, email) SELECT 'tlreq', 'CORP', 'Tess Requester', 'tess@corp.example' WHERE NOT EXISTS (SELECT 1 FROM htblusers WHERE username = 'tlreq')");
         }
 
         /// <summary>An agent HD\name whose role grants the permissions (ids of tsyspermissions).</summary>
@@ -28,7 +28,7 @@ namespace WebConsole.Tests
             object role = site.Sql("SELECT MAX(roleid) FROM tsysroles");
             foreach (int permission in permissions)
                 site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (" + role + ", " + permission + ")");
-            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, name, roleid, email) VALUES ('" + name + "', 'HD', '" + name + "', 'Agent " + name + "', " + role + ", '" + name + "@hd')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid, email) VALUES ('" + name + "', 'HD', 'Agent " + name + "', " + role + ", '" + name + "@hd')");
             site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = '" + name + "' AND userdomain = 'HD'");
         }
 
@@ -167,6 +167,31 @@ namespace WebConsole.Tests
             string reply = site.Post(@"HD\tlnoreassign", "helpdesk/HelpdeskActions.aspx?action=unassignall", "ticks", ticket);
             Assert.Contains("\"Error\":true", reply);
             Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM htblticket WHERE agentid IS NOT NULL AND ticketid = " + ticket));
+        }
+
+        [Fact]
+        public void AgentAndRequesterMadeOnTheUsersPageShowByTheirDisplayNames()
+        {
+            const string Users = "configuration/HelpdeskUsers/HelpdeskUsersActions.aspx";
+            Agent("tlnames", 606);
+            site.Post(Admin, Users + "?action=addclient", "name", "Dana Desk", "email", "dana@desk.test", "picture", "");
+            object agentUser = site.Sql("SELECT userid FROM htblusers WHERE username = 'Dana Desk'");
+            site.Post(Admin, Users + "?action=changeteams&id=" + agentUser + "&type=promote", "teams", "", "leaders", "");
+            site.Sql("INSERT INTO tblADusers (Username, Userdomain, Displayname, Email) VALUES ('nseeker', 'DIR', 'Nina Seeker', 'nina@dir.test')");
+            site.Post(Admin, Users + "?action=addadclients", "userSelect", "nseeker|||DIR", "displayUsersSelect", "250");
+            site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('Name check', 'bug.png')");
+            string type = site.Sql("SELECT MAX(tickettypeid) FROM htbltickettypes WHERE typename = 'Name check'").ToString();
+            site.Sql("INSERT INTO htblticket (subject, tickettypeid, agentid, fromuserid, [date]) SELECT 'Names shown', " + type + ", agentid, (SELECT userid FROM htblusers WHERE username = 'nseeker'), '2025-03-01 09:00:00' FROM htblagents WHERE userid = " + agentUser);
+            string[] filter = Filter(type);
+            filter[7] = "{\"Dana Desk\":0}";
+            filter[9] = "{\"Nina Seeker\":0}";
+            string list = site.Post(@"HD\tlnames", "helpdesk/HelpdeskActions.aspx?action=alltickets&page=1&top=100&sort=0&order=desc&fid=0&isnew=1", filter);
+            Assert.Contains("\"Emsg\":\"1,\"", list);
+            Assert.Contains("<b>Assigned to</b> <span>Dana Desk</span>", list);
+            Assert.Contains("<span class=\\\"clientname\\\">Nina Seeker</span>", list);
+            Assert.Contains("[\"Dana Desk\"]", site.Post(@"HD\tlnames", "helpdesk/HelpdeskActions.aspx?action=clientslist", "srch", "Dana De", "agent", "1"));
+            Assert.Contains("[\"Nina Seeker\"]", site.Post(@"HD\tlnames", "helpdesk/HelpdeskActions.aspx?action=clientslist", "srch", "Nina See"));
+            Assert.Contains("\"Nina Seeker\",\"DIR\",\"nseeker\"", site.Post(Admin, "helpdesk/HelpdeskActions.aspx", "action", "getclients", "length", "100", "page", "1", "s", "Nina Seeker"));
         }
     }
 }

@@ -29,7 +29,7 @@ namespace WebConsole.Tests
             string role = Id("SELECT MAX(roleid) FROM tsysroles");
             foreach (int permission in permissions)
                 site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (" + role + ", " + permission + ")");
-            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, name, roleid) VALUES ('" + name + "', 'HD', '" + name + "', 'Agent " + name + "', " + role + ")");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('" + name + "', 'HD', 'Agent " + name + "', " + role + ")");
             site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = '" + name + "'");
             return Id("SELECT MAX(agentid) FROM htblagents");
         }
@@ -44,7 +44,7 @@ namespace WebConsole.Tests
         public void ChangeUserGivesTheTicketAnotherRequester()
         {
             Agent("tmusers", 606, 622);
-            site.Sql("INSERT INTO htblusers (username, userdomain, name) VALUES ('tmrequester', 'HD', 'Rita Requester')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('tmrequester', 'HD', 'Rita Requester')");
             string user = Id("SELECT userid FROM htblusers WHERE username = 'tmrequester'");
             string ticket = Ticket("Badge reader offline", "NULL");
             Assert.Contains("\"Error\":false", site.Post(@"HD\tmusers", Actions + "?action=changeuser&tid=" + ticket + "&uid=" + user));
