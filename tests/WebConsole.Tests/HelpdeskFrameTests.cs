@@ -27,7 +27,7 @@ namespace WebConsole.Tests
             object role = site.Sql("SELECT MAX(roleid) FROM tsysroles");
             foreach (int permission in permissions)
                 site.Sql("INSERT INTO tsysrolepermissions (roleid, permissionid) VALUES (" + role + ", " + permission + ")");
-            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, name, roleid, email) VALUES ('" + name + "', 'HD', '" + name + "', 'Agent " + name + "', " + role + ", '" + name + "@hd')");
+            site.Sql("INSERT INTO htblusers (username, userdomain, displayname, roleid, email) VALUES ('" + name + "', 'HD', 'Agent " + name + "', " + role + ", '" + name + "@hd')");
             site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = '" + name + "' AND userdomain = 'HD'");
             return site.Sql("SELECT MAX(agentid) FROM htblagents");
         }
