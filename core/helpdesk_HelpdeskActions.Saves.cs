@@ -93,6 +93,7 @@ public partial class helpdesk_HelpdeskActions
             case "unassignall": UnassignAll(); return true;
             case "removesubscriptions": RemoveSubscriptions(); return true;
             case "removesla": RemoveSla(); return true;
+            case "pollticket": PollTicket(); return true;
         }
         return false;
     }
@@ -292,7 +293,7 @@ public partial class helpdesk_HelpdeskActions
         int minutes = Request.Form["remove"] == "remove1" ? 0
             : Number("days") * 1440 + Number("hours") * 60 + Number("minutes");
         DB.ExecuteSQL("UPDATE htblnotes SET timeworked = @minutes WHERE noteid = @noteId", DB.NewDBParameter("@minutes", minutes), DB.NewDBParameter("@noteId", noteId));
-        Reply(new object[] { minutes == 0 ? "" : (minutes / 1440 > 0 ? minutes / 1440 + "d " : "") + (minutes % 1440 / 60) + "h " + (minutes % 60) + "m" });
+        Reply(new object[] { minutes == 0 ? "" : Worked(minutes) });
     }
 
     private int Number(string field)
