@@ -8,8 +8,8 @@
    .table-action-deletelink posts its row's axis cells to its href (or to the table's url) with action = its rel, and
    removes the row. A row's select or check box with a title posts the row on change as an edit does, with its value
    (a check box: 1 or 0) under its title.
-   The answers are JSON {Error, Emsg, AddedRows}; callback(data, action) runs after each change ("edit", "add", "delete"),
-   for a cell's edit with data "tableid||old value||new value" (the e-mail alerts page renames its groups so).
+   The answers are JSON {Error, Emsg, AddedRows}; callback(data, action) runs on the document (this) after each change
+   ("edit", "add", "delete"), for a cell's edit with data "tableid||old value||new value" (the e-mail alerts page renames its groups so).
    Each call carries the table's data-ctsecret as ctsecret. */
 
 /* A call's answer as {Error, Emsg, AddedRows}: an answer that is no JSON is an error with its text as message. */
@@ -41,11 +41,11 @@ function GetSubmitJSONrow(element, action) {
     return row;
 }
 
-/* Edits the unlocked axis cells of rows in place: the new value is posted to url, and the answer's first value (or the
-   value typed) is shown. */
+/* Edits the unlocked axis cells of rows in place, but those holding a select or check box (which post themselves): the
+   new value is posted to url, and the answer's first value (or the value typed) is shown. */
 function MakeConfigtableCellsEditable(table, cells) {
     var url = table.data("configtable").url;
-    cells.filter("[axis]:not(.lock, .dummy)").editable(url + (url.indexOf("?") == -1 ? "?" : "&") + "action=" + encodeURIComponent(table.attr("id")), {
+    cells.filter("[axis]:not(.lock, .dummy, :has(select, input:checkbox))").editable(url + (url.indexOf("?") == -1 ? "?" : "&") + "action=" + encodeURIComponent(table.attr("id")), {
         tooltip: "Click to edit",
         select: true,
         onblur: "submit",
@@ -76,7 +76,7 @@ function MakeConfigtablesArray(selector, url, options, unused, callback) {
     var tables = {};
     $(selector).each(function () {
         var table = $(this);
-        table.data("configtable", { url: url, callback: typeof callback === "function" ? callback : null });
+        table.data("configtable", { url: url, callback: typeof callback === "function" ? callback.bind(document) : null });
         MakeConfigtableCellsEditable(table, table.find("tbody tr:not(.dummy) td"));
         table.off("change.configtable").on("change.configtable", "tbody select[title], tbody input:checkbox[title]", function () {
             PostConfigtableControl(table, this);

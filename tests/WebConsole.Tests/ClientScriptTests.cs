@@ -45,5 +45,14 @@ namespace WebConsole.Tests
                 }
             Assert.True(scripts > pages.Length * 8);
         }
+
+        [Fact]
+        public void ConfigurationTablesLeaveTheCellsOfSelectsAndBoxesAsTheyAreAndRunThePagesCallbackOnTheDocument()
+        {
+            // Such a cell's control posts itself (the e-mail alerts' report rows); the callbacks look up from this (the role filter).
+            string script = site.Get(@"CONSOLE\admin", "js/ConfigTable.js.aspx");
+            Assert.Contains("cells.filter(\"[axis]:not(.lock, .dummy, :has(select, input:checkbox))\").editable(", script);
+            Assert.Contains("callback: typeof callback === \"function\" ? callback.bind(document) : null", script);
+        }
     }
 }
