@@ -5,10 +5,14 @@
      this page has none), removeTicketNotification (drops a ticket's notification; this page shows none),
      Visibility (the page visibility library), the form token field and, for a ticket, the ticket's id,
      state, whether the user is an agent and sendstatus (the flag shown by the last-updated time; '1' none), which the ticket
-     menus read, and the note box txtmail, whose editor the ticket script reads when it polls for new notes. For a ticket
-     it also sets the rights that the ticket script reads (from the user's permissions and the ticket: subtype is the
-     user's subscription type on it, 2 internal notes only, 3 view only), the checks of the ticket form's required fields,
-     and the asset list that an added asset joins. For the list: the columns picked (customfieldsshown, none: the default ones), the tab shown (filtertabid), search highlighting (HIGHLIGHT,
+     menus read, and the note box txtmail, which the ticket script makes an editor (grown with its text by cleditorAutoResize)
+     and reads when it polls for new notes. For a ticket it also sets the rights that the ticket script reads (from the
+     user's permissions and the ticket: subtype is the user's subscription type on it, 2 internal notes only, 3 view only),
+     the checks of the ticket form's required fields, the places that the poll (Getnewnotes, run once on load, then by the
+     script) fills with the ticket's data: requester and CC users (in #userdataleft, which the script moves to the left
+     column), subject, state, type, team, agent, priority, description, custom fields, notes (all of them: the last note,
+     file and event ids start at 0), files, events and subscribers; and the asset list, with the assets linked earlier
+     drawn as the script draws an added one. For the list: the columns picked (customfieldsshown, none: the default ones), the tab shown (filtertabid), search highlighting (HIGHLIGHT,
      off: no highlight plugin is served), the page (window.currentpage), the search table's paging (performSearch; this page has
      no search table), removeUnassigned (drops a ticket from the unassigned notifications; this page shows none), and the start:
      the tab's filter is loaded into the panel (setFilter), which lists the tickets and lets the list update every minute. The
@@ -62,6 +66,19 @@
         window.prevtab = '<%= user.SessionObjects.ContainsKey("prevtabs") ? ((int[])user.SessionObjects["prevtabs"])[1] : 0 %>';
         window.editingUsers = '';
         window.assetid = '';
+        window.lastnoteid = 0;
+        window.lastfileid = 0;
+        window.lastscheduleid = 0;
+        // The note editor (createCLeditor) grows with its text, never below the height it was made with.
+        function cleditorAutoResize(textareaid) {
+            var main = $('#dropeditor' + textareaid), frame = main.find('iframe'), parts = main.find('iframe, #dropzone' + textareaid + ', textarea');
+            var height = main.height(), bar = height - frame.height();
+            frame.contents().find('body').on('input keyup', function () {
+                var grown = Math.max(height, this.scrollHeight + bar + 20);
+                main.css('height', grown + 'px');
+                parts.css('height', grown - bar + 'px');
+            });
+        }
         function removeEventNotification(id) { }
         function removeUnassigned(ids) { }
         function declareCustomFields() { if (window.alteredCustomfields === undefined) window.alteredCustomfields = {}; }
@@ -86,8 +103,25 @@
         function checkRequiredOnClosingFields() { return requiredFilled('requiredOnClosing'); }
         function checkValidity() { return $('#DialogLoader form').toArray().every(function (f) { return f.checkValidity(); }); }
     </script>
+    <div id="userdataleft" style="display: none;"><div id="ticketclientdata"></div><div id="ticketccusers"></div></div>
+    <h2 id="ticketsubject"></h2>
+    <div><span class="Cstate"></span> <img alt="" align="absbottom" width="16" height="16"/> <span class="Ctype"></span> <span class="Cteam"></span> <span class="Cagent"></span> <span class="Cpriority">&nbsp;&nbsp;</span> <span class="Cpriority2"></span></div>
+    <div id="sanitizeddescription"></div>
+    <table id="customfieldstbl"></table>
+    <textarea id="txtmail"></textarea>
+    <div id="notes"><div id="notesloadingdiv"></div></div>
+    <div id="ticketfiles"></div>
+    <table id="ticketschedule"><tr><th></th><th><%= LS.Tr.Do("Event") %></th><th><%= LS.Tr.Do("Start") %></th><th><%= LS.Tr.Do("End") %></th><th></th><th></th></tr></table>
+    <div id="subscribedinfo"><table><tbody></tbody></table></div>
     <div id="assetdetails"><table><tbody></tbody></table></div>
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/ticket.js.aspx?access=1&amp;tid=<%= int.Parse(Request["tid"]) %>"></script>
+    <script type="text/javascript">
+        <% foreach (System.Data.DataRow asset in LS.DB.ExecuteDataset("SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon10 FROM htblticketasset JOIN tblAssets ON tblAssets.AssetID = htblticketasset.assetid LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE htblticketasset.ticketid = @id ORDER BY tblAssets.AssetName",
+               LS.DB.NewDBParameter("@id", tid)).Rows) { %>
+        Addasset('<%= asset["AssetID"] %>', '<%= HttpUtility.JavaScriptStringEncode(Convert.ToString(asset["AssetName"])) %>', '<%= HttpUtility.JavaScriptStringEncode(Convert.ToString(asset["AssetTypeIcon10"])) %>');
+        <% } %>
+        $(function () { Getnewnotes(); });
+    </script>
     <% } else { %>
     <style type="text/css">#fakeheader { position: fixed; }</style>
     <script type="text/javascript">

@@ -92,6 +92,17 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void TicketViewDrawsTheAssetsLinkedOnAnEarlierVisit()
+        {
+            object ticket = Ticket("Docking station dead", "NULL");
+            site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('DOCK-4711')");
+            object asset = site.Sql("SELECT MAX(AssetID) FROM tblAssets");
+            site.Sql("INSERT INTO htblticketasset (ticketid, assetid) VALUES (" + ticket + ", " + asset + ")");
+            string page = site.Get(@"CONSOLE\admin", "helpdesk/HelpdeskFrame.aspx?tid=" + ticket);
+            Assert.Contains("Addasset('" + asset + "', 'DOCK-4711', '');", page);
+        }
+
+        [Fact]
         public void FramesScriptPagesAreWrittenInTheUsersDateFormat()
         {
             Agent("framescripts", 606);
