@@ -967,7 +967,7 @@ public class js_ticket_js_aspx : System.Web.UI.Page, IReadOnlySessionState
                         }
 
                         $.each(data.EditedNotes, function(key, value) {
-                            $("".editnote[data-id='"" + value[0] + ""']"").parent().next().next().html(value[1]);
+                            $("".editnote[data-id='"" + value[0] + ""']"").parent().parent().parent().find('.notetext').html(value[1]);
                             if (value[2] == '1' && $("".editnote[data-id='"" + value[0] + ""']"").parent().parent().find('.editnotehistory').html() === undefined) {
                                 $("".editnote[data-id='"" + value[0] + ""']"").parent().before('<span  style=""float: right; margin-right: 5px; margin-top: 5px; margin-left: 5px;""><a href=""#"" class=""editnotehistory"" data-id=""' + value[0] + '"" title=""" + System.Web.HttpUtility.JavaScriptStringEncode(TrPlain("Note editing history")) + @"""><img alt="""" src=""" + prefix + @"images/user_edit_info.gif"" width=""16"" height=""16""/></a></span>');
                             }
