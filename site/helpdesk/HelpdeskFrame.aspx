@@ -103,7 +103,7 @@
         function checkRequiredOnClosingFields() { return requiredFilled('requiredOnClosing'); }
         function checkValidity() { return $('#DialogLoader form').toArray().every(function (f) { return f.checkValidity(); }); }
     </script>
-    <div id="userdataleft" style="display: none;"><div id="ticketclientdata"></div><div id="ticketccusers"></div></div>
+    <div id="userdataleft" style="display: none; padding-top: 35px;"><div id="ticketclientdata"></div><div id="ticketccusers"></div></div>
     <h2 id="ticketsubject"></h2>
     <div><span class="Cstate"></span> <img alt="" align="absbottom" width="16" height="16"/> <span class="Ctype"></span> <span class="Cteam"></span> <span class="Cagent"></span> <span class="Cpriority">&nbsp;&nbsp;</span> <span class="Cpriority2"></span></div>
     <div id="sanitizeddescription"></div>
