@@ -1,3 +1,4 @@
+using System;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -70,8 +71,9 @@ namespace WebConsole.Tests
             return site.Sql("SELECT MAX(agentid) FROM htblagents");
         }
 
-        /// <summary>The ticket screen's "Add event": the dialog as it loads, saved with its default fields (start now, for an
-        /// hour, reminder 15 minutes, the agent itself) and the description given.</summary>
+        /// <summary>The ticket screen's "Add event": the dialog as it loads, saved with its default fields (start now, reminder
+        /// 15 minutes, the agent itself), the end an hour on (the dialog's own end keeps today's date, past 23:00 before the
+        /// start) and the description given.</summary>
         private string AddEvent(string user, object agent, object ticket, string description)
         {
             string path = "Calendar/CalendarActions.aspx?action=scheduleinfo&tid=" + ticket;
@@ -82,7 +84,7 @@ namespace WebConsole.Tests
                 return System.Net.WebUtility.HtmlDecode(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value);
             }
             return site.Post(user, path, "title", Value("title"), "description", description, "startdate", Value("startdate"), "txtStart", Value("txtStart"),
-                "enddate", Value("enddate"), "txtEnd", Value("txtEnd"), "reminder", "15", "agents", "{\"" + agent + "\":{\"id\":" + agent + ",\"editAllowed\":true}}", "teams", "",
+                "enddate", DateTime.Now.AddHours(1).ToString("yyyy-MM-dd"), "txtEnd", DateTime.Now.AddHours(1).ToString("HH:mm"), "reminder", "15", "agents", "{\"" + agent + "\":{\"id\":" + agent + ",\"editAllowed\":true}}", "teams", "",
                 "delete", "false", "ticketid", ticket.ToString(), "Add", "{\"" + ticket + "\":\"\"}");
         }
 
