@@ -43,6 +43,7 @@ public partial class helpdesk_HelpdeskActions
             case "changepriorities": SavePriority(); return true;
             case "changeteams": SaveTeam(); return true;
             case "editnote": SaveNote(); return true;
+            case "sendnote": SendNote(); return true;
             case "editdescription": SaveDescription(); return true;
             case "renamefiler": SaveFilterTitle(); return true;
             case "changefooter": SaveFooter(); return true;
@@ -244,6 +245,28 @@ public partial class helpdesk_HelpdeskActions
             DB.NewDBParameter("@noteId", noteId), DB.NewDBParameter("@userId", LS.User.Current().UserId), DB.NewDBParameter("@note", note["note"]));
         DB.ExecuteSQL("UPDATE htblnotes SET note = @note WHERE noteid = @noteId", DB.NewDBParameter("@note", text), DB.NewDBParameter("@noteId", noteId));
         Reply(new[] { new object[] { text } });
+    }
+
+    /// <summary>A note sent from the ticket screen's form #frmmail (?tid=): txtmail, which the script HTML-encodes;
+    /// notetype 1 a public reply, 2 an internal note; notestatechange the ticket's new state (-1 keeps it), with the
+    /// rules of changestates. AddedRows [[colour, name]] of the new state.</summary>
+    private void SendNote()
+    {
+        int ticket = int.Parse(Request["tid"]);
+        if (!TicketController.HasTicketAccess(ticket)) { Refuse(); return; }
+        int stateId = int.TryParse(Request.Form["notestatechange"], out int s) ? s : -1;
+        var state = stateId == -1 ? null : StateController.GetCachedState(stateId);
+        if (state != null && (!TicketController.HasEditRights(ticket) || (stateId == 1 && !LS.User.Current().IsInRole(LS.Enums.Permission.CloseOwnTickets))))
+        {
+            Reply(null, null, Tr.Do("You are not allowed to change the state of this ticket"), true);
+            return;
+        }
+        DB.ExecuteSQL("INSERT INTO htblnotes (ticketid, note, date, userid, notetype) VALUES (@ticketId, @note, GETDATE(), @userId, @type)", DB.NewDBParameter("@ticketId", ticket),
+            DB.NewDBParameter("@note", LS.Extensions.HtmlSanitizer.HtmlSanitizer.SanitizeHtml(HttpUtility.HtmlDecode(Request.Form["txtmail"] ?? ""))),
+            DB.NewDBParameter("@userId", LS.User.Current().UserId), DB.NewDBParameter("@type", Request.Form["notetype"] == "2" ? 2 : 1));
+        if (state == null) { Reply(); return; }
+        DB.ExecuteSQL("UPDATE htblticket SET ticketstateid = @state WHERE ticketid = @ticketId", DB.NewDBParameter("@state", stateId), DB.NewDBParameter("@ticketId", ticket));
+        Reply(new[] { new object[] { state.Color, HttpUtility.HtmlEncode(state.GetNameTranslation(LS.User.Current().Lang)) } });
     }
 
     /// <summary>The ticket's subject and description (its note of type 3); the old ones go to htbloldticketdata, and a
@@ -488,6 +511,10 @@ public partial class helpdesk_HelpdeskActions
                     string old = col("OLD_TICKET_ID");
                     if (old == "" || old != lastOld)
                     {
+                        if (Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM htbltickettypes WHERE typename = @type", DB.NewDBParameter("@type", col("TYPE")))) == 0)
+                            throw new FormatException(Tr.Do("The ticket type was not found") + ": " + col("TYPE"));
+                        if (Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM htblticketstates WHERE statename = @state", DB.NewDBParameter("@state", col("STATE")))) == 0)
+                            throw new FormatException(Tr.Do("The ticket state was not found") + ": " + col("STATE"));
                         int agent = col("AGENT") == "" ? 0 : Convert.ToInt32(DB.ExecuteScalar("SELECT agentid FROM htblagents WHERE userid = @userId", DB.NewDBParameter("@userId", FindUser(col("AGENT")))) ?? 0);
                         ticket = Convert.ToInt32(DB.ExecuteScalar(@"INSERT INTO htblticket (subject, ticketstateid, tickettypeid, priority, agentid, fromuserid, [date])
                             VALUES (@subject, (SELECT MIN(ticketstateid) FROM htblticketstates WHERE statename = @state), (SELECT MIN(tickettypeid) FROM htbltickettypes WHERE typename = @type),

@@ -5,9 +5,10 @@
      this page has none), removeTicketNotification (drops a ticket's notification; this page shows none),
      Visibility (the page visibility library), the form token field and, for a ticket, the ticket's id,
      state, whether the user is an agent and sendstatus (the flag shown by the last-updated time; '1' none), which the ticket
-     menus read, and the note box txtmail, which the ticket script makes an editor (grown with its text by cleditorAutoResize)
-     and reads when it polls for new notes. For a ticket it also sets the rights that the ticket script reads (from the
-     user's permissions and the ticket: subtype is the user's subscription type on it, 2 internal notes only, 3 view only),
+     menus read, and the note form #frmmail (sendnote): the note box txtmail, which the ticket script makes an editor (grown
+     with its text by cleditorAutoResize) and reads when it polls for new notes, the note's type, the ticket's new state
+     (the first choice keeps it), the send button and the progress that blockUI shows while it sends. For a ticket it
+     also sets the rights that the ticket script reads (from the user's permissions and the ticket: subtype is the user's subscription type on it, 2 internal notes only, 3 view only),
      the checks of the ticket form's required fields, the places that the poll (Getnewnotes, run once on load, then by the
      script) fills with the ticket's data: requester and CC users (in #userdataleft, which the script moves to the left
      column), subject, state, type, team, agent, priority, description, custom fields, notes (all of them: the last note,
@@ -108,12 +109,20 @@
     <div><span class="Cstate"></span> <img alt="" align="absbottom" width="16" height="16"/> <span class="Ctype"></span> <span class="Cteam"></span> <span class="Cagent"></span> <span class="Cpriority">&nbsp;&nbsp;</span> <span class="Cpriority2"></span></div>
     <div id="sanitizeddescription"></div>
     <table id="customfieldstbl"></table>
-    <textarea id="txtmail"></textarea>
+    <form id="frmmail" method="post" action="<%= LS.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=sendnote&amp;tid=<%= tid %>">
+        <textarea id="txtmail" name="txtmail"></textarea>
+        <select id="notetype" name="notetype"><option value="1"><%= LS.Tr.Do("Public reply") %></option><option value="2"><%= LS.Tr.Do("Internal note") %></option></select>
+        <select id="notestatechange" name="notestatechange"><option value="-1"><%= LS.Tr.Do("State") %></option>
+            <% foreach (var state in LS.Controllers.Helpdesk.StateController.GetCachedStates()) { %><option value="<%= state.Key %>"><%= HttpUtility.HtmlEncode(state.Value.GetNameTranslation(user.Lang)) %></option><% } %></select>
+        <a href="#" class="sendmessage" data-ret="0"><%= LS.Tr.Do("Send") %></a>
+        <div class="progress" style="display: none;"><div class="bar"></div><span class="percent"></span></div>
+    </form>
     <div id="notes"><div id="notesloadingdiv"></div></div>
     <div id="ticketfiles"></div>
     <table id="ticketschedule"><tr><th></th><th><%= LS.Tr.Do("Event") %></th><th><%= LS.Tr.Do("Start") %></th><th><%= LS.Tr.Do("End") %></th><th></th><th></th></tr></table>
     <div id="subscribedinfo"><table><tbody></tbody></table></div>
     <div id="assetdetails"><table><tbody></tbody></table></div>
+    <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/jquery.blockUI.js"></script>
     <script type="text/javascript" src="<%= LS.General.PathPrefix() %>js/ticket.js.aspx?access=1&amp;tid=<%= int.Parse(Request["tid"]) %>"></script>
     <script type="text/javascript">
         <% foreach (System.Data.DataRow asset in LS.DB.ExecuteDataset("SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon10 FROM htblticketasset JOIN tblAssets ON tblAssets.AssetID = htblticketasset.assetid LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE htblticketasset.ticketid = @id ORDER BY tblAssets.AssetName",

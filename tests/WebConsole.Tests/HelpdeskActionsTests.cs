@@ -252,9 +252,10 @@ namespace WebConsole.Tests
         }
 
         [Fact]
-        public void ImportedCsvRowsBecomeTicketsWithTheirNotes()
+        public void ImportedCsvRowsBecomeTicketsWithTheirNotesAndRowsOfAnUnknownUserOrTypeAreReported()
         {
-            string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,DATE,TYPE,ROOM NUMBER\n7,Imported scanner fault,Scanner shows E5,CORP\\jreq,2026-11-02 08:15,Question,C-101\n7,,Cleaned the glass,jane@corp.example,2026-11-02 09:00,,\n8,Unknown user ticket,x,CORP\\nobody,2026-11-02 08:15,,";
+            string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,DATE,TYPE,STATE,ROOM NUMBER\n7,Imported scanner fault,Scanner shows E5,CORP\\jreq,2026-11-02 08:15,Question,Open,C-101\n7,,Cleaned the glass,jane@corp.example,2026-11-02 09:00,,,\n"
+                + "8,Unknown user ticket,x,CORP\\nobody,2026-11-02 08:15,Question,Open,\n9,Unknown type ticket,x,CORP\\jreq,2026-11-02 08:15,Hardware faults,Open,";
             using (var client = site.As(Admin))
             {
                 var form = new MultipartFormDataContent();
@@ -262,7 +263,9 @@ namespace WebConsole.Tests
                 string reply = client.PostAsync("helpdesk/HelpdeskActions.aspx?action=importtickets", form).Result.Content.ReadAsStringAsync().Result;
                 Assert.Contains("\"success\":2", reply);
                 Assert.Contains("\"rowNumber\":4", reply);
+                Assert.Contains("{\"rowNumber\":5,\"message\":\"The ticket type was not found: Hardware faults\"}", reply);
             }
+            Assert.Equal("0", Id("SELECT COUNT(*) FROM htblticket WHERE subject = 'Unknown type ticket'"));
             string ticket = Id("SELECT MAX(ticketid) FROM htblticket WHERE subject = 'Imported scanner fault'");
             Assert.Equal("2", Id("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + ticket));
             Assert.Equal("C-101", Id("SELECT data FROM htblticketcustomfield WHERE ticketid = " + ticket));

@@ -103,6 +103,18 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void TicketViewHoldsTheNoteFormWhoseScriptAsksBeforeSendingAnEmptyNote()
+        {
+            object ticket = Ticket("Toner low", "NULL");
+            string page = site.Get(@"CONSOLE\admin", "helpdesk/HelpdeskFrame.aspx?tid=" + ticket);
+            Assert.Contains("<form id=\"frmmail\" method=\"post\" action=\"/helpdesk/HelpdeskActions.aspx?action=sendnote&amp;tid=" + ticket + "\">", page);
+            Assert.Contains("<option value=\"1\">Closed</option>", page);
+            Assert.Contains("<a href=\"#\" class=\"sendmessage\" data-ret=\"0\">", page);
+            Assert.Contains("$.blockUI", site.Get(@"CONSOLE\admin", "js/jquery.blockUI.js"));
+            Assert.Contains("Are you sure you want to send it", site.Get(@"CONSOLE\admin", "js/ticket.js.aspx?access=1&tid=" + ticket));
+        }
+
+        [Fact]
         public void FramesScriptPagesAreWrittenInTheUsersDateFormat()
         {
             Agent("framescripts", 606);

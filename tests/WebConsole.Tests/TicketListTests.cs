@@ -32,13 +32,14 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = '" + name + "' AND userdomain = 'HD'");
         }
 
-        /// <summary>Imports one ticket per subject (with its description) of a new type; the type's id.</summary>
+        /// <summary>Imports one ticket per subject (with its description) of a new type, in the state Open; the type's id.</summary>
         private string Import(string type, string agent, params string[] subjects)
         {
             site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('" + type + "', 'bug.png')");
-            string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,AGENT,DATE,TYPE\n";
+            site.Sql("INSERT INTO htblticketstates (statename, color) SELECT 'Open', '#00aa00' WHERE NOT EXISTS (SELECT 1 FROM htblticketstates WHERE statename = 'Open')");
+            string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,AGENT,DATE,TYPE,STATE\n";
             for (int i = 0; i < subjects.Length; i++)
-                csv += (i + 1) + "," + subjects[i].Split('/')[0] + "," + subjects[i].Split('/')[1] + ",CORP\\tlreq," + agent + ",2025-03-0" + (i + 1) + " 09:00," + type + "\n";
+                csv += (i + 1) + "," + subjects[i].Split('/')[0] + "," + subjects[i].Split('/')[1] + ",CORP\\tlreq," + agent + ",2025-03-0" + (i + 1) + " 09:00," + type + ",Open\n";
             using (var client = site.As(Admin))
             {
                 var form = new MultipartFormDataContent();
@@ -152,7 +153,7 @@ namespace WebConsole.Tests
                 Assert.Equal("attachment; filename=tickets.csv", string.Join("", response.Content.Headers.GetValues("Content-Disposition")));
                 string file = response.Content.ReadAsStringAsync().Result;
                 Assert.StartsWith("OLD_TICKET_ID,SUBJECT,STATE,TYPE", file.TrimStart('\uFEFF'));
-                Assert.Contains("\"Dock no video\",\"\",\"Docking station\"", file);
+                Assert.Contains("\"Dock no video\",\"Open\",\"Docking station\"", file);
                 Assert.Contains("\"CORP\\tlreq\",\"2025-03-02 09:00\",\"led off\"", file);
                 Assert.DoesNotContain("Dock loose", file);
             }

@@ -78,6 +78,48 @@ namespace WebConsole.Tests
             Assert.Equal("{\"Error\":true,\"Emsg\":\"You do not have access to this ticket\",\"AddedRows\":[],\"ReturnValues\":null}", Poll(@"CORP\tpreq", ticket));
         }
 
+        /// <summary>What the note form #frmmail posts: the note box HTML-encoded by the script, the note's type and a state (-1 keeps it).</summary>
+        private string Send(string user, string ticket, string html, string type, string state = "-1")
+        {
+            return site.Post(user, Actions + "?action=sendnote&tid=" + ticket, "__RequestVerificationToken", "", "txtmail", System.Net.WebUtility.HtmlEncode(html), "notetype", type, "notestatechange", state);
+        }
+
+        private string NewTicket(string subject)
+        {
+            site.Sql("INSERT INTO htblticket (subject, ticketstateid, fromuserid, [date]) VALUES ('" + subject + "', 2, 1, '2026-10-03 09:00:00')");
+            return Id("SELECT MAX(ticketid) FROM htblticket");
+        }
+
+        [Fact]
+        public void SentReplyAndInternalNoteShowAtTheNextPollAndAreRefusedToOthers()
+        {
+            Agent("tpsender", "Sam Pollsender", 606);
+            string ticket = NewTicket("Poll replies");
+            Assert.Equal("{\"Error\":false,\"Emsg\":\"\",\"AddedRows\":[],\"ReturnValues\":null}", Send(@"HD\tpsender", ticket, "<b>Toner</b> is on its way", "1"));
+            Assert.Contains("\"Error\":false", Send(@"HD\tpsender", ticket, "Ordered at the usual shop", "2"));
+            string poll = Poll(@"HD\tpsender", ticket);
+            Assert.Contains(",1,\"<b>Toner</b> is on its way\",", poll);
+            Assert.Contains(",2,\"Ordered at the usual shop\",", poll);
+            Assert.Contains("\"Sam Pollsender\"", poll);
+
+            Assert.Contains("You do not have access to this ticket", Send(@"CONSOLE\nobody", ticket, "Not mine", "1"));
+            Assert.Equal("2", Id("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + ticket));
+        }
+
+        [Fact]
+        public void ReplyWithANewStateGivesTheTicketThatStateAndClosesItOnlyWithTheRight()
+        {
+            Agent("tpstater", "Stella Pollstater", 606);
+            site.Post(@"CONSOLE\admin", "configuration/TicketContent/TicketContentActions.aspx?action=addticketstate", "statename", "Parts ordered", "color", "#336699");
+            string state = Id("SELECT MAX(ticketstateid) FROM htblticketstates WHERE statename = 'Parts ordered'");
+            string ticket = NewTicket("Poll state change");
+            Assert.Contains("\"AddedRows\":[[\"#336699\",\"Parts ordered\"]]", Send(@"HD\tpstater", ticket, "Parts are ordered", "1", state));
+            Assert.Equal(state, Id("SELECT ticketstateid FROM htblticket WHERE ticketid = " + ticket));
+
+            Assert.Contains("\"Error\":true", Send(@"HD\tpstater", ticket, "Closing", "1", "1"));
+            Assert.Equal(state + "|1", Id("SELECT ticketstateid || '|' || (SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + ticket + ") FROM htblticket WHERE ticketid = " + ticket));
+        }
+
         [Fact]
         public void PollShowsTheEditedNoteTheSubscriberAndTheEventTillItIsRemoved()
         {
