@@ -484,7 +484,8 @@ public partial class helpdesk_HelpdeskActions
     /// row; consecutive rows with the same OLD_TICKET_ID are one ticket, its first row the ticket and its description,
     /// the next ones its notes. Users and agents are given as domain\user name or e-mail, dates in the user's date
     /// format followed by the time, CC users' e-mail addresses separated by '|', and any other column is the custom
-    /// field of that name. Answers JSON {error, message, success, failure, rowerrors [{rowNumber, message}]}.</summary>
+    /// field of that name; a row whose user, or whose ticket's TYPE or STATE, names none is a row error. Answers JSON
+    /// {error, message, success, failure, rowerrors [{rowNumber, message}]}.</summary>
     private void ImportTickets()
     {
         var rowErrors = new List<object>();
