@@ -8,7 +8,8 @@
      menus read, and the note form #frmmail (sendnote): the note box txtmail, which the ticket script makes an editor (grown
      with its text by cleditorAutoResize) and reads when it polls for new notes, the note's type, the ticket's new state
      (the first choice keeps it), the send button and the progress that blockUI shows while it sends. For a ticket it
-     also sets the rights that the ticket script reads (from the user's permissions and the ticket: subtype is the user's subscription type on it, 2 internal notes only, 3 view only),
+     also sets the rights that the ticket script reads (from the user's permissions and the ticket: subtype is the user's
+     subscription type on it, 2 internal notes only, 3 view only),
      the checks of the ticket form's required fields, the places that the poll (Getnewnotes, run once on load, then by the
      script) fills with the ticket's data: requester and CC users (in #userdataleft, which the script moves to the left
      column), subject, state, type, team, agent, priority, description, custom fields, notes (all of them: the last note,
