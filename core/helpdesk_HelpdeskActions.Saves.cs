@@ -484,8 +484,8 @@ public partial class helpdesk_HelpdeskActions
     /// row; consecutive rows with the same OLD_TICKET_ID are one ticket, its first row the ticket and its description,
     /// the next ones its notes. Users and agents are given as domain\user name or e-mail, dates in the user's date
     /// format followed by the time, CC users' e-mail addresses separated by '|', and any other column is the custom
-    /// field of that name; a row whose user, or whose ticket's TYPE or STATE, names none is a row error. Answers JSON
-    /// {error, message, success, failure, rowerrors [{rowNumber, message}]}.</summary>
+    /// field of that name; a row whose user, or whose ticket's TYPE, STATE or PRIORITY, names none is a row error.
+    /// Answers JSON {error, message, success, failure, rowerrors [{rowNumber, message}]}.</summary>
     private void ImportTickets()
     {
         var rowErrors = new List<object>();
@@ -516,6 +516,8 @@ public partial class helpdesk_HelpdeskActions
                             throw new FormatException(Tr.Do("The ticket type was not found") + ": " + col("TYPE"));
                         if (Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM htblticketstates WHERE statename = @state", DB.NewDBParameter("@state", col("STATE")))) == 0)
                             throw new FormatException(Tr.Do("The ticket state was not found") + ": " + col("STATE"));
+                        if (Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM htblpriorities WHERE name = @priority", DB.NewDBParameter("@priority", col("PRIORITY")))) == 0)
+                            throw new FormatException(Tr.Do("The priority was not found") + ": " + col("PRIORITY"));
                         int agent = col("AGENT") == "" ? 0 : Convert.ToInt32(DB.ExecuteScalar("SELECT agentid FROM htblagents WHERE userid = @userId", DB.NewDBParameter("@userId", FindUser(col("AGENT")))) ?? 0);
                         ticket = Convert.ToInt32(DB.ExecuteScalar(@"INSERT INTO htblticket (subject, ticketstateid, tickettypeid, priority, agentid, fromuserid, [date])
                             VALUES (@subject, (SELECT MIN(ticketstateid) FROM htblticketstates WHERE statename = @state), (SELECT MIN(tickettypeid) FROM htbltickettypes WHERE typename = @type),

@@ -32,14 +32,15 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE username = '" + name + "' AND userdomain = 'HD'");
         }
 
-        /// <summary>Imports one ticket per subject (with its description) of a new type, in the state Open; the type's id.</summary>
+        /// <summary>Imports one ticket per subject (with its description) of a new type, in the state Open with priority Normal; the type's id.</summary>
         private string Import(string type, string agent, params string[] subjects)
         {
             site.Sql("INSERT INTO htbltickettypes (typename, icon) VALUES ('" + type + "', 'bug.png')");
             site.Sql("INSERT INTO htblticketstates (statename, color) SELECT 'Open', '#00aa00' WHERE NOT EXISTS (SELECT 1 FROM htblticketstates WHERE statename = 'Open')");
-            string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,AGENT,DATE,TYPE,STATE\n";
+            site.Sql("INSERT INTO htblpriorities (name, color) SELECT 'Normal', '#0000ff' WHERE NOT EXISTS (SELECT 1 FROM htblpriorities WHERE name = 'Normal')");
+            string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,AGENT,DATE,TYPE,STATE,PRIORITY\n";
             for (int i = 0; i < subjects.Length; i++)
-                csv += (i + 1) + "," + subjects[i].Split('/')[0] + "," + subjects[i].Split('/')[1] + ",CORP\\tlreq," + agent + ",2025-03-0" + (i + 1) + " 09:00," + type + ",Open\n";
+                csv += (i + 1) + "," + subjects[i].Split('/')[0] + "," + subjects[i].Split('/')[1] + ",CORP\\tlreq," + agent + ",2025-03-0" + (i + 1) + " 09:00," + type + ",Open,Normal\n";
             using (var client = site.As(Admin))
             {
                 var form = new MultipartFormDataContent();
