@@ -53,6 +53,17 @@ namespace WebConsole.Tests
             return site.Sql(sql).ToString();
         }
 
+        /// <summary>Posts the .CSV to the ticket import as the import page does; its JSON answer.</summary>
+        private string ImportTickets(string csv)
+        {
+            using (var client = site.As(Admin))
+            {
+                var form = new MultipartFormDataContent();
+                form.Add(new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(csv)), "importFile", "tickets.csv");
+                return client.PostAsync("helpdesk/HelpdeskActions.aspx?action=importtickets", form).Result.Content.ReadAsStringAsync().Result;
+            }
+        }
+
         private string Ticket => Id("SELECT MIN(ticketid) FROM htblticket WHERE subject = 'Printer on floor 2 jams'");
 
         public static IEnumerable<object[]> Dialogs()
@@ -256,15 +267,10 @@ namespace WebConsole.Tests
         {
             string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,DATE,TYPE,STATE,PRIORITY,ROOM NUMBER\n7,Imported scanner fault,Scanner shows E5,CORP\\jreq,2026-11-02 08:15,Question,Open,Normal,C-101\n7,,Cleaned the glass,jane@corp.example,2026-11-02 09:00,,,,\n"
                 + "8,Unknown user ticket,x,CORP\\nobody,2026-11-02 08:15,Question,Open,Normal,\n9,Unknown type ticket,x,CORP\\jreq,2026-11-02 08:15,Hardware faults,Open,Normal,";
-            using (var client = site.As(Admin))
-            {
-                var form = new MultipartFormDataContent();
-                form.Add(new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(csv)), "importFile", "tickets.csv");
-                string reply = client.PostAsync("helpdesk/HelpdeskActions.aspx?action=importtickets", form).Result.Content.ReadAsStringAsync().Result;
-                Assert.Contains("\"success\":2", reply);
-                Assert.Contains("\"rowNumber\":4", reply);
-                Assert.Contains("{\"rowNumber\":5,\"message\":\"The ticket type was not found: Hardware faults\"}", reply);
-            }
+            string reply = ImportTickets(csv);
+            Assert.Contains("\"success\":2", reply);
+            Assert.Contains("\"rowNumber\":4", reply);
+            Assert.Contains("{\"rowNumber\":5,\"message\":\"The ticket type was not found: Hardware faults\"}", reply);
             Assert.Equal("0", Id("SELECT COUNT(*) FROM htblticket WHERE subject = 'Unknown type ticket'"));
             string ticket = Id("SELECT MAX(ticketid) FROM htblticket WHERE subject = 'Imported scanner fault'");
             Assert.Equal("2", Id("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + ticket));
@@ -276,15 +282,10 @@ namespace WebConsole.Tests
         {
             string csv = "OLD_TICKET_ID,SUBJECT,DESCRIPTION,USER,DATE,TYPE,STATE,PRIORITY\n1,Priority normal ticket,x,CORP\\jreq,2026-11-03 08:00,Question,Open,Normal\n"
                 + "2,Priority nosuch ticket,x,CORP\\jreq,2026-11-03 08:00,Question,Open,Nosuch\n3,Priority empty ticket,x,CORP\\jreq,2026-11-03 08:00,Question,Open,";
-            using (var client = site.As(Admin))
-            {
-                var form = new MultipartFormDataContent();
-                form.Add(new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(csv)), "importFile", "tickets.csv");
-                string reply = client.PostAsync("helpdesk/HelpdeskActions.aspx?action=importtickets", form).Result.Content.ReadAsStringAsync().Result;
-                Assert.Contains("\"success\":1", reply);
-                Assert.Contains("{\"rowNumber\":3,\"message\":\"The priority was not found: Nosuch\"}", reply);
-                Assert.Contains("{\"rowNumber\":4,\"message\":\"The priority was not found: \"}", reply);
-            }
+            string reply = ImportTickets(csv);
+            Assert.Contains("\"success\":1", reply);
+            Assert.Contains("{\"rowNumber\":3,\"message\":\"The priority was not found: Nosuch\"}", reply);
+            Assert.Contains("{\"rowNumber\":4,\"message\":\"The priority was not found: \"}", reply);
             Assert.Equal("0", Id("SELECT COUNT(*) FROM htblticket WHERE subject LIKE 'Priority %' AND (priority IS NULL OR subject <> 'Priority normal ticket')"));
             string ticket = Id("SELECT MAX(ticketid) FROM htblticket WHERE subject = 'Priority normal ticket'");
             Assert.Contains("<form", site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=" + ticket + "&closing=1&sendingNote=1&isLoad=true"));
