@@ -87,9 +87,10 @@ System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/css");
             #line hidden
             
             #line 3 "..\..\css\helpdesk.master.css.aspx"
-// Expires is in minutes, so 10080 lets clients reuse this response for 7 days (7 × 24 × 60). The
-// rendered values in it stay as they were when it was fetched.
+// Expires is in minutes, so 10080 is 7 days (7 × 24 × 60). The rendered values depend on the
+// current user's settings, so clients are told to fetch the response again before reusing it.
 Response.Expires = 10080;
+Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
             
             #line default
             #line hidden
