@@ -51,9 +51,10 @@ public class css_ticket_css : System.Web.UI.Page, IReadOnlySessionState
         // strictly would ignore the file.
         Context.Response.AddHeader("Content-Type", "text/css");
         // Response.Expires is counted in minutes, so 7 * 24 * 60 = 10080 minutes. The body depends
-        // on the current user's dark mode setting and on the path prefix. A copy a browser has
-        // cached keeps whatever those values were when it was fetched, until the week runs out.
+        // on the current user's dark mode setting and on the path prefix, so browsers are told to
+        // check back with the server before reusing a cached copy.
         Response.Expires = 7 * 24 * 60; // 1 week
+        Response.Cache.SetCacheability(HttpCacheability.NoCache);
 
         // Dark mode is read once here, and that one value drives all five switches below. This
         // keeps the note box, note header and both arrow layers in the same scheme within one
