@@ -14,14 +14,14 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : System.W
                     switch (Request["b"])
                     {
                         case "save":
-                            LS.DB.ExecuteSQL(@"INSERT INTO htblteams (teamname, color)
-                                                    VALUES (@p1, @p2)",
+                            object newteamid = LS.DB.ExecuteScalar(@"INSERT INTO htblteams (teamname, color)
+                                                    VALUES (@p1, @p2); SELECT CAST(scope_identity() AS int)",
                                                     LS.DB.NewDBParameter("@p1", Request["teamname"]),
                                                     LS.DB.NewDBParameter("@p2", Request["color"]));
 
                             foreach (string id in Request["typeids"].Split(','))
                             {
-                                if (id.Trim() != "") LS.DB.ExecuteSQL("INSERT INTO tblitemteams (itemteamid, itemid) VALUES (@p1, @p2)", LS.DB.NewDBParameter("@p1", Request["lastRecordID"]), LS.DB.NewDBParameter("@p2", id));
+                                if (id.Trim() != "") LS.DB.ExecuteSQL("INSERT INTO tblitemteams (itemteamid, itemid) VALUES (@p1, @p2)", LS.DB.NewDBParameter("@p1", newteamid), LS.DB.NewDBParameter("@p2", id));
                             }
                             
                             break;
@@ -146,7 +146,7 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : System.W
                                     {
                                         if (config.Rows[i]["Configvalue"].ToString() == "0")
                                         {
-                                            if (config.Rows[i+1]["Configvalue"].ToString() != "0") isamilestarted = true;
+                                            if (config.Rows.Cast<DataRow>().Any(r => r["Configname"].ToString().ToUpper() == "MILESTONE" && r["Configvalue"].ToString() != "0")) isamilestarted = true;
                                         }
                                     }
                                 }
@@ -193,13 +193,13 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : System.W
                                                 // if no milestone has been started, change role normally.
                                                 role = new LS.Models.WebRole();
                                                 role.RoleID = 3;
-                                            }
 
-                                            var leader = Request.Form["leaders"] == null ? "" : Request.Form["leaders"];
-                                            if (leader.Split(',').Contains(teams))
-                                                role.RoleID = (int)LS.Models.Webrole.Teamleader;
-                                            else
-                                                role.RoleID = (int)LS.Models.Webrole.Agent;
+                                                var leader = Request.Form["leaders"] == null ? "" : Request.Form["leaders"];
+                                                if (leader.Split(',').Contains(teams))
+                                                    role.RoleID = (int)LS.Models.Webrole.Teamleader;
+                                                else
+                                                    role.RoleID = (int)LS.Models.Webrole.Agent;
+                                            }
 
                                             int teamid;
                                             if (int.TryParse(teams, out teamid))
@@ -333,7 +333,7 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : System.W
                                 //Remove approvers that are no longer included in the list
                                 foreach (DataRow approvalrow in oldapprovals.Rows)
                                 {
-                                    result = Array.Find(values, element => element.Contains(approvalrow["fk_approvalid"].ToString()));
+                                    result = Array.Find(values, element => element.Split(':')[0].Trim() == approvalrow["fk_approvalid"].ToString());
                                     if (result == null) LS.DB.ExecuteSQL("DELETE FROM tblrequesttypesapproval WHERE fk_requestorid = @p1 AND fk_approvalid = @p2", LS.DB.NewDBParameter("@p1", Request["requestorid"]), LS.DB.NewDBParameter("@p2", approvalrow["fk_approvalid"]));
                                     else LS.DB.ExecuteSQL("UPDATE tblrequesttypesapproval SET approvalorder = @p1 WHERE fk_requestorid = @p2 AND fk_approvalid = @p3", LS.DB.NewDBParameter("@p1", result.Split(':')[1]), LS.DB.NewDBParameter("@p2", Request["requestorid"]), LS.DB.NewDBParameter("@p3", approvalrow["fk_approvalid"]));
                                 }
@@ -346,7 +346,7 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : System.W
                                 {
                                     if (approval.Trim() != "")
                                     {
-                                        if (!Array.Exists(updateapproval, element => element.Contains(approval.Split(':').GetValue(0).ToString())))
+                                        if (!Array.Exists(updateapproval, element => element == approval.Split(':').GetValue(0).ToString().Trim()))
                                         {
                                             LS.DB.ExecuteSQL(@"INSERT INTO tblrequesttypesapproval (fk_requestorid, fk_approvalid, approvalorder) VALUES (@p1, @p2, @p3)", LS.DB.NewDBParameter("@p1", Request["requestorid"]), LS.DB.NewDBParameter("@p2", approval.Split(':').GetValue(0)), LS.DB.NewDBParameter("@p3", approval.Split(':').GetValue(1)));
                                         }
@@ -376,7 +376,7 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : System.W
                                         {
                                             if (template.Trim() != "")
                                             {
-                                                if (template.Contains(templaterow["fk_templateid"].ToString()))
+                                                if (template.Trim() == templaterow["fk_templateid"].ToString())
                                                 {
                                                     found = true;
                                                     break;
@@ -399,7 +399,7 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : System.W
                                     {
                                         if (template.Trim() != "")
                                         {
-                                            if (!Array.Exists(updateapproval, element => element.Contains(template.Split(':').GetValue(0).ToString())))
+                                            if (!Array.Exists(updateapproval, element => element == template.Split(':').GetValue(0).ToString().Trim()))
                                                 LS.DB.ExecuteSQL(@"INSERT INTO tblrequesttypestemplate (fk_webroleid, fk_templateid) VALUES (@p1, @p2)", LS.DB.NewDBParameter("@p1", Request["requestorid"]), LS.DB.NewDBParameter("@p2", template));
                                         }
                                     }
@@ -763,7 +763,7 @@ public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : System.W
                                             else
                                                 extention = ".jpg";
                                             string filename = "" + user.Split('\\')[0] + user.Split('\\')[1] + extention;
-                                            try { System.IO.File.Move(Server.MapPath("../images/"), Server.MapPath("../custom/profileurl/" + filename)); }
+                                            try { System.IO.Directory.CreateDirectory(Server.MapPath("../custom/profileurl/")); System.IO.File.WriteAllBytes(Server.MapPath("../custom/profileurl/" + filename), memoryStream.ToArray()); }
                                             catch { }
                                             profileurl = filename;
                                             LS.DB.ExecuteSQL("UPDATE tblAdusers SET profileurl = @p1 WHERE Userdomain = @p2 AND Username = @p3", LS.DB.NewDBParameter("@p1", filename), LS.DB.NewDBParameter("@p2", user.Split('\\')[0]), LS.DB.NewDBParameter("@p3", user.Split('\\')[1]));

@@ -75,8 +75,9 @@ namespace WebConsole.Tests
             site.Get(Admin, "configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=newteam");
             using (var client = site.As(Admin))
                 client.PostAsync("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=newteam&b=save",
-                    new System.Net.Http.FormUrlEncodedContent(new System.Collections.Generic.Dictionary<string, string> { { "teamname", "Night shift team" }, { "color", "#123456" }, { "typeids", "" } })).Wait();
+                    new System.Net.Http.FormUrlEncodedContent(new System.Collections.Generic.Dictionary<string, string> { { "teamname", "Night shift team" }, { "color", "#123456" }, { "typeids", "41,42" } })).Wait();
             Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM htblteams WHERE teamname = 'Night shift team'"));
+            Assert.Equal(2L, site.Sql("SELECT COUNT(*) FROM tblitemteams WHERE itemteamid = (SELECT teamid FROM htblteams WHERE teamname = 'Night shift team')"));
         }
     
 

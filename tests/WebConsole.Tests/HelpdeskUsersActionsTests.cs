@@ -78,6 +78,30 @@ namespace WebConsole.Tests
         }
 
         [Fact]
+        public void TeamsChangedWhileAMilestoneRunsKeepTheAgentsRole()
+        {
+            site.Sql("INSERT INTO htblteams (teamname, color) VALUES ('Milestone team', '#00aa00')");
+            object team = site.Sql("SELECT teamid FROM htblteams WHERE teamname = 'Milestone team'");
+            object agent = Agent("milestoneagent", true);
+            object user = site.Sql("SELECT userid FROM htblagents WHERE agentid = " + agent);
+            site.Sql("UPDATE htblagents SET roleid = 1 WHERE agentid = " + agent);
+            site.Sql("INSERT INTO tblconfig (Configname, Configvalue) VALUES ('LASTMILESTONE', '0')");
+            try
+            {
+                // Without a MILESTONE row no milestone runs, and the leader's role is given.
+                Assert.Contains("\"AddedRows\"", site.Post(Admin, Users + "?action=changeteams&id=" + user, "teams", team.ToString(), "leaders", team.ToString()));
+                Assert.Equal(2, site.Sql("SELECT webroleid FROM htblagentteam WHERE agentid = " + agent));
+                site.Sql("INSERT INTO tblconfig (Configname, Configvalue) VALUES ('MILESTONE', '1')");
+                Assert.Contains("\"AddedRows\"", site.Post(Admin, Users + "?action=changeteams&id=" + user, "teams", team.ToString(), "leaders", team.ToString()));
+                Assert.Equal(1, site.Sql("SELECT webroleid FROM htblagentteam WHERE agentid = " + agent));
+            }
+            finally
+            {
+                site.Sql("DELETE FROM tblconfig WHERE Configname IN ('LASTMILESTONE', 'MILESTONE')");
+            }
+        }
+
+        [Fact]
         public void UserIsAddedByHand()
         {
             Assert.Contains("id=\"addclientfrm\"", site.Get(Admin, Users + "?action=addclient&isLoad=true"));
