@@ -54,6 +54,9 @@ namespace WebConsole.Tests
             string page = site.Get(Admin, "configcitrixguest.aspx?AssetID=82&subdet=Citrixguest");
             Assert.Contains("Citrix Guest", page);
             Assert.Contains("missing out on additional information because of your license type", page);
+            // An extra-info tab of an asset that no guest record names shows no rows.
+            site.Sql("INSERT INTO tsysCitrixGuestExtraInfoTypes (Name, ExtraInfoTypeIcon16, IsDictionary) VALUES ('Guest tools', 'info.png', 1)");
+            Assert.Contains("Citrix Guest", site.Get(Admin, "configcitrixguest.aspx?AssetID=82&subdet=ExtraInfo_" + site.Sql("SELECT MAX(InfoTypeId) FROM tsysCitrixGuestExtraInfoTypes")));
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname) VALUES ('norights52', 'CONSOLE', 'No rights')");
             using (var client = site.As(@"CONSOLE\norights52"))
                 Assert.Equal(HttpStatusCode.Found, client.GetAsync("hist.aspx?AssetID=82").Result.StatusCode);

@@ -112,7 +112,7 @@ LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.Visible);
             if (subdet.Split('_')[0] == "ExtraInfo")
             {
                 LS.Models.Citrix.CitrixGuestExtraInfoType lib = LS.Controllers.Citrix.CitrixGuestController.GetExtraInfoType(subdet.Split('_')[1]);
-                if (lib != null)
+                if (lib != null && guest != null)
                 {
                     _dtExtraInfo = LS.DB.ExecuteObject("Web50configcitrixguestExtraInfo", true, LS.DB.NewDBParameter("@guestId", guest.GuestId), LS.DB.NewDBParameter("@infoTypeId",lib.InfoTypeId));
                     libraryicon = lib.ExtraInfoTypeIcon16;
