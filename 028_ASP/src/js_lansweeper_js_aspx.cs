@@ -249,6 +249,7 @@ function askrescanrep(object) {
         
 
                 var resp = $.parseJSON(data);
+                $('#Div1.ui-widget-overlay').remove();
 
                 if (resp.Error) {
                     CustomAlert(""Error while adding assets to scanningqueue.<br/>"" + resp.Emsg,""Error"",""error"");
@@ -298,6 +299,7 @@ function askrescanwol(object) {
         
 
                 var resp = $.parseJSON(data);
+                $('#Div1.ui-widget-overlay').remove();
                 if (resp.Error) {
                     CustomAlert(""Error while adding assets to queue.<br/>"" + resp.Emsg,""Error"",""error"");
                 } else if(resp.AddedRows[0][0] == '0') {
@@ -1062,7 +1064,7 @@ function StandardAppendDialog(src, title, fonSuccess, wide, extraParam, extraPar
                             $(this).val('');
                         });
 			            var dataarray = {};
-			            dataarray['chksm'] = $('#DialogLoader' + window.numberOfAppendDialogs + ' form #chksm').val();
+			            dataarray['chksm'] = $('#DialogLoaderAppend' + window.numberOfAppendDialogs + ' form #chksm').val();
 			            $('#DialogLoaderAppend' + window.numberOfAppendDialogs + ' form').ajaxSubmit({
 					            url: src,
 					            type: 'POST',
@@ -1150,7 +1152,7 @@ function StandardAppendDialog(src, title, fonSuccess, wide, extraParam, extraPar
         });
         //disable ENTER SUBMIT and trigger 'Ok' onclick
         $('#DialogLoaderAppend' + window.numberOfAppendDialogs + ' input').keypress(function (e) {
-            if ( $('#DialogLoaderAppend'+ window.numberOfAppendDialogs).next().find("".dialogOK"").attr('class').indexOf('disabled') < -1) {
+            if ( $('#DialogLoaderAppend'+ window.numberOfAppendDialogs).next().find("".dialogOK"").attr('class').indexOf('disabled') == -1) {
                 if (e.which == 13) {
                     e.preventDefault();
                     $('#DialogLoaderAppend'+ window.numberOfAppendDialogs).next().find("".dialogOK"").click();
@@ -1165,7 +1167,7 @@ function StandardAppendDialog(src, title, fonSuccess, wide, extraParam, extraPar
             $(""#DialogLoaderAppend"" + window.numberOfAppendDialogs + "" form input:not(#chksm):not([type='checkbox'])"").each(function() {
                 if(!$(this).parent().hasClass('aspNetHidden')  && $(this).attr('type') != 'hidden' && $(this).attr('id') != 'hiddendata'){
                     var addtochksm = true;
-                    switch($('#DialogLoader' + window.numberOfAppendDialogs + ' form').attr('id')) {
+                    switch($('#DialogLoaderAppend' + window.numberOfAppendDialogs + ' form').attr('id')) {
                         case 'frmAddRule':
                         case 'editrulefrm':
                             if($(this).attr('id') != 'name' && $(this).attr('id') != 'conditiontext1') addtochksm = false;
