@@ -224,7 +224,7 @@ namespace ASP
             string prefix = LS.General.PathPrefix();
             int agentId = int.Parse(row["agentid"].ToString());
             Agent agent = cachedAgents.ContainsKey(agentId) ? cachedAgents[agentId] : null;
-            bool isOnline = runningSessions.Values.Any(session => session.AgentId == agent.AgentID);
+            bool isOnline = agent != null && runningSessions.Values.Any(session => session.AgentId == agent.AgentID);
 
             writer.Write("\n                <li data-aid=\"");
             writer.Write(HttpUtility.HtmlEncode(row["agentid"]));
