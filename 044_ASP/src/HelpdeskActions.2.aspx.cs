@@ -73,7 +73,7 @@ public partial class helpdesk_HelpdeskActions
                 // The cached agent is looked up by the row's agentid. When the agent is not in the
                 // cache the value is null and the status dot below is not rendered.
                 var curagent = agents.ContainsKey(int.Parse(agent["agentid"].ToString())) ? agents[int.Parse(agent["agentid"].ToString())] : null;
-                var any = sessions.Values.Any(z => z.AgentId == curagent.AgentID);
+                var any = curagent != null && sessions.Values.Any(z => z.AgentId == curagent.AgentID);
 
                 __w.Write("\n                <dd data-aid=\"");
                 __w.Write(HttpUtility.HtmlEncode(agent["agentid"]));
@@ -138,7 +138,7 @@ public partial class helpdesk_HelpdeskActions
         foreach (DataRow agent in dt.Rows)
         {
             var curagent = agents.ContainsKey(int.Parse(agent["agentid"].ToString())) ? agents[int.Parse(agent["agentid"].ToString())] : null;
-            var any = sessions.Values.Any(z => z.AgentId == curagent.AgentID);
+            var any = curagent != null && sessions.Values.Any(z => z.AgentId == curagent.AgentID);
 
             __w.Write("\n            <dd data-aid=\"");
             __w.Write(HttpUtility.HtmlEncode(agent["agentid"]));
@@ -251,7 +251,7 @@ public partial class helpdesk_HelpdeskActions
         __w.Write("\n<table>\n    <tr>\n        <td colspan=\"3\">\n            <span>\n                ");
         __w.Write(Tr.Do("Welcome"));
         __w.Write("\n                ");
-        __w.Write(LS.User.Current().Displayname);
+        __w.Write(HttpUtility.HtmlEncode(LS.User.Current().Displayname));
         __w.Write(".</span><br />\n            <span>\n                ");
         __w.Write(Tr.Do("Before you can proceed we need to know a few things of you"));
         __w.Write(".</span>\n        </td>\n    </tr>\n    <tr>\n        <td colspan=\"3\">\n            <div class=\"lijntje\" style=\"margin: 10px 0\">\n            </div>\n        </td>\n    </tr>\n    <tr>\n        <td style=\"padding-right: 50px;\">\n            <span>\n                ");
@@ -379,7 +379,7 @@ public partial class helpdesk_HelpdeskActions
                 __w.Write("selected=\"selected\"");
             }
             __w.Write(">\n                        ");
-            __w.Write(tempcat.Value.Name);
+            __w.Write(HttpUtility.HtmlEncode(tempcat.Value.Name));
             __w.Write("</option>\n                    ");
         }
         __w.Write("\n                </select>\n            </td>\n        </tr>\n        <tr>\n            <td valign=\"top\">\n                <label for=\"templatefilter\">\n                    ");
