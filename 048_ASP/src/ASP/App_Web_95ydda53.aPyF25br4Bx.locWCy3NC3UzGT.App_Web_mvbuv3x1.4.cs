@@ -73,9 +73,9 @@ LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.FullAdmin);
 // The id stays a string here because credential mappings are keyed by string; a missing id means
 // list mode.
 string id = Request["id"];
-// Only the first 50 mappings are copied into the dictionary, so an id lookup below can only find
-// one of those 50 and reports "Item not found" for any other key, even one the cache holds.
-var allMappings = CredentialMappingsController.GetClonedCachedCredentialMappings().Take(50).ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
+// All cached mappings are copied into the dictionary, so an id lookup below can find any key the
+// cache holds.
+var allMappings = CredentialMappingsController.GetClonedCachedCredentialMappings().ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
 if (id == null)
 {
 
@@ -96,8 +96,8 @@ if (id == null)
                 
             @__w.Write("\n                <th>Credentials</th>\n            </tr>\n        </thead>\n        <tbody>\n            ");
 
-                // The extra Take(50) has no effect, because allMappings already holds at most 50
-                // entries.
+                // Only the first 50 mappings are listed, but a lookup by id searches every
+                // cached mapping.
                 foreach (CredentialMapping credentialMapping in allMappings.Values.Take(50))
                 {
                 
