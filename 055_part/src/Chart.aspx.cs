@@ -61,11 +61,12 @@ public partial class Controls_chart : System.Web.UI.Page
         //Select report
         if (!IsPostBack && !string.IsNullOrEmpty(Request.QueryString["ReportID"])) ViewModel.Report = Request.QueryString["ReportID"];
 
-        // An empty report means nothing was chosen, so the stored settings are loaded. Otherwise
-        // the current values are saved to box_chart and to the settings.
-        if (ViewModel.Report.IsNullOrEmpty())
+        // An empty report means nothing was chosen, so the stored settings are loaded, as they are
+        // when no settings form was posted. Otherwise the current values are saved to box_chart
+        // and to the settings.
+        if (ViewModel.Report.IsNullOrEmpty() || Request.HttpMethod != "POST")
         {
-            ViewModel.Report = TabControlReportID;
+            if (ViewModel.Report.IsNullOrEmpty()) ViewModel.Report = TabControlReportID;
             // bool.Parse and int.Parse throw if a stored setting holds text that is not a bool or
             // a number.
             ViewModel.Showlegend = bool.Parse(LS.Data.GetSetting("chart.showlegend", "true"));
@@ -172,7 +173,7 @@ public partial class Controls_chart : System.Web.UI.Page
                 break;
             case "line":
             case "bar":
-                if (subtotalinfo == "AddTime")
+                if (subtotalinfo == "@@AddTime")
                     orderby = " ORDER BY Date";
                 else if (!subtotalinfo.IsNullOrEmpty())
                     orderby = " ORDER BY " + subtotalinfo;

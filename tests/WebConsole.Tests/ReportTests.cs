@@ -78,11 +78,22 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO tsyswebtabwidgets (tabid, controlid) SELECT 1, controlid FROM tsyswebwidgets WHERE url = 'Widgets/Chart.aspx'");
             string tabControlId = site.Sql("SELECT MAX(tabcontrolid) FROM tsyswebtabwidgets").ToString();
 
+            // The first load draws with the user's stored settings and leaves them as they are.
+            site.Sql("DELETE FROM setting WHERE name IN ('chart.charttype', 'chart.height')");
+            site.Sql("INSERT INTO setting (loginid, name, value) SELECT userid, 'chart.charttype', 'line' FROM htblusers WHERE username = 'admin' UNION ALL SELECT userid, 'chart.height', '321' FROM htblusers WHERE username = 'admin'");
             string line = site.Get(Admin, "Widgets/Chart.aspx?TabControlID=" + tabControlId + "&ReportID=" + reportId);
             Assert.Contains("type: 'line'", line);
             Assert.Matches(@"labels\.push\('chart os a'\);\s*labels\.push\('chart os b'\);", line);
             Assert.Contains("data: [2,1]", line);
-            Assert.Equal("line", site.Sql("SELECT value FROM setting WHERE name = 'chart.charttype' AND loginid = (SELECT userid FROM htblusers WHERE username = 'admin')"));
+            Assert.Equal("321", site.Sql("SELECT value FROM setting WHERE name = 'chart.height' AND loginid = (SELECT userid FROM htblusers WHERE username = 'admin')"));
+
+            // A widget query that subtotals by time orders a line chart by its Date column.
+            site.Sql("CREATE VIEW web50charttime AS SELECT OScode AS Date, COUNT(*) AS Total FROM tblAssets WHERE AssetName LIKE 'chart pc %' GROUP BY OScode");
+            site.Sql("INSERT INTO report (ReportTitle, Reportquery) VALUES ('Chart by date', 'web50charttime')");
+            string timeReportId = site.Sql("SELECT reportid FROM report WHERE Reportquery = 'web50charttime'").ToString();
+            site.Sql("INSERT INTO ReportWidget (reportid, Enabled, Query) VALUES (" + timeReportId + ", '', '@@AddTime=1')");
+            site.Sql("INSERT INTO reportfield (reportid, fieldid, orderid) VALUES (" + timeReportId + ", 'Total', 1)");
+            Assert.Matches(@"labels\.push\('chart os a'\);\s*labels\.push\('chart os b'\);", site.Get(Admin, "Widgets/Chart.aspx?TabControlID=" + tabControlId + "&ReportID=" + timeReportId));
 
             site.Sql("UPDATE setting SET value = 'pie' WHERE name = 'chart.charttype'");
             // The chart's row, which its first load made, keeps the report as a Save does.
