@@ -486,7 +486,7 @@ namespace ASP {
             __w.Write("), var(--global-white-80);\"\n                                        ");
             
             #line 99 "helpdesk\HelpdeskActions.aspx"
-                                     if (team.TeamID == (int)ticket["teamid"]){ 
+                                     if (ticket["teamid"] != DBNull.Value && team.TeamID == (int)ticket["teamid"]){ 
             
             #line default
             #line hidden
