@@ -342,7 +342,7 @@ namespace ASP
                     __w.Write("\">\n                                                                        <td class=\"name\">");
                     __w.Write(System.Web.HttpUtility.HtmlEncode(agent["name"]));
                     __w.Write("</td>\n                                                                        <td><input type='checkbox' class='allowEdit' ");
-                    if ((bool)agent["editAllowed"]) { Response.Write("checked"); }
+                    if ((bool)agent["editAllowed"]) { __w.Write("checked"); }
                     __w.Write("/></td>\n                                                                        </tr>\n                                                                    ");
                 }
 
@@ -397,7 +397,7 @@ namespace ASP
                         __w.Write("\" class=\"name\">");
                         __w.Write(HttpUtility.HtmlEncode(team["teamname"]));
                         __w.Write("</td>\n                                                                        <td><input type='checkbox' class='allowEdit' ");
-                        if ((bool)team["editAllowed"]) { Response.Write("checked"); }
+                        if ((bool)team["editAllowed"]) { __w.Write("checked"); }
                         __w.Write(" /></td>\n                                                                        </tr>\n                                                                    ");
                     }
                 }
