@@ -104,6 +104,7 @@ namespace ASP
         $('.ui-dialog-buttonset').prepend(fakeOKbtn);
         $('.ui-dialog-buttonset #dialogOK').hide();
 
+        $(document).off('click', '.ui-dialog-buttonset #fakeOKbtn');
         $(document).on('click', '.ui-dialog-buttonset #fakeOKbtn', function () {
             if (window.addemailChangeTriggered) {
                 $('.ui-dialog-buttonset #fakeOKbtn').hide();
@@ -498,7 +499,7 @@ namespace ASP
 
     $(""#addemailaccountfrm .togglePasswordMode"").change(function (event) {
         var id = ""password"";
-        var text = $(""#"" + id).val().replace(/\'/g, '&#39;');
+        var text = $(""#"" + id).val().replace(/\'/g, '&#39;').replace(/""/g, '&quot;');
         if ($(""#"" + id).prop(""type"") == ""password"") {
             if (text == ""*****"") text = """";
             $(""#"" + id).after('<input type=""text""  id=""password"" name=""password"" value=""' + text + '"" spellcheck=""false"" autocomplete=""off"" required/>');
@@ -513,7 +514,7 @@ namespace ASP
 
     $(""#addemailaccountfrm .togglePasswordMode2"").change(function (event) {
         var id = ""password2"";
-        var text = $(""#"" + id).val().replace(/\'/g, '&#39;');
+        var text = $(""#"" + id).val().replace(/\'/g, '&#39;').replace(/""/g, '&quot;');
         if ($(""#"" + id).prop(""type"") == ""password"") {
             if (text == ""*****"") text = """";
             $(""#"" + id).after('<input type=""text""  id=""password2"" name=""password2"" value=""' + text + '"" spellcheck=""false"" autocomplete=""off"" required/>');
@@ -528,7 +529,7 @@ namespace ASP
 
     $(""#addemailaccountfrm .togglePasswordModeMsGraph"").change(function (event) {
         var id = $(this).attr(""id"") == ""togglepassword"" ? ""clientSecretIncoming"" : ""clientSecretOutgoing"";
-        var text = $(""#"" + id).val().replace(/\'/g, '&#39;');
+        var text = $(""#"" + id).val().replace(/\'/g, '&#39;').replace(/""/g, '&quot;');
         if ($(""#"" + id).prop(""type"") == ""password"") {
             if (text == ""*****"") text = """";
             $(""#"" + id).after('<input type=""text""  id=""' + id + '"" name=""' + id + '"" value=""' + text + '"" spellcheck=""false"" autocomplete=""off"" required/>');
@@ -727,6 +728,7 @@ namespace ASP
         $('.ui-dialog-buttonset').prepend(fakeOKbtn);
         $('.ui-dialog-buttonset #dialogOK').hide();
 
+        $(document).off('click', '.ui-dialog-buttonset #fakeOKbtn');
         $(document).on('click', '.ui-dialog-buttonset #fakeOKbtn', function () {
             if (window.editemailChangeTriggered) {
                 $('.ui-dialog-buttonset #fakeOKbtn').hide();
@@ -1122,7 +1124,7 @@ namespace ASP
 
     $(""#Form2 .togglePasswordMode3"").change(function (event) {
         var id = ""password3"";
-        var text = $(""#"" + id).val().replace(/\'/g, '&#39;');
+        var text = $(""#"" + id).val().replace(/\'/g, '&#39;').replace(/""/g, '&quot;');
         if ($(""#"" + id).prop(""type"") == ""password"") {
             if (text == ""*****"") text = """";
             $(""#"" + id).after('<input type=""text""  id=""password3"" name=""password3"" value=""' + text + '"" spellcheck=""false"" autocomplete=""off"" required/>');
@@ -1137,7 +1139,7 @@ namespace ASP
 
     $(""#Form2 .togglePasswordMode4"").change(function (event) {
         var id = ""password4"";
-        var text = $(""#"" + id).val().replace(/\'/g, '&#39;');
+        var text = $(""#"" + id).val().replace(/\'/g, '&#39;').replace(/""/g, '&quot;');
         if ($(""#"" + id).prop(""type"") == ""password"") {
             if (text == ""*****"") text = """";
             $(""#"" + id).after('<input type=""text""  id=""password4"" name=""password4"" value=""' + text + '"" spellcheck=""false"" autocomplete=""off"" required/>');
@@ -1152,7 +1154,7 @@ namespace ASP
 
     $(""#Form2 .togglePasswordModeMsGraph"").change(function (event) {
         var id = $(this).attr(""id"") == ""togglepassword"" ? ""clientSecretIncoming"" : ""clientSecretOutgoing"";
-        var text = $(""#"" + id).val().replace(/\'/g, '&#39;');
+        var text = $(""#"" + id).val().replace(/\'/g, '&#39;').replace(/""/g, '&quot;');
         if ($(""#"" + id).prop(""type"") == ""password"") {
             if (text == ""*****"") text = """";
             $(""#"" + id).after('<input type=""text""  id=""' + id + '"" name=""' + id + '"" value=""' + text + '"" spellcheck=""false"" autocomplete=""off"" required/>');
