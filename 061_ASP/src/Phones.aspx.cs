@@ -60,6 +60,7 @@ public partial class User_Tabs_OnPremisesAd_Phones : System.Web.UI.Page
         {
             // Passing false lets the request finish instead of aborting the thread.
             Response.Redirect(Base.SettingspathAsp + "sqlerror.aspx", false);
+            return;
         }
 
         // **************************
