@@ -98,7 +98,8 @@ public class User_Tabs_OnPremisesAd_General : NoViewStatePage, System.Web.Sessio
         // runs even without identifying values.
         AdUser = _activeDirectoryController.GetAdUser(Userdomain, Username, Email, Upn);
         // Last logons are looked up by domain and name only, so a request that gives only an
-        // e-mail or a UPN passes null or empty here.
+        // e-mail or a UPN passes null or empty here; the lookup is repeated once a directory
+        // user supplies them.
         LogonComputers = _activeDirectoryRepository.GetLastComputerLogons(Userdomain, Username);
         // A local account is only looked up when no directory user matched.
         if (AdUser == null) {
@@ -118,9 +119,10 @@ public class User_Tabs_OnPremisesAd_General : NoViewStatePage, System.Web.Sessio
         }
         else {
             // If the user was found by e-mail or UPN, domain and name are filled in from the
-            // directory, so the picture lookup below can still work.
+            // directory, so the logon and picture lookups can still work.
             Username = string.IsNullOrWhiteSpace(Username) ? AdUser.Username : Username;
             Userdomain = string.IsNullOrWhiteSpace(Userdomain) ? AdUser.Userdomain : Userdomain;
+            LogonComputers = _activeDirectoryRepository.GetLastComputerLogons(Userdomain, Username);
         }
 
         if (!string.IsNullOrEmpty(Userdomain) && !string.IsNullOrEmpty(Username)) {
