@@ -278,9 +278,10 @@ namespace ASP
                     " to version \' + updateVersion + \' right now?\', function (cont) {\r\n                if " +
                     "(cont) {\r\n                    $.post(\'");
             @__w.Write(System.Web.HttpUtility.HtmlEncode(LS.General.PathPrefix()));
-            // This handler reads data.Error without JSON.parse, unlike the other posts on the
-            // page, so it relies on the response already arriving as an object.
+            // This handler parses the text response with JSON.parse before reading data.Error,
+            // like the other posts on the page.
             @__w.Write(@"Configuration/AutoUpdate/AutoUpdateActions.aspx', { action: 'triggerupdate' }, function(data) {
+                        data = JSON.parse(data);
                         if (data.Error) {
                             CustomAlert(data.Emsg, 'Error', 'error');
                         }
