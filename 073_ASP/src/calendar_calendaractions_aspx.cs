@@ -118,7 +118,7 @@ if (event2.Rows.Count > 0 || Request["id"] == null) {
  var title = "";
 				if (event2.Rows.Count > 0) {
 					title = (string) event2.Rows[0]["title"];
-                } else if ( Request["tid"] != null) {
+                } else if ( Request["tid"] != null && LS.Controllers.Helpdesk.TicketController.HasTicketAccess(int.Parse(Request["tid"]))) {
 					title = "#" + Request["tid"] + ": " + LS.Controllers.Helpdesk.TicketController.GetTicket(int.Parse(Request["tid"])).Subject;
                 } 
                 __w.Write("\n                <input id=\"title\" data-testid=\"input-title\" type=\"text\" name=\"title\" value=\"");

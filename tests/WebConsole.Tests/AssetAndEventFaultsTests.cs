@@ -103,6 +103,8 @@ namespace WebConsole.Tests
             Assert.Contains("<b>#" + ticket + ": Plotter offline</b>", hover);
             Assert.Contains("<td>Bring a spare drum</td>", hover);
             Assert.Contains("<td>Agent eventagent</td>", hover);
+            // The dialog of a ticket that is gone is drawn with an empty title.
+            Assert.Contains("name=\"title\" value=\"\"", site.Get(@"HD\eventagent", "Calendar/CalendarActions.aspx?action=scheduleinfo&tid=987654&isLoad=true"));
         }
 
         [Fact]
