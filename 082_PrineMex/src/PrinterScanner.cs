@@ -66,9 +66,9 @@ internal sealed class PrinterScanner
             {
                 // Serial sources are tried in this order, and the first non-null string wins. The
                 // previous serial is kept if none answers.
-                printer.Serialnumber = GetSnmpString(generalValues[DefaultSerialOid]) ?? GetSnmpString(generalValues[HpSerialOid]) ?? GetSnmpString(generalValues[KyoceraSerialOid]) ?? GetSnmpString(generalValues[KyoceraAltSerialOid]) ?? GetSnmpString(generalValues[RicohSerialOid]) ?? printer.Serialnumber;
-                printer.PrinterStatus = GetSnmpString(generalValues[StatusOid]) ?? printer.PrinterStatus;
-                printer.PrintedPages = GetSnmpString(generalValues[PrintedPagesOid]) ?? printer.PrintedPages;
+                printer.Serialnumber = GetValueString(generalValues, DefaultSerialOid) ?? GetValueString(generalValues, HpSerialOid) ?? GetValueString(generalValues, KyoceraSerialOid) ?? GetValueString(generalValues, KyoceraAltSerialOid) ?? GetValueString(generalValues, RicohSerialOid) ?? printer.Serialnumber;
+                printer.PrinterStatus = GetValueString(generalValues, StatusOid) ?? printer.PrinterStatus;
+                printer.PrintedPages = GetValueString(generalValues, PrintedPagesOid) ?? printer.PrintedPages;
             }
 
             if (pageCountValues != null)
@@ -256,6 +256,11 @@ internal sealed class PrinterScanner
         }
 
         return dictionary;
+    }
+
+    private static string GetValueString(Dictionary<Oid, AsnType> values, Oid oid)
+    {
+        return values.TryGetValue(oid, out AsnType value) ? GetSnmpString(value) : null;
     }
 
     private static Oid GetColorPagesOid(string objectId)
