@@ -398,6 +398,7 @@ namespace ASP
                         "            else $(this).parent().parent().removeClass('selectedrow');\n" +
                         "        });\n" +
                         "\n" +
+                        "        $(document).off('click', '#assetsnotingroup tbody tr td:nth-child(2)');\n" +
                         "        $(document).on('click', '#assetsnotingroup tbody tr td:nth-child(2)', function () {\n" +
                         "            $(this).parent().find('input').trigger('click');\n" +
                         "        });\n" +
