@@ -52,6 +52,9 @@ namespace WebConsole.Tests
         {
             site.Sql("UPDATE htblsetup SET attachmentsfolder = '/srv/hd-attachments-test', usecustomfolder = 1");
             Assert.Contains("/srv/hd-attachments-test", site.Get(Admin, "configuration/HelpdeskSetup/Default.aspx"));
+            // A quote in the folder stays within the field's value.
+            site.Sql("UPDATE htblsetup SET attachmentsfolder = '/srv/hd \"attachments\"'");
+            Assert.Contains("value=\"/srv/hd &quot;attachments&quot;\"", site.Get(Admin, "configuration/HelpdeskSetup/Default.aspx"));
         }
     
 

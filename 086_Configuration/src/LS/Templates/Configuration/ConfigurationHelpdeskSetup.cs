@@ -972,8 +972,8 @@ namespace LS.Templates.Configuration
             // renders isDefault.
             writter.WriteLine("    $(document).on('click', '.setscheduletypedefault', function (e) {");
             writter.WriteLine("        var id = $(this).attr('rel');");
-            writter.WriteLine("        $('#tblscheduletypes .table-action-deletelink').show();");
-            writter.WriteLine("        $(this).parent().parent().find('.table-action-deletelink').hide();");
+            writter.WriteLine("        $('#tblscheduletypes .deletescheduletype').show();");
+            writter.WriteLine("        $(this).parent().parent().find('.deletescheduletype').hide();");
             writter.WriteLine("        $.post('" + General.PathPrefix() + "configuration/HelpdeskSetup/HelpdeskSetupActions.aspx?action=setscheduletypedefault', { id: id }, function (data) {");
             writter.WriteLine("            data = JSON.parse(data);");
             writter.WriteLine("            if (data.Error) CustomAlert(data.Emsg, 'Error', 'error');");
@@ -1105,11 +1105,11 @@ namespace LS.Templates.Configuration
             writter.WriteLine("            <table>");
             writter.WriteLine("                <tr>");
             writter.WriteLine("                    <td><label>Shared location:</label></td>");
-            writter.WriteLine("                    <td><input type=\"text\" id=\"attachmentsfolder\" name=\"attachmentsfolder\" class=\"stylish\" value=\"" + DsSetup["attachmentsfolder"] + "\" style=\"width: 250px;\" " + (!Boolean.Parse(DsSetup["usecustomfolder"].ToString()) ? "disabled=\"disabled\"" : "") + "/></td>");
+            writter.WriteLine("                    <td><input type=\"text\" id=\"attachmentsfolder\" name=\"attachmentsfolder\" class=\"stylish\" value=\"" + System.Web.HttpUtility.HtmlEncode(DsSetup["attachmentsfolder"]) + "\" style=\"width: 250px;\" " + (!Boolean.Parse(DsSetup["usecustomfolder"].ToString()) ? "disabled=\"disabled\"" : "") + "/></td>");
             writter.WriteLine("                </tr>");
             writter.WriteLine("                <tr>");
             writter.WriteLine("                    <td><label>Login:</label></td>");
-            writter.WriteLine("                    <td><input type=\"text\" id=\"attfolderlogin\" name=\"attfolderlogin\" class=\"stylish\" value=\"" + DsSetup["attfolderlogin"] + "\" style=\"width: 250px;\" " + (!Boolean.Parse(DsSetup["usecustomfolder"].ToString()) ? "disabled=\"disabled\"" : "") + "/></td>");
+            writter.WriteLine("                    <td><input type=\"text\" id=\"attfolderlogin\" name=\"attfolderlogin\" class=\"stylish\" value=\"" + System.Web.HttpUtility.HtmlEncode(DsSetup["attfolderlogin"]) + "\" style=\"width: 250px;\" " + (!Boolean.Parse(DsSetup["usecustomfolder"].ToString()) ? "disabled=\"disabled\"" : "") + "/></td>");
             writter.WriteLine("                </tr>");
             writter.WriteLine("                <tr>");
             writter.WriteLine("                    <td><label>Password:</label></td>");
