@@ -360,7 +360,7 @@ namespace WebConsole.Tests
         [Fact]
         public void CitrixSummaryDataShowsThePoolTheHostAndTheGuest()
         {
-            site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype) VALUES (9140, 'POOL9140', 71), (9141, 'HOST9141', 1), (9142, 'GUEST9142', 1)");
+            site.Sql("INSERT INTO tblAssets (AssetID, AssetName, Assettype) VALUES (9140, 'POOL9140', 71), (9141, 'HOST9141', 1), (9142, 'GUEST9142', 1), (9143, 'GUEST9143', 1)");
             site.Sql("INSERT INTO tblCitrixHost (PoolAssetId, AssetId, Name, Hostname, Address, Edition, Enabled, IsMaster) VALUES (9140, 9141, 'xen9141', 'xen9141.lab', '10.9.4.41', 'premium', 1, 1)");
             site.Sql("INSERT INTO tblCitrixAppliance (Name, Description, PoolAssetId) VALUES ('app9140', 'vApp 9140', 9140)");
             site.Sql("INSERT INTO tblCitrixGuest (AssetId, ApplianceId, PoolAssetId, HostAssetId, Name, State, Live, CpuCount, Memory, LastUpdated) " +
@@ -373,9 +373,12 @@ namespace WebConsole.Tests
             site.Sql("INSERT INTO tblCitrixVirtualDiskImage (StorageId, Name, VirtualSize) SELECT MAX(StorageId), 'vdi9142', 21474836480 FROM tblCitrixStorage");
             site.Sql("INSERT INTO tblCitrixVirtualBlockDevice (AssetId, VdiId, Device, Mode, Bootable) SELECT 9142, MAX(VdiId), 'xvda9142', 'RW', 1 FROM tblCitrixVirtualDiskImage");
             site.Sql("INSERT INTO tblCitrixPool (AssetId, Description, CpuCount, HighAvailabilityClusterStack, DefaultStorageId) SELECT 9140, 'pool desc 9140', 16, 'xhad9140', MAX(StorageId) FROM tblCitrixStorage");
+            // A guest not yet updated has no timestamp.
+            site.Sql("INSERT INTO tblCitrixGuest (AssetId, PoolAssetId, HostAssetId, Name, State, Live) VALUES (9143, 9140, 9141, 'vm9143', 'Halted', 0)");
             string pool = Section("CitrixSummaryData", 9140);
             Assert.Contains("xen9141.lab", pool);
             Assert.Contains("vm9142", pool);
+            Assert.Contains("vm9143", pool);
             Assert.Contains("2026-12-01", pool);
             Assert.Contains("net9140", pool);
             Assert.Contains("500 GB", pool);

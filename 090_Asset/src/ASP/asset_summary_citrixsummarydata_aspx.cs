@@ -176,10 +176,9 @@ namespace ASP {
                     @__w.Write("</td> \n                <td class=\"lef\" style=\"white-space: nowrap\">");
                     @__w.Write(System.Web.HttpUtility.HtmlEncode(this.DsGuest[i].State));
                     @__w.Write("</td> \n                <td class=\"lef\" style=\"white-space: nowrap\">");
-                    // The guest timestamp uses the current user's date format plus " HH:mm:ss". It
-                    // reads .Value directly, with no HasValue check of the kind used for
-                    // interfaces.
-                    @__w.Write(System.Web.HttpUtility.HtmlEncode(this.DsGuest[i].LastUpdated.Value.ToString(LS.User.Current().DateFormat+" HH:mm:ss")));
+                    // The guest timestamp uses the current user's date format plus " HH:mm:ss". An
+                    // empty cell is written when it has no value, as for interfaces.
+                    @__w.Write(System.Web.HttpUtility.HtmlEncode(this.DsGuest[i].LastUpdated.HasValue ? this.DsGuest[i].LastUpdated.Value.ToString(LS.User.Current().DateFormat+" HH:mm:ss") : ""));
                     @__w.Write("</td> \n                <td class=\"lef\" style=\"white-space: nowrap\">&nbsp;<" +
                             "/td>\n              </tr>\n          ");
                 }
