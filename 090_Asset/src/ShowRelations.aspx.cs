@@ -221,12 +221,12 @@ public partial class Asset_Summary_ShowRelations : System.Web.UI.Page
 
     private static void WriteAssetCells(HtmlTextWriter writer, string prefix, DataRow relation)
     {
-        // The icon file name is taken from the row as it stands, and the other asset's id serves
+        // The icon file name is taken from the row and HTML-encoded, and the other asset's id serves
         // as both the popup key and the link target.
         writer.Write("\n                    <td width=\"20\" align=\"center\" class=\"lef\">\n                        <img width=\"16\" height=\"16\" valign=\"top\" style=\"margin-top: 2px\" src=\""
             + prefix
             + "images/"
-            + relation["icon"]
+            + HttpUtility.HtmlEncode(relation["icon"])
             + "\" />\n                    </td>\n                    <td class=\"lef\">\n                        <a class=\"popup\" style=\"padding-right: 30px;\" rel=\""
             + HttpUtility.HtmlEncode(relation["otherassetid"])
             + "\" href=\""
