@@ -64,12 +64,12 @@ public partial class Asset_Summary_SshVolumes : System.Web.UI.Page
                 writer.Write("\n                        <td align=\"right\" class=\"lef\" style=\"white-space: nowrap\">\n                            ");
                 float size;
                 // Values are parsed with the invariant culture so a dot decimal reads the same on
-                // any server locale. A value that does not parse is written out as it stands,
-                // unconverted.
+                // any server locale. A value that does not parse is written out unconverted,
+                // HTML-encoded.
                 if (float.TryParse(volume[column].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out size))
                     writer.Write(General.ConvertSizeToHumanReadableFormat((size * 1024f).ToString(CultureInfo.InvariantCulture), true));
                 else
-                    writer.Write(volume[column]);
+                    writer.Write(HttpUtility.HtmlEncode(volume[column]));
                 writer.Write("\n                        </td>\n                      ");
             }
 
