@@ -161,7 +161,7 @@ public partial class det : System.Web.UI.Page
                             case "last seen":
                                 // Date columns are formatted with the current user's date format
                                 // instead of being HTML-encoded text.
-                                Response.Write(((DateTime)dr[kol.Caption]).ToString(LS.User.Current().DateFormat.ToString()));
+                                Response.Write(dr.IsNull(kol.Caption) ? "&nbsp;" : ((DateTime)dr[kol.Caption]).ToString(LS.User.Current().DateFormat.ToString()));
                                 Response.Write("\n            ");
                                 break;
                             default:

@@ -27,6 +27,11 @@ namespace WebConsole.Tests
             Assert.DoesNotContain("Other BIOS", page);
             Assert.Contains("Acme BIOS", site.Get(Admin, "det.aspx?assetid=31&subdet=testbios&long=1"));
             Assert.Equal("", site.Get(Admin, "det.aspx?assetid=31&subdet=testbios;drop"));
+            // A date column without a value is drawn as an empty cell.
+            site.Sql("CREATE TABLE IF NOT EXISTS testbiosdate (assetid int, manufacturer text, lastchanged datetime)");
+            site.Sql("INSERT INTO testbiosdate VALUES (33, 'Dated BIOS', NULL)");
+            site.Sql("INSERT INTO standin_procedures (name, params, body) VALUES ('Web50hwtestbiosdate', '@assetid int', 'SELECT manufacturer AS Manufacturer, lastchanged AS Lastchanged FROM testbiosdate WHERE assetid = @assetid')");
+            Assert.Contains("Dated BIOS", site.Get(Admin, "det.aspx?assetid=33&subdet=testbiosdate"));
         }
 
         [Fact]
