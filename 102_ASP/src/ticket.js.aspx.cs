@@ -1310,11 +1310,11 @@ public class js_ticket_js_aspx : System.Web.UI.Page, IReadOnlySessionState
         }
         if (value[8] != '') 
         {
-            cchtml += '<tr><td width=""16"" valign=""top""><img src=""" + prefix + @"images/tel2.gif"" width=""18"" height=""15"" /></td><td>' + textToHtml(value[7]) + '</td></tr>';
+            cchtml += '<tr><td width=""16"" valign=""top""><img src=""" + prefix + @"images/tel2.gif"" width=""18"" height=""15"" /></td><td>' + textToHtml(value[8]) + '</td></tr>';
         }
         if (value[9] != '') 
         {
-            cchtml += '<tr><td width=""16"" valign=""top""><img src=""" + prefix + @"images/mobile-phone.png"" width=""16"" height=""16"" /></td><td>' + textToHtml(value[8]) + '</td></tr>';
+            cchtml += '<tr><td width=""16"" valign=""top""><img src=""" + prefix + @"images/mobile-phone.png"" width=""16"" height=""16"" /></td><td>' + textToHtml(value[9]) + '</td></tr>';
         }
         cchtml += '</table></div>';
 
