@@ -1,6 +1,7 @@
 <%@ page language="C#" autoeventwireup="false" enableviewstate="false" enableeventvalidation="false" responseencoding="utf-8" validaterequest="false" %><%@ Import namespace="LS" %><%
     HttpContext.Current.Response.AddHeader("Content-Type", "text/css");
     Response.Expires = 10080; // A week.
+    Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
     bool darkMode = LS.User.Current().DarkMode;
 %>
 

@@ -55,10 +55,10 @@ public partial class css_style : System.Web.UI.Page
         // the default type for a page.
         Response.AddHeader("Content-Type", "text/css");
         // Response.Expires counts minutes: 60 * 24 * 7 = 10080 minutes, one week from the time of
-        // the response. The body depends on the signed-in user's DarkMode value. A browser holding
-        // a cached copy therefore keeps the scheme that was current when it fetched the sheet,
-        // until the copy expires or the sheet is requested under a different URL.
+        // the response. The body depends on the signed-in user's DarkMode value, so browsers are
+        // told to check back with the server before reusing a cached copy.
         Response.Expires = 60 * 24 * 7;
+        Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
         // DarkMode is read once and every branch below uses this one value, so the :root
         // colour-scheme and all the server-side switches always agree within a single response.
         bool darkmode = LS.User.Current().DarkMode;

@@ -56,6 +56,7 @@ namespace ASP {
         private void @__Render__control1(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
 
 Response.Expires = 10080;
+Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
 
     
             @__w.Write(@"

@@ -30,6 +30,7 @@ public class js_ticket_js_aspx : System.Web.UI.Page, IReadOnlySessionState
     protected override void Render(HtmlTextWriter writer)
     {
         Response.Expires = 1440 * 7;
+        Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
         bool darkmode = LS.User.Current().DarkMode;
         string prefix = LS.General.PathPrefix();
 

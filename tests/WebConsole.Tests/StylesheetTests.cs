@@ -18,6 +18,7 @@ namespace WebConsole.Tests
         [InlineData("css/NavBar.css.aspx")]
         [InlineData("css/ticket.css.aspx")]
         [InlineData("css/TopBar.css.aspx")]
+        [InlineData("css/helpdesk.master.css.aspx")]
         public void StylesheetsAreCssWithADarkVariantForAUserWithDarkMode(string path)
         {
             site.Sql("INSERT INTO htblusers (username, userdomain, displayname, darkmode) SELECT 'dark', 'CONSOLE', 'Dark', 1 WHERE NOT EXISTS (SELECT 1 FROM htblusers WHERE username = 'dark')");
@@ -25,6 +26,8 @@ namespace WebConsole.Tests
             {
                 var response = client.GetAsync(path).Result;
                 Assert.Equal("text/css", response.Content.Headers.ContentType.MediaType);
+                // The sheet is fetched again before reuse, so a change of dark mode shows at once.
+                Assert.True(response.Headers.CacheControl.NoCache);
                 Assert.NotEqual(response.Content.ReadAsStringAsync().Result, site.Get(@"CONSOLE\dark", path));
             }
         }

@@ -83,10 +83,10 @@ namespace ASP {
 // Sets the type explicitly so browsers accept the response as a stylesheet even though the path
 // ends in .aspx.
 System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/css");
-// Response.Expires is in minutes, so 60*24*7*1 = 10080 lets the browser reuse this stylesheet for
-// one week. A change to the dark-mode setting or the menu width can take that long to show for a
-// client that already holds the copy.
+// Response.Expires is in minutes, so 60*24*7*1 = 10080 is one week. The stylesheet depends on the
+// dark-mode setting and the menu width, so the browser is told to fetch it again before reusing it.
 Response.Expires = 60*24*7*1;
+Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
 
 // Read once per request. The border colours below follow this value, so one cached copy serves a
 // single mode.
@@ -371,9 +371,10 @@ Response.Expires = 60*24*7*1;
 // Sets the type explicitly so browsers accept the response as a stylesheet even though the path
 // ends in .aspx.
 System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/css");
-// 60*24*7*1 minutes = 10080, one week of browser caching. The cached copy keeps the shadow chosen
-// for the mode active when it was fetched.
+// 60*24*7*1 minutes = 10080, one week. The shadow depends on the current mode, so the browser is
+// told to fetch the stylesheet again before reusing it.
 Response.Expires = 60*24*7*1;
+Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
 
 // Read once per request and used only for the popup shadow colour.
 bool DarkMode = LS.User.Current().DarkMode;

@@ -89,9 +89,9 @@ namespace ASP {
 // that is served as text/html.
 System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/css");
 // Expires is in minutes, so 10080 = 7 × 24 × 60, which is one week. The output varies per user
-// while the URL stays the same, so a browser keeps the old colours for up to a week after the
-// dark-mode setting changes.
+// while the URL stays the same, so browsers are told to check back before reusing a cached copy.
 Response.Expires = 10080;
+Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
 // Read once per request. Every dark-mode branch below uses this value, and the light-dark() rules
 // inside the CSS still depend on the browser's color-scheme.
 bool DarkMode = LS.User.Current().DarkMode;
@@ -300,9 +300,9 @@ bool DarkMode = LS.User.Current().DarkMode;
         /// </summary>
         private void __Render__control1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
 System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/css");
-// The same one-week expiry as the top bar, so a change of dark mode is only seen after the cache
-// entry lapses.
+// The same one-week expiry and revalidation as the top bar, as the output depends on dark mode.
 Response.Expires = 10080;
+Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
 
 bool DarkMode = LS.User.Current().DarkMode;
 

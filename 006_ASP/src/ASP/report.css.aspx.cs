@@ -92,10 +92,10 @@ namespace ASP {
             // The text/css type is required for browsers to accept this response as a stylesheet.
             System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/css");
 
-            // One week of caching (10080 minutes). The response varies per user, yet browsers keep
-            // it for a week, so toggling dark mode may not show until the cached copy expires or
-            // is refreshed.
+            // One week (10080 minutes). The response varies per user, so browsers are told to
+            // check back with the server before reusing a cached copy.
             Response.Expires = 10080;
+            Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
             
             // Read once and reused by both dark-mode branches below, so the two backgrounds always
             // agree within one response.
