@@ -778,7 +778,7 @@ if (event2.Rows.Count > 0 || Request["id"] == null) {
                           __w.Write("</td>\n                                    <td><input type='checkbox' class='allowEdit' ");
 
                               if ((bool)agent["editAllowed"]) {
-                                  Response.Write("checked");
+                                  __w.Write("checked");
                               }
                               
                               if (!canEdit) {
@@ -867,7 +867,7 @@ if (event2.Rows.Count > 0 || Request["id"] == null) {
                                       __w.Write("\" class=\"name\">");
  __w.Write(HttpUtility.HtmlEncode(team["teamname"])); 
                                       __w.Write("</td>\n                                <td><input type='checkbox' class='allowEdit' ");
- if ((bool) team["editAllowed"]) { Response.Write("checked"); } 
+ if ((bool) team["editAllowed"]) { __w.Write("checked"); } 
  if (!canEdit) {
                                         __w.Write(" disabled");
                                     } 
