@@ -754,7 +754,7 @@ INSERT INTO tsyspermissions (permissionid, permission) VALUES (30, 'EditConfigur
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (31, 'EditDeploymentSecurity')
 GO
--- Issue 8: edit_report views the saved reports (~/Report/report.aspx); Inventory the software reports (~/Software/report.aspx).
+-- The permission edit_report views the saved reports (~/Report/report.aspx); Inventory the software reports (~/Software/report.aspx).
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (32, 'Inventory')
 GO
 -- Part 043 (~/Widgets/HelpdeskNews.aspx; LS.Controllers.Helpdesk.NewsController): the helpdesk news items. type: 1 error,
@@ -838,7 +838,7 @@ CREATE TABLE htbltemplates (templateid int IDENTITY(1,1) PRIMARY KEY, categoryid
 GO
 CREATE TABLE htblsources (sourceid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), icon nvarchar(250))
 GO
--- Issue 6 (helpdesk master, ticket scripts): the helpdesk permissions that the frame and the ticket scripts check.
+-- The helpdesk master and the ticket scripts: the helpdesk permissions that the frame and the ticket scripts check.
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (601, 'Administrator')
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (602, 'ViewSchedule')
@@ -887,7 +887,7 @@ INSERT INTO tsyspermissions (permissionid, permission) VALUES (623, 'role_EditAs
 GO
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (624, 'AssetMgmt_EditAssets')
 GO
--- Issue 6 (~/helpdesk/helpdesk.master): the helpdesk's look (one row, Application["hdlook"]): whether custom header
+-- The helpdesk master (~/helpdesk/helpdesk.master): the helpdesk's look (one row, Application["hdlook"]): whether custom header
 -- colours apply, the tab colours and the header background (singlebg: colorbg alone, else colorgradient2).
 CREATE TABLE htbllook (customheader bit DEFAULT 0, selectedtabcolor nvarchar(20), selectedtabtext nvarchar(20), tabcolor nvarchar(20), tabtext nvarchar(20), singlebg bit DEFAULT 1, colorbg nvarchar(20), colorgradient2 nvarchar(20))
 GO
@@ -904,7 +904,7 @@ GO
 -- The user who installed the console; the sign-in stand-in's default user (appSetting SignInStandInUser).
 INSERT INTO htblusers (username, userdomain, displayname, roleid) VALUES ('admin', 'CONSOLE', 'Administrator', 1)
 GO
--- Issue 8, the report engine (LS.WS.Reportaspx, LS.Report): a report is a row of the report table whose Reportquery
+-- The report engine (LS.WS.Reportaspx, LS.Report): a report is a row of the report table whose Reportquery
 -- names its query, a view, or a procedure when the page passes values (?@name=value). The Office 365 organization
 -- page's tabs (~/Software/ReportInsert.aspx?det=web50Office365Tenant<X>&@tenantid=) show these; contacts and
 -- ActiveSync devices have no scanned table, so their reports are not here.
@@ -1140,7 +1140,7 @@ SELECT tblAssets.AssetID, tblAssets.AssetName, tsysSqlServerEditions.Name AS Edi
 GO
 INSERT INTO report (ReportTitle, Reportquery) VALUES ('SQL Server installations of an edition', 'Web50FindSQLServerFull')
 GO
--- Issue 8, the chart widget (~/Widgets/Chart.aspx, parts 043/055): a user's charts on the tabs (chartid = TabControlID)
+-- The chart widget (~/Widgets/Chart.aspx, parts 043/055): a user's charts on the tabs (chartid = TabControlID)
 -- with the report each shows by default; a report's widgets (Query: the subtotal, "@@<column>=..."), fields (fieldid:
 -- a column of the report's query, in orderid order) and grouped fields; the fields' categories (one colour a field);
 -- and the users' own settings (LS.Data.GetSetting/SetSetting: chart.charttype, chart.height ...).
@@ -1173,30 +1173,30 @@ INSERT INTO categories (color, description) VALUES ('#0084b4', 'Assets')
 GO
 INSERT INTO field (fieldid, categoryid) SELECT 'Assets', MAX(categoryid) FROM categories
 GO
--- Issue 11: this machine's scan server, as the installation registers it (the pages that read the first scan server),
+-- This machine's scan server, as the installation registers it (the pages that read the first scan server),
 -- with the settings that the server options page (033) requires: its listen port 9524, an uplink after 4 devices, the
 -- cleanups' days (30 to set non-active, else 90), scan logs 30 days, proxy port 8080 and timeout 100 s, 10 threads each.
 INSERT INTO tsysasservers (servername, NACOMPDAYS, DELCOMPDAYS, NonActiveAssetRadarCompDays, DelAssetRadarDays, NonActiveAssetRadarCompUnknownOnlyDays, DelAssetRadarCompUnknownOnlyDays, DELSCCMCOMPDAYS, DELHISTDAYS, DELEVENTDAYS, DELSYSLOGDAYS, DELLOGONINFO, DELUptimeDays, DELDEPLOYMENTLOGDAYS, delconfigurationlogdays, delloginlogdays, delPerformanceCounterDays, delWindowsClusterLogsDays, delHyperVLogsDays, DelAssetRadarLogDays, DelLapsDays, UniTableCleanupDays, KEEPSCANLOGSDAYS, ProxyPort, ProxyTimeout, Listenport, ConcurrentThreads, IPscanThreads, MaxDeploymentThreads, NumberOfDevicesToSetInterfaceAsUplink)
 VALUES (@@SERVERNAME, 30, 90, 30, 90, 30, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 90, 30, 8080, 100, 9524, 10, 10, 10, 4)
 GO
--- Issue 11: the deployment schedules that ~/deployment/DeploymentSchedules.aspx lists (ScheduleActions.aspx?action=loadSchedules).
+-- The deployment schedules that ~/deployment/DeploymentSchedules.aspx lists (ScheduleActions.aspx?action=loadSchedules).
 CREATE TABLE tsysdeployschedules (ScheduleID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), StartDate datetime, Repeat nvarchar(100), Description nvarchar(500))
 GO
--- Issue 11: the agent (echo) assets that ~/Assets/Echo/EchoAssets.aspx lists through ~/Assets/Echo/Assets.aspx.
+-- The agent (echo) assets that ~/Assets/Echo/EchoAssets.aspx lists through ~/Assets/Echo/Assets.aspx.
 CREATE TABLE tblEchoAssets (EchoAssetID int IDENTITY(1,1) PRIMARY KEY, AssetName nvarchar(150), Domain nvarchar(150), IPAddress nvarchar(50), Version nvarchar(50), LastSeen datetime, Enabled bit DEFAULT 1)
 GO
--- Issue 11: part 099's AWS scan-target form (~/Scanning/ScanningMethods/ScanningServerActions.aspx): the stored AWS
+-- Part 099's AWS scan-target form (~/Scanning/ScanningMethods/ScanningServerActions.aspx): the stored AWS
 -- credentials (IsFreeTool: the free tool's own) and the AWS scan targets (Cloud: Ralvorix.Enums.AwsClouds).
 CREATE TABLE tsysAwsCredentials (AwsCredentialId int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(250), IsFreeTool bit DEFAULT 0)
 GO
 CREATE TABLE tsysScanTargetAws (ScanTargetAwsId int IDENTITY(1,1) PRIMARY KEY, AwsCredentialId int, UseDiscovery bit DEFAULT 0, Cloud int DEFAULT 0)
 GO
--- Issue 11: the warranty scanner's results and queue as part 082 reads them (the server options page's rescan buttons).
+-- The warranty scanner's results and queue as part 082 reads them (the server options page's rescan buttons).
 CREATE TABLE tblWarranty (WarrantyId int IDENTITY(1,1) PRIMARY KEY, AssetId int, LastWarrantyTry datetime, LastWarrantySuccess datetime, Error nvarchar(max), ForceUpdate bit DEFAULT 0, ShipDate datetime, PurchaseCountry nvarchar(100))
 GO
 CREATE TABLE TsysWarrantyQueue (AssetId int PRIMARY KEY)
 GO
--- Issue 11: the cache dumps' and viewers' data (~/Cache/<X>.aspx, ~/configuration/Cache/<X>.aspx): the helpdesk reports,
+-- The cache dumps' and viewers' data (~/Cache/<X>.aspx, ~/configuration/Cache/<X>.aspx): the helpdesk reports,
 -- the automatic ticket closing rules (their states and types above) and the scanning credentials' mappings to targets.
 CREATE TABLE htblreports (reportid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250), description nvarchar(max))
 GO
@@ -1204,7 +1204,7 @@ CREATE TABLE htblautomaticclose (autocloseid int IDENTITY(1,1) PRIMARY KEY, name
 GO
 CREATE TABLE tsysCredentialMappings (CredentialMappingID int IDENTITY(1,1) PRIMARY KEY, CredentialName nvarchar(250), Target nvarchar(250))
 GO
--- Issue 7: the asset list (~/Assets.aspx), AssetActions.aspx and the QR label sheets (parts 081/089, 087, 097).
+-- The asset list (~/Assets.aspx), AssetActions.aspx and the QR label sheets (parts 081/089, 087, 097).
 -- The rights that the asset list's links and actions need, granted to the Administrator role like the others.
 INSERT INTO tsyspermissions (permissionid, permission) VALUES (36, 'ModifyAsset')
 GO
@@ -1236,7 +1236,7 @@ GO
 -- The computers' local user accounts (the user picker's "Local users" list).
 CREATE TABLE tblUsers (AssetID int, Domainname nvarchar(150), Username nvarchar(150))
 GO
--- Issue 9 (parts 090 and 108, the asset page's sections ~/Asset/Summary/<X>.aspx and ~/Asset/Aws/SummarySections/<X>.aspx).
+-- Parts 090 and 108, the asset page's sections ~/Asset/Summary/<X>.aspx and ~/Asset/Aws/SummarySections/<X>.aspx.
 -- Columns added in place for them: tblADComputers (the computer object's comment, company, description, location,
 -- manager and whether it is enabled), tblAssetRelations and tblAssetUserRelations (start and end date, comments),
 -- tblSoftwareuni.IsAntivirus (software known as antivirus), tblChromeOs (MEID, notes, device id, order number,
@@ -1339,7 +1339,7 @@ CREATE TABLE tblCitrixVirtualBlockDevice (VirtualBlockDeviceId int IDENTITY(1,1)
 GO
 CREATE TABLE tblCitrixPool (AssetId int PRIMARY KEY, Description nvarchar(500), CpuVendor nvarchar(100), Tags nvarchar(500), VSwitchController nvarchar(250), HighAvailabilityClusterStack nvarchar(100), WorkloadBalancingUrl nvarchar(500), WorkloadBalancingUsername nvarchar(150), CpuCount int, SocketCount int, HighAvailabilityHostFailuresToTolerate int, HighAvailabilityPlanExistsFor int, LivePatching bit, PolicyNoVendorDevice bit, RedoLog bit, HighAvailability bit, HighAvailabilityAllowOvercommit bit, HighAvailabilityOvercommitted bit, WorkloadBalancing bit, WorkloadBalancingVerifyCert bit, DefaultStorageId int, CrashDumpStorageId int, SuspendImageStorageId int)
 GO
--- Issue 10, the scanning service (part 082). Firewall rules of a computer: one row a rule (KeyName, its key in the
+-- The scanning service (part 082). Firewall rules of a computer: one row a rule (KeyName, its key in the
 -- computer's firewall policy), as the firewall scan keeps them; the first column is the row's id.
 CREATE TABLE tblFirewallRule (FirewallRuleID int IDENTITY(1,1) PRIMARY KEY, AssetID int, KeyName nvarchar(450), Name nvarchar(450), Description nvarchar(max), ApplicationName nvarchar(max), Direction int, Action int, Enabled bit, Protocol int, LocalPorts nvarchar(max), RemotePorts nvarchar(max), Profiles int)
 GO
@@ -1363,7 +1363,7 @@ INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (93, 'Firewal
 GO
 INSERT INTO TsysWaittime (CFGCode, CFGname, Waitdays, Mode) VALUES (94, 'Printer', 1, 1)
 GO
--- Issue 13, the helpdesk setup actions (HelpdeskSetupActions.aspx): the tickets that an SLA targets. targettype 1 a ticket
+-- The helpdesk setup actions (HelpdeskSetupActions.aspx): the tickets that an SLA targets. targettype 1 a ticket
 -- type, 2 a priority, 3 a source (targetid its id, 0 all of them), 4 a user (targetid the userid), 5 a company, 6 a
 -- department (name).
 CREATE TABLE htblslatargets (slaid int, targettype int, targetid int, name nvarchar(250))
@@ -1399,7 +1399,7 @@ GO
 -- the other states' rows greyed.
 INSERT INTO tblState (State, Statename) VALUES (1, 'Active')
 GO
--- Issue 5, the helpdesk ticket dialogs (~/helpdesk/HelpdeskActions.aspx, HelpdeskActions2.aspx): the ticket's team,
+-- The helpdesk ticket dialogs (~/helpdesk/HelpdeskActions.aspx, HelpdeskActions2.aspx): the ticket's team,
 -- assets, users, subscribers, custom field values and history, the agents' saved ticket filters and footer attachments,
 -- and the ticket permissions, which the Administrator role gets.
 CREATE TABLE htblticketteam (ticketid int, teamid int)
@@ -1471,16 +1471,16 @@ GO
 -- The helpdesk's user-config dialog shows each permission by its name.
 UPDATE tsyspermissions SET name = permission
 GO
--- Issue 5: the reply templates' and custom fields' names (and templates' texts) in the other languages
+-- The reply templates' and custom fields' names (and templates' texts) in the other languages
 -- (~/configuration/HdConfigActions.aspx?action=altertextlanguages).
 CREATE TABLE htbltemplatesLang (templatelangid int IDENTITY(1,1) PRIMARY KEY, templateid int, [language] int, name nvarchar(250), text nvarchar(max))
 GO
 CREATE TABLE htblcustomfieldsLang (fieldlangid int IDENTITY(1,1) PRIMARY KEY, fieldid int, [language] int, name nvarchar(250))
 GO
--- Issue 13: the Windows groups and the custom users or groups that may open the website (the website access page);
+-- The Windows groups and the custom users or groups that may open the website (the website access page);
 -- while it holds none, everyone has access.
 CREATE TABLE tsyswebsiteaccess (groupid int IDENTITY(1,1) PRIMARY KEY, name nvarchar(250))
 GO
--- Issue 13: the help texts that the help icons' hover popups ask for (rel="hpt||N", LS.Enums.HelpTopic and the page's numbers).
+-- The help texts that the help icons' hover popups ask for (rel="hpt||N", LS.Enums.HelpTopic and the page's numbers).
 CREATE TABLE tsyshelptexts (helptopicid int PRIMARY KEY, text nvarchar(max))
 GO

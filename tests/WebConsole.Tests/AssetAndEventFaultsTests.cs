@@ -4,7 +4,7 @@ using Xunit;
 
 namespace WebConsole.Tests
 {
-    /// <summary>Issue 30: the printer and VMware host sections of assets with missing scan data, the asset list's row
+    /// <summary>The printer and VMware host sections of assets with missing scan data, the asset list's row
     /// check boxes, and an event added to a ticket (~/Calendar/CalendarActions.aspx) as the events widget and its hover
     /// show it.</summary>
     [Collection("site")]
