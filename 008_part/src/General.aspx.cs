@@ -15,6 +15,7 @@ public partial class User_Tabs_Office365_General : NoViewStatePage
     #region Protected Methods
     protected void Page_Load(object sender, EventArgs e)
     {
+        LS.User.Current().CheckRoleRedirect(Permission.VIEW_ASSETS);
         License l = (License)CacheController.GetFromCache(CacheItem.Licence);
         // Without feature access the user data stays null.
         if (l.HasAccessToFeatures())

@@ -9,6 +9,7 @@ public partial class User_Tabs_Office365_General : LS.NoViewStatePage
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
+        LS.User.Current().CheckRoleRedirect(Enums.Permission.VIEW_ASSETS);
         // User data stays null when the license lacks feature access.
         if (((License) CacheController.GetFromCache(Enums.CacheItem.License)).HasAccessToFeatures())
         {

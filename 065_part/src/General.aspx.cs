@@ -21,6 +21,7 @@ public partial class User_Tabs_Office365_General : LS.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        LS.User.Current().CheckRoleRedirect(Permission.VIEW_ASSETS);
         bool licensed = ((License)CacheController.GetFromCache(CacheItem.License)).HasAccessToFeatures();
 
         // Without the feature license, Office365UserData stays null, so the page markup must

@@ -14,6 +14,7 @@ public partial class User_Tabs_Office365_General : NoViewStatePage, IRequiresSes
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        LS.User.Current().CheckRoleRedirect(Permission.VIEW_ASSETS);
         // User data is loaded only when the cached licence grants feature access; otherwise
         // Office365UserData stays null.
         if (((License)CacheController.GetFromCache(CacheItem.License)).HasAccessToFeatures())

@@ -10,6 +10,7 @@ public partial class User_Tabs_Office365_General : LS.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        LS.User.Current().CheckRoleRedirect(Permission.VIEW_ASSETS);
         // Without feature access, Office365UserData stays null.
         var lic = (LS.License)CacheController.GetFromCache(CacheItem.License);
         if (lic.HasAccessToFeatures())

@@ -44,6 +44,8 @@ namespace WebConsole.Tests
             Assert.Contains("+32 2 555 0101", phones);
             Assert.Contains("+32 470 555 0102", phones);
             Assert.Contains("missing out on additional information", site.Get(Admin, "User/Tabs/Office365/General.aspx?upn=adtest@corp.test"));
+            using (var client = site.As(@"CONSOLE\nobody"))
+                Assert.Equal(HttpStatusCode.Found, client.GetAsync("User/Tabs/Office365/General.aspx?upn=adtest@corp.test").Result.StatusCode);
         }
 
         [Fact]
