@@ -51,9 +51,8 @@ namespace PrineMex.Deployment
                 lock (_threadLock)
                 {
                     scanConfig.DeploymentThreads--;
+                    runNextTask();
                 }
-
-                runNextTask();
             });
             // Start throws InvalidOperationException if the task was already started or has
             // completed, so only unstarted tasks may be passed in.
