@@ -77,7 +77,8 @@ public partial class Configuration_DatabaseServer_Default : LsConfig
             Dsname = LS.DB.GetDataTableCache("SELECT account FROM tbl_servers WHERE server = 'localhost'");
             Dssql = LS.DB.GetDataTableCache("SELECT @@version as theversion where @@version IS NULL");
 
-            Dsspace = LS.DB.GetDataTable("sp_spaceused");
+            // sp_spaceused exists only on SQL Server; the markup reads the compact file's size instead.
+            Dsspace = null;
         }
 
         Tstables = GetTableSizes();
