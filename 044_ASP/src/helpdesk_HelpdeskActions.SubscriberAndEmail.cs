@@ -99,7 +99,7 @@ public partial class helpdesk_HelpdeskActions
                     __w.Write("\n                            <img id=\"userPicture\" src=\"");
                     __w.Write(General.PathPrefix());
                     __w.Write("Thumbnail.aspx?user=");
-                    __w.Write(HttpUtility.UrlEncode(agent["dname"].ToString()));
+                    __w.Write(HttpUtility.UrlEncode(agent["name"].ToString()));
                     __w.Write("&amp;size=25\" alt=\"\" hspace=\"6\" class=\"avatar\" width=\"25\" height=\"25\" />\n                        ");
                 }
                 // The status dot is drawn only for agents found in the cache. Green means at least
@@ -160,7 +160,7 @@ public partial class helpdesk_HelpdeskActions
                 __w.Write("\n                        <img id=\"userPicture\" src=\"");
                 __w.Write(General.PathPrefix());
                 __w.Write("Thumbnail.aspx?user=");
-                __w.Write(HttpUtility.UrlEncode(agent["dname"].ToString()));
+                __w.Write(HttpUtility.UrlEncode(agent["name"].ToString()));
                 __w.Write("&amp;size=25\" alt=\"\" hspace=\"6\" class=\"avatar\" width=\"25\" height=\"25\" />\n                    ");
             }
             if (curagent != null)

@@ -147,6 +147,21 @@ namespace WebConsole.Tests
             Assert.Contains(text, dialog);
         }
 
+        [Fact]
+        public void SubscriberPickerListsAnAgentWithAStoredPictureUnderTheAgentsName()
+        {
+            site.Sql("UPDATE htblusers SET img = 'bob.png' WHERE username = 'bbackup'");
+            try
+            {
+                string dialog = site.Get(Admin, "helpdesk/HelpdeskActions.aspx?action=" + Fill("selectsubscriber&id={t}"));
+                Assert.Contains("Thumbnail.aspx?user=Bob+Backup&amp;size=25", dialog);
+            }
+            finally
+            {
+                site.Sql("UPDATE htblusers SET img = NULL WHERE username = 'bbackup'");
+            }
+        }
+
         private string NewTicket(string subject)
         {
             site.Sql("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, priority, fromuserid) SELECT '" + subject + "', MAX(ticketstateid), MIN(tickettypeid), MIN(priorityid), (SELECT userid FROM htblusers WHERE username = 'jreq') FROM htblticketstates, htbltickettypes, htblpriorities");
