@@ -1,5 +1,4 @@
 using System.Web.UI.WebControls;
-using LsComponent.LsComponent;
 
-public partial class Knowledgebase_ImportKnowledgebase : KnowledgebaseOptionsBasePage {
+public partial class Knowledgebase_ImportKnowledgebase : LS.NoViewStatePage {
 }
